@@ -1,0 +1,662 @@
+namespace SEO
+{
+    using BLL.Client;
+    using Common;
+    using DataType.Send_Login;
+    using DevExpress.Utils;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraEditors.Controls;
+    using Model;
+    using Model.Client;
+    using SEO.Dal;
+    using SEO.Properties;
+    using SEO.Seting;
+    using SEO.UserControls;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.IO;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Xml;
+
+    public class Login : BaseForm
+    {
+        private readonly bool bStart;
+        private readonly bool bMini;
+        private IContainer components;
+        private LinkLabel linkLabel2;
+        private LinkLabel linkLabel3;
+        private LinkLabel linkLabel4;
+        private SimpleButton simpleButton_Login;
+        private TextEdit textEdit_Pass;
+        private LabelControl labelControl2;
+        private LabelControl labelControl3;
+        private CheckBox checkBox_AutoLogin;
+        private LinkLabel linkLabel1;
+        private LabelControl labelControl1;
+        private LabelControl labelControl4;
+        private ComboBoxEdit textEdit_User;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Login(bool isAutoLogin, bool isHide)
+        {
+            InitializeComponent();
+            if (isHide)
+            {
+                base.Opacity = 0.0;
+                base.ShowInTaskbar = false;
+                base.Hide();
+            }
+            this.bMini = isHide;
+            this.bStart = isAutoLogin;
+            defaultLookAndFeel.LookAndFeel.SkinName = BaseConfig.UIName;
+            this.checkBox_AutoLogin.Visible = !ClientConfig.Instance.AutoStartUp;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void autologo(object sender, EventArgs e)
+        {
+            try
+            {
+                this.setServerStatus();
+                if (StringPlus.IsNotNull(BaseConfig.UserInfo.Username))
+                {
+                    this.textEdit_User.Text = ClientConfig.Instance.UserInfo.Username;
+                    this.textEdit_Pass.Text = ClientConfig.Instance.UserInfo.Password;
+                }
+                this.textEdit_User.Focus();
+                foreach (AppConfig.User user in XmlConfig.Instance().Config.Users)
+                {
+                    if (!this.textEdit_User.Properties.Items.Contains(user.UserName))
+                    {
+                        this.textEdit_User.Properties.Items.Add(user.UserName);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            try
+            {
+                if (this.bStart)
+                {
+                    if (!ClientConfig.Instance.AutoStartUp)
+                    {
+                        return;
+                    }
+                    this.simpleButton_Login_Click(this.simpleButton_Login, null);
+                }
+                if ((this.textEdit_User.Text.Trim() == "") && (this.textEdit_Pass.Text.Trim() == ""))
+                {
+                    BaseClientControl.ShowToolTip(this.labelControl2, Resources.tips, 10000, "确认");
+                }
+            }
+            catch (Exception exception)
+            {
+                Logs.Error(exception);
+                XtraMessageBox.Show(Resources.serverError);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void simpleButton_Login_Click(object sender, EventArgs e)
+        {
+            string username = this.textEdit_User.Text.Trim();
+            string password = this.textEdit_Pass.Text.Trim();
+            if (username == "")
+            {
+                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.loginNameOrEmailOrPhone, 0x1388, Resources.error);
+                this.textEdit_User.Focus();
+            }
+            else if (password == "")
+            {
+                BaseClientControl.ShowToolTip(this.textEdit_Pass, Resources.loginPassWord, 0x1388, Resources.error);
+                this.textEdit_Pass.Focus();
+            }
+            else
+            {
+                this.UserLogin(username, password);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UserLogin(string userName, string password)
+        {
+            try
+            {
+                if (this.checkBox_AutoLogin.Checked)
+                {
+                    ClientConfig.SetAutoStartUp(true);
+                    if (!ClientConfig.Instance.AutoLogin)
+                    {
+                        ClientConfig.Instance.AutoLogin = true;
+                    }
+                }
+                else
+                {
+                    ClientConfig.SetAutoStartUp(false);
+                    if (ClientConfig.Instance.AutoLogin)
+                    {
+                        ClientConfig.Instance.AutoLogin = false;
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Logs.Error(exception);
+            }
+            this.linkLabel3.Enabled = false;
+            this.simpleButton_Login.Enabled = false;
+            this.linkLabel1.Enabled = false;
+            this.linkLabel2.Enabled = false;
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
+            UserInfo info = new UserInfo();
+            info.Username = userName;
+            info.Password = password;
+            worker.RunWorkerAsync(info);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            Get loginGet = e.Result as Get;
+            base.Invoke(new MethodInvoker(this.RestoreControlStatus));
+            if (loginGet == null)
+            {
+                XtraMessageBox.Show(Resources.connectingServerFailer, Resources.error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            else if (!loginGet.Islogin)
+            {
+                BaseClientControl.ShowToolTip(this.textEdit_User, loginGet.Error, 0x1388, Resources.error);
+            }
+            else
+            {
+                base.Invoke(new MethodInvoker(delegate {
+        this.PerformLogin(loginGet);
+    }));
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void worker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            Loading loading = new Loading();
+            try
+            {
+                UserInfo argument = e.Argument as UserInfo;
+                loading.ShowLoading(this);
+                loading.SetText(Resources.pleaseConnecting);
+                User user = new User();
+                Get get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
+                for (int i = 0; this.bStart && (get == null); i++)
+                {
+                    loading.SetText(Resources.pleaseReConnect + i + Resources.pleaseReConnectCount);
+                    if (i > 3)
+                    {
+                        break;
+                    }
+                    Thread.Sleep(0xbb8);
+                    get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
+                }
+                e.Result = get;
+                loading.HideLoading(this);
+            }
+            catch (Exception exception)
+            {
+                loading.HideLoading(this);
+                XtraMessageBox.Show(exception.Message, Resources.error);
+                OprBugs.Error(Resources.clicent, exception, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[0]);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PerformLogin(Get loginGet)
+        {
+            try
+            {
+                if ((loginGet.BaseConfig.UserInfo.Username != BaseConfig.UserInfo.Username) || (loginGet.BaseConfig.UserInfo.Password != Security.Md5(this.textEdit_Pass.Text)))
+                {
+                    ClientConfig.Instance.WriteConfig(loginGet.BaseConfig.UserInfo.Username, this.textEdit_Pass.Text);
+                    XmlConfig.Instance().AddUser(loginGet.BaseConfig.UserInfo.Username, this.textEdit_Pass.Text);
+                }
+                if ((loginGet.BaseConfig.UI != BaseConfig.UI) || (loginGet.BaseConfig.IsFree != BaseConfig.IsFree))
+                {
+                    ClientConfig.Instance.WriteConfig((loginGet.BaseConfig.UI == "") ? "Fandango" : loginGet.BaseConfig.UI, loginGet.BaseConfig.IsFree);
+                }
+            }
+            catch (Exception exception)
+            {
+                Logs.Error("写配置文件失败", exception);
+                if (exception.GetType().FullName == "System.UnauthorizedAccessException")
+                {
+                    XtraMessageBox.Show("无法执行写操作，请更改启动快捷方式，然后重新登陆，或者用管理员方式启动 Telvetix！", Resources.error);
+                }
+            }
+            if (string.IsNullOrEmpty(loginGet.BaseConfig.UIName))
+            {
+                loginGet.BaseConfig.UIName = BaseConfig.UIName;
+            }
+            BaseConfig = loginGet.BaseConfig;
+            base.Opacity = 0.0;
+            base.ShowInTaskbar = false;
+            base.Hide();
+            if (!string.IsNullOrEmpty(BaseConfig.Extended) && (BaseConfig.UserInfo.Role < BaseConfig.E_Roles.客服) && (BaseConfig.Extended.ToLower() == "delegateform"))
+            {
+                new DelegateForm().Show();
+            }
+            else
+            {
+                this.suixingRefreshToolbox(loginGet.SiteToolGropList);
+                this.setSearchClass();
+                Main obj = System.Windows.Forms.Application.OpenForms["Main"] as Main;
+                if (obj != null)
+                {
+                    obj.HideNotifyIcon();
+                    obj.Hide();
+                    obj.Close();
+                }
+                obj = new Main();
+                if (this.bMini)
+                {
+                    obj.MiniForm(false);
+                }
+                else
+                {
+                    base.Opacity = 0.0;
+                    obj.Opacity = 100.0;
+                    obj.ShowInTaskbar = true;
+                    obj.Show();
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void suixingRefreshToolbox(List<SiteToolGroup> groupList)
+        {
+            if (groupList != null)
+            {
+                try
+                {
+                    XmlDocument document = new XmlDocument();
+                    document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
+                    XmlNodeList list = document.SelectNodes("/Root/Tool");
+                    ImageList list2 = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(0x20, 0x20));
+                    BaseConfig.ToolBoxGrops.Clear();
+                    for (int i = 0; i < groupList.Count; i++)
+                    {
+                        ToolboxGroupInfo info = new ToolboxGroupInfo();
+                        info.GroupName = groupList[i].GroupName;
+                        ToolboxGroupInfo item = info;
+                        string[] strArray = groupList[i].ToolNumIDs.Split(new char[] { '|' });
+                        foreach (string str in strArray)
+                        {
+                            string[] strArray2 = str.Split(new char[] { '=' });
+                            if ((strArray2.Length == 2) && (list != null))
+                            {
+                                foreach (XmlNode xml in list)
+                                {
+                                    if ((xml.Attributes == null) || (xml.Attributes["Type"].Value != "Line"))
+                                    {
+                                        if ((xml.Attributes != null) && (strArray2[0] == xml.Attributes["Type"].Value))
+                                        {
+                                            ToolInfo key = new ToolInfo();
+                                            key.Type = xml.Attributes["Type"].Value;
+                                            key.Name = strArray2[1];
+                                            key.Image = list2.Images[int.Parse(xml.Attributes["ImageIndex"].Value)];
+                                            ToolInfo info3 = key;
+                                            if (groupList[i].IsHome)
+                                            {
+                                                BaseConfig.HomeTools.Add(info3);
+                                            }
+                                            else
+                                            {
+                                                item.Tools.Add(info3);
+                                            }
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        if (item.Tools.Count > 0)
+                        {
+                            BaseConfig.ToolBoxGrops.Add(item);
+                        }
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Logs.Error("刷新工具栏发生异常!", exception);
+                    OprBugs.Error("刷新工具栏发生异常!", exception, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[0]);
+                    XtraMessageBox.Show("刷新工具栏发生异常!当前工具条无效，请重新更新！", Resources.error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void setSearchClass()
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
+            XmlNodeList list = document.SelectNodes("/Root/searchEngine");
+            if (list != null)
+            {
+                foreach (XmlNode node in list)
+                {
+                    SearchEngineInfo item = new SearchEngineInfo();
+                    if (node.Attributes != null)
+                    {
+                        item.Name = node.Attributes["Name"].Value;
+                        item.Text = node.Attributes["Text"].Value;
+                        item.HomePage = node.Attributes["HomePage"].Value;
+                        item.SearchUrl = node.Attributes["SearchUrl"].Value;
+                    }
+                    if (BaseConfig.SearchEngineList == null)
+                    {
+                        BaseConfig.SearchEngineList = new List<SearchEngineInfo>();
+                    }
+                    BaseConfig.SearchEngineList.Add(item);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Register_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            new Reg(BaseConfig) { 
+                BaseConfig=BaseConfig,
+                Owner = this
+             }.ShowDialog(this);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void setServerStatus()
+        {
+            try
+            {
+                if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\pdateSystem.exe"))
+                {
+                    new UIPlus().ProcessApp("israd.exe", 1);
+                }
+                else
+                {
+                    this.labelControl1.Text = Resources.serverError;
+                }
+            }
+            catch (Exception)
+            {
+                this.labelControl1.Text = Resources.serverError;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void textEdit_Pass_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
+            base.OnKeyPress(e);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                XmlConfig.Instance().RemoveUser(this.textEdit_User.Text);
+                this.textEdit_User.Text = "";
+                this.textEdit_Pass.Text = "";
+                ClientConfig.Instance.WriteConfig("", "");
+                this.textEdit_User.Focus();
+                ClientConfig.Instance.AutoLogin = false;
+                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.deviceDeleteStaus, 0x1388, Resources.error);
+            }
+            catch (Exception exception)
+            {
+                Logs.Error("linkLabel3_LinkClicked错误", exception);
+                MessageBox.Show(Resources.deviceDeleteError);
+                OprBugs.Error("linkLabel3_LinkClicked错误", exception, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[0]);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            BaseForm form = new BaseForm();
+            form.Height = 420;
+            form.Width = 830;
+            form.ShowIcon = false;
+            form.Text = "找回密码";
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.FormBorderStyle = FormBorderStyle.FixedSingle;
+            BaseForm form2 = form;
+            UcGetPass item = new UcGetPass(ClientConfig.Instance.ReadConfig().UserInfo.SiteID);
+            item.Dock = DockStyle.Fill;
+            form2.Controls.Add(item);
+            form2.ShowDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Layout_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (System.Windows.Forms.Application.OpenForms["Main"] as Main == null)
+            {
+                System.Environment.Exit(-1);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\update.exe"))
+                {
+                    new UIPlus().ProcessApp("israd.exe", 1);
+                    System.Windows.Forms.Application.ExitThread();
+                }
+                else
+                {
+                    XtraMessageBox.Show(Resources.pluginDoesntExists, Resources.error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Process.Start("https://download.example/sp/client.aspx", System.Windows.Forms.Application.StartupPath);
+                }
+            }
+            catch (Exception exception)
+            {
+                Logs.Error(MethodBase.GetCurrentMethod().DeclaringType, Resources.doesntUpadateByHand, exception);
+                XtraMessageBox.Show(Resources.unableOpenUpadteClient, Resources.error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void textEdit_User_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(this.textEdit_User.SelectedText.Trim()) && (this.textEdit_User.SelectedText.Length < 6))
+                {
+                    return;
+                }
+                this.textEdit_Pass.Text = "";
+                AppConfig.User user = XmlConfig.Instance().Config.Users.Find(a => a.UserName == this.textEdit_User.Text.Trim());
+                if (user != null)
+                {
+                    this.textEdit_Pass.Text = user.PassWord;
+                }
+            }
+            catch (Exception exception)
+            {
+                Logs.Error("切换帐号错误，检查你的网络连接或者重新登录客户端！", exception);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void InitializeComponent()
+        {
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(Login));
+            this.linkLabel2 = new LinkLabel();
+            this.linkLabel3 = new LinkLabel();
+            this.linkLabel4 = new LinkLabel();
+            this.simpleButton_Login = new SimpleButton();
+            this.textEdit_Pass = new TextEdit();
+            this.labelControl2 = new LabelControl();
+            this.labelControl3 = new LabelControl();
+            this.checkBox_AutoLogin = new CheckBox();
+            this.linkLabel1 = new LinkLabel();
+            this.labelControl1 = new LabelControl();
+            this.labelControl4 = new LabelControl();
+            this.textEdit_User = new ComboBoxEdit();
+            this.textEdit_Pass.Properties.BeginInit();
+            this.textEdit_User.Properties.BeginInit();
+            base.SuspendLayout();
+            this.linkLabel2.AutoSize = true;
+            this.linkLabel2.Location = new Point(0x45, 0xe5);
+            this.linkLabel2.Name = "linkLabel2";
+            this.linkLabel2.Size = new Size(0x37, 14);
+            this.linkLabel2.TabIndex = 4;
+            this.linkLabel2.TabStop = true;
+            this.linkLabel2.Text = "找回密码";
+            this.linkLabel2.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.linkLabel3.AutoSize = true;
+            this.linkLabel3.Location = new Point(0xc3, 0xe5);
+            this.linkLabel3.Name = "linkLabel3";
+            this.linkLabel3.Size = new Size(0x37, 14);
+            this.linkLabel3.TabIndex = 5;
+            this.linkLabel3.TabStop = true;
+            this.linkLabel3.Text = "我要注册";
+            this.linkLabel3.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
+            this.linkLabel4.AutoSize = true;
+            this.linkLabel4.Location = new Point(0x141, 0xe5);
+            this.linkLabel4.Name = "linkLabel4";
+            this.linkLabel4.Size = new Size(0x37, 14);
+            this.linkLabel4.TabIndex = 6;
+            this.linkLabel4.TabStop = true;
+            this.linkLabel4.Text = "更新客户端";
+            this.linkLabel4.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
+            this.simpleButton_Login.Location = new Point(0xdf, 0x99);
+            this.simpleButton_Login.Name = "simpleButton_Login";
+            this.simpleButton_Login.Size = new Size(0x57, 0x1b);
+            this.simpleButton_Login.TabIndex = 3;
+            this.simpleButton_Login.Text = "登陆";
+            this.simpleButton_Login.Click += new EventHandler(this.simpleButton_Login_Click);
+            this.textEdit_Pass.EditValue = "";
+            this.textEdit_Pass.Location = new Point(0x72, 0x6d);
+            this.textEdit_Pass.Name = "textEdit_Pass";
+            this.textEdit_Pass.Properties.AllowNullInput = DefaultBoolean.False;
+            this.textEdit_Pass.Properties.MaxLength = 20;
+            this.textEdit_Pass.Properties.NullValuePrompt = "用户密码";
+            this.textEdit_Pass.Properties.NullValuePromptShowForEmptyValue = true;
+            this.textEdit_Pass.Properties.PasswordChar = '*';
+            this.textEdit_Pass.Size = new Size(0xe1, 0x15);
+            this.textEdit_Pass.TabIndex = 2;
+            this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            this.labelControl2.Location = new Point(0x48, 0x47);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new Size(0x24, 14);
+            this.labelControl2.TabIndex = 11;
+            this.labelControl2.Text = "帐  号";
+            this.labelControl3.Location = new Point(0x48, 0x71);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Size = new Size(0x24, 14);
+            this.labelControl3.TabIndex = 12;
+            this.labelControl3.Text = "密  码";
+            this.checkBox_AutoLogin.AutoSize = true;
+            this.checkBox_AutoLogin.Checked = true;
+            this.checkBox_AutoLogin.CheckState = CheckState.Checked;
+            this.checkBox_AutoLogin.Location = new Point(0x8f, 0x9d);
+            this.checkBox_AutoLogin.Name = "checkBox_AutoLogin";
+            this.checkBox_AutoLogin.Size = new Size(0x4a, 0x12);
+            this.checkBox_AutoLogin.TabIndex = 13;
+            this.checkBox_AutoLogin.Text = "开机自动登陆";
+            this.checkBox_AutoLogin.UseVisualStyleBackColor = true;
+            this.linkLabel1.AutoSize = true;
+            this.linkLabel1.LinkColor = Color.Blue;
+            this.linkLabel1.Location = new Point(0x162, 0x70);
+            this.linkLabel1.Name = "linkLabel1";
+            this.linkLabel1.Size = new Size(0x37, 14);
+            this.linkLabel1.TabIndex = 14;
+            this.linkLabel1.TabStop = true;
+            this.linkLabel1.Text = "切换帐号";
+            this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
+            this.labelControl1.AllowHtmlString = true;
+            this.labelControl1.Location = new Point(0x22, 12);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new Size(4, 15);
+            this.labelControl1.TabIndex = 15;
+            this.labelControl1.Text = "<b></b>";
+            this.labelControl4.Appearance.ForeColor = Color.Green;
+            this.labelControl4.Location = new Point(0x48, 0xc6);
+            this.labelControl4.Name = "labelControl4";
+            this.labelControl4.Size = new Size(0x128, 14);
+            this.labelControl4.TabIndex = 16;
+            this.labelControl4.Text = "正在连接服务器.....";
+            this.textEdit_User.EditValue = "";
+            this.textEdit_User.Location = new Point(0x72, 0x44);
+            this.textEdit_User.Name = "textEdit_User";
+            this.textEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
+            this.textEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            this.textEdit_User.Properties.MaxLength = 20;
+            this.textEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
+            this.textEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
+            this.textEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.textEdit_User_SelectedIndexChanged);
+            this.textEdit_User.Size = new Size(0xe1, 0x15);
+            this.textEdit_User.TabIndex = 1;
+            this.textEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            base.AcceptButton = this.simpleButton_Login;
+            base.AutoScaleDimensions = new SizeF(7f, 14f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x1bb, 0x111);
+            base.Controls.Add(this.labelControl4);
+            base.Controls.Add(this.labelControl1);
+            base.Controls.Add(this.linkLabel1);
+            base.Controls.Add(this.checkBox_AutoLogin);
+            base.Controls.Add(this.labelControl3);
+            base.Controls.Add(this.labelControl2);
+            base.Controls.Add(this.textEdit_Pass);
+            base.Controls.Add(this.simpleButton_Login);
+            base.Controls.Add(this.linkLabel4);
+            base.Controls.Add(this.linkLabel3);
+            base.Controls.Add(this.linkLabel2);
+            base.Controls.Add(this.textEdit_User);
+            base.FormBorderStyle = FormBorderStyle.FixedSingle;
+            base.Icon = (Icon) manager.GetObject("$this.Icon");
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "Login";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "登陆";
+            this.FormClosed += new FormClosedEventHandler(this.Layout_FormClosed);
+            base.Load += new EventHandler(this.autologo);
+            this.textEdit_Pass.Properties.EndInit();
+            this.textEdit_User.Properties.EndInit();
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreControlStatus()
+        {
+            this.linkLabel3.Enabled = true;
+            this.simpleButton_Login.Enabled = true;
+            this.linkLabel1.Enabled = true;
+            this.linkLabel2.Enabled = true;
+        }
+    }
+}

@@ -1,0 +1,448 @@
+/*
+ * Backs a keyword grid whose cell clicks open rank, link or encyclopedia views through UcSeeRank,
+ * or start a background thread that looks up one keyword's mobile rank. Check-box edits are
+ * filtered by rank and user level before they are kept. A button starts a worker thread that reads
+ * each keyword's popularity. Worker threads write into the shared row models, then ask the UI
+ * thread to refresh gYxd8PZp9B. While the popularity pass runs, WS9h8oRMbL stays disabled until
+ * the worker turns it back on.
+ */
+using System;
+using System.Text;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
+using BaseConfig = Common.BaseConfig;
+using Common;
+
+namespace SEO.UserControls
+{
+    /// <summary>
+    /// Dig 关键词页面
+    /// </summary>
+    public partial class UcKeywordsDig : BaseClientControl
+    {
+        #region 控件事件
+
+        /// <summary>
+        /// 单击表格单元格
+        /// </summary>
+        private void gvKeywordsList_RowCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
+        {
+            // Negative handles are not data rows, so there is no model to read and the click is
+            // ignored.
+            if (e.RowHandle < 0)
+            {
+                return;
+            }
+
+            SEO.DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as SEO.DataType.Send_Keywords.Model;
+            if (data == null)
+            {
+                return;
+            }
+
+            // Branches below overwrite url; its final value also goes into the error report in the
+            // catch block.
+            var url = "http://www.baidu.com/baidu?wd={0}";
+            try
+            {
+                // Either of these two columns opens a rank view; mobile rows and PC rows take
+                // different paths.
+                if (e.Column == kl4dlX6iMu || e.Column == jK8d6cufGs)
+                {
+                    //点击Url跳转
+                    if (data.IsMobile)
+                    {
+                        //手机排名
+                        UIPlus.LinkUrl("http://m.baidu.com/from=1000147a/bd_page_type=1/ssid=0/uid=0/pu=s%253Amy_118a/baiduid=/w=0_10_/t=iphone/l=3/tc?atn=index&amp;ssid0&amp;div=" + data.Keywords + "&amp;sec=18762&amp;di=c4e7b1b9e14fd3ff&amp;bdenc=1&amp;nsrc=IlPT2AEptyoA_yixCFOxXna09yAEBcvWoxHt2yJIpw5rOqwu1WuFLB3OCrnj9hDvgIpOlvBT7ilg0WSGVyJNB3635qy");
+                    }
+                    else
+                    {
+                        //PC排名
+                        var value = data.Keywords;
+                        var oldRank = data.Ranking;
+                        //点击关键词，查看当时指定排名地区的排名
+                        var searchWordUrl = BLL.Client.UrlHelper.GetSearchUrlOfMaxRank(value, BLL.UrlHelper.GetRegularDomainUrl(), oldRank);
+                        // An empty result keeps the earlier url, which only matters for the error
+                        // report; Init still receives searchWordUrl.
+                        if (!string.IsNullOrEmpty(searchWordUrl))
+                        {
+                            url = searchWordUrl;
+                        }
+
+                        UcSeeRank.Init(searchWordUrl, oldRank, data.Url, "");
+                    }
+                }
+                else if (e.Column == uArdvQTX9b)
+                {
+                    //获取Url
+                    string loadUrl = data.LinkUrl;
+                    // When the row has no LinkUrl, the default url is passed on instead.
+                    if (!string.IsNullOrEmpty(loadUrl))
+                    {
+                        url = loadUrl;
+                    }
+
+                    UcSeeRank.Init(url, 0, data.Url, "");
+                }
+                else if (e.Column == odhh3HO5oQ)
+                {
+                    if (e.Button == MouseButtons.Left)
+                    {
+                        // The encoded keyword is upper-cased, so percent escapes such as %e5
+                        // become %E5 before the query is appended.
+                        var baidu = "http://baike.baidu.com/search/word?word=" + Common.StringHelper.UrlEncode(data.Keywords, Encoding.UTF8).ToUpper();
+
+                        UcSeeRank.Init(baidu, 0, "", "");
+                    }
+                    else if (e.Button == MouseButtons.Right && BaseConfig.UserInfo.Role >= UserRole.超级管理员)
+                    {
+                        // Only a right click from a user whose Role is at or above 超级管理员 reaches
+                        // this branch; other right clicks do nothing.
+                        UcSeeRank.Init("http://index.baidu.com/", 0, "", "连接到节点: " + data.Keywords);
+                    }
+                }
+                else if (e.Column == qTmhZApQRQ)
+                {
+                    // The mobile rank lookup runs on its own thread so the grid stays responsive;
+                    // each click starts a new thread.
+                    ThreadStart start = () =>
+                    {
+                        // The placeholder is shown first so the cell shows that the lookup is in
+                        // progress.
+                        data.RankM = "正在分析";
+                        // Invoke is only called when a window handle exists; without one the
+                        // refresh is skipped and the thread carries on.
+                        if (this.gYxd8PZp9B.IsHandleCreated)
+                        {
+                            this.gYxd8PZp9B.Invoke((MethodInvoker)(() => { gYxd8PZp9B.RefreshDataSource(); }));
+                        }
+
+                        var mbaidu = new BLL.Mbaidu();
+                        var model = mbaidu.GetBaiduModelRank(data.Keywords, data.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);//非兼容容易出问题 实际排名用普通抓
+
+                        // A null model leaves the cell reading 未知 instead of a number.
+                        data.RankM = model != null ? model.Current.Rank.ToString() : "未知";
+                        if (this.gYxd8PZp9B.IsHandleCreated)
+                        {
+                            this.gYxd8PZp9B.Invoke((MethodInvoker)(() => { gYxd8PZp9B.RefreshDataSource(); }));
+                        }
+                    };
+
+                    Thread thread = new Thread(start);
+                    thread.Start();
+                }
+            }
+            catch (Exception ex)
+            {
+                BaseClientControl.ShowToolTip("请求异常", 5 * 1000);
+                Logs.Error("关键词表格_单击事件异常", ex);
+                // Thread aborts are still logged but are not sent to the bug report.
+                if (ex.GetType().FullName != "System.Threading.ThreadAbortException")
+                {
+                    BLL.Client.OprBugs.Error("关键词表格_单击事件异常", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[] { data.Keywords, data.Ranking.ToString(), BLL.UrlHelper.GetRegularDomainUrl(), url });
+                }
+            }
+        }
+
+        /// <summary>
+        /// 改变选中状态
+        /// </summary>
+        private void testDataOra_ColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
+        {
+            if (e.RowHandle < 0 || gYxd8PZp9B.MainView == null)
+            {
+                return;
+            }
+
+            SEO.DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as SEO.DataType.Send_Keywords.Model;
+            if (data == null)
+            {
+                return;
+            }
+
+            // Only the two check-box columns are filtered; other cell edits pass through
+            // untouched.
+            if (e.Column == uWadQIgoOy || e.Column == L8adBZvaD4)
+            {
+                // A rank of zero or less is never kept checked, whatever the user level.
+                if (data.Ranking > 0)//已放大至50名
+                {
+                    // For free users, rank 62 forces the box off, while rank 37 goes on to the
+                    // keyword-rule check.
+                    if (data.Ranking > 50 && BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)//20130325免费放宽至50
+                    {
+                        data.IsChecked = false;
+                        BaseClientControl.ShowToolTip("非体验制用户关键词排名50名以内监控功能永久关闭", 5 * 1000);
+                    }
+                    else if ((SEO.Seting.XmlConfig.Instance().CheckRuleKeyword(data.Keywords) && BaseConfig.UserInfo.UserLevel == UserLevel.免费用户))
+                    {
+                        data.IsChecked = false;
+                        BaseClientControl.ShowToolTip("不支持此类型关键词监控", 5 * 1000);
+                    }
+                    else
+                    {
+                        // Only a row that passes every check keeps the value the user entered.
+                        data.IsChecked = bool.Parse(e.Value.ToString());
+                    }
+                }
+                else
+                {
+                    data.IsChecked = false;
+                    BaseClientControl.ShowToolTip("无法添加排名大于100,或者排名未进行前的关键词", 5 * 1000);
+                }
+                // Resetting the bindings pushes a forced false back into the grid so the cell does
+                // not keep the user's tick.
+                KYLhhcLx6q.ResetBindings(true);
+
+                gYxd8PZp9B.MainView.PostEditor();
+                // The count runs last so it sees the final IsChecked values.
+                CalcCheckedNum();
+            }
+        }
+
+
+        /// <summary>
+        /// 显示进度条
+        /// </summary>
+        private void ShowProgress()
+        {
+            // The first value sets the bar's maximum and the second its position, so 20 and 7 show
+            // the bar at 7 of 20.
+            KhPdpa58Vp.Text = String.Format("共查询{0}个关键词，已完成{1}个，其中有效排名{2}个", BIOFYEXGcy, iuZFlwkODR, nUUFGy81NN);
+            ykqduAKpJ9.Properties.Maximum = BIOFYEXGcy;
+            ykqduAKpJ9.Properties.Minimum = 0;
+            ykqduAKpJ9.Properties.Step = 1;
+            ykqduAKpJ9.EditValue = iuZFlwkODR;
+        }
+
+        #endregion
+
+        #region 函数
+
+        /// <summary>
+        /// 是否开始分析
+        /// </summary>
+        private void ChangeAnalysisBtnState(bool status)
+        {
+            // Despite the ThreadStart type, no thread is made; BeginInvoke runs the delegate on
+            // the UI thread, so worker threads may call this.
+            ThreadStart threadStart = () =>
+            {
+                if (status)
+                {
+                    this.WS9h8oRMbL.Text = "停止分析";
+                }
+                else
+                {
+                    this.WS9h8oRMbL.Text = "开始分析";
+                }
+                this.WS9h8oRMbL.Enabled = true;
+                // Add and delete stay disabled while an analysis runs, so the list is not changed
+                // while it is being read.
+                this.btnAdd.Enabled = !status;
+                this.btnDelete.Enabled = !status;
+            };
+            BeginInvoke(threadStart);
+        }
+
+
+        #endregion
+
+        private void txtMyKeyword_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Replacing KeyChar here changes the character the text box receives, so full-width
+            // input is stored in half-width form.
+            e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
+            base.OnKeyPress(e);
+        }
+
+        private void txtMyWebSite_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
+            base.OnKeyPress(e);
+        }
+
+        #region 按钮事件
+
+        /// <summary>
+        /// 导出Excel
+        /// </summary>
+        private void btnExport_Click(object sender, EventArgs e)
+        {
+            UcKeywordsManage.ExportDataGridViewToExcel(gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
+        }
+
+        /// <summary>
+        /// 添加（获取URL）
+        /// </summary>
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            //清楚选中
+            CleanChecked();
+
+            // The hint appears only at 11 or more URLs.
+            if (BaseConfig.UrlList.Count > 10)
+            {
+                var ctl = sender as Control;
+                BaseClientControl.ShowToolTip(ctl, "网站已添加多个，如需优化多个网站，请在选中其他网站域名表格不要进行选中操作，否则会清除当前网站", 5000, "操作帮助");
+            }
+        }
+
+        /// <summary>
+        /// 开始分析
+        /// </summary>
+        private void btnAnalysis_Click(object sender, EventArgs e)
+        {
+            // Any data source that is not this list type gives null and shows the error hint
+            // instead of starting work.
+            List<SEO.DataType.Send_Keywords.Model> list = KYLhhcLx6q.DataSource as List<SEO.DataType.Send_Keywords.Model>;
+            if (list == null)
+            {
+                BaseClientControl.ShowToolTip(WS9h8oRMbL, "关键词添加有误", 5 * 1000, "操作帮助");
+            }
+            else
+            {
+                BaseClientControl.ShowToolTip(WS9h8oRMbL, "百度流量指数需要一些时间", 5 * 1000, "操作帮助");
+                // The button stays disabled until StartAddWordByBaiduTool turns it back on when
+                // the pass ends.
+                this.WS9h8oRMbL.Enabled = false;
+                ThreadStart threadStart = () =>
+                {
+                    StartAddWordByBaiduTool(list);//百度流量碎片
+                };
+
+                Thread newWords = new Thread(threadStart);
+                newWords.Start();
+            }
+        }
+
+        /// <summary>
+        /// 调用百度碎片接口
+        /// </summary>
+        private void StartAddWordByBaiduTool(List<SEO.DataType.Send_Keywords.Model> list)
+        {
+            ThreadStart start = null;
+            // Runs on the worker thread and writes each result into the shared row model that the
+            // grid shows.
+            for (int i = 0; i < list.Count; i++)
+            {
+                try
+                {
+                    var model = list[i];
+                    var index = BLL.Baidu.GetKeyHot(model.Keywords);
+
+                    model.Index = index.ToString();
+
+                    if (base.IsHandleCreated)
+                    {
+                        if (start == null)
+                        {
+                            // The refresh delegate is built once and reused for every keyword.
+                            start = () => gYxd8PZp9B.RefreshDataSource();
+                        }
+                        base.BeginInvoke(start);
+                    }
+                    // Each request is followed by a random pause of 200 to 999 milliseconds, so
+                    // ten keywords add about 2 to 10 seconds.
+                    Thread.Sleep(new Random().Next(200, 1000));
+                }
+                catch (Exception ex)
+                {
+                    // A failed keyword is logged and the loop moves on, so its Index keeps its
+                    // previous value.
+                    Logs.Error(ex);
+                }
+            }
+            // The button is re-enabled only when a handle exists to marshal the call through.
+            if (base.IsHandleCreated)
+            {
+                base.BeginInvoke((ThreadStart)(() =>
+                {
+                    this.WS9h8oRMbL.Enabled = true;
+                }));
+
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 切换搜索类型
+        /// </summary>
+        private void cbxSearchType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.ComboBoxEdit cbx = sender as DevExpress.XtraEditors.ComboBoxEdit;
+            if (cbx == null)
+            {
+                return;
+            }
+            DevExpress.XtraEditors.ComboBoxEdit ddl = null;
+            // Each search-type combo is paired with one dependent combo; an unknown sender leaves
+            // ddl null and does nothing.
+            if (cbx == EJYhvmENQq)
+            {
+                ddl = xvchS2VIHi;
+            }
+            else if (cbx == tdehoQ2goL)
+            {
+                ddl = NCRhmPWRuA;
+            }
+            else if (cbx == sjbhIXL1j2)
+            {
+                ddl = QmnherZYV9;
+            }
+            else if (cbx == X7QhafRpeL)
+            {
+                ddl = DnDh1De4mQ;
+            }
+
+            if (ddl != null)
+            {
+                // The dependent combo is usable only while the first search type is chosen, and
+                // otherwise is reset to index 0.
+                ddl.Enabled = (cbx.SelectedIndex == 0);
+                if (!ddl.Enabled)
+                {
+                    ddl.SelectedIndex = 0;
+                }
+                if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
+                {
+                    // Removing the handler before adding it keeps exactly one subscription,
+                    // however often the search type changes.
+                    ddl.SelectedIndexChanged -= ddlSearchCity_SelectedIndexChanged;
+                    ddl.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 免费用户禁止切换地区
+        /// </summary>
+        private void ddlSearchCity_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DevExpress.XtraEditors.ComboBoxEdit comboBox = sender as DevExpress.XtraEditors.ComboBoxEdit;
+            if (comboBox != null)
+            {
+                // Only index 1 is blocked; resetting to 0 raises this event again, but index 0
+                // passes through without action.
+                if (comboBox.SelectedIndex == 1)
+                {
+                    ShowToolTip(comboBox, "当前版本不支持地区切换，如需使用请先升级软件", 5 * 1000, "操作帮助");
+                    comboBox.SelectedIndex = 0;
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // aT0FqyXK78 is released only on explicit disposal, before the base class cleans up.
+            if (disposing && aT0FqyXK78 != null)
+            {
+                aT0FqyXK78.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,569 @@
+/*
+ * Drives a keyword-digging view. It adds site URLs to three site lists, steps and resets progress
+ * bars, rebinds the keyword grid after each phase, and sorts and re-enables controls when digging
+ * ends. Most updates run through small nested classes. Each holds an owner reference plus one
+ * captured value and exposes a parameterless method, so the update can be run without arguments.
+ * Before each new dig or grid setup, the grid's data source is replaced with a new empty list.
+ * DigSiteInfo is a plain holder for a site name, URL, keyword list, keyword type and a PC-ranking
+ * flag.
+ */
+namespace SEO.UserControls
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using Common;
+    using DevExpress.Data;
+    using DevExpress.Utils;
+    using DevExpress.XtraBars;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraGrid;
+    using DevExpress.XtraGrid.Columns;
+    using DevExpress.XtraGrid.Repository;
+    using DevExpress.XtraGrid.Views.Grid;
+    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+    using Model;
+    using Model.Client;
+    using Model.Config;
+    using Service;
+    using XYKeywordsSearcher;
+
+    public partial class UcKeywordsDig : BaseClientControl
+    {
+        /// <summary>
+        /// Appends the same URL to all three dropdowns, so they stay in the same order as long as
+        /// every addition goes through here. No duplicate check is made, so adding a URL twice
+        /// lists it twice in each.
+        /// </summary>
+        private void AddUrlToSiteLists(UrlInfo urlInfo)
+        {
+            this.TNpdKcNUft.Properties.Items.Add(urlInfo.Url);
+            this.tQfdDXLLKS.Properties.Items.Add(urlInfo.Url);
+            this.TCGhi7lQFf.Properties.Items.Add(urlInfo.Url);
+        }
+
+        /// <summary>
+        /// True only when the URL string exactly equals what RequestPlus.GetRootUrl returns for the
+        /// current text of tQfdDXLLKS. String == in C# is ordinal and case-sensitive, so a
+        /// difference in letter case gives false.
+        /// </summary>
+        private bool IsSelectedRootUrl(UrlInfo urlInfo)
+        {
+            return (urlInfo.Url == RequestPlus.GetRootUrl(this.tQfdDXLLKS.Text));
+        }
+
+        /// <summary>
+        /// Advances H6dFC8ARxG by its Step, which AizhanProgressInit sets to 1. That initializer
+        /// already performs one step, so with 4 pages the bar starts at 1 and three more calls here
+        /// reach the Maximum of 4.
+        /// </summary>
+        private void StepAizhanProgress()
+        {
+            this.H6dFC8ARxG.PerformStep();
+        }
+
+        /// <summary>
+        /// Advances EbWF5NOVUT by the Step of 1 set in ChinazProgressInit, which also makes the
+        /// first step itself.
+        /// </summary>
+        private void StepChinazProgress()
+        {
+            this.EbWF5NOVUT.PerformStep();
+        }
+
+        /// <summary>
+        /// Calls p93jCS5IjF(false) first, then zeroes ykqduAKpJ9. XA0FHpBYei() is called twice to
+        /// fill the URL and site-name labels, so it must not return null here.
+        /// </summary>
+        private void ResetDigView()
+        {
+            this.p93jCS5IjF(false);
+            this.ykqduAKpJ9.EditValue = 0;
+            this.oGsdXa6XcE.Text = this.XA0FHpBYei().Url;
+            this.nl6d3Vys3F.Visible = true;
+            this.QxldiwO181.Text = this.XA0FHpBYei().GetSiteName();
+            this.rQ2dPZmVvC.Text = "点击查词按钮开始挖词~~";
+            // Assigns a new empty list rather than clearing the old one, then rebinds with
+            // metadataChanged false, so values refresh while the column schema is treated as
+            // unchanged.
+            this.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
+            this.KYLhhcLx6q.ResetBindings(false);
+        }
+
+        private void RefreshKeywordBindings()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+        }
+
+        /// <summary>
+        /// Rebinds the grid, then calls qbVjTRN8nV; RefreshKeywordBindingsAndStateAfterLoad runs
+        /// the same two steps in the same order.
+        /// </summary>
+        private void RefreshKeywordBindingsAndState()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+            this.qbVjTRN8nV();
+        }
+
+        /// <summary>
+        /// Sets both EvTdGEYkJX and dyhd9tpaxj to descending, so larger values sort first in each
+        /// column. It then calls p93jCS5IjF with true, the opposite argument to the one
+        /// ResetDigView passes.
+        /// </summary>
+        private void OnDigCompleted()
+        {
+            ShowToolTip(this.ykqduAKpJ9, "挖词完成", 0x1388, "提示");
+            this.EvTdGEYkJX.SortOrder = ColumnSortOrder.Descending;
+            this.dyhd9tpaxj.SortOrder = ColumnSortOrder.Descending;
+            this.p93jCS5IjF(true);
+        }
+
+        /// <summary>
+        /// Both conditions are required. IsChecked true with Ranking 0 gives false, and IsChecked
+        /// true with Ranking 15 gives true. A negative Ranking is excluded just like 0.
+        /// </summary>
+        private static bool IsCheckedAndRanked(DataType.Send_Keywords.Model keyword)
+        {
+            return (keyword.IsChecked && (keyword.Ranking > 0));
+        }
+
+        private void RefreshKeywordBindingsAndStateAfterLoad()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+            this.qbVjTRN8nV();
+        }
+
+        /// <summary>
+        /// Rebinds only; unlike the AndState variants, it makes no call to qbVjTRN8nV.
+        /// </summary>
+        private void RefreshKeywordBindingsAfterQuery()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+        }
+
+        private void RefreshKeywordBindingsAfterSelect()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+        }
+
+        private void RefreshKeywordBindingsAfterRanking()
+        {
+            this.KYLhhcLx6q.ResetBindings(false);
+        }
+
+        /// <summary>
+        /// Shows the tooltip on WS9h8oRMbL and re-enables it; ButtonStateApplier also sets this
+        /// button's Enabled from its status.
+        /// </summary>
+        private void OnCancelCompleted()
+        {
+            ShowToolTip(this.WS9h8oRMbL, "取消成功", 0x1388, "提示");
+            this.WS9h8oRMbL.Enabled = true;
+        }
+
+        /// <summary>
+        /// Has no validation: each getter returns what was last set. The keyword list stays null
+        /// until SetKeywords is called, and the PC-ranking flag defaults to false.
+        /// </summary>
+        private class DigSiteInfo
+        {
+            private string siteName;
+            private string url;
+            private List<string> keywords;
+            private SEO.Common.KeywordType keywordType;
+            private bool isPcRanking;
+
+            public string GetSiteName()
+            {
+                return this.siteName;
+            }
+
+            public void SetSiteName(string value)
+            {
+                this.siteName = value;
+            }
+            public string Url {
+                get
+                {
+                    return this.url;
+                }
+                set
+                {
+                    this.url = value;
+                }
+            }
+
+            public List<string> GetKeywords()
+            {
+                return this.keywords;
+            }
+
+            public void SetKeywords(List<string> value)
+            {
+                this.keywords = value;
+            }
+
+            public SEO.Common.KeywordType GetKeywordType()
+            {
+                return this.keywordType;
+            }
+
+            public void SetKeywordType(SEO.Common.KeywordType value)
+            {
+                this.keywordType = value;
+            }
+
+            public bool IsPcRanking()
+            {
+                return this.isPcRanking;
+            }
+
+            public void SetPcRanking(bool value)
+            {
+                this.isPcRanking = value;
+            }
+
+            public DigSiteInfo()
+            {
+            }
+        }
+
+        
+        /// <summary>
+        /// Sizes H6dFC8ARxG to the number of pages, zeroes it, sets a step of 1 and steps once
+        /// immediately. aizhanPagelist and owner must be set before InitProgress. An empty list
+        /// gives a Maximum of 0.
+        /// </summary>
+        private sealed class AizhanProgressInit
+        {
+            public List<string> aizhanPagelist;
+            public UcKeywordsDig owner;
+
+            public AizhanProgressInit()
+            {
+            }
+
+            public void InitProgress()
+            {
+                this.owner.H6dFC8ARxG.Properties.Maximum = this.aizhanPagelist.Count;
+                this.owner.H6dFC8ARxG.EditValue = 0;
+                this.owner.H6dFC8ARxG.Properties.Step = 1;
+                this.owner.H6dFC8ARxG.PerformStep();
+            }
+        }
+
+        /// <summary>
+        /// Same setup as AizhanProgressInit, applied to EbWF5NOVUT and chinazPagelist;
+        /// chinazPagelist and owner must be set before InitProgress.
+        /// </summary>
+        private sealed class ChinazProgressInit
+        {
+            public List<string> chinazPagelist;
+            public UcKeywordsDig owner;
+
+            public ChinazProgressInit()
+            {
+            }
+
+            public void InitProgress()
+            {
+                this.owner.EbWF5NOVUT.Properties.Maximum = this.chinazPagelist.Count;
+                this.owner.EbWF5NOVUT.EditValue = 0;
+                this.owner.EbWF5NOVUT.Properties.Step = 1;
+                this.owner.EbWF5NOVUT.PerformStep();
+            }
+        }
+
+        /// <summary>
+        /// Binds one ThreadProgress to the owner so IQvjswbpy5 can be called through the
+        /// parameterless Run.
+        /// </summary>
+        private sealed class KeywordProgressInvoker
+        {
+            public ThreadProgress tpFromKeyword;
+            public UcKeywordsDig owner;
+
+            public KeywordProgressInvoker()
+            {
+            }
+
+            public void Run()
+            {
+                this.owner.IQvjswbpy5(this.tpFromKeyword);
+            }
+        }
+
+        /// <summary>
+        /// Unlike the Aizhan and Chinaz initializers, these set no Step and make no first step.
+        /// They only size Pb8dCF4ZLC or lsndTK8DyX to tmpkeylist.Count and zero it, so later values
+        /// are written directly through ProgressValueSetter.
+        /// </summary>
+        private sealed class KeyListProgressInit
+        {
+            public List<string> tmpkeylist;
+            public UcKeywordsDig owner;
+
+            public KeyListProgressInit()
+            {
+            }
+
+            public void InitThirdProgress()
+            {
+                this.owner.Pb8dCF4ZLC.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.Pb8dCF4ZLC.EditValue = 0;
+            }
+
+            public void InitFourthProgress()
+            {
+                this.owner.lsndTK8DyX.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.lsndTK8DyX.EditValue = 0;
+            }
+        }
+
+        /// <summary>
+        /// Reaches the control through keyList.owner, so keyList and its owner must be assigned
+        /// before any setter runs. Each setter writes tmp as an absolute value rather than adding
+        /// to it, and no clamping to the bar's Maximum happens in this code.
+        /// </summary>
+        private sealed class ProgressValueSetter
+        {
+            public UcKeywordsDig.KeyListProgressInit keyList;
+            public int tmp;
+
+            public ProgressValueSetter()
+            {
+            }
+
+            public void SetFirstProgressValue()
+            {
+                this.keyList.owner.fKqdOkp94W.EditValue = this.tmp;
+            }
+
+            public void SetSecondProgressValue()
+            {
+                this.keyList.owner.EO9dMOBq5j.EditValue = this.tmp;
+            }
+
+            public void SetThirdProgressValue()
+            {
+                this.keyList.owner.Pb8dCF4ZLC.EditValue = this.tmp;
+            }
+
+            public void SetFourthProgressValue()
+            {
+                this.keyList.owner.lsndTK8DyX.EditValue = this.tmp;
+            }
+        }
+
+        /// <summary>
+        /// Selects tab 0 on uckeywords. Its owner field is the path KeywordsManagerLoader uses to
+        /// read the control's labels.
+        /// </summary>
+        private sealed class KeywordsTabSelector
+        {
+            public global::XYKeywordsSearcher.UcKeywords uckeywords;
+            public UcKeywordsDig owner;
+
+            public KeywordsTabSelector()
+            {
+            }
+
+            public void SelectFirstTab()
+            {
+                this.uckeywords.SelectTabIndex(0);
+            }
+        }
+
+        /// <summary>
+        /// Passes the current text of QxldiwO181 and oGsdXa6XcE to SelectedLoadingKeywords;
+        /// ResetDigView fills these from the site name and URL. tabSelector and its owner must be
+        /// set before LoadSelectedKeywords.
+        /// </summary>
+        private sealed class KeywordsManagerLoader
+        {
+            public UcKeywordsDig.KeywordsTabSelector tabSelector;
+            public UcKeywordsManage keywordsManager;
+
+            public KeywordsManagerLoader()
+            {
+            }
+
+            public void LoadSelectedKeywords()
+            {
+                this.keywordsManager.SelectedLoadingKeywords(this.tabSelector.owner.QxldiwO181.Text, this.tabSelector.owner.oGsdXa6XcE.Text);
+            }
+        }
+
+        /// <summary>
+        /// Swaps in an empty list, makes TlEdZhwyOI the MainView of gYxd8PZp9B, writes url to
+        /// oGsdXa6XcE and sets BIOFYEXGcy to 1. The caption of dyhd9tpaxj is then chosen by
+        /// XA0FHpBYei().IsPcRanking().
+        /// </summary>
+        private sealed class SingleUrlGridPreparer
+        {
+            public string url;
+            public UcKeywordsDig owner;
+
+            public SingleUrlGridPreparer()
+            {
+            }
+
+            public void PrepareGrid()
+            {
+                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
+                this.owner.gYxd8PZp9B.MainView = main_View;
+                this.owner.oGsdXa6XcE.Text = this.url;
+                this.owner.BIOFYEXGcy = 1;
+                if (this.owner.XA0FHpBYei().IsPcRanking())
+                {
+                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                }
+                else
+                {
+                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                }
+            }
+        }
+
+        /// <summary>
+        /// Prepares the grid the same way but sets BIOFYEXGcy to list.Count, for example 7 entries
+        /// give 7. Because the count is read last, a null list throws only after the view and
+        /// captions have already changed.
+        /// </summary>
+        private sealed class FailedKeywordsGridPreparer
+        {
+            public List<Model.KeysView> list;
+            public UcKeywordsDig owner;
+
+            public FailedKeywordsGridPreparer()
+            {
+            }
+
+            public void PrepareGrid()
+            {
+                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
+                this.owner.gYxd8PZp9B.MainView = main_View;
+                this.owner.oGsdXa6XcE.Text = "删除失败关键词";
+                if (this.owner.XA0FHpBYei().IsPcRanking())
+                {
+                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                }
+                else
+                {
+                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                }
+                this.owner.BIOFYEXGcy = this.list.Count;
+            }
+        }
+
+        /// <summary>
+        /// Sets BIOFYEXGcy to keys.Length, so three keys give 3. It picks the caption before
+        /// writing the URL label, but ends in the same state as the other preparers apart from the
+        /// count.
+        /// </summary>
+        private sealed class UrlKeysGridPreparer
+        {
+            public string[] keys;
+            public string url;
+            public UcKeywordsDig owner;
+
+            public UrlKeysGridPreparer()
+            {
+            }
+
+            public void PrepareGrid()
+            {
+                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
+                this.owner.gYxd8PZp9B.MainView = main_View;
+                if (this.owner.XA0FHpBYei().IsPcRanking())
+                {
+                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                }
+                else
+                {
+                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                }
+                this.owner.oGsdXa6XcE.Text = this.url;
+                this.owner.BIOFYEXGcy = this.keys.Length;
+            }
+        }
+
+        /// <summary>
+        /// Holds one keyword model so QuXjESJbFK can be called through the parameterless Run.
+        /// </summary>
+        private sealed class KeywordDataInvoker
+        {
+            public DataType.Send_Keywords.Model data;
+            public UcKeywordsDig owner;
+
+            public KeywordDataInvoker()
+            {
+            }
+
+            public void Run()
+            {
+                this.owner.QuXjESJbFK(this.data);
+            }
+        }
+
+        /// <summary>
+        /// Resets the three button texts on every call, whatever status is, and gives six buttons
+        /// the same Enabled value. The hint in rQ2dPZmVvC changes only when status is true, and
+        /// depends on whether the main view has any rows. Passing false leaves the previous hint in
+        /// place.
+        /// </summary>
+        private sealed class ButtonStateApplier
+        {
+            public UcKeywordsDig owner;
+            public bool status;
+
+            public ButtonStateApplier()
+            {
+            }
+
+            public void Apply()
+            {
+                this.owner.fDZdhy93Li.Text = "全选";
+                this.owner.Pd6dqfiRC8.Text = "全选";
+                this.owner.v3udJE5eHW.Text = "点击选中的";
+                this.owner.fDZdhy93Li.Enabled = this.status;
+                this.owner.Pd6dqfiRC8.Enabled = this.status;
+                this.owner.KCtdkNPUfS.Enabled = this.status;
+                this.owner.xhEdHCdMdk.Enabled = this.status;
+                this.owner.cY7dRINZMg.Enabled = this.status;
+                this.owner.WS9h8oRMbL.Enabled = this.status;
+                if (this.status)
+                {
+                    if (this.owner.gYxd8PZp9B.MainView.RowCount > 0)
+                    {
+                        this.owner.rQ2dPZmVvC.Text = "查看关键词按钮进行添加跳转关键词或者进入对比监控，默认跳转关键词是排名在200-300名的关键词，你可以通过挖词设置页面进行设置跳转关键词";
+                    }
+                    else
+                    {
+                        this.owner.rQ2dPZmVvC.Text = "把词库导入系统后才能查看关键词";
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Holds one keyword list so ar9FynGTaw can be called through the parameterless Run.
+        /// </summary>
+        private sealed class KeywordListInvoker
+        {
+            public List<DataType.Send_Keywords.Model> list;
+            public UcKeywordsDig owner;
+
+            public KeywordListInvoker()
+            {
+            }
+
+            public void Run()
+            {
+                this.owner.ar9FynGTaw(this.list);
+            }
+        }
+    }
+}
