@@ -247,7 +247,7 @@ namespace SEO
             base.Opacity = 0.0;
             base.ShowInTaskbar = false;
             base.Hide();
-            if (!string.IsNullOrEmpty(BaseConfig.Extended) && (BaseConfig.UserInfo.Role < BaseConfig.E_Roles.客服) && (BaseConfig.Extended.ToLower() == "delegateform"))
+            if (!string.IsNullOrEmpty(BaseConfig.Extended) && (BaseConfig.UserInfo.Role < UserRole.客服) && (BaseConfig.Extended.ToLower() == "delegateform"))
             {
                 new DelegateForm().Show();
             }

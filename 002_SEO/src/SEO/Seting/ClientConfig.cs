@@ -193,6 +193,7 @@ namespace SEO.Seting
                     node.InnerText = value.ToString().ToLower();
                 }
                 doc.Save(ConfigPath);
+                this.ConfigString = FileBase.GetFileString(ConfigPath);
             }
         }
         #endregion
@@ -361,7 +362,7 @@ namespace SEO.Seting
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(Resources.StaticConfig);
-            XmlNode node = doc.SelectSingleNode("StaticConfig/ConfigPath");
+            XmlNode node = doc.SelectSingleNode("Root/ConfigPath");
             if (node != null)
             {
                 string path = string.Format("{0}\\{1}", Application.StartupPath, node.InnerText);

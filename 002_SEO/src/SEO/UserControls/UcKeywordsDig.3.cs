@@ -13,7 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
-using SEO.Model.Client;
+using Model.Client;
 using SEO.Seting;
 
 namespace SEO.UserControls

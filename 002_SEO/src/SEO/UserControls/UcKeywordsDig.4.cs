@@ -36,7 +36,7 @@ namespace SEO.UserControls
                 return;
             }
 
-            SEO.DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as SEO.DataType.Send_Keywords.Model;
+            DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
             if (data == null)
             {
                 return;
@@ -156,7 +156,7 @@ namespace SEO.UserControls
                 return;
             }
 
-            SEO.DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as SEO.DataType.Send_Keywords.Model;
+            DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
             if (data == null)
             {
                 return;
@@ -297,7 +297,7 @@ namespace SEO.UserControls
         {
             // Any data source that is not this list type gives null and shows the error hint
             // instead of starting work.
-            List<SEO.DataType.Send_Keywords.Model> list = KYLhhcLx6q.DataSource as List<SEO.DataType.Send_Keywords.Model>;
+            List<DataType.Send_Keywords.Model> list = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
             if (list == null)
             {
                 BaseClientControl.ShowToolTip(WS9h8oRMbL, "关键词添加有误", 5 * 1000, "操作帮助");
@@ -321,7 +321,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 调用百度碎片接口
         /// </summary>
-        private void StartAddWordByBaiduTool(List<SEO.DataType.Send_Keywords.Model> list)
+        private void StartAddWordByBaiduTool(List<DataType.Send_Keywords.Model> list)
         {
             ThreadStart start = null;
             // Runs on the worker thread and writes each result into the shared row model that the

@@ -169,7 +169,7 @@ namespace SEO.UserControls
             private string siteName;
             private string url;
             private List<string> keywords;
-            private SEO.Common.KeywordType keywordType;
+            private Common.KeywordType keywordType;
             private bool isPcRanking;
 
             public string GetSiteName()
@@ -202,12 +202,12 @@ namespace SEO.UserControls
                 this.keywords = value;
             }
 
-            public SEO.Common.KeywordType GetKeywordType()
+            public Common.KeywordType GetKeywordType()
             {
                 return this.keywordType;
             }
 
-            public void SetKeywordType(SEO.Common.KeywordType value)
+            public void SetKeywordType(Common.KeywordType value)
             {
                 this.keywordType = value;
             }

@@ -19,9 +19,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using DevExpress.XtraEditors.Repository;
-using SEO.Common;
-using SEO.CustomEvents;
-using SEO.DataType;
+using Common;
 using DevExpress.Utils;
 
 namespace SEO.UserControls

@@ -16,8 +16,8 @@ using BLL;
 using BLL.Client;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using SEO.Common;
-using SEO.Model.Client;
+using Common;
+using Model.Client;
 
 namespace SEO.UserControls
 {
