@@ -20,7 +20,6 @@ using Newtonsoft.Json;
 using DevExpress.XtraCharts;
 using Model;
 using HtmlAgilityPack;
-using Model.Client.YX;
 
 namespace BLL.Client
 {

@@ -8,7 +8,6 @@
 namespace SEO.Dal
 {
     using Common;
-    using DataType.Get_UpdateUserInfo;
     using DataType.Send_Login;
     using DataType.Send_Reg;
     using DataType.Send_UpdateUserInfo;

@@ -17,7 +17,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
 using log4net;
 using log4net.Appender;
-using AdvTools;
 
 namespace SEO.UserControls
 {

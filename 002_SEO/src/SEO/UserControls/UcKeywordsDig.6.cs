@@ -23,8 +23,6 @@ namespace SEO.UserControls
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using Model;
     using Model.Client;
-    using Model.Config;
-    using Service;
     using XYKeywordsSearcher;
 
     public partial class UcKeywordsDig : BaseClientControl
