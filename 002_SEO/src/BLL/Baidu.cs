@@ -632,7 +632,8 @@ namespace BLL
                 }
                 // Two or more pieces after splitting on url mean url sits inside the link, giving
                 // 1. For example, "a.com/x" split on "a.com" gives one piece "/x", which is not
-                // "error", so it also gives 1. Only the single piece "error" gives 0.
+                // "error", so it also gives 1; a link equal to url leaves no piece and gives 1.
+                // Only the single piece "error" gives 0.
                 string[] urls = linkUrl.Split(new string[] { url }, StringSplitOptions.RemoveEmptyEntries);
                 if (urls.Length >= 2)
                 {
@@ -640,7 +641,7 @@ namespace BLL
                 }
                 else
                 {
-                    isBr = urls[0].Equals("error") ? 0 : 1;
+                    isBr = urls.Length > 0 && urls[0].Equals("error") ? 0 : 1;
                 }
             }
             // The flag is serialised, so callers receive the text -1, 0 or 1.

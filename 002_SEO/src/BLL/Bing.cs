@@ -53,13 +53,13 @@ namespace BLL
 
         public int GetIncludeNum(string url)
         {
-            string schurl = KeysView.SearchEnginerType.Bing + " site:" + url;
+            string schurl = "http://cn.bing.com/search?q=site:" + url;
             return GetResults(schurl);
         }
 
         public int GetRefLinks(string url)
         {
-            string schurl = KeysView.SearchEnginerType.Bing + " url:" + url;
+            string schurl = "http://cn.bing.com/search?q=url:" + url;
             return GetResults(schurl);
         }
 

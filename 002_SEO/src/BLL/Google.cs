@@ -111,13 +111,13 @@ namespace BLL
 
         public int GetIncludeNum(string url)
         {
-            string schurl = GetGoogleUrl() + " site:" + url;
+            string schurl = GetGoogleUrl() + "/search?q=site:" + url;
             return GetResults(schurl);
         }
 
         public int GetRefLinks(string url)
         {
-            string schurl = GetGoogleUrl() + " url:" + url;
+            string schurl = GetGoogleUrl() + "/search?q=url:" + url;
             return GetResults(schurl);
         }
 
@@ -132,9 +132,7 @@ namespace BLL
         public static string GetGoogleUrl()
         {
             // The default address is used when the config cannot be read, when the chosen node is
-            // empty, or when selection throws. rd.Next(1, Count) picks an index from 1 to Count
-            // minus 1. With a single GoogleUrl node, Next(1, 1) returns 1, which is past the end,
-            // and the catch supplies the default.
+            // empty, or when selection throws, as it does when there is no GoogleUrl node.
             string result = "http://www.google.com";
             try
             {
@@ -144,7 +142,7 @@ namespace BLL
                 //读取所有GOOGLEURL
                 System.Xml.XmlNodeList nodeList = XmlDoc.SelectNodes("/SiteConfig/Urls/GoogleUrl");
                 Random rd = new Random();
-                int index = rd.Next(1, nodeList.Count);
+                int index = rd.Next(0, nodeList.Count);
                 result = nodeList[index].FirstChild.Value;//获取url
                 if (string.IsNullOrEmpty(result))
                 {

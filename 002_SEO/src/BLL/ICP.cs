@@ -56,21 +56,21 @@ namespace BLL
             //有备案信息
             List<string> list_BeianInfo = StringHelper.getMatchValueList(html, @"<tr.*?>\s+?<td.*?><div>主办单位名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>主办单位性质</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>备案号</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站首页地址</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>审核时间</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>", RegexOptions.IgnoreCase);
 
-            // Six captured fields are expected after the entry at index 0, so fewer than seven
-            // entries means no record and null is returned. Entries 1 to 6 fill, in order,
-            // organiser name, organiser type, number, site name, home URL and audit date.
-            if (list_BeianInfo.Count < 7)
+            // Six captured fields are expected, so fewer than six entries means no record and null
+            // is returned. Entries 0 to 5 fill, in order, organiser name, organiser type, number,
+            // site name, home URL and audit date.
+            if (list_BeianInfo.Count < 6)
             {
                 return null;
             }
             List<BeianInfo> result = new List<BeianInfo>();
             BeianInfo beian = new BeianInfo();
-            beian.OrgName = list_BeianInfo[1];
-            beian.OrgType = list_BeianInfo[2];
-            beian.No = list_BeianInfo[3];
-            beian.SiteName = list_BeianInfo[4];
-            beian.Url = list_BeianInfo[5];
-            beian.AuditDate = list_BeianInfo[6];
+            beian.OrgName = list_BeianInfo[0];
+            beian.OrgType = list_BeianInfo[1];
+            beian.No = list_BeianInfo[2];
+            beian.SiteName = list_BeianInfo[3];
+            beian.Url = list_BeianInfo[4];
+            beian.AuditDate = list_BeianInfo[5];
 
             result.Add(beian);
             return result;
@@ -90,8 +90,11 @@ namespace BLL
 
             List<BeianInfo> list = new List<BeianInfo>();
             BeianInfo beian = new BeianInfo();
-            // The first record comes from rows 1 to 6 of the details table. If any of these nodes
-            // is missing, SelectSingleNode yields null, InnerText throws, and GetICP returns null.
+            // The first record comes from rows 1 to 6 of the details table. A page without that
+            // table has no record, and GetICP then tries GetICP2. If one of the rows is missing,
+            // SelectSingleNode yields null, InnerText throws, and GetICP returns null.
+            if (doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]") == null)
+                return null;
             beian.OrgName = doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]/tr[1]/td").InnerText;
             beian.OrgType = doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]/tr[2]/td").InnerText;
             beian.No = doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]/tr[3]/td/table/tr/td[1]").InnerText;

@@ -43,7 +43,7 @@ namespace BLL
             BaiduResult result = new BaiduResult();
             result.ItemList = new List<BaiduNode>();
             result.Relevant = new List<string>();
-            string baiduUrl = multiNode ? Baidu.GetBaiduUrl(true) : "www.baidu.com";
+            string baiduUrl = multiNode ? Baidu.GetBaiduUrl(true) : "http://www.baidu.com/";
             Common.HttpItem item = new Common.HttpItem();
             item.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/45.0.2454.101 Safari/537.36";
             item.Url = baiduUrl;
@@ -94,9 +94,9 @@ namespace BLL
                 result.E = GetENodeCount(r.Html);
                 string search = GetNextUrl(r.Html);
                 result.Current = DoEveryPage(result.ItemList, r.Html, url, title, all, accurate);
-                // The matched text before the "results found" phrase has its thousands commas
-                // removed before Common.IntPlus.Parse turns it into the total count.
-                result.Nums = Common.IntPlus.Parse(Common.StringHelper.getMatchValue(r.Html, @"([^a-z^A-Z^.^,^<^>^""^/^ ])找到相关结果数.*?个", RegexOptions.IgnoreCase).Replace(",", ""));
+                // The number after the "results found" phrase has its thousands commas removed
+                // before Common.IntPlus.Parse turns it into the total count.
+                result.Nums = Common.IntPlus.Parse(Common.StringHelper.getMatchValue(r.Html, @"(?<=找到相关结果数?约?)[\d,]+(?=个)", RegexOptions.IgnoreCase).Replace(",", ""));
                 // Paging only starts when the first page had no match. With all set, DoEveryPage
                 // never returns a match, so every allowed page is read.
                 if (result.Current == null)
@@ -135,14 +135,14 @@ namespace BLL
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         int GetCompetitorCount(List<BaiduNode> list)
         {
-            // A null or empty list gives 0. An entry counts only when its Url is exactly the root
-            // from Common.RequestPlus.GetRootUrl with a slash on each side.
+            // A null or empty list gives 0. An entry counts only when its Url is exactly the home
+            // page: http://, the root from Common.RequestPlus.GetRootUrl, and a slash.
             int result = 0;
             if (list != null)
             {
                 foreach (BaiduNode item in list)
                 {
-                    if ("/" + Common.RequestPlus.GetRootUrl(item.Url) + "/" == item.Url)
+                    if ("http://" + Common.RequestPlus.GetRootUrl(item.Url) + "/" == item.Url)
                     {
                         result++;
                     }

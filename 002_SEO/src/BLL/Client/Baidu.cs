@@ -17,7 +17,6 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
 using Newtonsoft.Json;
-using DevExpress.XtraCharts;
 using Model;
 using HtmlAgilityPack;
 
@@ -102,7 +101,7 @@ namespace BLL.Client
                 if (htmlString.Contains("模糊的"))//有模糊的搜索结果
                 {
                     //然後再抓取搜索到的新頁面的源碼            
-                    var firstReqUrl = Common.StringHelper.getMatchValue(htmlString, "(?=<a href=\").+?(?=\" accuracy=\"low\">)", RegexOptions.IgnoreCase);
+                    var firstReqUrl = Common.StringHelper.getMatchValue(htmlString, "(?<=<a href=\").+?(?=\" accuracy=\"low\">)", RegexOptions.IgnoreCase);
                     if (Common.RequestPlus.IsUrl(firstReqUrl))
                     {
                         httpClient.Url = firstReqUrl;

@@ -46,15 +46,14 @@ namespace BLL.Client
             catch (Exception err)
             {
                 // Errors recognised by their message text get exactly one more GetString call, and
-                // an exception from that retry leaves the method. Any other error is logged, and
-                // parsing goes on with an empty string.
+                // an exception from that retry leaves the method; the page it reads is parsed. Any
+                // other error is logged, and parsing goes on with an empty string.
                 if (err.Message.Contains("超时"))
                 {
                     System.Threading.Thread.Sleep(2000);//预防阻塞页面
                     html = hclient.GetString();
-                    return nullList;
                 }
-                if (err.Message.Contains("操作超时"))
+                else if (err.Message.Contains("操作超时"))
                 {
                     System.Threading.Thread.Sleep(2000);//预防阻塞页面
                     html = hclient.GetString();
