@@ -12,8 +12,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Newtonsoft.Json;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
 using System.Management;
 using log4net;
 namespace Common
