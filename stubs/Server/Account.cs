@@ -50,30 +50,28 @@ namespace Server
             {
                 UserRec user = Auth(send.UserName, send.Password);
                 return user == null
-                    ? new DataType.Send_UpdateUserInfo.Get { IsError = true, Error = "用户名或密码错误！" }
-                    : new DataType.Send_UpdateUserInfo.Get { UserInfo = UserInfoOf(user) };
+                    ? Reply(true, "用户名或密码错误！")
+                    : new { IsError = false, Error = "", UserInfo = UserInfoOf(user) };
             });
             On<DataType.Get_Message.Send>(IOAction.get_messageList, send =>
             {
                 var reply = new DataType.Get_Message.Get { List = new List<DataType.Get_Message.Model>() };
                 UserRec user = Auth(send.UserName, send.Password);
                 if (user == null) return reply;
-                foreach (MessageRec message in Store.Data.Messages.Where(m => m.User == user.UserName))
+                // Each message is delivered once; nothing here reads them, so the new ones are the unread ones.
+                foreach (MessageRec message in Store.Data.Messages.Where(m => m.User == user.UserName && !m.Delivered))
                 {
-                    if (!message.Delivered)
-                    {
-                        message.Delivered = true;
-                        reply.List.Add(new DataType.Get_Message.Model { Id = message.Id, Title = message.Title, Content = message.Content, CreateTime = message.Created });
-                    }
-                    else if (!message.Read) reply.NoReadCount++;
+                    message.Delivered = true;
+                    reply.List.Add(new DataType.Get_Message.Model { Title = message.Title });
                 }
+                reply.NoReadCount = reply.List.Count;
                 return reply;
             });
             On<DataType.Send_AgentRecharge.Send>(IOAction.send_AgentRecharge, send =>
             {
                 UserRec to = FindUser(send.ToUserName);
                 if (to != null) AddMessage(to.UserName, "充值未到账", "本地替身服务不支持充值，积分和余额不变。");
-                return new DataType.Send_AgentRecharge.Get { IsError = true, Error = "充值失败：本地替身服务不支持充值。" };
+                return Reply(true, "充值失败：本地替身服务不支持充值。");
             });
         }
 
@@ -137,6 +135,11 @@ namespace Server
                 Username = user.UserName, Password = user.PassMd5, SiteID = user.SiteID,
                 Score = 0, Money = 0, UserLevel = UserLevel.免费用户, Role = UserRole.网站主,
             };
+        }
+
+        static object Reply(bool isError, string error)
+        {
+            return new { IsError = isError, Error = error };
         }
 
         static void AddMessage(string user, string title, string content)

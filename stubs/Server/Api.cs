@@ -15,6 +15,7 @@ using System.Xml;
 using Common;
 using Model.Client;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Server
 {
@@ -36,6 +37,12 @@ namespace Server
         static void On<TSend>(IOAction action, Func<TSend, object> handler)
         {
             actions[action] = json => handler(JsonConvert.DeserializeObject<TSend>(json));
+        }
+
+        /// <summary>A handler that also reads the sent JSON itself (for lists of items it stores as sent).</summary>
+        static void On<TSend>(IOAction action, Func<TSend, JObject, object> handler)
+        {
+            actions[action] = json => handler(JsonConvert.DeserializeObject<TSend>(json), JObject.Parse(json));
         }
 
         public static Response Handle(Request request)

@@ -83,7 +83,7 @@ namespace Server
         public Guid Id;
         public string User, Title, Content;
         public DateTime Created;
-        public bool Delivered, Read;
+        public bool Delivered;
     }
 
     public class NoticeRec

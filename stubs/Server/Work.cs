@@ -28,25 +28,25 @@ namespace Server
                 string url = RequestPlus.GetRootUrl(send.Url ?? "");
                 string error = user == null ? BadLogin : url == "" ? "网址不能为空！"
                     : Store.Data.Sites.Any(s => s.User == user.UserName && Same(s.Url, url)) ? "该站点已经存在！" : null;
-                if (error != null) return new DataType.Send_Site.Get { IsError = true, Error = error };
+                if (error != null) return Reply(true, error);
                 Store.Data.Sites.Add(new SiteRec
                 {
                     Id = Guid.NewGuid(), User = user.UserName, SiteID = user.SiteID, Url = url, UrlName = send.UrlName, Title = send.Title,
                     BigType = send.BigType, SmallType = send.SmallType, SiteType = send.SiteType, Privince = send.Privince, City = send.City, Created = DateTime.Now,
                 });
-                return new DataType.Send_Site.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Send_DelUrl.Send>(IOAction.send_delurl, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_DelUrl.Get { IsError = true, Error = BadLogin };
+                if (user == null) return Reply(true, BadLogin);
                 int removed = Store.Data.Sites.RemoveAll(s => s.User == user.UserName && Same(s.Url, RequestPlus.GetRootUrl(send.Url ?? "")));
-                return new DataType.Send_DelUrl.Get { IsError = removed == 0, Error = removed == 0 ? "站点不存在！" : "" };
+                return Reply(removed == 0, removed == 0 ? "站点不存在！" : "");
             });
             On<DataType.Send_BindUrl.Send>(IOAction.send_bindurl, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_BindUrl.Get { IsError = true, Error = BadLogin };
+                if (user == null) return Reply(true, BadLogin);
                 SiteRec site = Store.Data.Sites.FirstOrDefault(s => s.User == user.UserName && s.Id == send.Id);
                 if (site == null)
                 {
@@ -55,18 +55,18 @@ namespace Server
                 }
                 site.Url = RequestPlus.GetRootUrl(send.Url ?? "");
                 site.SiteID = send.SiteID;
-                return new DataType.Send_BindUrl.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Send_UrlRate.Send>(IOAction.send_urlrate, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_UrlRate.Get { IsError = true, Error = BadLogin };
+                if (user == null) return Reply(true, BadLogin);
                 JToken rate = send.Url == null ? null : JToken.FromObject(send.Url);
                 string url = rate == null ? null : (string)rate["Url"];
                 SiteRec site = Store.Data.Sites.FirstOrDefault(s => s.User == user.UserName && Same(s.Url, RequestPlus.GetRootUrl(url ?? "")));
-                if (site == null) return new DataType.Send_UrlRate.Get { IsError = true, Error = "站点不存在！" };
+                if (site == null) return Reply(true, "站点不存在！");
                 site.Rate = rate;
-                return new DataType.Send_UrlRate.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_UrlList.Send>(IOAction.get_UrlList, send =>
             {
@@ -93,9 +93,9 @@ namespace Server
                 UserRec user = Auth(send.UserName, send.Password);
                 KeywordRec key = user == null || send.Keyword == null ? null
                     : Store.Data.Keywords.FirstOrDefault(k => k.User == user.UserName && k.Id == send.Keyword.KeyId);
-                if (key == null) return new DataType.Send_KeywordUpdateRank.Get { IsError = true, Error = user == null ? BadLogin : "关键词不存在！" };
+                if (key == null) return Reply(true, user == null ? BadLogin : "关键词不存在！");
                 SetRank(key, send.Keyword.Rank);
-                return new DataType.Send_KeywordUpdateRank.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_Keywords.Send>(IOAction.get_keywords, send =>
             {
@@ -118,16 +118,16 @@ namespace Server
                     KeywordID = k.Id, Keyword = k.Keyword, FullUrl = FullUrl(k), PageTitle = k.PageTitle, KeywordClass = k.KeywordClass,
                     KeywordType = k.Status, IsMobile = k.IsMobile, IsOptimization = k.Status == KeywordsType.正在优化, IsDel = k.Status == KeywordsType.已经删除,
                     CurrentRanking = k.CurrentRanking, StartRanking = k.StartRanking, GenerateDate = k.GenerateDate,
-                    ScoreStartTime = k.ScoreStartTime, ScoreEndTime = k.ScoreEndTime, SearchEngine = k.SearchEngine,
+                    ScoreStartTime = k.ScoreStartTime, ScoreEndTime = k.ScoreEndTime,
                 }));
                 return reply;
             });
             On<DataType.Send_UpdateKeywords.Send>(IOAction.send_updatekeywords, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_UpdateKeywords.Get { IsError = true, Error = BadLogin };
+                if (user == null) return Reply(true, BadLogin);
                 var action = (UpdateKeywordsAction)send.Action;
-                if (action == UpdateKeywordsAction.优化 || action == UpdateKeywordsAction.续期) return new DataType.Send_UpdateKeywords.Get { IsError = true, Error = Unpaid };
+                if (action == UpdateKeywordsAction.优化 || action == UpdateKeywordsAction.续期) return Reply(true, Unpaid);
                 KeywordsType from = action == UpdateKeywordsAction.停止 ? KeywordsType.正在优化 : KeywordsType.停止优化;
                 KeywordsType to = action == UpdateKeywordsAction.停止 ? KeywordsType.停止优化 : KeywordsType.已经删除;
                 var skipped = new List<string>();
@@ -166,67 +166,68 @@ namespace Server
             On<DataType.Get_IncludeUrl.Send>(IOAction.get_includeurl, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                return new DataType.Get_IncludeUrl.Get
+                return new
                 {
-                    List = Store.Data.Includes.Where(i => user != null && i.User == user.UserName && i.IncludeType == send.IncludeType).Select(IncludeInfo).ToList(),
+                    List = Store.Data.Includes.Where(i => user != null && i.User == user.UserName && i.IncludeType == send.IncludeType)
+                        .Select(i => new { i.Id, i.Url, i.IncludeType, i.SubmitTime, i.Status, i.CheckTime, i.Checks }).ToList(),
                 };
             });
             On<DataType.Send_IncludeCheck.Send>(IOAction.send_includecheck, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
                 IncludeRec item = Store.Data.Includes.FirstOrDefault(i => user != null && i.User == user.UserName && i.Id == send.UrlID && i.IncludeType == send.IncludeType);
-                if (item == null) return new DataType.Send_IncludeCheck.Get { IsError = true, Error = user == null ? BadLogin : "没有这条提交记录！" };
+                if (item == null) return Reply(true, user == null ? BadLogin : "没有这条提交记录！");
                 item.Checks++;
                 item.CheckTime = DateTime.Now;
                 // Whether the page is included would take a search engine: it stays unknown.
-                return new DataType.Send_IncludeCheck.Get { IsError = false, Error = "", UrlID = item.Id, Status = item.Status, IsInclude = null, CheckTime = item.CheckTime };
+                return new { IsError = false, Error = "", UrlID = item.Id, item.Status, IsInclude = (bool?)null, item.CheckTime };
             });
-            On<DataType.Send_LinkRevisit.Send>(IOAction.send_linkrevisit, send =>
+            On<DataType.Send_LinkRevisit.Send>(IOAction.send_linkrevisit, (send, sent) =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_LinkRevisit.Get { IsError = true, Error = BadLogin };
+                if (user == null) return Reply(true, BadLogin);
                 if (send.Action == 1)
                 {
                     int removed = Store.Data.LinkRevisits.RemoveAll(r => r.User == user.UserName && r.Id == send.DelID);
-                    return new DataType.Send_LinkRevisit.Get { IsError = removed == 0, Error = removed == 0 ? "没有这条记录！" : "" };
+                    return Reply(removed == 0, removed == 0 ? "没有这条记录！" : "");
                 }
-                foreach (Model.IncludeUrlInfo info in send.Urls ?? new List<Model.IncludeUrlInfo>())
+                foreach (JObject info in (sent["Urls"] as JArray ?? new JArray()).OfType<JObject>())
                 {
                     Store.Data.LinkRevisits.Add(Item(user, send.SiteID, info, 0, 0));
                 }
-                return new DataType.Send_LinkRevisit.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_LinkRevisit.Send>(IOAction.get_linkrevisit, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                return new DataType.Get_LinkRevisit.Get
+                return new
                 {
-                    List = Items<Model.IncludeUrlInfo>(Store.Data.LinkRevisits.Where(r => user != null && r.User == user.UserName
+                    List = Items(Store.Data.LinkRevisits.Where(r => user != null && r.User == user.UserName
                         && (string.IsNullOrEmpty(send.Url) || (r.Url ?? "").IndexOf(send.Url, StringComparison.OrdinalIgnoreCase) >= 0))),
                 };
             });
 
             // Delegated optimisation and no-rank keywords: stored unpaid.
-            On<DataType.Send_DelegateSeo.Send>(IOAction.send_delegateseo, send =>
+            On<DataType.Send_DelegateSeo.Send>(IOAction.send_delegateseo, (send, sent) =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_DelegateSeo.Get { IsError = true, Error = BadLogin };
-                foreach (CheckKey key in send.List ?? new List<CheckKey>())
+                if (user == null) return Reply(true, BadLogin);
+                foreach (JObject key in (sent["List"] as JArray ?? new JArray()).OfType<JObject>())
                 {
                     ItemRec item = Item(user, send.SiteID, key, send.Price, (int)KeyDelegateStatus.停止优化);
                     item.Url = item.Url ?? send.Url;
                     Store.Data.DelegateKeys.Add(item);
                 }
-                return new DataType.Send_DelegateSeo.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_DelegateSeo.Send>(IOAction.get_delegateseo, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                return new DataType.Get_DelegateSeo.Get
+                return new
                 {
-                    List = Store.Data.DelegateKeys.Where(d => user != null && d.User == user.UserName && d.Status == send.KeyStatus).Select(d => new DataType.Get_DelegateSeo.Model
+                    List = Store.Data.DelegateKeys.Where(d => user != null && d.User == user.UserName && d.Status == send.KeyStatus).Select(d => new
                     {
-                        KeyId = d.Id, Url = d.Url, Price = d.Price, Status = (KeyDelegateStatus)d.Status, Keyword = (string)d.Item["Keyword"],
+                        KeyId = d.Id, d.Url, d.Price, Status = (KeyDelegateStatus)d.Status, Key = d.Item, d.Created,
                         CurrentRank = Store.Data.DelegateDays.Where(r => r.KeyId == d.Id).OrderBy(r => r.Day).Select(r => r.Rank).LastOrDefault(),
                     }).ToList(),
                 };
@@ -234,38 +235,38 @@ namespace Server
             On<DataType.send_KeyDelegateRecord.Send>(IOAction.send_updatedelegatekey, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (OwnDelegate(user, send.KeyId) == null) return new DataType.send_KeyDelegateRecord.Get { IsError = true, Error = user == null ? BadLogin : "没有这个托管关键词！" };
+                if (OwnDelegate(user, send.KeyId) == null) return Reply(true, user == null ? BadLogin : "没有这个托管关键词！");
                 Store.Data.DelegateDays.RemoveAll(r => r.KeyId == send.KeyId && r.Day == send.DayTime.Date);
                 Store.Data.DelegateDays.Add(new DayRec { KeyId = send.KeyId, User = user.UserName, Day = send.DayTime.Date, Rank = send.Rank });
-                return new DataType.send_KeyDelegateRecord.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_KeyDelegateRecord.Send>(IOAction.get_keydelegaterecord, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                return new DataType.Get_KeyDelegateRecord.Get
+                return new
                 {
                     List = Store.Data.DelegateDays.Where(r => OwnDelegate(user, send.KeyId) != null && r.KeyId == send.KeyId).OrderBy(r => r.Day)
-                        .Select(r => new DataType.Get_KeyDelegateRecord.Model { KeyId = r.KeyId, DayTime = r.Day, Rank = r.Rank }).ToList(),
+                        .Select(r => new { r.KeyId, DayTime = r.Day, r.Rank }).ToList(),
                 };
             });
             On<DataType.Send_RenewalKeyDelegate.Send>(IOAction.send_renewalkeydelegate, send =>
-                new DataType.Send_RenewalKeyDelegate.Get { IsError = true, Error = OwnDelegate(Auth(send.UserName, send.Password), send.KeyId) == null ? "没有这个托管关键词！" : Unpaid });
+                Reply(true, OwnDelegate(Auth(send.UserName, send.Password), send.KeyId) == null ? "没有这个托管关键词！" : Unpaid));
             On<DataType.Send_AddEndDayKeyDelegate.Send>(IOAction.send_addenddaykeydelegate, send =>
-                new DataType.Send_AddEndDayKeyDelegate.Get { IsError = true, Error = OwnDelegate(Auth(send.UserName, send.Password), send.KeyId) == null ? "没有这个托管关键词！" : Unpaid });
-            On<DataType.Send_NoRankKeyWord.Send>(IOAction.send_norankkeyword, send =>
+                Reply(true, OwnDelegate(Auth(send.UserName, send.Password), send.KeyId) == null ? "没有这个托管关键词！" : Unpaid));
+            On<DataType.Send_NoRankKeyWord.Send>(IOAction.send_norankkeyword, (send, sent) =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                if (user == null) return new DataType.Send_NoRankKeyWord.Get { IsError = true, Error = BadLogin };
-                foreach (Model.Client.NoRankKeyWord key in send.List ?? new List<Model.Client.NoRankKeyWord>())
+                if (user == null) return Reply(true, BadLogin);
+                foreach (JObject key in (sent["List"] as JArray ?? new JArray()).OfType<JObject>())
                 {
                     Store.Data.NoRankKeys.Add(Item(user, send.SiteID, key, send.Price, 0));
                 }
-                return new DataType.Send_NoRankKeyWord.Get { IsError = false, Error = "" };
+                return Reply(false, "");
             });
             On<DataType.Get_NoRankKeyWord.Send>(IOAction.get_norankkeyword, send =>
             {
                 UserRec user = Auth(send.UserName, send.Password);
-                return new DataType.Get_NoRankKeyWord.Get { List = Items<Model.Client.NoRankKeyWord>(Store.Data.NoRankKeys.Where(r => user != null && r.User == user.UserName)) };
+                return new { List = Items(Store.Data.NoRankKeys.Where(r => user != null && r.User == user.UserName)) };
             });
         }
 
@@ -330,24 +331,18 @@ namespace Server
             key.History.Add(new RankRec { Time = DateTime.Now, Rank = rank });
         }
 
-        static Model.IncludeUrlInfo IncludeInfo(IncludeRec item)
-        {
-            return JObject.FromObject(new { item.Id, item.Url, item.IncludeType, item.SubmitTime, item.Status, item.CheckTime, item.Checks }).ToObject<Model.IncludeUrlInfo>();
-        }
-
         /// <summary>Stores a sent item as JSON with its owner; its Id is kept, or given one when it has none.</summary>
-        static ItemRec Item(UserRec user, string siteId, object sent, int price, int status)
+        static ItemRec Item(UserRec user, string siteId, JObject json, int price, int status)
         {
-            JObject json = JObject.FromObject(sent);
             Guid id;
             if (!Guid.TryParse((string)json["Id"] ?? "", out id) || id == Guid.Empty) id = Guid.NewGuid();
             if (json.Property("Id") != null) json["Id"] = id;
             return new ItemRec { Id = id, User = user.UserName, SiteID = siteId, Url = (string)json["Url"], Price = price, Status = status, Created = DateTime.Now, Item = json };
         }
 
-        static List<T> Items<T>(IEnumerable<ItemRec> items)
+        static List<JToken> Items(IEnumerable<ItemRec> items)
         {
-            return items.Select(i => i.Item.ToObject<T>()).ToList();
+            return items.Select(i => i.Item).ToList();
         }
 
         static ItemRec OwnDelegate(UserRec user, Guid keyId)
