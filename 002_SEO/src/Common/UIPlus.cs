@@ -13,13 +13,13 @@ namespace Common
 {
     public class UIPlus
     {
-        /// <summary>Waits ms milliseconds; on a thread with a message loop the window keeps responding.</summary>
+        /// <summary>Waits ms milliseconds; on the UI thread the windows keep responding meanwhile.</summary>
         public static void Delay(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (DateTime.Now < end)
             {
-                if (Application.MessageLoop)
+                if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
                     Application.DoEvents();
                 Thread.Sleep(10);
             }
