@@ -227,7 +227,7 @@ namespace Server
                 {
                     List = Store.Data.DelegateKeys.Where(d => user != null && d.User == user.UserName && d.Status == send.KeyStatus).Select(d => new
                     {
-                        KeyId = d.Id, d.Url, d.Price, Status = (KeyDelegateStatus)d.Status, Key = d.Item, d.Created,
+                        KeyId = d.Id, Keyword = (string)d.Item["Keyword"], d.Url, d.Price, Status = (KeyDelegateStatus)d.Status, d.Created,
                         CurrentRank = Store.Data.DelegateDays.Where(r => r.KeyId == d.Id).OrderBy(r => r.Day).Select(r => r.Rank).LastOrDefault(),
                     }).ToList(),
                 };

@@ -49,7 +49,7 @@ namespace DataType.Send_UpdateUserInfo
         public Guid SiteID { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -82,7 +82,7 @@ namespace DataType.Send_AgentRecharge
         public int Integral_Banlance { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }

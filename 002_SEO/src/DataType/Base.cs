@@ -10,6 +10,13 @@ namespace DataType
         public ClientType ClientType { get; set; }
     }
 
+    /// <summary>The outcome of a request whose reply carries nothing else: IsError, and Error's text.</summary>
+    public class ReplyBase
+    {
+        public bool IsError { get; set; }
+        public string Error { get; set; }
+    }
+
     /// <summary>A request made on behalf of a signed-in user.</summary>
     public abstract class UserSendBase : SendBase
     {

@@ -12,7 +12,7 @@ namespace DataType.Send_DelegateSeo
         public int Price { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -28,6 +28,15 @@ namespace DataType.Get_DelegateSeo
 
     public class Get
     {
+        public List<Model> List { get; set; }
+    }
+
+    /// <summary>A delegated keyword of the user.</summary>
+    public class Model
+    {
+        public Guid KeyId { get; set; }
+        public string Keyword { get; set; }
+        public Common.KeyDelegateStatus Status { get; set; }
     }
 }
 
@@ -41,7 +50,7 @@ namespace DataType.send_KeyDelegateRecord
         public int Rank { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -56,6 +65,14 @@ namespace DataType.Get_KeyDelegateRecord
 
     public class Get
     {
+        public List<Model> List { get; set; }
+    }
+
+    /// <summary>A delegated keyword's rank on one day.</summary>
+    public class Model
+    {
+        public DateTime DayTime { get; set; }
+        public int Rank { get; set; }
     }
 }
 
@@ -67,7 +84,7 @@ namespace DataType.Send_RenewalKeyDelegate
         public Guid KeyId { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -80,7 +97,7 @@ namespace DataType.Send_AddEndDayKeyDelegate
         public Guid KeyId { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -94,7 +111,7 @@ namespace DataType.Send_NoRankKeyWord
         public int Price { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -108,5 +125,6 @@ namespace DataType.Get_NoRankKeyWord
 
     public class Get
     {
+        public List<NoRankKeyWord> List { get; set; }
     }
 }

@@ -11,8 +11,9 @@ namespace DataType.Send_IncludeUrl
         public string SiteID { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
+        public Guid UrlID { get; set; }
     }
 }
 
@@ -26,6 +27,7 @@ namespace DataType.Get_IncludeUrl
 
     public class Get
     {
+        public List<Model.IncludeUrlInfo> List { get; set; }
     }
 }
 
@@ -38,8 +40,9 @@ namespace DataType.Send_IncludeCheck
         public Guid UrlID { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
+        public Guid UrlID { get; set; }
     }
 }
 
@@ -55,7 +58,7 @@ namespace DataType.Send_LinkRevisit
         public string SiteID { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -71,5 +74,6 @@ namespace DataType.Get_LinkRevisit
 
     public class Get
     {
+        public List<Model.IncludeUrlInfo> List { get; set; }
     }
 }

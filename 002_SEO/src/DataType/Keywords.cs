@@ -61,7 +61,7 @@ namespace DataType.Send_KeywordUpdateRank
         public int Rank { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }

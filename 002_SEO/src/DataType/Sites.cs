@@ -31,7 +31,7 @@ namespace DataType.Send_Site
         public Guid City { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -43,7 +43,7 @@ namespace DataType.Send_DelUrl
         public string Url { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -57,7 +57,7 @@ namespace DataType.Send_BindUrl
         public Guid SiteID { get; set; }
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }
@@ -74,7 +74,7 @@ namespace DataType.Send_UrlRate
     {
     }
 
-    public class Get
+    public class Get : ReplyBase
     {
     }
 }

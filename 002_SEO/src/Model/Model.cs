@@ -15,6 +15,8 @@ namespace Model
     /// <summary>A page sent for inclusion or link revisiting.</summary>
     public class IncludeUrlInfo
     {
+        public System.Guid Id { get; set; }
+        public string Url { get; set; }
     }
 
     /// <summary>A site's history of index counts: the raw data and one record per day.</summary>

@@ -122,11 +122,13 @@ namespace Model.Client
     /// <summary>A keyword of a delegated-optimisation order.</summary>
     public class CheckKey
     {
+        public string Keyword { get; set; }
     }
 
     /// <summary>A keyword of a no-rank order.</summary>
     public class NoRankKeyWord
     {
+        public string Keyword { get; set; }
     }
 
     /// <summary>A keyword task handed to a search engine's page.</summary>
