@@ -1,6 +1,6 @@
 /*
- * Reports an error that a user operation met: it goes to the error log with the product part, the
- * user and any extra values the caller names.
+ * The error report: a failure with its title, product, user and any extra details goes to the
+ * error log. It never throws, as it is called from catch blocks.
  */
 using System;
 using Common;
@@ -9,14 +9,16 @@ namespace BLL.Client
 {
     public static class OprBugs
     {
-        public static void Error(string message, Exception ex, BugProduct product, string user = "", params string[] extra)
+        public static void Error(string title, Exception ex, BugProduct product, string userName = "", params string[] extra)
         {
-            string text = string.Format("[{0}] {1} 用户:{2}", product, message, user);
-            if (extra != null && extra.Length > 0)
+            try
             {
-                text += " " + string.Join(" | ", extra);
+                string details = extra == null || extra.Length == 0 ? "" : " [" + string.Join(", ", extra) + "]";
+                Logs.Error(string.Format("{0} ({1}, 用户: {2}){3}", title, product, userName, details), ex);
             }
-            Logs.Error(text, ex);
+            catch (Exception)
+            {
+            }
         }
     }
 }
