@@ -186,7 +186,7 @@ namespace Server
 
         static void Write(Stream stream, Response response, bool headOnly)
         {
-            string head = string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\n\r\n",
+            string head = string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n",
                 response.Status, Reason(response.Status), response.ContentType, response.Body.Length);
             byte[] bytes = Encoding.ASCII.GetBytes(head);
             stream.Write(bytes, 0, bytes.Length);

@@ -124,7 +124,7 @@ namespace SEO.Seting
         {
             RegKey regKey = new RegKey();
             Microsoft.Win32.RegistryKey r = regKey.OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", false, RegKey.RegWow64Options.KEY_WOW64_64KEY);
-
+            if (r == null) return; // no start-up key to read (no Windows registry): nothing to set
             if (value)
             {
                 //首先检查自己是否已经是启动项，假如已经是， 则只写注册表项
