@@ -37,6 +37,8 @@ namespace Server
         public int Status = 200;
         public string ContentType = "text/plain; charset=utf-8";
         public byte[] Body = new byte[0];
+        /// <summary>Further header lines, such as "Location: http://…" or "Set-Cookie: …".</summary>
+        public List<string> Headers = new List<string>();
 
         public static Response Text(string text, string contentType = "text/plain; charset=utf-8", int status = 200)
         {
@@ -186,8 +188,8 @@ namespace Server
 
         static void Write(Stream stream, Response response, bool headOnly)
         {
-            string head = string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n",
-                response.Status, Reason(response.Status), response.ContentType, response.Body.Length);
+            string head = string.Format("HTTP/1.1 {0} {1}\r\nContent-Type: {2}\r\nContent-Length: {3}\r\nConnection: close\r\nProxy-Connection: close\r\n{4}\r\n",
+                response.Status, Reason(response.Status), response.ContentType, response.Body.Length, string.Concat(response.Headers.ConvertAll(h => h + "\r\n")));
             byte[] bytes = Encoding.ASCII.GetBytes(head);
             stream.Write(bytes, 0, bytes.Length);
             if (!headOnly) stream.Write(response.Body, 0, response.Body.Length);

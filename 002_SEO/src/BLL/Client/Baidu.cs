@@ -174,7 +174,7 @@ namespace BLL.Client
                 // Takes the date after the snapshot-date label as year, month and day joined by -,
                 // / or nothing, for years 1600 to 9999. Month lengths are checked, and 29 February
                 // only in leap years. IsDateTime still guards DateTime.Parse.
-                string wordVal = StringPlus.RegularInput(@"(?i)(?<=(快照日期：\s))(((((1[6-9]|[2-9]\d)\d{2})(\-|\/)?(((0[13578]|1[02])(\1)?31|12\/31)|((0[1-9]|1[0-2])(\-|\/)?(0[1-9]|1\d|2[0-8])|((0[13456789]|1[012])(\2)?(29|30)|01\/31|(11)\/30)))|(((1[6-9]|[2-9]\d)(0[48]|[2468][048]|[13579][26])|((16|[2468][048]|[3579][26])00))(\-|\/)?(0[13578]|1[02])(\5)?29|02(\5)?29))", strVal);
+                string wordVal = StringPlus.RegularInput(@"(?i)(?<=(快照日期：\s))(((((1[6-9]|[2-9]\d)\d{2})(\-|\/)?(((0[13578]|1[02])(\1)?31|12\/31)|((0[1-9]|1[0-2])(\-|\/)?(0[1-9]|1\d|2[0-8])|((0[13456789]|1[012])(\2)?(29|30)|01\/31|(11)\/30)))|(((1[6-9]|[2-9]\d)(0[48]|[2468][048]|[13579][26])|((16|[2468][048]|[3579][26])00))(\-|\/)?(0[13578]|1[02])(\5)?29|02(\5)?29))))", strVal);
                 if (PageValidate.IsDateTime(wordVal))
                 {
                     dtVal = DateTime.Parse(wordVal);
