@@ -49,7 +49,7 @@ namespace Tests
             Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
             Assert.Contains("恭喜，账号" + name + "注册成功！", Ui.Said);
             Assert.Equal(name, ClientConfig.Instance.UserInfo.Username);
-            Assert.Contains(XmlConfig.Instance().Config.Users, u => u.UserName == name);
+            Assert.Contains(XmlConfig.Instance().Config.Users, u => u.UserName == name && u.PassWord == "pass123");
             Ui.PutAwayMain();
 
             login.UserLogin(name, "wrong");

@@ -150,6 +150,7 @@ namespace SEO
             {
                 Logs.Error(exception);
             }
+            this.textEdit_Pass.Text = password; // PerformLogin saves the box's text (Reg logs in without typing it)
             this.linkLabel3.Enabled = false;
             this.simpleButton_Login.Enabled = false;
             this.linkLabel1.Enabled = false;
