@@ -50,6 +50,14 @@ namespace UIPlus
         /// </summary>
         public event TargetDocumentCompletedEventHandler TargetDocumentComplete; 
 
+        public SlientWebBrowser()
+        {
+            BeforeNavigate += delphiNavigateComplete;
+            DocumentComplete += delphiClearDocument;
+            DocumentComplete += delphiopenWindow2;
+            NewWindow3 += delphiNewWindow3;
+            BrowserMessage += delphiBrowserMessage;
+        }
 
         #region delphi补充对象
 
@@ -336,7 +344,7 @@ namespace UIPlus
                     // page calls do nothing and show nothing.
                     doc.parentWindow.execScript("function alert(){}", "javascript");
                     doc.parentWindow.execScript("function prompt(){}", "javascript");
-                    doc.parentWindow.execScript("function comfirm(){}", "javascript");
+                    doc.parentWindow.execScript("function confirm(){}", "javascript");
                     doc.parentWindow.execScript("function show_modal_dialog(){}", "javascript");
                     // Redefining open to return undefined means page code that calls open() gets
                     // no window object back.
@@ -415,8 +423,7 @@ namespace UIPlus
                         Console.WriteLine("删除link");
                     }
 
-                    // STYLE is removed only in this handler; the message below reuses the LINK
-                    // text.
+                    // STYLE is removed only in this handler.
                     IHTMLElementCollection style = (IHTMLElementCollection)documnet27.getElementsByTagName("STYLE");
                     if (style != null && style.length > 0)
                     {
@@ -426,7 +433,7 @@ namespace UIPlus
                         {
                             h.removeNode(true);
                         }
-                        Console.WriteLine("删除link");
+                        Console.WriteLine("删除style");
                     }
 
                     IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
