@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DevExpress.XtraEditors;
+using SEO;
+using SEO.Seting;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The login window's own checks and the local configuration it reads and writes.</summary>
+    public class LoginTests
+    {
+        static LoginTests()
+        {
+            ClientConfig.Instance.BaseConfig = ClientConfig.Instance.ReadConfig();
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        internal static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        [Fact]
+        public void EmptyAccountOrPasswordIsRefusedBeforeAnythingIsSent()
+        {
+            using (Login login = new Login(false, false))
+            {
+                login.Show();
+                Application.DoEvents();
+                ComboBoxEdit user = Field<ComboBoxEdit>(login, "textEdit_User");
+                TextEdit pass = Field<TextEdit>(login, "textEdit_Pass");
+                SimpleButton button = Field<SimpleButton>(login, "simpleButton_Login");
+
+                user.Text = "";
+                pass.Text = "secret";
+                pass.Focus();
+                Call(login, "simpleButton_Login_Click", button, EventArgs.Empty);
+                Assert.True(user.ContainsFocus);
+                Assert.True(button.Enabled);
+
+                user.Text = "someone";
+                pass.Text = "";
+                user.Focus();
+                Call(login, "simpleButton_Login_Click", button, EventArgs.Empty);
+                Assert.True(pass.ContainsFocus);
+                Assert.True(button.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ClientConfigReadsTheShippedFileAndWriteConfigChangesIt()
+        {
+            string path = Path.Combine(Application.StartupPath, "SEOClient.xml");
+            string before = File.ReadAllText(path);
+            try
+            {
+                Assert.Equal("", ClientConfig.Instance.UserInfo.Username);
+                Assert.False(ClientConfig.Instance.AutoLogin);
+
+                ClientConfig.Instance.WriteConfig("tester", "pw1");
+                ClientConfig.Instance.AutoLogin = true;
+                Assert.Equal("tester", ClientConfig.Instance.ReadConfig().UserInfo.Username);
+                Assert.Equal("pw1", ClientConfig.Instance.UserInfo.Password);
+                Assert.True(ClientConfig.Instance.AutoLogin);
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                Assert.Equal("tester", doc.SelectSingleNode("Config/UserName").InnerText);
+                Assert.Equal("true", doc.SelectSingleNode("Config/AutoLogin").InnerText);
+            }
+            finally
+            {
+                ClientConfig.Instance.WriteConfig("", "");
+                ClientConfig.Instance.AutoLogin = false;
+                File.WriteAllText(path, before);
+            }
+        }
+
+        [Fact]
+        public void SavedAccountsAreAddedAndRemovedThroughConfigXml()
+        {
+            string path = Path.Combine(Application.StartupPath, "Config.xml");
+            XmlConfig.Instance().AddUser("saved-user", "pw2");
+            Assert.Contains("saved-user", File.ReadAllText(path));
+            Assert.Equal("pw2", XmlConfig.Instance().Config.Users.Find(u => u.UserName == "saved-user").PassWord);
+
+            XmlConfig.Instance().RemoveUser("saved-user");
+            Assert.DoesNotContain("saved-user", File.ReadAllText(path));
+        }
+    }
+}
