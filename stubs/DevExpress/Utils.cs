@@ -195,6 +195,14 @@ namespace DevExpress.Data
     public enum ColumnSortOrder { None, Ascending, Descending }
 }
 
-// Namespaces the files import without using a type from them.
-namespace DevExpress.XtraCharts { }
-namespace DevExpress.XtraGrid.Repository { }
+// Namespaces the files import without using a type from them; a namespace of a referenced assembly exists only
+// through a type in it.
+namespace DevExpress.XtraCharts
+{
+    internal static class NamespaceMarker { }
+}
+
+namespace DevExpress.XtraGrid.Repository
+{
+    internal static class NamespaceMarker { }
+}
