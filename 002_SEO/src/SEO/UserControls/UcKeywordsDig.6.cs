@@ -23,7 +23,6 @@ namespace SEO.UserControls
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using Model;
     using Model.Client;
-    using XYKeywordsSearcher;
 
     public partial class UcKeywordsDig : BaseClientControl
     {
@@ -358,7 +357,7 @@ namespace SEO.UserControls
         /// </summary>
         private sealed class KeywordsTabSelector
         {
-            public global::XYKeywordsSearcher.UcKeywords uckeywords;
+            public UcKeywords uckeywords;
             public UcKeywordsDig owner;
 
             public KeywordsTabSelector()
