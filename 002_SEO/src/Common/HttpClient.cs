@@ -134,8 +134,10 @@ namespace Common
             request.KeepAlive = KeepAlive;
             request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             request.CookieContainer = KeepContext ? Context.Cookies : new CookieContainer();
+            Uri referer;
+            // A header carries no Chinese: an address is sent in its escaped form.
             if (!string.IsNullOrEmpty(Context.Referer))
-                request.Referer = Context.Referer;
+                request.Referer = Uri.TryCreate(Context.Referer, UriKind.Absolute, out referer) ? referer.AbsoluteUri : Context.Referer;
             foreach (string name in RequestHeaders.AllKeys)
                 request.Headers[name] = RequestHeaders[name];
 
