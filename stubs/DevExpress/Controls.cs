@@ -9,9 +9,23 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class XtraForm : Form { }
+    public class XtraForm : Form
+    {
+        protected override void OnLoad(EventArgs e)
+        {
+            Ui.Restack(this);
+            base.OnLoad(e);
+        }
+    }
 
-    public class XtraUserControl : UserControl { }
+    public class XtraUserControl : UserControl
+    {
+        protected override void OnLoad(EventArgs e)
+        {
+            Ui.Restack(this);
+            base.OnLoad(e);
+        }
+    }
 
     /// <summary>A label that sizes itself to its text; with AllowHtmlString its tags are not shown.</summary>
     public class LabelControl : Label

@@ -150,6 +150,17 @@ namespace DevExpress.Utils
             return func();
         }
 
+        /// <summary>
+        /// Mono may stack a child window created later over an earlier sibling that should cover it (a panel docked
+        /// over a form's fields); bringing each child to the front once, from the back, restores the designer's order.
+        /// </summary>
+        public static void Restack(Control parent)
+        {
+            int count = parent.Controls.Count;
+            for (int i = 0; i < count && count > 1; i++) parent.Controls[count - 1].BringToFront();
+            foreach (Control child in parent.Controls) Restack(child);
+        }
+
         static Control UsableControl(Control control)
         {
             return control != null && !control.IsDisposed && control.IsHandleCreated ? control : null;
