@@ -149,9 +149,9 @@ namespace SEO.UserControls
                     // Reads back the same list instance that was just bound, so filling its items
                     // and then calling ResetBindings makes the grid show the new values.
                     List<ColumnData> list1 = this.BindingSiteInfo.DataSource as List<ColumnData>;
-                    Baidu baidu = new Baidu();
-                    Google google = new Google();
-                    Soso soso = new Soso();
+                    BLL.Baidu baidu = new BLL.Baidu();
+                    BLL.Google google = new BLL.Google();
+                    BLL.Soso soso = new BLL.Soso();
                     SiteHelper helper = new SiteHelper();
                     if (list1 == null)
                     {

@@ -7,7 +7,6 @@
  */
 namespace SEO.UserControls
 {
-    using Applications;
     using BLL;
     using DevExpress.XtraEditors;
     using Model.Client;
