@@ -3,7 +3,8 @@
  * (api.example), its update pages (www.updates.example) and, added in other files, the outside
  * sites. Start: mono Server.exe PORT [--data DIR]; the program reaches it through
  * http_proxy=http://127.0.0.1:PORT. DIR (default stubs/Server/data) holds state.json, the
- * sms.log of phone codes and an optional version.xml.
+ * sms.log of phone codes and an optional version.xml; the Notices of state.json (title, text,
+ * expiry date) make info.xml.
  */
 using System;
 using System.IO;
