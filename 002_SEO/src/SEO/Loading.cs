@@ -6,12 +6,13 @@ namespace SEO
 {
     /// <summary>
     /// A small "please wait" window over its owner. Called from worker threads: each call runs on the
-    /// owner's UI thread; with no owner nothing is shown.
+    /// owner's UI thread; with no owner nothing is shown. There is one such window: a Loading made later sets its
+    /// text and hides it (UcKeywordsManage shows it in one place and hides it from another).
     /// </summary>
     public class Loading
     {
-        private Form form;
-        private Label label;
+        private static Form form;
+        private static Label label;
         private string text = "";
 
         public void ShowLoading(Form owner)

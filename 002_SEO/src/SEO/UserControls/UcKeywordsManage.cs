@@ -565,7 +565,7 @@ namespace SEO.UserControls {
                 }
                 // The user must confirm the quoted cost and counts; any answer other than OK ends
                 // the handler without sending.
-                if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("{0}需要消耗 {2} 积分 ，{1} 关键词 {3} 个 ，{4}天\r\n确定提交吗？", new object[]{
+                if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("{0}需要消耗 {2} 积分 ，{1} 关键词 {4} 个 ，{3}天\r\n确定提交吗？", new object[]{
                     lblSelectedScore.Text,
                     action,
                     txtAdd.Text,
