@@ -39,7 +39,7 @@ namespace Server
                 {
                     UserInfo = UserInfoOf(user),
                     UrlList = SitesOf(user.UserName),
-                    UI = "", UIName = "", Extended = "", ToolUI = "Default", SoftName = "SEO 工具",
+                    UI = "", UIName = "", Extended = user.Extended ?? "", ToolUI = "Default", SoftName = "SEO 工具",
                     IsFree = true, ScoreUsedPerDay = 1, ClientType = send.ClientType, SearchEngineList = null,
                 };
                 return new DataType.Send_Login.Get { Islogin = true, Error = "", BaseConfig = config, SiteToolGropList = ToolGroups() };

@@ -12,9 +12,10 @@ using Newtonsoft.Json.Linq;
 
 namespace Server
 {
+    /// <summary>An account; Extended "delegateform" (set in state.json) marks it for managed optimisation (the client opens DelegateForm).</summary>
     public class UserRec
     {
-        public string UserName, PassMd5, Email, Tel, QQ, Name, ClientNo;
+        public string UserName, PassMd5, Email, Tel, QQ, Name, ClientNo, Extended;
         public Guid SiteID;
         public int UserLevel;
         public DateTime Created;

@@ -123,6 +123,12 @@ namespace SEO.UserControls
 			}
 		}
 
+		/// <summary>Main's start of ReLogin on the first panel it shows, and on an alert's openSite link.</summary>
+		internal void StartReLogin(bool checkall)
+		{
+			this.ReLogin(checkall);
+		}
+
 		private void aTimersTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			try
