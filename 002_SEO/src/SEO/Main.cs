@@ -25,7 +25,7 @@ namespace SEO
             // Not yet in the build: KeywordsManage → new UcKeywords(new UcKeywordsManage(KeywordsType.全部状态)), CaseQuery → new UcKeywordsManage(KeywordsType.案例查询) (UcKeywordsManage)
             // Not yet in the build: DigFromSite, DigBatch, DigFromWeb, DigKeyword, DigIndependent, DigBatchCache, DigBatchCacheImport → new UcKeywordsDig(KeywordsDigType.…) (UcKeywordsDig)
             // Not yet in the build: KeywordsSort → new UcKeywordsSort(), SiteContrast → new UcSiteContrast(), Whois → new UcWhois() (UcKeywordsSort, UcSiteContrast, UcWhois)
-            // Not yet in the build: About → new UcAbout(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()) (UcAbout)
+            { "About", () => new UcAbout(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()) },
         };
 
         private const int WM_HOTKEY = 0x312;
