@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
         readonly Control host;
         bool focused;
 
-        public PromptLabel(Control host)
+        public PromptLabel(Control host, Action<EventArgs> hostClick)
         {
             this.host = host;
             AutoSize = true;
@@ -38,7 +38,11 @@ namespace DevExpress.XtraEditors
             host.Leave += delegate { focused = false; UpdateShown(); };
             host.BackColorChanged += delegate { BackColor = host.BackColor; };
             BackColor = host.BackColor;
-            Click += delegate { host.Focus(); };
+            Click += (s, e) =>
+            {
+                host.Focus();
+                hostClick(e);
+            };
         }
 
         public string Prompt { get; set; } = "";
@@ -48,10 +52,11 @@ namespace DevExpress.XtraEditors
             Visible = Prompt.Length > 0 && host.Text.Length == 0 && !focused;
         }
 
-        public static PromptLabel Apply(PromptLabel label, Control host, string prompt)
+        /// <summary>Sets the prompt, making the label when first needed; a click on it is the editor's click.</summary>
+        public static PromptLabel Apply(PromptLabel label, Control host, string prompt, Action<EventArgs> hostClick)
         {
             if (label == null && string.IsNullOrEmpty(prompt)) return null;
-            label = label ?? new PromptLabel(host);
+            label = label ?? new PromptLabel(host, hostClick);
             label.Text = label.Prompt = prompt ?? "";
             label.UpdateShown();
             return label;
@@ -100,7 +105,7 @@ namespace DevExpress.XtraEditors
             PasswordChar = properties.PasswordChar;
             ReadOnly = properties.TextEditStyle != TextEditStyles.Standard;
             BorderStyle = properties.WinFormsBorder(BorderStyle.FixedSingle);
-            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt);
+            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt, OnClick);
         }
     }
 
@@ -243,18 +248,11 @@ namespace DevExpress.XtraEditors
             if (!TextEditable && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)) e.Handled = e.SuppressKeyPress = true;
         }
 
-        /// <summary>Clicks on the text part reach Click too; a list that can't be typed into opens.</summary>
-        protected override void OnControlAdded(ControlEventArgs e)
+        /// <summary>A click opens the list of an editor that can't be typed into.</summary>
+        protected override void OnClick(EventArgs e)
         {
-            base.OnControlAdded(e);
-            if (e.Control is TextBox) e.Control.MouseClick += (s, m) => OnTextPartClick(m);
-        }
-
-        void OnTextPartClick(MouseEventArgs m)
-        {
-            OnClick(m);
-            OnMouseClick(m);
-            if (!TextEditable) ShowPopup();
+            base.OnClick(e);
+            if (!TextEditable && !DroppedDown) BeginInvoke((Action)ShowPopup);
         }
 
         void IPropertiesOwner.OnPropertiesChanged() { ApplyProperties(); }
@@ -262,9 +260,7 @@ namespace DevExpress.XtraEditors
         internal virtual void ApplyProperties()
         {
             MaxLength = properties.MaxLength;
-            bool hadPrompt = prompt != null;
-            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt);
-            if (!hadPrompt && prompt != null) prompt.Click += delegate { if (!TextEditable) ShowPopup(); };
+            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt, OnClick);
         }
     }
 
