@@ -13,15 +13,10 @@ namespace DevExpress.XtraBars.Alerter
 {
     public class AlertClickEventArgs : EventArgs
     {
-        public AlertClickEventArgs(string caption, string text, string link)
+        public AlertClickEventArgs(string link)
         {
-            Caption = caption;
-            Text = text;
             Link = link;
         }
-
-        public string Caption { get; private set; }
-        public string Text { get; private set; }
 
         /// <summary>The href of the link clicked in the text, or null when the window was clicked elsewhere.</summary>
         public string Link { get; private set; }
@@ -31,9 +26,6 @@ namespace DevExpress.XtraBars.Alerter
 
     public class AlertControl : Component
     {
-        public AlertControl() { }
-        public AlertControl(IContainer container) { container?.Add(this); }
-
         public bool AllowHtmlText { get; set; }
 
         /// <summary>Milliseconds the window stays up.</summary>
@@ -70,8 +62,7 @@ namespace DevExpress.XtraBars.Alerter
                 BackColor = Color.White;
                 ClientSize = new Size(300, 110);
                 Padding = new Padding(8);
-                string shownCaption = Ui.StripTags(caption);
-                Label title = new Label { Text = shownCaption, Dock = DockStyle.Top, Height = 22, Font = new Font(Font, FontStyle.Bold) };
+                Label title = new Label { Text = Ui.StripTags(caption), Dock = DockStyle.Top, Height = 22, Font = new Font(Font, FontStyle.Bold) };
                 LinkLabel body = new LinkLabel { Dock = DockStyle.Fill, LinkBehavior = LinkBehavior.HoverUnderline };
                 StringBuilder shown = new StringBuilder();
                 int at = 0;
@@ -88,9 +79,9 @@ namespace DevExpress.XtraBars.Alerter
                 int textHeight = TextRenderer.MeasureText(body.Text, Font, new Size(ClientSize.Width - 16, 2000), TextFormatFlags.WordBreak).Height;
                 if (owner.AutoHeight) ClientSize = new Size(ClientSize.Width, Math.Max(80, textHeight + 46));
                 if (body.Links.Count == 0) body.LinkArea = new LinkArea(0, 0);
-                body.LinkClicked += (s, e) => Clicked(shownCaption, body.Text, (string)e.Link.LinkData);
-                body.Click += (s, e) => { if (body.Links.Count == 0) Clicked(shownCaption, body.Text, null); };
-                title.Click += (s, e) => Clicked(shownCaption, body.Text, null);
+                body.LinkClicked += (s, e) => owner.OnAlertClick(new AlertClickEventArgs((string)e.Link.LinkData));
+                body.Click += (s, e) => { if (body.Links.Count == 0) owner.OnAlertClick(new AlertClickEventArgs(null)); };
+                title.Click += (s, e) => owner.OnAlertClick(new AlertClickEventArgs(null));
                 Controls.Add(body);
                 Controls.Add(title);
                 timer.Interval = Math.Max(1, owner.AutoFormDelay);
@@ -98,11 +89,6 @@ namespace DevExpress.XtraBars.Alerter
             }
 
             protected override bool ShowWithoutActivation { get { return true; } }
-
-            void Clicked(string caption, string text, string link)
-            {
-                owner.OnAlertClick(new AlertClickEventArgs(caption, text, link));
-            }
 
             public void Popup()
             {

@@ -163,11 +163,5 @@ namespace DevExpress.XtraTab
             get { return SelectedIndex; }
             set { SelectedIndex = value; }
         }
-
-        public TabPage SelectedTabPage
-        {
-            get { return SelectedTab; }
-            set { SelectedTab = value; }
-        }
     }
 }

@@ -126,7 +126,6 @@ namespace DevExpress.XtraEditors
         public new string[] Lines
         {
             get { return Text.Length == 0 ? new string[0] : Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None); }
-            set { Text = string.Join(Environment.NewLine, value ?? new string[0]); }
         }
 
         internal override void ApplyProperties()
@@ -166,14 +165,10 @@ namespace DevExpress.XtraEditors
 
         internal RepositoryItemPopupBase PopupProperties { get { return properties; } }
 
-        internal bool Quiet { get { return quiet > 0; } }
-
-        public object StyleController { get; set; }
-
         public event EventHandler EditValueChanged;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual object EditValue
+        public object EditValue
         {
             get { return SelectedIndex >= 0 ? SelectedItem : Text; }
             set { SetEditText(value); }
@@ -288,18 +283,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PopupProperties; } }
 
-        /// <summary>The chosen row's ValueMember value (the row itself without a ValueMember).</summary>
-        public override object EditValue
-        {
-            get { return SelectedIndex < 0 ? null : Properties.ValueMember.Length > 0 ? SelectedValue : SelectedItem; }
-            set
-            {
-                if (value == null) SelectedIndex = -1;
-                else if (Properties.ValueMember.Length > 0) SelectedValue = value;
-                else SelectedItem = value;
-            }
-        }
-
         internal override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -327,10 +310,6 @@ namespace DevExpress.XtraEditors
             get { return Checked; }
             set { bool b; Checked = value is bool ? (bool)value : value != null && bool.TryParse(value.ToString(), out b) && b; }
         }
-
-        public event EventHandler EditValueChanged;
-
-        public object StyleController { get; set; }
 
         /// <summary>The caption (the same as Properties.Caption).</summary>
         public override string Text
@@ -384,7 +363,6 @@ namespace DevExpress.XtraEditors
                     if (other != null && other != this && other.InRadioGroup && other.properties.RadioGroupIndex == properties.RadioGroupIndex)
                         other.Checked = false;
                 }
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void IPropertiesOwner.OnPropertiesChanged()
@@ -412,10 +390,8 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Image; }
-            set { Image = value as Image; EditValueChanged?.Invoke(this, EventArgs.Empty); }
+            set { Image = value as Image; }
         }
-
-        public event EventHandler EditValueChanged;
 
         void IPropertiesOwner.OnPropertiesChanged()
         {
@@ -423,7 +399,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A progress bar whose range and step are its Properties; EditValue and Position are its value.</summary>
+    /// <summary>A progress bar whose range and step are its Properties; EditValue is its value.</summary>
     public class ProgressBarControl : ProgressBar, IPropertiesOwner, IEditValue
     {
         readonly RepositoryItemProgressBar properties = new RepositoryItemProgressBar();
@@ -442,20 +418,8 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Value; }
-            set { Position = value == null ? 0 : Convert.ToInt32(value); }
+            set { Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value == null ? 0 : Convert.ToInt32(value))); }
         }
-
-        public int Position
-        {
-            get { return Value; }
-            set
-            {
-                Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value));
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public event EventHandler EditValueChanged;
 
         public object StyleController { get; set; }
 
@@ -482,14 +446,6 @@ namespace DevExpress.XtraEditors
             get { return Value; }
             set { Value = Math.Max(Minimum, Math.Min(Maximum, value == null ? 0 : Convert.ToDecimal(value))); }
         }
-
-        public event EventHandler EditValueChanged;
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>One radio button per Properties.Items entry, side by side; EditValue is the chosen entry's Value.</summary>
@@ -505,19 +461,13 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemRadioGroup Properties { get { return properties; } }
 
-        public event EventHandler SelectedIndexChanged;
-        public event EventHandler EditValueChanged;
-
-        public int SelectedIndex
+        int SelectedIndex
         {
             get { return selectedIndex; }
             set
             {
-                if (value == selectedIndex) return;
                 selectedIndex = value;
                 for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == value;
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -95,15 +95,6 @@ namespace DevExpress.XtraGrid.Columns
 
         internal GridColumnCollection(ColumnView view) { this.view = view; }
 
-        public int Count { get { return columns.Count; } }
-        public GridColumn this[int index] { get { return columns[index]; } }
-
-        /// <summary>The column with this FieldName (or Name), or null.</summary>
-        public GridColumn this[string fieldName]
-        {
-            get { return columns.Find(c => c.FieldName == fieldName) ?? columns.Find(c => c.Name == fieldName); }
-        }
-
         public GridColumn Add(GridColumn column)
         {
             column.View = view;
@@ -116,12 +107,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             foreach (GridColumn c in added) c.View = view;
             columns.AddRange(added);
-            view.OnColumnChanged();
-        }
-
-        public void Remove(GridColumn column)
-        {
-            if (columns.Remove(column)) column.View = null;
             view.OnColumnChanged();
         }
 

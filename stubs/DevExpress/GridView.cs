@@ -40,25 +40,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    /// <summary>Asks for (IsGetData) or hands over (IsSetData) the value of an unbound column's cell.</summary>
+    /// <summary>Asks the program for the value of an unbound column's cell.</summary>
     public class CustomColumnDataEventArgs : EventArgs
     {
-        public CustomColumnDataEventArgs(GridColumn column, int rowHandle, int listSourceRowIndex, object row, bool isGetData, object value)
+        public CustomColumnDataEventArgs(GridColumn column, int rowHandle)
         {
             Column = column;
             RowHandle = rowHandle;
-            ListSourceRowIndex = listSourceRowIndex;
-            Row = row;
-            IsGetData = isGetData;
-            Value = value;
         }
 
         public GridColumn Column { get; private set; }
         public int RowHandle { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
-        public object Row { get; private set; }
-        public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
         public object Value { get; set; }
     }
 
@@ -67,22 +59,16 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Lets the program compare two rows (by their index in the data list) when a column is sorted.</summary>
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, int index1, int index2, object value1, object value2, ColumnSortOrder sortOrder)
+        public CustomColumnSortEventArgs(GridColumn column, int index1, int index2)
         {
             Column = column;
             ListSourceRowIndex1 = index1;
             ListSourceRowIndex2 = index2;
-            Value1 = value1;
-            Value2 = value2;
-            SortOrder = sortOrder;
         }
 
         public GridColumn Column { get; private set; }
         public int ListSourceRowIndex1 { get; private set; }
         public int ListSourceRowIndex2 { get; private set; }
-        public object Value1 { get; private set; }
-        public object Value2 { get; private set; }
-        public ColumnSortOrder SortOrder { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
@@ -241,7 +227,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowHandle { get; private set; }
         public IndicatorObjectInfoArgs Info { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
@@ -285,7 +270,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         /// <summary>The handle of a place that is not a data row.</summary>
-        public const int InvalidRowHandle = int.MinValue;
+        const int InvalidRowHandle = int.MinValue;
 
         readonly List<GridColumn> shown = new List<GridColumn>();
         readonly List<int> weights = new List<int>();
@@ -415,8 +400,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 default: return new GridHitInfo(InvalidRowHandle, null);
             }
         }
-
-        public GridHitInfo CalcHitInfo(Point point) { return CalcHitInfo(point.X, point.Y); }
 
         bool OnUiThread(Action action)
         {
@@ -556,7 +539,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row == null) return null;
             if (column.UnboundType != UnboundColumnType.Bound)
             {
-                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, rowHandle, order[rowHandle], row, true, null);
+                CustomColumnDataEventArgs e = new CustomColumnDataEventArgs(column, rowHandle);
                 CustomUnboundColumnData?.Invoke(this, e);
                 return e.Value;
             }
@@ -597,7 +580,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool descending = column.SortOrder == ColumnSortOrder.Descending;
             Comparison<int> compare = (a, b) =>
             {
-                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(column, a, b, keys[a], keys[b], column.SortOrder);
+                CustomColumnSortEventArgs e = new CustomColumnSortEventArgs(column, a, b);
                 CustomColumnSort?.Invoke(this, e);
                 int result = e.Handled ? e.Result : CompareValues(keys[a], keys[b]);
                 return descending ? -result : result;
@@ -639,24 +622,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>An edited cell: CellValueChanging, the value written to the item, then CellValueChanged.</summary>
+        /// <summary>An edited cell: CellValueChanging, the value written to the item, then CellValueChanged (unbound cells keep nothing).</summary>
         internal void OnCellValuePushed(DataGridViewCellValueEventArgs e)
         {
             if (e.RowIndex >= order.Length || e.ColumnIndex >= shown.Count) return;
             GridColumn column = shown[e.ColumnIndex];
             object row = GetRow(e.RowIndex);
             if (row == null) return;
+            if (column.UnboundType != UnboundColumnType.Bound) return;
             CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, e.Value));
-            if (column.UnboundType != UnboundColumnType.Bound)
-                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, e.RowIndex, order[e.RowIndex], row, false, e.Value));
-            else
-            {
-                PropertyDescriptor property = PropertyOf(column, row);
-                if (property == null || property.IsReadOnly) return;
-                object value;
-                if (!TryConvert(e.Value, property.PropertyType, out value)) return;
-                property.SetValue(row, value);
-            }
+            PropertyDescriptor property = PropertyOf(column, row);
+            if (property == null || property.IsReadOnly) return;
+            object value;
+            if (!TryConvert(e.Value, property.PropertyType, out value)) return;
+            property.SetValue(row, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, e.Value));
         }
 

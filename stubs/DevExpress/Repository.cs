@@ -51,7 +51,7 @@ namespace DevExpress.XtraEditors.Controls
 
     /// <summary>A combo's items. Once an editor owns them they are the live items of its drop-down list; changing
     /// them leaves the editor's shown value as it was (selected again if it is among the new items).</summary>
-    public class ComboBoxItemCollection : IList
+    public class ComboBoxItemCollection
     {
         readonly ArrayList own = new ArrayList();
         PopupBaseEdit box;
@@ -81,19 +81,8 @@ namespace DevExpress.XtraEditors.Controls
         public int Add(object item) { int i = -1; Change(() => i = Items.Add(item)); return i; }
         public void AddRange(IEnumerable items) { Change(() => { foreach (object item in items) Items.Add(item); }); }
         public void Clear() { Change(Items.Clear); }
-        public void Insert(int index, object item) { Change(() => Items.Insert(index, item)); }
-        public void Remove(object item) { Change(() => Items.Remove(item)); }
-        public void RemoveAt(int index) { Change(() => Items.RemoveAt(index)); }
         public bool Contains(object item) { return Items.Contains(item); }
-        public int IndexOf(object item) { return Items.IndexOf(item); }
         public int Count { get { return Items.Count; } }
-        public object this[int index] { get { return Items[index]; } set { Change(() => Items[index] = value); } }
-        public IEnumerator GetEnumerator() { return Items.GetEnumerator(); }
-        bool IList.IsReadOnly { get { return false; } }
-        bool IList.IsFixedSize { get { return false; } }
-        void ICollection.CopyTo(Array array, int index) { Items.CopyTo(array, index); }
-        object ICollection.SyncRoot { get { return this; } }
-        bool ICollection.IsSynchronized { get { return false; } }
     }
 }
 
@@ -240,7 +229,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RadioGroupItemCollection : CollectionBase
     {
         internal event EventHandler Changed;
-        public void Add(RadioGroupItem item) { List.Add(item); Changed?.Invoke(this, EventArgs.Empty); }
         public void AddRange(RadioGroupItem[] items) { foreach (RadioGroupItem i in items) List.Add(i); Changed?.Invoke(this, EventArgs.Empty); }
         public RadioGroupItem this[int index] { get { return (RadioGroupItem)List[index]; } }
     }

@@ -29,9 +29,6 @@ namespace DevExpress.Utils
     /// <summary>Shows one hint at a time; any thread may call it.</summary>
     public class ToolTipController : Component
     {
-        public ToolTipController() { }
-        public ToolTipController(IContainer container) { container?.Add(this); }
-
         /// <summary>Milliseconds the hint stays up (0: until hidden or replaced).</summary>
         public int AutoPopDelay { get; set; } = 5000;
         public bool AllowHtmlText { get; set; }

@@ -193,8 +193,6 @@ namespace DevExpress.LookAndFeel
 
     public class DefaultLookAndFeel : Component
     {
-        public DefaultLookAndFeel() { }
-        public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
         public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
     }
 }
@@ -206,13 +204,8 @@ namespace DevExpress.Data
     public enum ColumnSortOrder { None, Ascending, Descending }
 }
 
-// Namespaces the files import without using a type from them; a namespace of a referenced assembly exists only
+// A namespace a file imports without using a type from it; a namespace of a referenced assembly exists only
 // through a type in it.
-namespace DevExpress.XtraCharts
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace DevExpress.XtraGrid.Repository
 {
     internal static class NamespaceMarker { }

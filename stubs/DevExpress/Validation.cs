@@ -26,9 +26,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         readonly List<KeyValuePair<Control, ValidationRule>> rules = new List<KeyValuePair<Control, ValidationRule>>();
         readonly ErrorProvider marks = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
 
-        public DXValidationProvider() { }
-        public DXValidationProvider(IContainer container) { container?.Add(this); }
-
         public void SetValidationRule(Control control, ValidationRule rule)
         {
             rules.RemoveAll(r => r.Key == control);
