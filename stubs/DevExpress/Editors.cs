@@ -191,8 +191,17 @@ namespace DevExpress.XtraEditors
                 SelectedIndex = index;
                 return;
             }
-            if (SelectedIndex >= 0) SelectedIndex = -1;
+            if (SelectedIndex < 0)
+            {
+                base.Text = text;
+                return;
+            }
+            quiet++;
+            SelectedIndex = -1;
             base.Text = text;
+            quiet--;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            OnSelectedIndexChanged(EventArgs.Empty);
         }
 
         public void ShowPopup()
