@@ -39,6 +39,7 @@ namespace SEO.UserControls
                 }
             };
             base.Controls.Add(bar);
+            base.Size = new System.Drawing.Size(600, 28);
         }
 
         public string Caption

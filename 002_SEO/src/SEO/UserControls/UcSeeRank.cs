@@ -19,7 +19,7 @@ namespace SEO.UserControls
         {
             LabelControl lblRank = new LabelControl { Dock = DockStyle.Top, Padding = new Padding(6), Text = rank > 0 ? string.Format("排名：第 {0} 名", rank) : "排名：无" };
             LabelControl lblTitle = new LabelControl { Dock = DockStyle.Top, Padding = new Padding(6), Text = "标题：" + title };
-            LinkLabel lblFullUrl = new LinkLabel { Dock = DockStyle.Top, Padding = new Padding(6), AutoSize = true, Text = "地址：" + fullUrl };
+            LinkLabel lblFullUrl = new LinkLabel { Dock = DockStyle.Top, Padding = new Padding(6), Height = 26, Text = "地址：" + fullUrl };
             lblFullUrl.LinkClicked += delegate { if (fullUrl != "") Common.UIPlus.LinkUrl(fullUrl); };
             base.Name = "UcSeeRank";
             base.Controls.Add(browser);
