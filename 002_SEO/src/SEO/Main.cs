@@ -24,7 +24,9 @@ namespace SEO
             { "Index", () => new UcIndex() },
             // Not yet in the build: KeywordsManage → new UcKeywords(new UcKeywordsManage(KeywordsType.全部状态)), CaseQuery → new UcKeywordsManage(KeywordsType.案例查询) (UcKeywordsManage)
             // Not yet in the build: DigFromSite, DigBatch, DigFromWeb, DigKeyword, DigIndependent, DigBatchCache, DigBatchCacheImport → new UcKeywordsDig(KeywordsDigType.…) (UcKeywordsDig)
-            // Not yet in the build: KeywordsSort → new UcKeywordsSort(), SiteContrast → new UcSiteContrast(), Whois → new UcWhois() (UcKeywordsSort, UcSiteContrast, UcWhois)
+            { "KeywordsSort", () => new UcKeywordsSort() },
+            { "SiteContrast", () => new UcSiteContrast() },
+            { "Whois", () => new UcWhois() },
             { "About", () => new UcAbout(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()) },
         };
 
