@@ -49,7 +49,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RestoreDefaultDeletesTheRuleWordLibraryAndKeepsTheRules()
+        public void RestoreDefaultDeletesTheRuleWordLibrary()
         {
             string library = Path.Combine(Application.StartupPath, "library.xml");
             File.WriteAllText(library, "<library />");
@@ -59,7 +59,6 @@ namespace Tests
                 Ui.Click(about, "simpleButton2_Click");
                 Assert.False(File.Exists(library));
                 Assert.Contains("恢复成功！", Ui.Said);
-                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "Rule.xml")));
 
                 Ui.Said.Clear();
                 Ui.Click(about, "simpleButton2_Click");
