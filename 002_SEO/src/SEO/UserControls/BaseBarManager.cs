@@ -23,7 +23,7 @@ namespace SEO.UserControls
 
         public readonly ComboBoxEdit tbx_url = new ComboBoxEdit { Width = 360 };
         public readonly RepositoryItemComboBox repositoryItemComboBox1;
-        public readonly BarButtonItem btn_Search = new BarButtonItem { Caption = "查询" };
+        public readonly BarButtonItem btn_Search = new BarButtonItem { Caption = "查询", AutoSize = false, Size = new System.Drawing.Size(60, 23) };
         private readonly ToolStripLabel lblCaption = new ToolStripLabel();
 
         public BaseBarManager()
