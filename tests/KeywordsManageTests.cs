@@ -20,7 +20,8 @@ namespace Tests
 {
     /// <summary>
     /// The stand-in server run inside the test process: a test can then set by code, among the tests alone, what only
-    /// a payment would give (a keyword in optimisation). The proxy the other tests use is put back at the end.
+    /// a payment would give (a keyword in optimisation). The proxy the other tests use, and the client config's empty
+    /// account, are put back at the end.
     /// </summary>
     public class InProcessStandIn : IDisposable
     {
@@ -46,44 +47,67 @@ namespace Tests
         public void Dispose()
         {
             WebRequest.DefaultWebProxy = proxy;
+            ClientConfig.Instance.WriteConfig("", "");
         }
     }
 
     [CollectionDefinition("in-process stand-in")]
     public class InProcessStandInCollection : ICollectionFixture<InProcessStandIn> { }
 
-    /// <summary>The keyword orders panel (UcKeywordsManage) as a user drives it, against the stand-in server and its search engine pages.</summary>
+    /// <summary>The keyword orders panel (UcKeywordsManage) as a user drives it in the main window, against the stand-in server and its search engine pages.</summary>
     [Collection("in-process stand-in")]
-    public class KeywordsManageTests
+    public class KeywordsManageTests : IDisposable
     {
         const string Site = "www.hotel-jd.com";
+        string user;
 
-        /// <summary>A new account with the site and three keywords in monitoring, logged in through the login window.</summary>
-        static string LoginWithKeywords(params string[] keywords)
+        /// <summary>The test's main window is put away, so that the next login (of any test) opens a new one.</summary>
+        public void Dispose()
         {
-            string name = "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Assert.True(new User().Reg(name, "pw-m", null, name + "@mail.example", "138" + new Random().Next(10000000, 99999999), "", name, true, Guid.Empty, 2).IsReg);
-            Assert.False(new Urls().AddSite(name, "pw-m", "http://" + Site + "/", "酒店", "酒店", Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty).IsError);
-            Model.Client.UserInfo user = new User().Login(name, "pw-m", Guid.Empty).BaseConfig.UserInfo;
-            var rows = keywords.Select(k => new DataType.Send_Keywords.Model { Keywords = k, UrlPrefix = "http://", KeywordType = KeywordType.普通关键词 }).ToList();
-            Assert.True(new Keywords().AddTaskKeyWord(user, rows, 10, Site, "百度", 1).CanAdd);
-            var login = new Login(false, false);
-            login.Show();
-            login.UserLogin(name, "pw-m");
-            Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
-            Ui.PutAwayMain();
-            login.Hide();
-            return name;
+            if (Application.OpenForms["Main"] != null) Ui.PutAwayMain();
         }
 
-        static UcKeywordsManage ShowPanel(KeywordsType type)
+        /// <summary>
+        /// A new account with the site and these keywords in monitoring (a keyword may carry "|rank" and "|link"), logged
+        /// in through the login window; the tool's panel is then opened in the main window, once its first panel has
+        /// refreshed the account (which runs while messages are pumped), so that a balance a test sets stays.
+        /// </summary>
+        UcKeywordsManage Open(string tool, params string[] keywords)
         {
-            var form = new Form { Size = new System.Drawing.Size(1000, 600) };
-            var panel = new UcKeywordsManage(type) { Dock = DockStyle.Fill };
-            form.Controls.Add(panel);
-            form.Show();
+            user = "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Assert.True(new User().Reg(user, "pw-m", null, user + "@mail.example", "138" + new Random().Next(10000000, 99999999), "", user, true, Guid.Empty, 2).IsReg);
+            Assert.False(new Urls().AddSite(user, "pw-m", "http://" + Site + "/", "酒店", "酒店", Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty).IsError);
+            var rows = keywords.Select(k => k.Split('|')).Select(k => new DataType.Send_Keywords.Model
+            {
+                Keywords = k[0], Ranking = k.Length > 1 ? int.Parse(k[1]) : 0, LinkUrl = k.Length > 2 ? k[2] : null, UrlPrefix = "http://", KeywordType = KeywordType.普通关键词,
+            }).ToList();
+            Assert.True(new Keywords().AddTaskKeyWord(new User().Login(user, "pw-m", Guid.Empty).BaseConfig.UserInfo, rows, 10, Site, "百度", 1).CanAdd);
+            var login = new Login(false, false);
+            login.Show();
+            login.UserLogin(user, "pw-m");
+            Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
+            var main = (Main)Application.OpenForms["Main"];
+            Assert.True(Ui.Pump(() => Ui.Get<object>(main, "firstPanel") != null));
+            Ui.Pump(() => false, 1);
+            TreeView tools = Ui.Get<TreeView>(main, "treeTools");
+            tools.SelectedNode = tools.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Concat(new[] { n })).Single(n => tool.Equals(n.Tag));
+            var panel = (UcKeywordsManage)main.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage");
             Ui.Pump(() => panel.IsHandleCreated, 5);
             return panel;
+        }
+
+        UcKeywordsManage Loaded(params string[] keywords)
+        {
+            UcKeywordsManage panel = Open("KeywordsManage", keywords);
+            UcSitesList sites = Ui.Get<UcSitesList>(panel, "_sitesList");
+            Ui.Get<ListView>(sites, "listSites").Items.Cast<ListViewItem>().Single(i => i.Text == Site).Selected = true;
+            Assert.True(Ui.Pump(() => Rows(panel).Count == keywords.Length));
+            return panel;
+        }
+
+        Server.KeywordRec Stored(string keyword)
+        {
+            return Server.Store.Data.Keywords.Single(k => k.User == user && k.Keyword == keyword);
         }
 
         static List<KeywordModel> Rows(UcKeywordsManage panel)
@@ -91,203 +115,238 @@ namespace Tests
             return (List<KeywordModel>)Ui.Get<BindingSource>(panel, "bindingSource").DataSource;
         }
 
-        static void PickSite(UcKeywordsManage panel)
+        static KeywordModel Row(UcKeywordsManage panel, string keyword)
         {
-            UcSitesList sites = Ui.Get<UcSitesList>(panel, "_sitesList");
-            Ui.Get<ListView>(sites, "listSites").Items.Cast<ListViewItem>().Single(i => i.Text == Site).Selected = true;
+            return Rows(panel).Single(r => r.Keyword == keyword);
         }
 
-        static DataGridView Grid(UcKeywordsManage panel)
+        static string Text(UcKeywordsManage panel, string control)
         {
-            return Ui.Get<DevExpress.XtraGrid.GridControl>(panel, "gridKeywords").Controls.OfType<DataGridView>().Single();
+            return Ui.Get<Control>(panel, control).Text;
+        }
+
+        static void Choose(UcKeywordsManage panel, string combo, string item)
+        {
+            Ui.Get<ComboBoxEdit>(panel, combo).SelectedItem = item;
         }
 
         /// <summary>Clicks the cell of the keyword's row under the column caption, as the mouse does.</summary>
-        static void ClickCell(UcKeywordsManage panel, string keyword, string caption, MouseButtons button = MouseButtons.Left)
+        static void ClickCell(UcKeywordsManage panel, string keyword, string caption)
         {
-            DataGridView grid = Grid(panel);
             var view = Ui.Get<DevExpress.XtraGrid.Views.Grid.GridView>(panel, "gridView");
+            DataGridView grid = Ui.Get<Control>(panel, "gridKeywords").Controls.OfType<DataGridView>().Single();
             int row = Enumerable.Range(0, view.RowCount).Single(i => ((KeywordModel)view.GetRow(i)).Keyword == keyword);
-            int col = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == caption).Index;
+            int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == caption).Index;
             typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(col, row, 1, 1, new MouseEventArgs(button, 1, 1, 1, 0)) });
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(column, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
         }
 
-        /// <summary>Does the action, then pumps messages until the condition holds, answering every message box (noted in Ui.Said) with OK or Yes.</summary>
-        static bool Answering(Action action, Func<bool> until, int seconds = 60)
+        /// <summary>Presses the button, then pumps messages until the condition holds, answering each message box (noted in Ui.Said) OK or Yes.</summary>
+        static bool Press(UcKeywordsManage panel, string button, Func<bool> until, int seconds = 40)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate { AnswerBoxes(); };
-            timer.Start();
-            try
+            Ui.Said.Clear();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                action();
-                for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end;)
+                timer.Tick += delegate { AnswerBoxes(); };
+                timer.Start();
+                if (button != null) Ui.Get<SimpleButton>(panel, button).PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(20))
                 {
                     AnswerBoxes();
                     if (until()) return true;
                     Application.DoEvents();
-                    Thread.Sleep(20);
                 }
                 return false;
-            }
-            finally
-            {
-                timer.Dispose();
             }
         }
 
         static void AnswerBoxes()
         {
+            const BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo text = form.GetType().GetField("msgbox_text", field);
                 if (text == null || !form.Visible || form.DialogResult != DialogResult.None) continue;
                 Ui.Said.Add((string)text.GetValue(form));
-                var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                form.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", field).GetValue(form);
+                form.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
             }
         }
 
-        static void Press(UcKeywordsManage panel, string button)
+        [Fact]
+        public void PickingASiteLoadsItsKeywordsAndTheStatusComboAsksTheServerForThatStatus()
         {
-            Ui.Get<SimpleButton>(panel, button).PerformClick();
-        }
-
-        static Server.KeywordRec Stored(string user, string keyword)
-        {
-            return Server.Store.Data.Keywords.Single(k => k.User == user && k.Keyword == keyword);
-        }
-
-        static void Shot(string name)
-        {
-            Ui.Pump(() => false, 1);
-            System.Diagnostics.Process.Start("import", "-window root /tmp/" + name + ".png").WaitForExit();
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订", "不存在的词");
+            Stored("酒店预订").Status = KeywordsType.正在优化;
+            Choose(panel, "cmbStatus", "正在优化");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 1 && Rows(panel)[0].Keyword == "酒店预订"));
+            Choose(panel, "cmbStatus", "停止优化");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.停止优化)));
         }
 
         [Fact]
-        public void J1_PickingASiteLoadsItsKeywordsAndTheStatusFilterReloads()
+        public void UrlRankingRangeAndFindBoxNarrowTheLoadedRows()
         {
-            string user = LoginWithKeywords("北京旅游", "酒店预订", "不存在的词");
-            Stored(user, "酒店预订").Status = KeywordsType.正在优化;
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 3));
-            Ui.Get<ComboBoxEdit>(panel, "cmbStatus").SelectedItem = "正在优化";
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 1));
+            UcKeywordsManage panel = Loaded("北京旅游|3", "酒店预订|15|http://www.hotel-jd.com/beijing/", "不存在的词|0");
+            Assert.Equal(new[] { "全部排名", "1-10", "11-20" }, Ui.Get<ComboBox>(panel, "cmbRanking").Items.Cast<string>());
+            Choose(panel, "cmbRanking", "11-20");
             Assert.Equal("酒店预订", Rows(panel).Single().Keyword);
-            Ui.Get<ComboBoxEdit>(panel, "cmbStatus").SelectedItem = "停止优化";
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2));
+            Choose(panel, "cmbRanking", "全部排名");
+            Choose(panel, "cmbUrl", "http://www.hotel-jd.com");
+            Assert.Equal(new[] { "北京旅游", "不存在的词" }, Rows(panel).Select(r => r.Keyword));
+
+            Ui.Click(panel, "btnShowFind_Click");
+            Assert.Equal("隐藏查找栏", Text(panel, "btnShowFind"));
+            Ui.Get<Control>(panel, "gridKeywords").Controls.OfType<TextBox>().Single().Text = "北京";
+            Assert.Equal(1, Ui.Get<DevExpress.XtraGrid.Views.Grid.GridView>(panel, "gridView").RowCount);
         }
 
         [Fact]
-        public void J3_SelectingRowsPricesThem()
+        public void TickedRowsArePricedAtTheRateTimesRowsTimesAmountTimesDays()
         {
-            LoginWithKeywords("北京旅游", "酒店预订", "不存在的词");
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 3));
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订", "不存在的词");
             ClickCell(panel, "北京旅游", "选择");
             ClickCell(panel, "酒店预订", "选择");
-            var label = Ui.Get<LabelControl>(panel, "lblSelectedScore");
-            Assert.Equal("当前选中：2 次", label.Text);
+            Assert.Equal("当前选中：2 次", Text(panel, "lblSelectedScore"));
             Ui.Get<TextEdit>(panel, "txtAdd").Text = "3";
-            Ui.Get<ComboBoxEdit>(panel, "cmbDays").SelectedItem = "7";
-            Assert.Equal("当前选中：42 次", label.Text);
-            Shot("cost");
+            Choose(panel, "cmbDays", "7");
+            Assert.Equal("当前选中：42 次", Text(panel, "lblSelectedScore"));
+            Ui.Get<CheckEdit>(panel, "chkSelectAll").Checked = true;
+            Assert.Equal("当前选中：63 次", Text(panel, "lblSelectedScore"));
         }
 
         [Fact]
-        public void J4_OptimiseStopsAtTheBalance()
+        public void OptimiseCostingMoreThanTheBalanceIsRefusedAndTheAccountIsRefreshed()
         {
-            string user = LoginWithKeywords("北京旅游", "酒店预订");
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2));
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
             ClickCell(panel, "北京旅游", "选择");
-            Ui.Said.Clear();
-            Assert.True(Answering(() => Press(panel, "btnOptimize"), () => Ui.Said.Count >= 3, 10));
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said));
+            ClickCell(panel, "酒店预订", "选择");
+            ClientConfig.Instance.BaseConfig.UserInfo.Score = 1;
+            Assert.True(Press(panel, "btnOptimize", () => Ui.Said.Count == 2));
+            Assert.Equal(new[] { "当前选中：2 次需要消耗 1 积分 ，优化 关键词 2 个 ，1天\r\n确定提交吗？", "您的账户余额可能不足，是否立即刷新账户查看余额" }, Ui.Said);
+            Assert.Equal(0, ClientConfig.Instance.BaseConfig.UserInfo.Score);
+            Assert.Equal(KeywordsType.停止优化, Stored("北京旅游").Status);
         }
 
         [Fact]
-        public void J4_PaidOptimiseLooksUpRanksAndSendsTheRankedRows()
+        public void WithABalanceOptimiseLooksUpFreshRanksSendsTheRankedRowsDeductsThePointsAndReloads()
         {
-            string user = LoginWithKeywords("北京旅游", "不存在的词");
+            UcKeywordsManage panel = Loaded("北京旅游", "不存在的词");
             ClientConfig.Instance.BaseConfig.UserInfo.Score = 100;
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2));
             ClickCell(panel, "北京旅游", "选择");
             ClickCell(panel, "不存在的词", "选择");
-            Ui.Said.Clear();
-            Assert.True(Answering(() => Press(panel, "btnOptimize"), () => ClientConfig.Instance.BaseConfig.UserInfo.Score != 100, 40));
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said) + " score " + ClientConfig.Instance.BaseConfig.UserInfo.Score);
+            Assert.True(Press(panel, "btnOptimize", () => ClientConfig.Instance.BaseConfig.UserInfo.Score != 100));
+            Assert.Equal(98, ClientConfig.Instance.BaseConfig.UserInfo.Score);
+            Assert.Equal("本次生成排名结束，共计 2 个关键词，成功生成 1 个。", Ui.Said[1]);
+            Assert.Equal("积分不足：本地替身服务不计费，付费操作不会执行。", Ui.Said[2]);
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => !r.IsSelected)));
         }
 
         [Fact]
-        public void J5_StopThenDelete()
+        public void StopThenDeleteChangeTheStatusOnTheServerAndInTheGrid()
         {
-            string user = LoginWithKeywords("北京旅游", "酒店预订");
-            Stored(user, "北京旅游").Status = KeywordsType.正在优化;
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2));
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
+            Stored("北京旅游").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.正在优化));
             ClickCell(panel, "北京旅游", "选择");
-            Ui.Said.Clear();
-            Assert.True(Answering(() => Press(panel, "btnStop"), () => Stored(user, "北京旅游").Status == KeywordsType.停止优化, 20));
-            Assert.True(Answering(() => { }, () => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.停止优化), 20));
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said));
+            Assert.True(Press(panel, "btnDelete", () => Ui.Said.Count == 1));
+            Assert.Equal("请选择状态等于【停止优化】的关键词", Ui.Said[0]);
+
+            Assert.True(Press(panel, "btnStop", () => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.停止优化));
+            Assert.Equal(KeywordsType.停止优化, Stored("北京旅游").Status);
             ClickCell(panel, "北京旅游", "选择");
-            Ui.Said.Clear();
-            Assert.True(Answering(() => Press(panel, "btnDelete"), () => Stored(user, "北京旅游").Status == KeywordsType.已经删除, 20));
-            Assert.True(Answering(() => { }, () => Rows(panel).Any(r => r.KeywordType == KeywordsType.已经删除), 20));
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said));
-            Shot("deleted");
+            Assert.True(Press(panel, "btnDelete", () => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.已经删除));
+            Assert.Equal(new[] { "确定删除选中的关键词吗？" }, Ui.Said);
+            Assert.Equal(KeywordsType.已经删除, Stored("北京旅游").Status);
         }
 
         [Fact]
-        public void J6_RefreshRankingsReportsChangedRanks()
+        public void RefreshRankingsLooksUpEveryRowAndReportsTheRanksThatChanged()
         {
-            string user = LoginWithKeywords("北京旅游", "不存在的词");
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2));
-            Ui.Said.Clear();
-            Assert.True(Answering(() => Press(panel, "btnRefreshRanking"), () => Stored(user, "北京旅游").CurrentRanking == 3, 40));
-            Assert.True(Answering(() => { }, () => Ui.Get<SimpleButton>(panel, "btnRefreshRanking").Enabled, 40));
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said) + string.Join(",", Rows(panel).Select(r => r.Keyword + r.CurrentRanking + r.UpdateKeyStatue)));
-            Shot("refresh");
+            UcKeywordsManage panel = Loaded("北京旅游|12", "不存在的词|0");
+            Assert.True(Press(panel, "btnRefreshRanking", () => Text(panel, "btnRefreshRanking") == "刷新排名"));
+            Assert.Equal(new object[] { 3, "刷新完成", 0, "刷新完成" }, new object[] { Row(panel, "北京旅游").CurrentRanking, Row(panel, "北京旅游").UpdateKeyStatue, Row(panel, "不存在的词").CurrentRanking, Row(panel, "不存在的词").UpdateKeyStatue });
+            Assert.Equal(new[] { 12, 3 }, Stored("北京旅游").History.Select(h => h.Rank));
+            Assert.Equal(new[] { 0 }, Stored("不存在的词").History.Select(h => h.Rank));
         }
 
         [Fact]
-        public void J7_RowViews()
+        public void AnAccountOtherThanTheSiteOwnerRefreshesOnlyTheRowsInOptimisation()
         {
-            string user = LoginWithKeywords("北京旅游");
-            UcKeywordsManage panel = ShowPanel(KeywordsType.全部状态);
-            PickSite(panel);
+            UcKeywordsManage panel = Loaded("北京旅游|12", "酒店预订|9");
+            Stored("酒店预订").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "酒店预订").IsOptimization));
+            ClientConfig.Instance.BaseConfig.UserInfo.Role = UserRole.客服;
+            Assert.True(Press(panel, "btnRefreshRanking", () => Text(panel, "btnRefreshRanking") == "刷新排名"));
+            ClientConfig.Instance.BaseConfig.UserInfo.Role = UserRole.网站主;
+            Assert.Equal(new object[] { 12, null, 1, "刷新完成" }, new object[] { Row(panel, "北京旅游").CurrentRanking, Row(panel, "北京旅游").UpdateKeyStatue, Row(panel, "酒店预订").CurrentRanking, Row(panel, "酒店预订").UpdateKeyStatue });
+        }
+
+        [Fact]
+        public void ARowWhoseLookupFailedIsQueriedAgainFromItsCellAndItsResultViewsOpen()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游|12");
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            Assert.True(Press(panel, "btnRefreshRanking", () => Text(panel, "btnRefreshRanking") == "刷新排名"));
+            WebRequest.DefaultWebProxy = proxy;
+            ClickCell(panel, "北京旅游", "更新");
+            Assert.True(Ui.Pump(() => Stored("北京旅游").CurrentRanking == 3));
+            Assert.True(Ui.Pump(() => Row(panel, "北京旅游").UpdateKeyStatue == "刷新完成"));
+
+            ClickCell(panel, "北京旅游", "关键词");
+            ClickCell(panel, "北京旅游", "排名趋势");
+            Assert.True(Ui.Pump(() => Application.OpenForms["最新趋势北京旅游"] != null || Application.OpenForms.Cast<Form>().Any(f => f.Text == "最新趋势北京旅游")));
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "http://www.baidu.com/s?wd=%e5%8c%97%e4%ba%ac%e6%97%85%e6%b8%b8&pn=0");
+        }
+
+        [Fact]
+        public void ExportWritesTheShownRowsToTheChosenFile()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游|3", "酒店预订|15");
+            string file = Path.Combine(Path.GetTempPath(), "kw" + Guid.NewGuid().ToString("N") + ".xls");
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "选择文件保存位置");
+                    if (dialog == null) return;
+                    timer.Stop();
+                    dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith("关键词")).Text = file;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                };
+                timer.Start();
+                Assert.True(Press(panel, "btnExport", () => Ui.Said.Count == 1));
+            }
+            Assert.Equal("导出成功", Ui.Said[0]);
+            Assert.Contains("酒店预订", File.ReadAllText(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void CaseQueryLoadsTheKeywordsMatchingTheSearchBoxAndTakesNoOrders()
+        {
+            UcKeywordsManage panel = Open("CaseQuery", "北京旅游", "酒店预订");
+            Ui.Set(panel, "txtSearch", "北京");
+            Ui.Click(panel, "btnShowFind_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 1 && Rows(panel)[0].Keyword == "北京旅游"));
+            ClickCell(panel, "北京旅游", "选择");
+            Assert.False(Press(panel, "btnStop", () => Ui.Said.Count > 0, 2));
+            Assert.False(Press(panel, "btnDelete", () => Ui.Said.Count > 0, 2));
+        }
+
+        [Fact]
+        public void GoogleTurnsOptimiseOffAndAnotherEngineTurnsItBackOn()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游");
+            Choose(panel, "cmbSearchEngine", "谷歌");
+            Assert.False(Ui.Get<SimpleButton>(panel, "btnOptimize").Enabled);
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 0));
+            Choose(panel, "cmbSearchEngine", "百度");
+            Assert.True(Ui.Get<SimpleButton>(panel, "btnOptimize").Enabled);
             Assert.True(Ui.Pump(() => Rows(panel).Count == 1));
-            Ui.Said.Clear();
-            Answering(() => ClickCell(panel, "北京旅游", "关键词"), () => false, 3);
-            Shot("seerank");
-            Answering(() => ClickCell(panel, "北京旅游", "排名趋势"), () => false, 3);
-            Answering(() => ClickCell(panel, "北京旅游", "更新"), () => false, 3);
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said) + " forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
-        }
-
-        [Fact]
-        public void J9_CaseQuery()
-        {
-            string user = LoginWithKeywords("北京旅游", "酒店预订");
-            UcKeywordsManage panel = ShowPanel(KeywordsType.案例查询);
-            Ui.Get<TextEdit>(panel, "txtSearch").Text = "北京";
-            Press(panel, "btnShowFind");
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 1));
-            Ui.Said.Clear();
-            ClickCell(panel, "北京旅游", "选择");
-            Answering(() => Press(panel, "btnOptimize"), () => false, 2);
-            Console.WriteLine("SAID " + string.Join(" | ", Ui.Said));
-            Shot("case");
         }
     }
 }
