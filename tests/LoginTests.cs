@@ -59,27 +59,28 @@ namespace Tests
         public void ClientConfigReadsTheShippedFileAndWriteConfigChangesIt()
         {
             string path = Path.Combine(Application.StartupPath, "SEOClient.xml");
-            string before = File.ReadAllText(path);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            string user = doc.SelectSingleNode("Config/UserName").InnerText;
+            string password = doc.SelectSingleNode("Config/UserPassword").InnerText;
+            bool autoLogin = bool.Parse(doc.SelectSingleNode("Config/AutoLogin").InnerText);
+            Assert.Equal(user, ClientConfig.Instance.UserInfo.Username);
+            Assert.Equal(autoLogin, ClientConfig.Instance.AutoLogin);
             try
             {
-                Assert.Equal("", ClientConfig.Instance.UserInfo.Username);
-                Assert.False(ClientConfig.Instance.AutoLogin);
-
                 ClientConfig.Instance.WriteConfig("tester", "pw1");
-                ClientConfig.Instance.AutoLogin = true;
+                ClientConfig.Instance.AutoLogin = !autoLogin;
                 Assert.Equal("tester", ClientConfig.Instance.ReadConfig().UserInfo.Username);
                 Assert.Equal("pw1", ClientConfig.Instance.UserInfo.Password);
-                Assert.True(ClientConfig.Instance.AutoLogin);
-                XmlDocument doc = new XmlDocument();
+                Assert.Equal(!autoLogin, ClientConfig.Instance.AutoLogin);
                 doc.Load(path);
                 Assert.Equal("tester", doc.SelectSingleNode("Config/UserName").InnerText);
-                Assert.Equal("true", doc.SelectSingleNode("Config/AutoLogin").InnerText);
+                Assert.Equal((!autoLogin).ToString().ToLower(), doc.SelectSingleNode("Config/AutoLogin").InnerText);
             }
             finally
             {
-                ClientConfig.Instance.WriteConfig("", "");
-                ClientConfig.Instance.AutoLogin = false;
-                File.WriteAllText(path, before);
+                ClientConfig.Instance.WriteConfig(user, password);
+                ClientConfig.Instance.AutoLogin = autoLogin;
             }
         }
 
