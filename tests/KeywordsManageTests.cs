@@ -26,6 +26,7 @@ namespace Tests
     public class InProcessStandIn : IDisposable
     {
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        readonly string data = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
 
         public InProcessStandIn()
         {
@@ -33,7 +34,6 @@ namespace Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string data = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
             new Thread(() => Server.Program.Main(new[] { port.ToString(), "--data", data })) { IsBackground = true }.Start();
             for (int i = 0; ; i++)
             {
@@ -48,6 +48,7 @@ namespace Tests
         {
             WebRequest.DefaultWebProxy = proxy;
             ClientConfig.Instance.WriteConfig("", "");
+            try { Directory.Delete(data, true); } catch (IOException) { }
         }
     }
 
@@ -173,6 +174,11 @@ namespace Tests
             }
         }
 
+        static List<Form> Alerts()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AlertForm").ToList();
+        }
+
         [Fact]
         public void PickingASiteLoadsItsKeywordsAndTheStatusComboAsksTheServerForThatStatus()
         {
@@ -233,6 +239,7 @@ namespace Tests
         {
             UcKeywordsManage panel = Loaded("北京旅游", "不存在的词");
             ClientConfig.Instance.BaseConfig.UserInfo.Score = 100;
+            List<Form> alerts = Alerts();
             ClickCell(panel, "北京旅游", "选择");
             ClickCell(panel, "不存在的词", "选择");
             Assert.True(Press(panel, "btnOptimize", () => ClientConfig.Instance.BaseConfig.UserInfo.Score != 100));
@@ -240,6 +247,8 @@ namespace Tests
             Assert.Equal("本次生成排名结束，共计 2 个关键词，成功生成 1 个。", Ui.Said[1]);
             Assert.Equal("积分不足：本地替身服务不计费，付费操作不会执行。", Ui.Said[2]);
             Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => !r.IsSelected)));
+            Assert.True(Ui.Pump(() => ClientConfig.Instance.BaseConfig.UserInfo.Score == 0 && Alerts().Except(alerts).Any()), "the account and its sites are read again");
+            Assert.True(Ui.Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label)), "the wait window is closed");
         }
 
         [Fact]
@@ -253,8 +262,10 @@ namespace Tests
             Assert.True(Press(panel, "btnDelete", () => Ui.Said.Count == 1));
             Assert.Equal("请选择状态等于【停止优化】的关键词", Ui.Said[0]);
 
+            List<Form> alerts = Alerts();
             Assert.True(Press(panel, "btnStop", () => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.停止优化));
             Assert.Equal(KeywordsType.停止优化, Stored("北京旅游").Status);
+            Assert.True(Ui.Pump(() => Alerts().Except(alerts).Any()), "the account and its sites are read again");
             ClickCell(panel, "北京旅游", "选择");
             Assert.True(Press(panel, "btnDelete", () => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.已经删除));
             Assert.Equal(new[] { "确定删除选中的关键词吗？" }, Ui.Said);
