@@ -32,7 +32,7 @@ namespace SEO.UserControls
         /// source adds its keywords to tmpkeylist, which is cleared first, and RunWorkerCompleted
         /// later reads that list.
         /// </summary>
-        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        private void WebKeywords_DoWork(object sender, DoWorkEventArgs e)
         {
             string url = Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim());
 
@@ -117,7 +117,7 @@ namespace SEO.UserControls
         /// tmpkeylist is empty. It passes isMobile as true only when the second device entry (index
         /// 1) is selected.
         /// </summary>
-        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void WebKeywords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pnlWait.Visible = false;
             SendSiteStart(this.cboFromSiteTitle.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim()), tmpkeylist.ToArray(), cboFromSiteDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
@@ -130,7 +130,7 @@ namespace SEO.UserControls
         private void CleanUC()
         {
             progressBarControl5.EditValue = 0;
-            progressBarControl2.EditValue = 0;
+            EO9dMOBq5j.EditValue = 0;
             progressBarControl6.EditValue = 0;
             progressBarControl7.EditValue = 0;
         }
@@ -209,6 +209,8 @@ namespace SEO.UserControls
                     if (tmpkeylist1.Count > 0)
                         tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
                     tmpkeylist2.AddRange(tmpkeylist1);
+                    ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressBarControl5 : EO9dMOBq5j;
+                    bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
                 }
                 else
                 {
@@ -255,9 +257,9 @@ namespace SEO.UserControls
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.搜狗:
-                            progressBarControl2.Invoke(new MethodInvoker(delegate
+                            EO9dMOBq5j.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl2.EditValue = tmp;
+                                EO9dMOBq5j.EditValue = tmp;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.爱站:
@@ -304,9 +306,18 @@ namespace SEO.UserControls
         /// </summary>
         private void SendSiteStart(string Title, string url, string[] keywordlist, bool isMobile, KeywordType keywordType = KeywordType.普通关键词)
         {
+            var mission = new Mission();
+            mission.SetKeywordType(keywordType);
+            mission.SetMission(keywordType.ToString());
+            mission.Url = url;
+            mission.SetMobile(isMobile);
+            mission.SetSearchEngineName(Title);
+            SetMission(mission);
+            ResetDigView();
             checkBox1.Checked = false;
             KeywordChecker = new KeywordCheckerInfo();
             KeywordChecker.Title = Title;
+            KeywordChecker.KeywordEngineType = Title;
             KeywordChecker.Url = url;
             KeywordChecker.KeywordType = keywordType;
             KeywordChecker.IsMobile = isMobile;
@@ -321,10 +332,6 @@ namespace SEO.UserControls
                 }
             }
             gridColumnDevice.Caption = isMobile ? "移动端" : "电脑端";
-            // These two grids are shown only for desktop checks, and the tab picked below is page
-            // 0 for mobile and page 1 for desktop.
-            gridControl6.Visible = gridControl7.Visible = !isMobile;
-            this.Invoke(new MethodInvoker(() => { tabControl7.SelectedTabPageIndex = isMobile ? 0 : 1; }));
             System.Threading.Thread.Sleep(100);
             Common.ParallelProcessor<Model> processor = new Common.ParallelProcessor<Model>(100);
             processor.Started += processor_Started;
@@ -371,7 +378,7 @@ namespace SEO.UserControls
 
             // New rows are appended to the grid's list only when the grid is bound to a
             // List<Model>. The processor queue receives them either way.
-            List<Model> desList = gridControl1.DataSource as List<Model>;
+            List<Model> desList = KYLhhcLx6q.DataSource as List<Model>;
 
             foreach (string keywordStr in this.KeywordChecker.YourKeywordList)
             {
@@ -506,6 +513,7 @@ namespace SEO.UserControls
                 if (InvokeRequired)
                     this.Invoke(new MethodInvoker(delegate ()
                     {
+                        ShowResult();
                     }));
             }
             catch (Exception ex)
@@ -528,6 +536,7 @@ namespace SEO.UserControls
             {
                 this.BeginInvoke(new MethodInvoker(delegate ()
                 {
+                    OnDigCompleted();
                 }));
             }
         }
@@ -544,19 +553,14 @@ namespace SEO.UserControls
             stepAllAmount = 0;
             successAmount = 0;
             stepAmount = 0;
-            txtAutoDigKeyword.Text = "关键词";
-            cboAutoDigType.SelectedIndex = 0;
-            cboAutoDigSearchEngine.Text = "百度";
-            comboBoxEdit1.Text = "神马";
-            spinEdit4.EditValue = 0;
 
-            gridControl1.DataSource = null;
+            KYLhhcLx6q.DataSource = null;
             tmpkeylist.Clear();
 
             progressBarControl6.EditValue = 0;
             progressBarControl7.EditValue = 0;
 
-            switch (GetDigType())
+            switch (keywordsDigType)
             {
                 default:
                     break;
@@ -594,18 +598,18 @@ namespace SEO.UserControls
         /// </summary>
         private void btnautostart_Click(object sender, EventArgs e)
         {
-            List<Model> models = gridControl1.DataSource as List<Model>;
+            List<Model> models = KYLhhcLx6q.DataSource as List<Model>;
 
             if (models != null)
             {
-                int num = models.FindAll(p => p.IsSelect == true).Count;
+                int num = models.FindAll(p => p.IsChecked == true).Count;
                 if (num == 0)
                 {
                     XtraMessageBox.Show("请勾选要检测的关键词！", "提示");
                     return;
                 }
                 DialogResult dialogResult = XtraMessageBox.Show(string.Format("开始检测{0}个「{1}」关键词\r\n引擎：{2}\r\n域名：{3}\r\n数据源：「{4}」\r\n检测类型：{5}"
-                   , num, txtAutoDigKeyword.Text, cboAutoDigType.Text, txtAutoDigDomain.Text, cboAutoDigDataSource.Text, (KeywordChecker.IsMobile ? "移动端" : "PC端")), "提示",
+                   , num, Engines().GetSiteName(), Engines().GetSearchEngineName(), oGsdXa6XcE.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
                    MessageBoxButtons.OKCancel);
                 if (dialogResult == DialogResult.Cancel)
                 {
@@ -613,14 +617,12 @@ namespace SEO.UserControls
                 }
             }
 
-            // Clears these inputs, then runs bw_DoWork on a new BackgroundWorker, with
-            // bw_RunWorkerCompleted called when it finishes.
-            txtAutoDigUrl.Text = "";
+            // Clears the seed keyword, then runs backgroundLoading on a new BackgroundWorker, with
+            // backgroundWorker1_RunWorkerCompleted called when it finishes.
             txtKeyword.Text = "";
-            NumericCount.Text = "";
             BackgroundWorker bw = new BackgroundWorker();
-            bw.DoWork += bw_DoWork;
-            bw.RunWorkerCompleted += bw_RunWorkerCompleted;
+            bw.DoWork += backgroundLoading;
+            bw.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;
             bw.RunWorkerAsync();
         }
     }

@@ -85,15 +85,14 @@ namespace SEO.UserControls
                     {
                         invoker = delegate
                                       {
-                                          // QxldiwO181.Text and oGsdXa6XcE.Text are read when this
-                                          // call runs, so they carry the controls' current values;
-                                          // oGsdXa6XcE.Text is also what AddTaskKeyWord received.
-                                          keywordsManager.SelectedLoadingKeywords(QxldiwO181.Text, oGsdXa6XcE.Text);
+                                          // The mission's engine and oGsdXa6XcE.Text are read when this
+                                          // call runs; they are also what AddTaskKeyWord received.
+                                          keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
                                       };
                         Invoke(invoker);
                     }
                     else
-                        keywordsManager.SelectedLoadingKeywords(QxldiwO181.Text, oGsdXa6XcE.Text);
+                        keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
                 }
             }
             ReLogin(false);
@@ -124,11 +123,11 @@ namespace SEO.UserControls
             }
             try
             {
-                // Days come from fDZdhy93Li and depth from Pd6dqfiRC8's EditValue. Both are parsed
-                // inside the try, so a non-numeric value throws into the catch, leaves e.Result
-                // null and ends in the data-error message of the completed handler. An empty
-                // localResult is still sent.
-                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(fDZdhy93Li.EditValue.ToString()), oGsdXa6XcE.Text, Engines().GetSearchEngineName(), int.Parse(Pd6dqfiRC8.EditValue.ToString()));
+                // Days come from fDZdhy93Li and depth from Pd6dqfiRC8's chosen place (its item texts
+                // are hidden). Days are parsed inside the try, so a non-numeric value throws into the
+                // catch, leaves e.Result null and ends in the data-error message of the completed
+                // handler. An empty localResult is still sent.
+                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(fDZdhy93Li.EditValue.ToString()), oGsdXa6XcE.Text, Engines().GetSearchEngineName(), Pd6dqfiRC8.SelectedIndex + 1);
                e.Result = data;
             }
             catch (Exception ex)
@@ -206,6 +205,7 @@ namespace SEO.UserControls
             this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
             {
                 var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                new SingleUrlGridPreparer { owner = this, url = url }.PrepareGrid();
             }));
 
 
@@ -441,6 +441,7 @@ namespace SEO.UserControls
             this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
             {
                 var viewgrid = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                new FailedKeywordsGridPreparer { owner = this, list = keys }.PrepareGrid();
             }));
             #endregion
             #region 多线程查询
@@ -589,6 +590,7 @@ namespace SEO.UserControls
             this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
             {
                 var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                new UrlKeysGridPreparer { owner = this, keys = keysData, url = url }.PrepareGrid();
             }));
 
             //多线程查询
@@ -723,9 +725,9 @@ namespace SEO.UserControls
                 }
             }
             var spen = BaseConfig.ScoreUsedPerDay;
-            // Depth is read from Pd6dqfiRC8.SelectedItem here, while submission parses its
-            // EditValue.
-            var depth = System.Convert.ToInt32(this.Pd6dqfiRC8.SelectedItem);
+            // Depth is Pd6dqfiRC8's chosen place (1 for the first entry; its item texts are hidden),
+            // as in the submission.
+            var depth = this.Pd6dqfiRC8.SelectedIndex + 1;
             // Example: with ScoreUsedPerDay at 2, three checked ranked rows, 10 days and depth 5,
             // the cost is 2 × 3 × 10 × 5 = 300.
             var count = spen * chkCoun * days * depth;

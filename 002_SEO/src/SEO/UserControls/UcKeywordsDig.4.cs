@@ -122,8 +122,8 @@ namespace SEO.UserControls
                         var mbaidu = new BLL.Mbaidu();
                         var model = mbaidu.GetBaiduModelRank(data.Keywords, data.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);//非兼容容易出问题 实际排名用普通抓
 
-                        // A null model leaves the cell reading 未知 instead of a number.
-                        data.RankM = model != null ? model.Current.Rank.ToString() : "未知";
+                        // A null model, or a result without the site, leaves the cell reading 未知 instead of a number.
+                        data.RankM = model != null && model.Current != null ? model.Current.Rank.ToString() : "未知";
                         if (this.gYxd8PZp9B.IsHandleCreated)
                         {
                             this.gYxd8PZp9B.Invoke((MethodInvoker)(() => { gYxd8PZp9B.RefreshDataSource(); }));
@@ -198,7 +198,7 @@ namespace SEO.UserControls
 
                 gYxd8PZp9B.MainView.PostEditor();
                 // The count runs last so it sees the final IsChecked values.
-                CalcCheckedNum();
+                txtDays_Leave();
             }
         }
 
@@ -220,33 +220,6 @@ namespace SEO.UserControls
         #endregion
 
         #region 函数
-
-        /// <summary>
-        /// 是否开始分析
-        /// </summary>
-        private void ChangeAnalysisBtnState(bool status)
-        {
-            // Despite the ThreadStart type, no thread is made; BeginInvoke runs the delegate on
-            // the UI thread, so worker threads may call this.
-            ThreadStart threadStart = () =>
-            {
-                if (status)
-                {
-                    this.WS9h8oRMbL.Text = "停止分析";
-                }
-                else
-                {
-                    this.WS9h8oRMbL.Text = "开始分析";
-                }
-                this.WS9h8oRMbL.Enabled = true;
-                // Add and delete stay disabled while an analysis runs, so the list is not changed
-                // while it is being read.
-                this.btnAdd.Enabled = !status;
-                this.btnDelete.Enabled = !status;
-            };
-            BeginInvoke(threadStart);
-        }
-
 
         #endregion
 
@@ -272,22 +245,6 @@ namespace SEO.UserControls
         private void btnExport_Click(object sender, EventArgs e)
         {
             UcKeywordsManage.ExportDataGridViewToExcel(gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
-        }
-
-        /// <summary>
-        /// 添加（获取URL）
-        /// </summary>
-        private void btnAdd_Click(object sender, EventArgs e)
-        {
-            //清楚选中
-            CleanChecked();
-
-            // The hint appears only at 11 or more URLs.
-            if (BaseConfig.UrlList.Count > 10)
-            {
-                var ctl = sender as Control;
-                BaseClientControl.ShowToolTip(ctl, "网站已添加多个，如需优化多个网站，请在选中其他网站域名表格不要进行选中操作，否则会清除当前网站", 5000, "操作帮助");
-            }
         }
 
         /// <summary>

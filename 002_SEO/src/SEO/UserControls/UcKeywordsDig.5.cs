@@ -255,9 +255,9 @@ namespace SEO.UserControls
             this.gridViewDetail.OptionsView.EnableAppearanceEvenRow = true;
             this.gridViewDetail.OptionsView.EnableAppearanceOddRow = true;
             this.gridViewDetail.OptionsView.ShowGroupPanel = false;
-            this.gridViewDetail.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gridView_RowCellClick);
-            this.gridViewDetail.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView_CustomDrawRowIndicator);
-            this.gridViewDetail.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
+            this.gridViewDetail.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gvKeywordsList_RowCellClick);
+            this.gridViewDetail.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_CustomDrawRowIndicator);
+            this.gridViewDetail.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
             // 
             // colDetailCheck
             // 
@@ -368,9 +368,9 @@ namespace SEO.UserControls
             this.gridViewKeywords.OptionsView.EnableAppearanceEvenRow = true;
             this.gridViewKeywords.OptionsView.EnableAppearanceOddRow = true;
             this.gridViewKeywords.OptionsView.ShowGroupPanel = false;
-            this.gridViewKeywords.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gridView_RowCellClick);
-            this.gridViewKeywords.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView_CustomDrawRowIndicator);
-            this.gridViewKeywords.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
+            this.gridViewKeywords.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gvKeywordsList_RowCellClick);
+            this.gridViewKeywords.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_CustomDrawRowIndicator);
+            this.gridViewKeywords.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
             // 
             // colCheck
             // 
@@ -543,7 +543,7 @@ namespace SEO.UserControls
             this.btnRelatedStart.Size = new System.Drawing.Size(87, 23);
             this.btnRelatedStart.TabIndex = 11;
             this.btnRelatedStart.Text = "";
-            this.btnRelatedStart.Click += new System.EventHandler(this.btnRelatedStart_Click);
+            this.btnRelatedStart.Click += new System.EventHandler(this.WebExtract_Click);
             // 
             // labelRelatedOption
             // 
@@ -717,7 +717,7 @@ namespace SEO.UserControls
             this.btnDigStart.Size = new System.Drawing.Size(87, 23);
             this.btnDigStart.TabIndex = 13;
             this.btnDigStart.Text = "";
-            this.btnDigStart.Click += new System.EventHandler(this.btnDigStart_Click);
+            this.btnDigStart.Click += new System.EventHandler(this.IndustryDig_Click);
             // 
             // labelDigKeyword
             // 
@@ -862,7 +862,7 @@ namespace SEO.UserControls
             this.btnBatchStart.Size = new System.Drawing.Size(87, 23);
             this.btnBatchStart.TabIndex = 24;
             this.btnBatchStart.Text = "";
-            this.btnBatchStart.Click += new System.EventHandler(this.btnBatchStart_Click);
+            this.btnBatchStart.Click += new System.EventHandler(this.RegionDig_Click);
             // 
             // comboBatchKeyword
             // 
@@ -876,7 +876,7 @@ namespace SEO.UserControls
             this.comboBatchKeyword.Size = new System.Drawing.Size(351, 21);
             this.comboBatchKeyword.TabIndex = 22;
             this.comboBatchKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboBatchKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.keywordEdit_KeyPress);
+            this.comboBatchKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
             // 
             // comboSiteBatch
             // 
@@ -983,7 +983,7 @@ namespace SEO.UserControls
             this.btnUrlStart.Size = new System.Drawing.Size(87, 23);
             this.btnUrlStart.TabIndex = 46;
             this.btnUrlStart.Text = "";
-            this.btnUrlStart.Click += new System.EventHandler(this.btnUrlStart_Click);
+            this.btnUrlStart.Click += new System.EventHandler(this.toolBarButton15_Click);
             // 
             // textUrl
             // 
@@ -1243,7 +1243,7 @@ namespace SEO.UserControls
             this.checkSelectAll.Properties.Caption = "";
             this.checkSelectAll.Size = new System.Drawing.Size(18, 19);
             this.checkSelectAll.TabIndex = 64;
-            this.checkSelectAll.CheckedChanged += new System.EventHandler(this.checkSelectAll_CheckedChanged);
+            this.checkSelectAll.CheckedChanged += new System.EventHandler(this.chkIsCheckedAll_CheckedChanged);
             // 
             // btnResultTop1
             // 
@@ -1252,7 +1252,7 @@ namespace SEO.UserControls
             this.btnResultTop1.Size = new System.Drawing.Size(87, 23);
             this.btnResultTop1.TabIndex = 67;
             this.btnResultTop1.Text = "";
-            this.btnResultTop1.Click += new System.EventHandler(this.btnResultTop1_Click);
+            this.btnResultTop1.Click += new System.EventHandler(this.btnautostart_Click);
             // 
             // btnResultTop2
             // 
@@ -1261,7 +1261,7 @@ namespace SEO.UserControls
             this.btnResultTop2.Size = new System.Drawing.Size(87, 23);
             this.btnResultTop2.TabIndex = 65;
             this.btnResultTop2.Text = "";
-            this.btnResultTop2.Click += new System.EventHandler(this.btnResultTop2_Click);
+            this.btnResultTop2.Click += new System.EventHandler(this.btnautoclear_Click);
             // 
             // labelPageCount
             // 
@@ -1300,7 +1300,7 @@ namespace SEO.UserControls
             this.comboPage.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.comboPage.Size = new System.Drawing.Size(48, 21);
             this.comboPage.TabIndex = 62;
-            this.comboPage.EditValueChanged += new System.EventHandler(this.comboPage_EditValueChanged);
+            this.comboPage.EditValueChanged += new System.EventHandler(this.cboDigDepths_SelectedIndexChanged);
             // 
             // labelPage
             // 
@@ -1317,7 +1317,7 @@ namespace SEO.UserControls
             this.btnResultBottom2.Size = new System.Drawing.Size(87, 23);
             this.btnResultBottom2.TabIndex = 63;
             this.btnResultBottom2.Text = "";
-            this.btnResultBottom2.Click += new System.EventHandler(this.btnResultBottom2_Click);
+            this.btnResultBottom2.Click += new System.EventHandler(this.btnExport_Click);
             // 
             // btnResultBottom1
             // 
@@ -1326,7 +1326,7 @@ namespace SEO.UserControls
             this.btnResultBottom1.Size = new System.Drawing.Size(87, 23);
             this.btnResultBottom1.TabIndex = 57;
             this.btnResultBottom1.Text = "";
-            this.btnResultBottom1.Click += new System.EventHandler(this.btnResultBottom1_Click);
+            this.btnResultBottom1.Click += new System.EventHandler(this.btnAnalysis_Click);
             // 
             // textPageSize
             // 
@@ -1341,8 +1341,8 @@ namespace SEO.UserControls
             this.textPageSize.Properties.NullText = "";
             this.textPageSize.Size = new System.Drawing.Size(48, 21);
             this.textPageSize.TabIndex = 61;
-            this.textPageSize.EditValueChanged += new System.EventHandler(this.textPageSize_EditValueChanged);
-            this.textPageSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textPageSize_KeyPress);
+            this.textPageSize.EditValueChanged += new System.EventHandler(this.cboDigDepths_Leave);
+            this.textPageSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyWebSite_KeyPress);
             // 
             // labelResultCount
             // 
@@ -1488,7 +1488,7 @@ namespace SEO.UserControls
             this.btnSingleStart.Size = new System.Drawing.Size(87, 23);
             this.btnSingleStart.TabIndex = 53;
             this.btnSingleStart.Text = "";
-            this.btnSingleStart.Click += new System.EventHandler(this.btnSingleStart_Click);
+            this.btnSingleStart.Click += new System.EventHandler(this.cboDOne_Click);
             // 
             // textSingleUrl
             // 
@@ -1513,7 +1513,7 @@ namespace SEO.UserControls
             this.comboSingleKeyword.Size = new System.Drawing.Size(351, 21);
             this.comboSingleKeyword.TabIndex = 51;
             this.comboSingleKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboSingleKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.keywordEdit_KeyPress);
+            this.comboSingleKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
             // 
             // panelControlMulti
             // 
@@ -1562,7 +1562,7 @@ namespace SEO.UserControls
             this.btnMultiStart.Size = new System.Drawing.Size(75, 23);
             this.btnMultiStart.TabIndex = 53;
             this.btnMultiStart.Text = "";
-            this.btnMultiStart.Click += new System.EventHandler(this.btnMultiStart_Click);
+            this.btnMultiStart.Click += new System.EventHandler(this.button4_Click_1);
             // 
             // comboMultiKeyword
             // 
@@ -1664,7 +1664,7 @@ namespace SEO.UserControls
             this.btnFileStart.Size = new System.Drawing.Size(75, 23);
             this.btnFileStart.TabIndex = 55;
             this.btnFileStart.Text = "";
-            this.btnFileStart.Click += new System.EventHandler(this.btnFileStart_Click);
+            this.btnFileStart.Click += new System.EventHandler(this.button4_Click);
             // 
             // btnBrowseFile
             // 
@@ -1673,7 +1673,7 @@ namespace SEO.UserControls
             this.btnBrowseFile.Size = new System.Drawing.Size(75, 23);
             this.btnBrowseFile.TabIndex = 54;
             this.btnBrowseFile.Text = "";
-            this.btnBrowseFile.Click += new System.EventHandler(this.btnBrowseFile_Click);
+            this.btnBrowseFile.Click += new System.EventHandler(this.buttonEdit1_Click);
             // 
             // textFilePath
             // 

@@ -23,7 +23,6 @@ namespace SEO.UserControls
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using Model;
     using Model.Client;
-    using XYKeywordsSearcher;
 
     public partial class UcKeywordsDig : BaseClientControl
     {
@@ -69,16 +68,16 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Calls p93jCS5IjF(false) first, then zeroes ykqduAKpJ9. XA0FHpBYei() is called twice to
+        /// Calls SetDoStarting(false) first, then zeroes ykqduAKpJ9. Engines() is called twice to
         /// fill the URL and site-name labels, so it must not return null here.
         /// </summary>
         private void ResetDigView()
         {
-            this.p93jCS5IjF(false);
+            this.SetDoStarting(false);
             this.ykqduAKpJ9.EditValue = 0;
-            this.oGsdXa6XcE.Text = this.XA0FHpBYei().Url;
+            this.oGsdXa6XcE.Text = this.Engines().Url;
             this.nl6d3Vys3F.Visible = true;
-            this.QxldiwO181.Text = this.XA0FHpBYei().GetSiteName();
+            this.QxldiwO181.Text = this.Engines().GetSiteName();
             this.rQ2dPZmVvC.Text = "点击查词按钮开始挖词~~";
             // Assigns a new empty list rather than clearing the old one, then rebinds with
             // metadataChanged false, so values refresh while the column schema is treated as
@@ -93,18 +92,18 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Rebinds the grid, then calls qbVjTRN8nV; RefreshKeywordBindingsAndStateAfterLoad runs
+        /// Rebinds the grid, then calls txtDays_Leave; RefreshKeywordBindingsAndStateAfterLoad runs
         /// the same two steps in the same order.
         /// </summary>
         private void RefreshKeywordBindingsAndState()
         {
             this.KYLhhcLx6q.ResetBindings(false);
-            this.qbVjTRN8nV();
+            this.txtDays_Leave();
         }
 
         /// <summary>
         /// Sets both EvTdGEYkJX and dyhd9tpaxj to descending, so larger values sort first in each
-        /// column. It then calls p93jCS5IjF with true, the opposite argument to the one
+        /// column. It then calls SetDoStarting with true, the opposite argument to the one
         /// ResetDigView passes.
         /// </summary>
         private void OnDigCompleted()
@@ -112,7 +111,7 @@ namespace SEO.UserControls
             ShowToolTip(this.ykqduAKpJ9, "挖词完成", 0x1388, "提示");
             this.EvTdGEYkJX.SortOrder = ColumnSortOrder.Descending;
             this.dyhd9tpaxj.SortOrder = ColumnSortOrder.Descending;
-            this.p93jCS5IjF(true);
+            this.SetDoStarting(true);
         }
 
         /// <summary>
@@ -127,11 +126,11 @@ namespace SEO.UserControls
         private void RefreshKeywordBindingsAndStateAfterLoad()
         {
             this.KYLhhcLx6q.ResetBindings(false);
-            this.qbVjTRN8nV();
+            this.txtDays_Leave();
         }
 
         /// <summary>
-        /// Rebinds only; unlike the AndState variants, it makes no call to qbVjTRN8nV.
+        /// Rebinds only; unlike the AndState variants, it makes no call to txtDays_Leave.
         /// </summary>
         private void RefreshKeywordBindingsAfterQuery()
         {
@@ -225,6 +224,46 @@ namespace SEO.UserControls
             }
         }
 
+        /// <summary>
+        /// The current dig (.3's name for DigSiteInfo): its site name is the mission's name, mobile is
+        /// the opposite of PC ranking, and it carries the engine the rows are checked on. A new
+        /// mission is a PC check on 百度.
+        /// </summary>
+        private class Mission : DigSiteInfo
+        {
+            private string searchEngineName = EngineName.百度.ToString();
+
+            public Mission()
+            {
+                SetPcRanking(true);
+            }
+
+            public void SetMission(string value)
+            {
+                SetSiteName(value);
+            }
+
+            public bool IsMobile()
+            {
+                return !IsPcRanking();
+            }
+
+            public void SetMobile(bool value)
+            {
+                SetPcRanking(!value);
+            }
+
+            public string GetSearchEngineName()
+            {
+                return searchEngineName;
+            }
+
+            public void SetSearchEngineName(string value)
+            {
+                searchEngineName = value;
+            }
+        }
+
         
         /// <summary>
         /// Sizes H6dFC8ARxG to the number of pages, zeroes it, sets a step of 1 and steps once
@@ -268,25 +307,6 @@ namespace SEO.UserControls
                 this.owner.EbWF5NOVUT.EditValue = 0;
                 this.owner.EbWF5NOVUT.Properties.Step = 1;
                 this.owner.EbWF5NOVUT.PerformStep();
-            }
-        }
-
-        /// <summary>
-        /// Binds one ThreadProgress to the owner so IQvjswbpy5 can be called through the
-        /// parameterless Run.
-        /// </summary>
-        private sealed class KeywordProgressInvoker
-        {
-            public ThreadProgress tpFromKeyword;
-            public UcKeywordsDig owner;
-
-            public KeywordProgressInvoker()
-            {
-            }
-
-            public void Run()
-            {
-                this.owner.IQvjswbpy5(this.tpFromKeyword);
             }
         }
 
@@ -358,7 +378,7 @@ namespace SEO.UserControls
         /// </summary>
         private sealed class KeywordsTabSelector
         {
-            public global::XYKeywordsSearcher.UcKeywords uckeywords;
+            public UcKeywords uckeywords;
             public UcKeywordsDig owner;
 
             public KeywordsTabSelector()
@@ -394,7 +414,7 @@ namespace SEO.UserControls
         /// <summary>
         /// Swaps in an empty list, makes TlEdZhwyOI the MainView of gYxd8PZp9B, writes url to
         /// oGsdXa6XcE and sets BIOFYEXGcy to 1. The caption of dyhd9tpaxj is then chosen by
-        /// XA0FHpBYei().IsPcRanking().
+        /// Engines().IsPcRanking().
         /// </summary>
         private sealed class SingleUrlGridPreparer
         {
@@ -412,7 +432,7 @@ namespace SEO.UserControls
                 this.owner.gYxd8PZp9B.MainView = main_View;
                 this.owner.oGsdXa6XcE.Text = this.url;
                 this.owner.BIOFYEXGcy = 1;
-                if (this.owner.XA0FHpBYei().IsPcRanking())
+                if (this.owner.Engines().IsPcRanking())
                 {
                     this.owner.dyhd9tpaxj.Caption = "网站常规排名";
                 }
@@ -443,7 +463,7 @@ namespace SEO.UserControls
                 DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
                 this.owner.gYxd8PZp9B.MainView = main_View;
                 this.owner.oGsdXa6XcE.Text = "删除失败关键词";
-                if (this.owner.XA0FHpBYei().IsPcRanking())
+                if (this.owner.Engines().IsPcRanking())
                 {
                     this.owner.dyhd9tpaxj.Caption = "网站常规排名";
                 }
@@ -475,7 +495,7 @@ namespace SEO.UserControls
                 this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
                 DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
                 this.owner.gYxd8PZp9B.MainView = main_View;
-                if (this.owner.XA0FHpBYei().IsPcRanking())
+                if (this.owner.Engines().IsPcRanking())
                 {
                     this.owner.dyhd9tpaxj.Caption = "网站常规排名";
                 }
@@ -485,24 +505,6 @@ namespace SEO.UserControls
                 }
                 this.owner.oGsdXa6XcE.Text = this.url;
                 this.owner.BIOFYEXGcy = this.keys.Length;
-            }
-        }
-
-        /// <summary>
-        /// Holds one keyword model so QuXjESJbFK can be called through the parameterless Run.
-        /// </summary>
-        private sealed class KeywordDataInvoker
-        {
-            public DataType.Send_Keywords.Model data;
-            public UcKeywordsDig owner;
-
-            public KeywordDataInvoker()
-            {
-            }
-
-            public void Run()
-            {
-                this.owner.QuXjESJbFK(this.data);
             }
         }
 
@@ -523,9 +525,6 @@ namespace SEO.UserControls
 
             public void Apply()
             {
-                this.owner.fDZdhy93Li.Text = "全选";
-                this.owner.Pd6dqfiRC8.Text = "全选";
-                this.owner.v3udJE5eHW.Text = "点击选中的";
                 this.owner.fDZdhy93Li.Enabled = this.status;
                 this.owner.Pd6dqfiRC8.Enabled = this.status;
                 this.owner.KCtdkNPUfS.Enabled = this.status;
@@ -546,22 +545,5 @@ namespace SEO.UserControls
             }
         }
 
-        /// <summary>
-        /// Holds one keyword list so ar9FynGTaw can be called through the parameterless Run.
-        /// </summary>
-        private sealed class KeywordListInvoker
-        {
-            public List<DataType.Send_Keywords.Model> list;
-            public UcKeywordsDig owner;
-
-            public KeywordListInvoker()
-            {
-            }
-
-            public void Run()
-            {
-                this.owner.ar9FynGTaw(this.list);
-            }
-        }
     }
 }

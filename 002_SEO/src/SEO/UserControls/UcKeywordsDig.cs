@@ -59,146 +59,272 @@ namespace SEO.UserControls
         /// constructor code that touches them must come after that call.
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel panelFromWeb;
-        private System.Windows.Forms.Panel panelProgress;
-        private System.Windows.Forms.Panel panelFromSite;
-        private System.Windows.Forms.Panel panelBatch;
-        private System.Windows.Forms.Panel panelKeyword;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.DataGridViewLinkColumn dataGridViewLinkColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private DevExpress.XtraEditors.LabelControl labelControl1;
-        private DevExpress.XtraEditors.LabelControl labelControl2;
-        private DevExpress.XtraEditors.LabelControl labelControl3;
-        private DevExpress.XtraEditors.LabelControl labelControl4;
-        private DevExpress.XtraEditors.SimpleButton simpleButton1;
-        private DevExpress.XtraEditors.SimpleButton simpleButton2;
-        private DevExpress.XtraEditors.LabelControl labelControl5;
-        private DevExpress.XtraEditors.LabelControl labelControl6;
-        private DevExpress.XtraEditors.LabelControl labelControl7;
-        private DevExpress.XtraEditors.LabelControl labelControl8;
-        private DevExpress.XtraEditors.LabelControl labelControl9;
-        private DevExpress.XtraEditors.LabelControl labelControl10;
-        private DevExpress.XtraEditors.CheckEdit chkSource2;
-        private DevExpress.XtraEditors.CheckEdit chkSource1;
-        private DevExpress.XtraEditors.SimpleButton simpleButton3;
-        private DevExpress.XtraEditors.LabelControl labelControl11;
-        private DevExpress.XtraEditors.LabelControl labelControl12;
-        private DevExpress.XtraEditors.LabelControl labelControl13;
-        private DevExpress.XtraEditors.LabelControl labelControl14;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl1;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl2;
-        private DevExpress.XtraEditors.LabelControl labelControl15;
-        private DevExpress.XtraEditors.LabelControl labelControl16;
-        private DevExpress.XtraEditors.LabelControl labelControl17;
-        private DevExpress.XtraEditors.TextEdit textEdit1;
-        private DevExpress.XtraEditors.SimpleButton simpleButton4;
-        private DevExpress.XtraEditors.CheckEdit checkEdit1;
-        private DevExpress.XtraEditors.CheckEdit checkEdit2;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl3;
-        private DevExpress.XtraEditors.LabelControl labelControl18;
-        private DevExpress.XtraEditors.LabelControl labelControl19;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl4;
-        private DevExpress.XtraEditors.LabelControl labelControl20;
-        private DevExpress.XtraEditors.LabelControl labelControl21;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private DevExpress.XtraEditors.LabelControl labelControl22;
-        private DevExpress.XtraEditors.LabelControl lblDigTarget;
-        private DevExpress.XtraEditors.LabelControl labelControl23;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl5;
-        private DevExpress.XtraEditors.LabelControl labelControl24;
-        private DevExpress.XtraEditors.LabelControl labelControl25;
-        private DevExpress.XtraEditors.LabelControl labelControl26;
-        private DevExpress.XtraEditors.TextEdit textEdit2;
-        private DevExpress.XtraEditors.LabelControl labelControl27;
-        private DevExpress.XtraEditors.SimpleButton simpleButton5;
-        private DevExpress.XtraEditors.SimpleButton simpleButton6;
-        private System.Windows.Forms.Panel panelResult;
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn3;
-        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit1;
-        private DevExpress.XtraEditors.LabelControl labelControl28;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn4;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn5;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn6;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn7;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn8;
-        private DevExpress.XtraEditors.PanelControl panelIndependent;
-        private DevExpress.XtraEditors.LabelControl labelControl29;
-        private DevExpress.XtraEditors.LabelControl labelControl30;
-        private DevExpress.XtraEditors.LabelControl labelControl31;
-        private DevExpress.XtraEditors.SimpleButton simpleButton7;
-        private DevExpress.XtraEditors.TextEdit textEdit3;
-        private System.Windows.Forms.BindingSource urlInfoBindingSource;
-        private DevExpress.XtraEditors.LookUpEdit lueIndustryKeyword;
-        private DevExpress.XtraEditors.LookUpEdit lueWebUrl;
-        private DevExpress.XtraEditors.LookUpEdit lookUpEdit1;
-        private DevExpress.XtraEditors.CheckEdit checkEdit3;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbSiteUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionSiteUrl;
-        private DevExpress.XtraEditors.LabelControl labelControl32;
-        private DevExpress.XtraEditors.LabelControl labelControl33;
-        private DevExpress.XtraEditors.LabelControl labelControl34;
-        private DevExpress.XtraEditors.RadioGroup radioGroup1;
-        private DevExpress.XtraEditors.CheckEdit checkEdit4;
-        private DevExpress.XtraEditors.CheckEdit checkEdit5;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl6;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl7;
-        private DevExpress.XtraEditors.LabelControl labelControl35;
-        private DevExpress.XtraEditors.LabelControl labelControl36;
-        private DevExpress.XtraEditors.SimpleButton simpleButton8;
-        private DevExpress.XtraEditors.PanelControl panelBatchCache;
-        private DevExpress.XtraEditors.PanelControl panelBatchCacheImport;
-        private DevExpress.XtraEditors.LabelControl labelControl37;
-        private DevExpress.XtraEditors.RadioGroup radioGroup2;
-        private DevExpress.XtraEditors.RadioGroup radioGroup3;
-        private DevExpress.XtraEditors.LabelControl labelControl38;
-        private DevExpress.XtraEditors.LabelControl labelControl39;
-        private DevExpress.XtraEditors.LabelControl labelControl40;
-        private DevExpress.XtraEditors.LabelControl labelControl41;
-        private DevExpress.XtraEditors.MemoEdit memoEdit1;
-        private DevExpress.XtraEditors.LabelControl labelControl42;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbCacheSiteUrl;
-        private DevExpress.XtraEditors.TextEdit textEdit4;
-        private DevExpress.XtraEditors.SimpleButton simpleButton9;
-        private DevExpress.XtraEditors.SimpleButton simpleButton10;
-        private DevExpress.XtraEditors.SimpleButton simpleButton11;
-        private DevExpress.XtraEditors.HyperLinkEdit hyperLinkEdit1;
-        private DevExpress.XtraEditors.LabelControl labelControl43;
-        private DevExpress.XtraEditors.LabelControl labelControl44;
-        private DevExpress.XtraEditors.LabelControl labelControl45;
-        private System.Windows.Forms.BindingSource bindingSource1;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn9;
-        private DevExpress.XtraEditors.LabelControl labelControl46;
-        private DevExpress.XtraEditors.LabelControl labelControl47;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn10;
-        private DevExpress.XtraEditors.SimpleButton btnAdmin;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn11;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn12;
-        private DevExpress.XtraEditors.LabelControl labelControl48;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridViewDetail;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailCheck;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailKeyword;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit1;
-        private DevExpress.XtraEditors.LabelControl labelControl49;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumn13;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailCount;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailLink;
+        private DevExpress.XtraGrid.GridControl gridControlKeywords;
+        private System.Windows.Forms.BindingSource bindingSourceKeywords;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridViewKeywords;
+        private DevExpress.XtraGrid.Columns.GridColumn colCheck;
+        private DevExpress.XtraGrid.Columns.GridColumn colKeyword;
+        private DevExpress.XtraGrid.Columns.GridColumn colCount;
+        private DevExpress.XtraGrid.Columns.GridColumn colExtra;
+        private DevExpress.XtraGrid.Columns.GridColumn colLinkValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colFirstValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colSecondValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colHiddenLink;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit2;
-        private DevExpress.XtraEditors.LabelControl labelControl50;
-        private DevExpress.XtraEditors.MemoEdit memoRegionKeywords;
-        private DevExpress.XtraEditors.LabelControl labelControl51;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryEngine;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionEngine;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine3;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryMode;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionMode;
-        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit2;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode2;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode1;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine4;
-        private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit3;
+        private System.Windows.Forms.Panel panelRelatedTask;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineRelated;
+        private DevExpress.XtraEditors.ComboBoxEdit comboSiteRelated;
+        private DevExpress.XtraEditors.LabelControl labelRelatedTip;
+        private DevExpress.XtraEditors.CheckEdit checkRelatedOption1;
+        private DevExpress.XtraEditors.CheckEdit checkRelatedOption2;
+        private DevExpress.XtraEditors.SimpleButton btnRelatedStart;
+        private DevExpress.XtraEditors.LabelControl labelRelatedOption;
+        private DevExpress.XtraEditors.LabelControl labelRelatedKeyword;
+        private DevExpress.XtraEditors.LabelControl labelRelatedSite;
+        private DevExpress.XtraEditors.LookUpEdit lookUpRelatedKeyword;
+        private System.Windows.Forms.BindingSource bindingSourceKeywordList;
+        private System.Windows.Forms.Panel panelProgress;
+        private DevExpress.XtraEditors.ProgressBarControl progressSecond;
+        private DevExpress.XtraEditors.ProgressBarControl progressFirst;
+        private DevExpress.XtraEditors.LabelControl labelSecondProgress;
+        private DevExpress.XtraEditors.LabelControl labelFirstProgress;
+        private DevExpress.XtraEditors.LabelControl labelSecondCaption;
+        private DevExpress.XtraEditors.LabelControl labelFirstCaption;
+        private System.Windows.Forms.Panel panelDigTask;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineDig;
+        private DevExpress.XtraEditors.LabelControl labelDigHelp;
+        private DevExpress.XtraEditors.LabelControl labelDigWarning;
+        private DevExpress.XtraEditors.LabelControl labelDigTip;
+        private DevExpress.XtraEditors.SimpleButton btnDigStart;
+        private DevExpress.XtraEditors.LabelControl labelDigKeyword;
+        private DevExpress.XtraEditors.LabelControl labelDigSite;
+        private DevExpress.XtraEditors.LookUpEdit lookUpDigKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboSiteDig;
+        private System.Windows.Forms.Panel panelBatchTask;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineBatch;
+        private DevExpress.XtraEditors.LabelControl labelBatchNote;
+        private DevExpress.XtraEditors.LabelControl labelBatchHelp;
+        private DevExpress.XtraEditors.MemoEdit memoBatchKeywords;
+        private DevExpress.XtraEditors.LabelControl labelBatchKeywords;
+        private DevExpress.XtraEditors.LabelControl labelBatchKeyword;
+        private DevExpress.XtraEditors.LabelControl labelBatchSite;
+        private DevExpress.XtraEditors.SimpleButton btnBatchStart;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboSiteBatch;
+        private System.Windows.Forms.Panel panelUrlTask;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineUrl;
+        private DevExpress.XtraEditors.CheckEdit checkUrlOption4;
+        private DevExpress.XtraEditors.CheckEdit checkUrlOption3;
+        private DevExpress.XtraEditors.LabelControl labelUrlTip;
+        private DevExpress.XtraEditors.CheckEdit checkUrlOption1;
+        private DevExpress.XtraEditors.CheckEdit checkUrlOption2;
+        private DevExpress.XtraEditors.LabelControl labelUrlKeyword;
+        private DevExpress.XtraEditors.SimpleButton btnUrlStart;
+        private DevExpress.XtraEditors.TextEdit textUrl;
+        private DevExpress.XtraEditors.LabelControl labelUrlOptions;
+        private DevExpress.XtraEditors.LabelControl labelUrl;
+        private DevExpress.XtraEditors.LabelControl labelUrlSite;
+        private DevExpress.XtraEditors.LookUpEdit lookUpUrlKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboSiteUrl;
+        private System.Windows.Forms.Panel panelBatchProgress;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgress4;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgress3;
+        private DevExpress.XtraEditors.ProgressBarControl progressBatch4;
+        private DevExpress.XtraEditors.ProgressBarControl progressBatch3;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgressValue2;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgressValue1;
+        private DevExpress.XtraEditors.ProgressBarControl progressBatch2;
+        private DevExpress.XtraEditors.ProgressBarControl progressBatch1;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgress2;
+        private DevExpress.XtraEditors.LabelControl labelBatchProgress1;
+        private System.Windows.Forms.DataGridViewLinkColumn dataGridViewLinkColumnKeyword;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumnCount;
+        private System.Windows.Forms.Label labelStatus;
+        private System.Windows.Forms.Label labelPageSeparator;
+        private DevExpress.XtraEditors.LabelControl labelResultKeyword;
+        private DevExpress.XtraEditors.LabelControl labelResultKeywordValue;
+        private DevExpress.XtraEditors.LabelControl labelResultSummary;
+        private DevExpress.XtraEditors.ProgressBarControl progressResult;
+        private DevExpress.XtraEditors.LabelControl labelResultHelp;
+        private DevExpress.XtraEditors.LabelControl labelPageSize;
+        private DevExpress.XtraEditors.CheckEdit checkSelectAll;
+        private DevExpress.XtraEditors.SimpleButton btnResultTop1;
+        private DevExpress.XtraEditors.SimpleButton btnResultTop2;
+        private DevExpress.XtraEditors.LabelControl labelPageCount;
+        private DevExpress.XtraEditors.ComboBoxEdit comboPage;
+        private DevExpress.XtraEditors.LabelControl labelPage;
+        private DevExpress.XtraEditors.SimpleButton btnResultBottom2;
+        private DevExpress.XtraEditors.SimpleButton btnResultBottom1;
+        private DevExpress.XtraEditors.TextEdit textPageSize;
+        private DevExpress.XtraEditors.LabelControl labelResultCount;
+        private System.Windows.Forms.Panel panelResult;
+        private DevExpress.XtraEditors.LabelControl labelResultWarning;
+        private DevExpress.XtraEditors.LabelControl labelResultTip;
+        private DevExpress.XtraEditors.PanelControl panelControlSingle;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineSingle;
+        private DevExpress.XtraEditors.RadioGroup radioSingleSource;
+        private DevExpress.XtraEditors.LabelControl labelSingleTip;
+        private DevExpress.XtraEditors.LabelControl labelSingleKeyword;
+        private DevExpress.XtraEditors.LabelControl labelSingleUrl;
+        private DevExpress.XtraEditors.LabelControl labelSingleSite;
+        private DevExpress.XtraEditors.SimpleButton btnSingleStart;
+        private DevExpress.XtraEditors.TextEdit textSingleUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit comboSingleKeyword;
+        private DevExpress.XtraEditors.PanelControl panelControlMulti;
+        private DevExpress.XtraEditors.ComboBoxEdit comboEngineMulti;
+        private DevExpress.XtraEditors.LabelControl labelMultiWarning;
+        private DevExpress.XtraEditors.SimpleButton btnMultiStart;
+        private DevExpress.XtraEditors.ComboBoxEdit comboMultiKeyword;
+        private DevExpress.XtraEditors.MemoEdit memoMultiUrls;
+        private DevExpress.XtraEditors.LabelControl labelMultiUrls;
+        private DevExpress.XtraEditors.LabelControl labelMultiSite;
+        private DevExpress.XtraEditors.RadioGroup radioMultiSource;
+        private DevExpress.XtraEditors.LabelControl labelMultiKeyword;
+        private DevExpress.XtraEditors.PanelControl panelControlFile;
+        private DevExpress.XtraEditors.LabelControl labelFileWarning;
+        private DevExpress.XtraEditors.LabelControl labelFileKeywordTip;
+        private DevExpress.XtraEditors.SimpleButton btnFileStart;
+        private DevExpress.XtraEditors.SimpleButton btnBrowseFile;
+        private DevExpress.XtraEditors.TextEdit textFilePath;
+        private DevExpress.XtraEditors.LabelControl labelFilePath;
+        private DevExpress.XtraEditors.LabelControl labelFileKeyword;
+        private DevExpress.XtraEditors.LabelControl labelFileSite;
+        private DevExpress.XtraEditors.RadioGroup radioFileSource;
+        private DevExpress.XtraEditors.HyperLinkEdit linkFileKeyword;
+
+        // The names the other pieces give these controls (.2 is another layout's, .3/.4/.6 the obfuscated ones).
+        private System.Windows.Forms.Panel panelFromSite => panelDigTask;
+        private System.Windows.Forms.Panel panelBatch => panelBatchTask;
+        private System.Windows.Forms.Panel panelFromWeb => panelRelatedTask;
+        private System.Windows.Forms.Panel panelKeyword => panelUrlTask;
+        private System.Windows.Forms.Panel panel1 => panelBatchProgress;
+        private DevExpress.XtraEditors.PanelControl panelIndependent => panelControlSingle;
+        private DevExpress.XtraEditors.PanelControl panelBatchCache => panelControlMulti;
+        private DevExpress.XtraEditors.PanelControl panelBatchCacheImport => panelControlFile;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryEngine => comboSiteDig;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryMode => comboEngineDig;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionEngine => comboSiteBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionMode => comboEngineBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine3 => comboSiteRelated;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine4 => comboSiteUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode1 => comboEngineSingle;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode2 => comboEngineMulti;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbSiteUrl => comboSingleKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionSiteUrl => comboBatchKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit cmbCacheSiteUrl => comboMultiKeyword;
+        private DevExpress.XtraEditors.LookUpEdit lueIndustryKeyword => lookUpDigKeyword;
+        private DevExpress.XtraEditors.LookUpEdit lueWebUrl => lookUpRelatedKeyword;
+        private DevExpress.XtraEditors.MemoEdit memoRegionKeywords => memoBatchKeywords;
+        private DevExpress.XtraEditors.CheckEdit chkSource1 => checkRelatedOption1;
+        private DevExpress.XtraEditors.CheckEdit chkSource2 => checkRelatedOption2;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl1 => progressFirst;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl2 => progressSecond;
+        private DevExpress.XtraEditors.LabelControl lblDigTarget => labelResultKeywordValue;
+        private System.Windows.Forms.BindingSource urlInfoBindingSource => bindingSourceKeywordList;
+        private DevExpress.XtraEditors.SimpleButton btnAdmin => btnResultBottom2;
+        private DevExpress.XtraEditors.LookUpEdit txtAutoDigSite => lookUpRelatedKeyword;
+        private DevExpress.XtraEditors.CheckEdit checkBox4 => checkRelatedOption1;
+        private DevExpress.XtraEditors.CheckEdit checkBox5 => checkRelatedOption2;
+        private System.Windows.Forms.Panel pnlWait => panelProgress;
+        private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteTitle => comboSiteRelated;
+        private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteDevice => comboEngineRelated;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl3 => progressFirst;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl4 => progressSecond;
+        private DevExpress.XtraEditors.LookUpEdit txtKeywordSite => lookUpUrlKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit cboKeywordSite => comboSiteUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit cboSearchEngine2 => comboEngineUrl;
+        private DevExpress.XtraEditors.TextEdit txtKeyword => textUrl;
+        private DevExpress.XtraEditors.CheckEdit chkKeywordSogou => checkUrlOption1;
+        private DevExpress.XtraEditors.CheckEdit chkKeywordBaidu => checkUrlOption2;
+        private DevExpress.XtraEditors.CheckEdit chkKeywordAizhan => checkUrlOption3;
+        private DevExpress.XtraEditors.CheckEdit chkKeywordChinaz => checkUrlOption4;
+        private System.Windows.Forms.Panel panel32 => panelUrlTask;
+        private System.Windows.Forms.Panel pnlKeywordWait => panelBatchProgress;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl5 => progressBatch1;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl6 => progressBatch3;
+        private DevExpress.XtraEditors.ProgressBarControl progressBarControl7 => progressBatch4;
+        private DevExpress.XtraEditors.CheckEdit checkBox1 => checkSelectAll;
+        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDevice => colFirstValue;
+        private System.Windows.Forms.Label lbtotal => labelStatus;
+        private System.Windows.Forms.Panel panelControl50 => panelResult;
+        private System.Windows.Forms.Panel panel2 => panelDigTask;
+        private System.Windows.Forms.Panel panel9 => panelBatchTask;
+        private System.Windows.Forms.Panel panelweb => panelRelatedTask;
+        private DevExpress.XtraEditors.PanelControl panel46 => panelControlSingle;
+        private DevExpress.XtraEditors.PanelControl panel63 => panelControlMulti;
+        private DevExpress.XtraEditors.PanelControl panel64 => panelControlFile;
+        private DevExpress.XtraGrid.GridControl gYxd8PZp9B => gridControlKeywords;
+        private System.Windows.Forms.BindingSource KYLhhcLx6q => bindingSourceKeywords;
+        private DevExpress.XtraGrid.Views.Grid.GridView TlEdZhwyOI => gridViewKeywords;
+        private DevExpress.XtraGrid.Columns.GridColumn uWadQIgoOy => colCheck;
+        private DevExpress.XtraGrid.Columns.GridColumn L8adBZvaD4 => colDetailCheck;
+        private DevExpress.XtraGrid.Columns.GridColumn odhh3HO5oQ => colKeyword;
+        private DevExpress.XtraGrid.Columns.GridColumn uArdvQTX9b => colLinkValue;
+        private DevExpress.XtraGrid.Columns.GridColumn kl4dlX6iMu => colFirstValue;
+        private DevExpress.XtraGrid.Columns.GridColumn jK8d6cufGs => colDetailValue;
+        private DevExpress.XtraGrid.Columns.GridColumn qTmhZApQRQ => colSecondValue;
+        private DevExpress.XtraGrid.Columns.GridColumn dyhd9tpaxj => colFirstValue;
+        private DevExpress.XtraGrid.Columns.GridColumn EvTdGEYkJX => colCount;
+        private System.Windows.Forms.Panel nl6d3Vys3F => panelResult;
+        private DevExpress.XtraEditors.PanelControl aQPdoHxfVg => panelControlSingle;
+        private DevExpress.XtraEditors.PanelControl tWAdL4kMey => panelControlMulti;
+        private DevExpress.XtraEditors.ComboBoxEdit TNpdKcNUft => comboSingleKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit a7vda8waoq => comboSingleKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit Ifjh9Mg3Op => comboSingleKeyword;
+        private DevExpress.XtraEditors.TextEdit NJGd4iAmVc => textSingleUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit jDwh4tcPOh => comboEngineSingle;
+        private DevExpress.XtraEditors.ComboBoxEdit tQfdDXLLKS => comboBatchKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit TCGhi7lQFf => comboMultiKeyword;
+        private DevExpress.XtraEditors.MemoEdit Xw9hxhcaQO => memoMultiUrls;
+        private DevExpress.XtraEditors.ComboBoxEdit hlGhnuaNrB => comboEngineMulti;
+        private DevExpress.XtraEditors.TextEdit hLWhJZGXer => textFilePath;
+        private DevExpress.XtraEditors.ComboBoxEdit EJYhvmENQq => comboSiteDig;
+        private DevExpress.XtraEditors.ComboBoxEdit xvchS2VIHi => comboEngineDig;
+        private DevExpress.XtraEditors.ComboBoxEdit tdehoQ2goL => comboSiteBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit NCRhmPWRuA => comboEngineBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit sjbhIXL1j2 => comboSiteRelated;
+        private DevExpress.XtraEditors.ComboBoxEdit QmnherZYV9 => comboEngineRelated;
+        private DevExpress.XtraEditors.ComboBoxEdit X7QhafRpeL => comboSiteUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit DnDh1De4mQ => comboEngineUrl;
+        private DevExpress.XtraEditors.ProgressBarControl H6dFC8ARxG => progressFirst;
+        private DevExpress.XtraEditors.ProgressBarControl EbWF5NOVUT => progressSecond;
+        private DevExpress.XtraEditors.ProgressBarControl fKqdOkp94W => progressBatch1;
+        private DevExpress.XtraEditors.ProgressBarControl EO9dMOBq5j => progressBatch2;
+        private DevExpress.XtraEditors.ProgressBarControl Pb8dCF4ZLC => progressBatch3;
+        private DevExpress.XtraEditors.ProgressBarControl lsndTK8DyX => progressBatch4;
+        private DevExpress.XtraEditors.LabelControl oGsdXa6XcE => labelResultKeywordValue;
+        private DevExpress.XtraEditors.LabelControl QxldiwO181 => labelResultCount;
+        private DevExpress.XtraEditors.LabelControl KhPdpa58Vp => labelResultSummary;
+        private DevExpress.XtraEditors.LabelControl rQ2dPZmVvC => labelResultTip;
+        private System.Windows.Forms.Label v3udJE5eHW => labelPageSeparator;
+        private DevExpress.XtraEditors.ProgressBarControl ykqduAKpJ9 => progressResult;
+        private DevExpress.XtraEditors.CheckEdit ODXdcELjpy => checkSelectAll;
+        private DevExpress.XtraEditors.TextEdit fDZdhy93Li => textPageSize;
+        private DevExpress.XtraEditors.ComboBoxEdit Pd6dqfiRC8 => comboPage;
+        private DevExpress.XtraEditors.SimpleButton KCtdkNPUfS => btnResultTop1;
+        private DevExpress.XtraEditors.SimpleButton xhEdHCdMdk => btnResultTop2;
+        private DevExpress.XtraEditors.SimpleButton cY7dRINZMg => btnResultBottom2;
+        private DevExpress.XtraEditors.SimpleButton WS9h8oRMbL => btnResultBottom1;
+        private System.ComponentModel.IContainer aT0FqyXK78 => components;
+
+        // The run's state: the total, finished and ranked counts (.2 calls them stepAllAmount,
+        // stepAmount and successAmount), the keywords gathered for a run, and the current mission.
+        private int BIOFYEXGcy;
+        private int iuZFlwkODR;
+        private int nUUFGy81NN;
+        private int stepAllAmount { get => BIOFYEXGcy; set => BIOFYEXGcy = value; }
+        private int stepAmount { get => iuZFlwkODR; set => iuZFlwkODR = value; }
+        private int successAmount { get => nUUFGy81NN; set => nUUFGy81NN = value; }
+        private List<string> tmpkeylist = new List<string>();
+        private Mission mission;
 
         #endregion
 
@@ -245,19 +371,19 @@ namespace SEO.UserControls
                 cmbEngine4.Properties.Items.Add(item.Text);
             }
             // The handlers are attached before the SelectedIndex = 0 assignment below, so the
-            // initial selection is raised through SearchEngine_SelectedIndexChanged just like a
+            // initial selection is raised through cbxSearchType_SelectedIndexChanged just like a
             // user choice.
-            cmbIndustryEngine.SelectedIndexChanged += SearchEngine_SelectedIndexChanged;
-            cmbRegionEngine.SelectedIndexChanged += SearchEngine_SelectedIndexChanged;
-            cmbEngine3.SelectedIndexChanged += SearchEngine_SelectedIndexChanged;
-            cmbEngine4.SelectedIndexChanged += SearchEngine_SelectedIndexChanged;
+            cmbIndustryEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            cmbRegionEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            cmbEngine3.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            cmbEngine4.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
 
             // The import-mode handlers are attached only for free users; for other levels,
             // changing cmbImportMode1 or cmbImportMode2 triggers nothing from this control.
             if (BaseConfig.UserInfo.UserLevel == Common.UserLevel.免费用户)
             {
-                cmbImportMode1.SelectedIndexChanged += SearchKeywordsImport_SelectedIndexChanged;
-                cmbImportMode2.SelectedIndexChanged += SearchKeywordsImport_SelectedIndexChanged;
+                cmbImportMode1.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                cmbImportMode2.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
             }
             // Chained assignment: all four engine boxes start on the first engine in
             // BaseConfig.SearchEngineList.
@@ -551,6 +677,90 @@ namespace SEO.UserControls
             backgroundWorker.RunWorkerAsync();
 
         }
+        #endregion
+
+
+        #region 挖掘任务
+
+        /// <summary>
+        /// Ranks the target site for the keywords (null: the site's own keywords) on the engine;
+        /// the rank check itself is SendSiteStart's.
+        /// </summary>
+        private void SearchKeywords(string engine, string target, string[] keywords, bool isMobile, KeywordType keywordType)
+        {
+            SendSiteStart(engine, target, keywords, isMobile, keywordType);
+        }
+
+        /// <summary>The current mission (site, engine, mode and keyword type of the run).</summary>
+        private Mission Engines()
+        {
+            return mission;
+        }
+
+        private void SetMission(Mission value)
+        {
+            mission = value;
+        }
+
+        /// <summary>
+        /// False while a run goes on, true when it has ended: the result buttons, days and depth follow,
+        /// on the UI thread.
+        /// </summary>
+        private void SetDoStarting(bool status)
+        {
+            MethodInvoker apply = new ButtonStateApplier { owner = this, status = status }.Apply;
+            if (InvokeRequired)
+                Invoke(apply);
+            else
+                apply();
+        }
+
+        /// <summary>After each finished query: counts the ranked rows, shows the new rows and the progress.</summary>
+        private void ShowResult()
+        {
+            var rows = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            nUUFGy81NN = rows == null ? 0 : rows.FindAll(it => it.Ranking > 0).Count;
+            RefreshKeywordBindings();
+            ShowProgress();
+        }
+
+        /// <summary>Raised once checked keywords have been sent to monitoring, whatever the reply.</summary>
+        public event EventHandler AddCompleted;
+
+        private void OnAddCompleted(object sender, EventArgs e)
+        {
+            AddCompleted?.Invoke(this, e);
+        }
+
+        /// <summary>Puts the web-extraction panel's engine and mode back on their first entries.</summary>
+        private void ResetKeywordEngine()
+        {
+            cmbEngine3.SelectedIndex = 0;
+            cboFromSiteDevice.SelectedIndex = 0;
+        }
+
+        /// <summary>A click in a site box opens its list.</summary>
+        private void keywordEdit_Click(object sender, EventArgs e)
+        {
+            (sender as PopupBaseEdit)?.ShowPopup();
+        }
+
+        /// <summary>A click in the keyword list clears the hint, as the batch start does.</summary>
+        private void memoBatchKeywords_Click(object sender, EventArgs e)
+        {
+            if (memoRegionKeywords.Text.Contains("每行输入一个"))
+            {
+                memoRegionKeywords.Text = "";
+                memoRegionKeywords.ForeColor = Color.Black;
+            }
+        }
+
+        /// <summary>Shows the format the file import (button4_Click) reads.</summary>
+        private void linkFileKeyword_Click(object sender, EventArgs e)
+        {
+            ShowToolTip(linkFileKeyword, "文本文件(*.txt)，每行一个“关键词,网址”，逗号或Tab分隔", 5000, "工具提示");
+        }
+
         #endregion
 
     }
