@@ -592,8 +592,8 @@ namespace SEO.UserControls
 
         /// <summary>
         /// When the grid holds a List&lt;Model&gt;, at least one row must be ticked and the user
-        /// must confirm the summary dialog. That dialog reads KeywordChecker.IsMobile, so it relies
-        /// on SendSiteStart having set KeywordChecker. When the grid is not bound to such a list,
+        /// must confirm the summary dialog. That dialog reads the current mission, so it relies
+        /// on a run having set one. When the grid is not bound to such a list,
         /// the run starts with no prompt.
         /// </summary>
         private void btnautostart_Click(object sender, EventArgs e)

@@ -509,8 +509,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Resets the three button texts on every call, whatever status is, and gives six buttons
-        /// the same Enabled value. The hint in rQ2dPZmVvC changes only when status is true, and
+        /// Gives the days box, the depth box and the four result buttons the same Enabled value. The hint in rQ2dPZmVvC changes only when status is true, and
         /// depends on whether the main view has any rows. Passing false leaves the previous hint in
         /// place.
         /// </summary>
