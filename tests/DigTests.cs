@@ -24,24 +24,33 @@ namespace Tests
         const string Site = "www.lvyou-bj.com";
         readonly StandIn standIn;
         readonly Form form = new Form { Width = 1000, Height = 700 };
+        static Main main;
         UcKeywordsDig dig;
 
+        /// <summary>Signs a new free user in through the login window, unless this class's user still is.</summary>
         public DigTests(StandIn standIn)
         {
             this.standIn = standIn;
-            Model.Client.UserInfo user = standIn.NewUser("dig-pw");
-            var login = new Login(false, false);
-            login.Show();
-            login.UserLogin(user.Username, "dig-pw");
-            Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
-            Ui.PutAwayMain();
+            if (main == null || Config.UserInfo.Username != main.Tag as string)
+            {
+                Model.Client.UserInfo user = standIn.NewUser("dig-pw");
+                var login = new Login(false, false);
+                login.Show();
+                login.UserLogin(user.Username, "dig-pw");
+                Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
+                main = (Main)Application.OpenForms["Main"];
+                main.Tag = user.Username;
+                Ui.PutAwayMain();
+            }
             Ui.Said.Clear();
         }
 
-        /// <summary>Hides the window (the panel's own threads, ReLogin's list refresh, may still use it) and forgets the account the login saved.</summary>
+        /// <summary>Hides the windows (the panel's own threads, ReLogin's list refresh, may still use them), makes the user free again and forgets the account the login saved.</summary>
         public void Dispose()
         {
             form.Hide();
+            main.Hide();
+            Config.UserInfo.UserLevel = UserLevel.免费用户;
             ClientConfig.Instance.WriteConfig("", "");
         }
 
@@ -53,6 +62,15 @@ namespace Tests
             form.Controls.Add(dig);
             form.Show();
             Ui.Pump(() => dig.IsHandleCreated, 5);
+        }
+
+        /// <summary>Shows the dig type's tool in the main window, as its entry in the tool tree does.</summary>
+        void OpenInMain(KeywordsDigType type)
+        {
+            main.Show();
+            main.OnlyShowPannel(ClientPannelName.KeywordsDig, (int)type);
+            dig = (UcKeywordsDig)main.FindControl(typeof(UcKeywordsDig), "");
+            Assert.True(Ui.Pump(() => dig.IsHandleCreated && dig.Visible, 5));
         }
 
         T Get<T>(string field) { return Ui.Get<T>(dig, field); }
@@ -142,7 +160,7 @@ namespace Tests
             Assert.True(Rows.Count > 1);
             Assert.NotEmpty(Ranked(Rows));
             foreach (string bar in new[] { "progressBatch1", "progressBatch2" })
-                Assert.True(Get<ProgressBarControl>(bar).Position == Get<ProgressBarControl>(bar).Properties.Maximum && Get<ProgressBarControl>(bar).Properties.Maximum > 2);
+                Assert.True(Get<ProgressBarControl>(bar).Value == Get<ProgressBarControl>(bar).Properties.Maximum && Get<ProgressBarControl>(bar).Properties.Maximum > 2);
         }
 
         [Fact]
@@ -197,9 +215,9 @@ namespace Tests
         }
 
         /// <summary>An Independent run for the result panel's jobs.</summary>
-        void Dig()
+        void Dig(bool inMain = false)
         {
-            Open(KeywordsDigType.Independent);
+            if (inMain) OpenInMain(KeywordsDigType.Independent); else Open(KeywordsDigType.Independent);
             Set("comboSingleKeyword", Site);
             Set("textSingleUrl", "北京旅游");
             Press("btnSingleStart");
@@ -254,7 +272,7 @@ namespace Tests
         [Fact]
         public void AddingSendsTheTickedRankedRowsToMonitoring()
         {
-            Dig();
+            Dig(true);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
             Get<ComboBoxEdit>("comboPage").SelectedIndex = 1;
@@ -302,7 +320,7 @@ namespace Tests
         {
             Open(KeywordsDigType.FromSite);
             ComboBoxEdit engine = Get<ComboBoxEdit>("comboSiteDig"), mode = Get<ComboBoxEdit>("comboEngineDig");
-            Assert.Equal(Config.SearchEngineList.Select(s => s.Text), engine.Properties.Items.Cast<string>());
+            Assert.Equal(Config.SearchEngineList.Select(s => s.Text), engine.Items.Cast<string>());
             mode.SelectedIndex = 1;
             Assert.Equal(0, mode.SelectedIndex);
             Assert.True(Hint("当前版本不支持地区切换，如需使用请先升级软件"));

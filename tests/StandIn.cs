@@ -63,6 +63,8 @@ namespace Tests
 
         public void Dispose()
         {
+            ClientConfig.Instance.WriteConfig("", "");
+            ClientConfig.Instance.AutoLogin = false;
             try { process.Kill(); } catch (InvalidOperationException) { }
             try { Directory.Delete(DataDir, true); } catch (IOException) { }
         }

@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
         readonly Control host;
         bool focused;
 
-        public PromptLabel(Control host)
+        public PromptLabel(Control host, Action<EventArgs> hostClick)
         {
             this.host = host;
             AutoSize = true;
@@ -38,7 +38,11 @@ namespace DevExpress.XtraEditors
             host.Leave += delegate { focused = false; UpdateShown(); };
             host.BackColorChanged += delegate { BackColor = host.BackColor; };
             BackColor = host.BackColor;
-            Click += delegate { host.Focus(); };
+            Click += (s, e) =>
+            {
+                host.Focus();
+                hostClick(e);
+            };
         }
 
         public string Prompt { get; set; } = "";
@@ -48,10 +52,11 @@ namespace DevExpress.XtraEditors
             Visible = Prompt.Length > 0 && host.Text.Length == 0 && !focused;
         }
 
-        public static PromptLabel Apply(PromptLabel label, Control host, string prompt)
+        /// <summary>Sets the prompt, making the label when first needed; a click on it is the editor's click.</summary>
+        public static PromptLabel Apply(PromptLabel label, Control host, string prompt, Action<EventArgs> hostClick)
         {
             if (label == null && string.IsNullOrEmpty(prompt)) return null;
-            label = label ?? new PromptLabel(host);
+            label = label ?? new PromptLabel(host, hostClick);
             label.Text = label.Prompt = prompt ?? "";
             label.UpdateShown();
             return label;
@@ -100,7 +105,7 @@ namespace DevExpress.XtraEditors
             PasswordChar = properties.PasswordChar;
             ReadOnly = properties.TextEditStyle != TextEditStyles.Standard;
             BorderStyle = properties.WinFormsBorder(BorderStyle.FixedSingle);
-            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt);
+            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt, OnClick);
         }
     }
 
@@ -121,7 +126,6 @@ namespace DevExpress.XtraEditors
         public new string[] Lines
         {
             get { return Text.Length == 0 ? new string[0] : Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None); }
-            set { Text = string.Join(Environment.NewLine, value ?? new string[0]); }
         }
 
         internal override void ApplyProperties()
@@ -161,14 +165,10 @@ namespace DevExpress.XtraEditors
 
         internal RepositoryItemPopupBase PopupProperties { get { return properties; } }
 
-        internal bool Quiet { get { return quiet > 0; } }
-
-        public object StyleController { get; set; }
-
         public event EventHandler EditValueChanged;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual object EditValue
+        public object EditValue
         {
             get { return SelectedIndex >= 0 ? SelectedItem : Text; }
             set { SetEditText(value); }
@@ -191,8 +191,17 @@ namespace DevExpress.XtraEditors
                 SelectedIndex = index;
                 return;
             }
-            if (SelectedIndex >= 0) SelectedIndex = -1;
+            if (SelectedIndex < 0)
+            {
+                base.Text = text;
+                return;
+            }
+            quiet++;
+            SelectedIndex = -1;
             base.Text = text;
+            quiet--;
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            OnSelectedIndexChanged(EventArgs.Empty);
         }
 
         public void ShowPopup()
@@ -243,18 +252,11 @@ namespace DevExpress.XtraEditors
             if (!TextEditable && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)) e.Handled = e.SuppressKeyPress = true;
         }
 
-        /// <summary>Clicks on the text part reach Click too; a list that can't be typed into opens.</summary>
-        protected override void OnControlAdded(ControlEventArgs e)
+        /// <summary>A click opens the list of an editor that can't be typed into.</summary>
+        protected override void OnClick(EventArgs e)
         {
-            base.OnControlAdded(e);
-            if (e.Control is TextBox) e.Control.MouseClick += (s, m) => OnTextPartClick(m);
-        }
-
-        void OnTextPartClick(MouseEventArgs m)
-        {
-            OnClick(m);
-            OnMouseClick(m);
-            if (!TextEditable) ShowPopup();
+            base.OnClick(e);
+            if (!TextEditable && !DroppedDown) BeginInvoke((Action)ShowPopup);
         }
 
         void IPropertiesOwner.OnPropertiesChanged() { ApplyProperties(); }
@@ -262,9 +264,7 @@ namespace DevExpress.XtraEditors
         internal virtual void ApplyProperties()
         {
             MaxLength = properties.MaxLength;
-            bool hadPrompt = prompt != null;
-            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt);
-            if (!hadPrompt && prompt != null) prompt.Click += delegate { if (!TextEditable) ShowPopup(); };
+            prompt = PromptLabel.Apply(prompt, this, properties.NullValuePrompt, OnClick);
         }
     }
 
@@ -291,18 +291,6 @@ namespace DevExpress.XtraEditors
         internal override RepositoryItemPopupBase CreateProperties() { return new RepositoryItemLookUpEdit(); }
 
         public RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PopupProperties; } }
-
-        /// <summary>The chosen row's ValueMember value (the row itself without a ValueMember).</summary>
-        public override object EditValue
-        {
-            get { return SelectedIndex < 0 ? null : Properties.ValueMember.Length > 0 ? SelectedValue : SelectedItem; }
-            set
-            {
-                if (value == null) SelectedIndex = -1;
-                else if (Properties.ValueMember.Length > 0) SelectedValue = value;
-                else SelectedItem = value;
-            }
-        }
 
         internal override void ApplyProperties()
         {
@@ -331,10 +319,6 @@ namespace DevExpress.XtraEditors
             get { return Checked; }
             set { bool b; Checked = value is bool ? (bool)value : value != null && bool.TryParse(value.ToString(), out b) && b; }
         }
-
-        public event EventHandler EditValueChanged;
-
-        public object StyleController { get; set; }
 
         /// <summary>The caption (the same as Properties.Caption).</summary>
         public override string Text
@@ -388,7 +372,6 @@ namespace DevExpress.XtraEditors
                     if (other != null && other != this && other.InRadioGroup && other.properties.RadioGroupIndex == properties.RadioGroupIndex)
                         other.Checked = false;
                 }
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void IPropertiesOwner.OnPropertiesChanged()
@@ -416,10 +399,8 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Image; }
-            set { Image = value as Image; EditValueChanged?.Invoke(this, EventArgs.Empty); }
+            set { Image = value as Image; }
         }
-
-        public event EventHandler EditValueChanged;
 
         void IPropertiesOwner.OnPropertiesChanged()
         {
@@ -427,7 +408,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A progress bar whose range and step are its Properties; EditValue and Position are its value.</summary>
+    /// <summary>A progress bar whose range and step are its Properties; EditValue is its value.</summary>
     public class ProgressBarControl : ProgressBar, IPropertiesOwner, IEditValue
     {
         readonly RepositoryItemProgressBar properties = new RepositoryItemProgressBar();
@@ -446,20 +427,8 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Value; }
-            set { Position = value == null ? 0 : Convert.ToInt32(value); }
+            set { Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value == null ? 0 : Convert.ToInt32(value))); }
         }
-
-        public int Position
-        {
-            get { return Value; }
-            set
-            {
-                Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value));
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public event EventHandler EditValueChanged;
 
         public object StyleController { get; set; }
 
@@ -486,14 +455,6 @@ namespace DevExpress.XtraEditors
             get { return Value; }
             set { Value = Math.Max(Minimum, Math.Min(Maximum, value == null ? 0 : Convert.ToDecimal(value))); }
         }
-
-        public event EventHandler EditValueChanged;
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>One radio button per Properties.Items entry, side by side; EditValue is the chosen entry's Value.</summary>
@@ -509,19 +470,13 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemRadioGroup Properties { get { return properties; } }
 
-        public event EventHandler SelectedIndexChanged;
-        public event EventHandler EditValueChanged;
-
-        public int SelectedIndex
+        int SelectedIndex
         {
             get { return selectedIndex; }
             set
             {
-                if (value == selectedIndex) return;
                 selectedIndex = value;
                 for (int i = 0; i < Controls.Count; i++) ((RadioButton)Controls[i]).Checked = i == value;
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -150,6 +150,17 @@ namespace DevExpress.Utils
             return func();
         }
 
+        /// <summary>
+        /// Mono may stack a child window created later over an earlier sibling that should cover it (a panel docked
+        /// over a form's fields); bringing each child to the front once, from the back, restores the designer's order.
+        /// </summary>
+        public static void Restack(Control parent)
+        {
+            int count = parent.Controls.Count;
+            for (int i = 0; i < count && count > 1; i++) parent.Controls[count - 1].BringToFront();
+            foreach (Control child in parent.Controls) Restack(child);
+        }
+
         static Control UsableControl(Control control)
         {
             return control != null && !control.IsDisposed && control.IsHandleCreated ? control : null;
@@ -182,8 +193,6 @@ namespace DevExpress.LookAndFeel
 
     public class DefaultLookAndFeel : Component
     {
-        public DefaultLookAndFeel() { }
-        public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
         public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
     }
 }
@@ -195,13 +204,8 @@ namespace DevExpress.Data
     public enum ColumnSortOrder { None, Ascending, Descending }
 }
 
-// Namespaces the files import without using a type from them; a namespace of a referenced assembly exists only
+// A namespace a file imports without using a type from it; a namespace of a referenced assembly exists only
 // through a type in it.
-namespace DevExpress.XtraCharts
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace DevExpress.XtraGrid.Repository
 {
     internal static class NamespaceMarker { }
