@@ -306,12 +306,15 @@ namespace Tests
         }
 
         [Fact]
-        public void TheMobileRankCellSaysUnknownWhenTheMobileResultLacksTheSite()
+        public void TheRankCellOpensTheResultPageAndTheMobileRankCellSaysUnknownWhenTheSiteIsMissing()
         {
             Dig();
             MethodInfo click = typeof(UcKeywordsDig).GetMethod("gvKeywordsList_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            var mobile = Get<DevExpress.XtraGrid.Columns.GridColumn>("colSecondValue");
-            click.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(MouseButtons.Left, 1, 0, 0, 0, mobile, null) });
+            foreach (string column in new[] { "colFirstValue", "colSecondValue" })
+                click.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(MouseButtons.Left, 1, 0, 0, 0, Get<DevExpress.XtraGrid.Columns.GridColumn>(column), null) });
+            Form page = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<UcSeeRank>().Any());
+            Assert.Contains("wd=" + StringHelper.UrlEncode("北京旅游", System.Text.Encoding.UTF8), page.Text, StringComparison.OrdinalIgnoreCase);
+            page.Close();
             Assert.True(Ui.Pump(() => Rows[0].RankM == "未知"));
         }
 
