@@ -270,8 +270,10 @@ namespace Tests
         }
 
         [Fact]
-        public void AddingSendsTheTickedRankedRowsToMonitoring()
+        public void AddingSendsTheTickedRankedRowsToMonitoringAndTheKeywordOrdersPanelLoadsThem()
         {
+            main.Show();
+            main.OnlyShowPannel(ClientPannelName.Keywords, 0);
             Dig(true);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
@@ -282,6 +284,8 @@ namespace Tests
             Assert.Contains("开始检测" + ranked + "个「独立关键词」关键词\r\n引擎：百度\r\n域名：" + Site + "\r\n数据源：「Independent」\r\n检测类型：PC端", Ui.Said);
             var key = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList.Single();
             Assert.Equal(new object[] { "北京旅游", KeywordsType.停止优化 }, new object[] { key.Keyword, key.KeywordType });
+            var orders = (UcKeywordsManage)main.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage");
+            Assert.True(Ui.Pump(() => Ui.Get<List<DataType.Get_Keywords.Model>>(orders, "_keywords").Any(k => k.Keyword == "北京旅游")));
         }
 
         [Fact]
