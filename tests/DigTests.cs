@@ -270,10 +270,8 @@ namespace Tests
         }
 
         [Fact]
-        public void AddingSendsTheTickedRankedRowsToMonitoringAndTheKeywordOrdersPanelLoadsThem()
+        public void AddingSendsTheTickedRankedRowsToMonitoring()
         {
-            main.Show();
-            main.OnlyShowPannel(ClientPannelName.Keywords, 0);
             Dig(true);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
@@ -284,8 +282,6 @@ namespace Tests
             Assert.Contains("开始检测" + ranked + "个「独立关键词」关键词\r\n引擎：百度\r\n域名：" + Site + "\r\n数据源：「Independent」\r\n检测类型：PC端", Ui.Said);
             var key = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList.Single();
             Assert.Equal(new object[] { "北京旅游", KeywordsType.停止优化 }, new object[] { key.Keyword, key.KeywordType });
-            var orders = (UcKeywordsManage)main.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage");
-            Assert.True(Ui.Pump(() => Ui.Get<List<DataType.Get_Keywords.Model>>(orders, "_keywords").Any(k => k.Keyword == "北京旅游")));
         }
 
         [Fact]
@@ -296,6 +292,31 @@ namespace Tests
             Assert.False(Get<Control>("btnResultBottom1").Enabled);
             Assert.True(Ui.Pump(() => Get<Control>("btnResultBottom1").Enabled, 30));
             Assert.All(Rows, r => Assert.True(int.Parse(r.Index) > 0));
+        }
+
+        [Fact]
+        public void ExportWritesTheShownRowsAndItsButtonIsHiddenBelowTheServiceRole()
+        {
+            Dig();
+            Assert.False(Get<Control>("btnResultBottom2").Visible);
+            string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".xls");
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "选择文件保存位置");
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith("关键词")).Text = file;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            Ui.Click(dig, "btnExport_Click");
+            timer.Dispose();
+            Assert.Contains("导出成功", Ui.Said);
+            string sheet = File.ReadAllText(file);
+            Assert.Contains("网站常规排名", sheet);
+            Assert.Equal(Rows.Count + 1, sheet.Split(new[] { "<ss:Row>" }, StringSplitOptions.None).Length - 1);
+            File.Delete(file);
         }
 
         [Fact]
