@@ -33,10 +33,12 @@ namespace Tests
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe");
             process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} --data \"{2}\"", exe, Port, DataDir))
             {
-                UseShellExecute = false, RedirectStandardOutput = true,
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
             });
             process.OutputDataReceived += delegate { };
+            process.ErrorDataReceived += delegate { };
             process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             for (int i = 0; ; i++)
             {
                 try { using (new TcpClient("127.0.0.1", Port)) break; }
