@@ -309,8 +309,9 @@ namespace Tests
 
             ClickCell(panel, "北京旅游", "关键词");
             ClickCell(panel, "北京旅游", "排名趋势");
-            Assert.True(Ui.Pump(() => Application.OpenForms["最新趋势北京旅游"] != null || Application.OpenForms.Cast<Form>().Any(f => f.Text == "最新趋势北京旅游")));
+            Assert.True(Ui.Pump(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "最新趋势北京旅游")));
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "http://www.baidu.com/s?wd=%e5%8c%97%e4%ba%ac%e6%97%85%e6%b8%b8&pn=0");
+            foreach (Form view in Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<UcSeeRank>().Any()).ToList()) view.Close();
         }
 
         [Fact]
