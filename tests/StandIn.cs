@@ -80,6 +80,12 @@ namespace Tests
     {
         public static readonly List<string> Said = new List<string>();
 
+        /// <summary>As Program.Main does, an exception that escapes a window's handler is logged (Mono would otherwise close every window).</summary>
+        static Ui()
+        {
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { Logs.Error(e.Exception); };
+        }
+
         /// <summary>Pumps messages until the condition holds (closing and noting each message box); false on timeout.</summary>
         public static bool Pump(Func<bool> until, int seconds = 20)
         {
