@@ -300,18 +300,7 @@ namespace Tests
             Dig();
             Assert.False(Get<Control>("btnResultBottom2").Visible);
             string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".xls");
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "选择文件保存位置");
-                if (dialog == null) return;
-                timer.Stop();
-                dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith("关键词")).Text = file;
-                dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
-            Ui.Click(dig, "btnExport_Click");
-            timer.Dispose();
+            using (Panel.SaveAs("选择文件保存位置", "关键词", file)) Ui.Click(dig, "btnExport_Click");
             Assert.Contains("导出成功", Ui.Said);
             string sheet = File.ReadAllText(file);
             Assert.Contains("网站常规排名", sheet);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,18 +29,9 @@ namespace Tests
 
         public InProcessStandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = StandIn.FreePort();
             new Thread(() => Server.Program.Main(new[] { port.ToString(), "--data", data })) { IsBackground = true }.Start();
-            for (int i = 0; ; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", port)) break; }
-                catch (SocketException) { if (i > 100) throw; Thread.Sleep(100); }
-            }
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-            ClientConfig.Instance.BaseConfig = ClientConfig.Instance.ReadConfig();
+            StandIn.Use(port);
         }
 
         public void Dispose()
@@ -319,19 +309,8 @@ namespace Tests
         {
             UcKeywordsManage panel = Loaded("北京旅游|3", "酒店预订|15");
             string file = Path.Combine(Path.GetTempPath(), "kw" + Guid.NewGuid().ToString("N") + ".xls");
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "选择文件保存位置");
-                    if (dialog == null) return;
-                    timer.Stop();
-                    dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith("关键词")).Text = file;
-                    dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                };
-                timer.Start();
+            using (Panel.SaveAs("选择文件保存位置", "关键词", file))
                 Assert.True(Press(panel, "btnExport", () => Ui.Said.Count == 1));
-            }
             Assert.Equal("导出成功", Ui.Said[0]);
             Assert.Contains("酒店预订", File.ReadAllText(file));
             File.Delete(file);

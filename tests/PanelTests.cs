@@ -86,8 +86,11 @@ namespace Tests
             manager.btn_Search.PerformClick();
         }
 
-        /// <summary>Answers the next file dialog (titled title) with the path, as a user types it and presses Save.</summary>
-        public static IDisposable SaveAs(string title, string path)
+        /// <summary>
+        /// Answers the next file dialog (titled title) with the path, as a user types it over the default name (which
+        /// starts with name) and presses Save.
+        /// </summary>
+        public static IDisposable SaveAs(string title, string name, string path)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
@@ -95,7 +98,7 @@ namespace Tests
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title);
                 if (dialog == null) return;
                 timer.Stop();
-                dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith("word")).Text = path;
+                dialog.Controls.OfType<ComboBox>().Single(c => c.Text.StartsWith(name)).Text = path;
                 dialog.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
             };
             timer.Start();
@@ -200,7 +203,7 @@ namespace Tests
             Run(() => Panel.Search(panel, "barManager", "www.hotel-jd.com"));
             string file = Path.Combine(Path.GetTempPath(), "word" + Guid.NewGuid().ToString("N") + ".xls");
             Ui.Said.Clear();
-            using (Panel.SaveAs("请选择导出文件路径", file)) Ui.Click(panel, "BtnExport_Click");
+            using (Panel.SaveAs("请选择导出文件路径", "word", file)) Ui.Click(panel, "BtnExport_Click");
             Assert.Contains("导出成功", Ui.Said);
             Assert.Contains("http://www.hotel-jd.com/", File.ReadAllText(file));
             Assert.Contains("酒店预订", File.ReadAllText(file));

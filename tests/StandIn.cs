@@ -26,10 +26,7 @@ namespace Tests
 
         public StandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Port = FreePort();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe");
             process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} --data \"{2}\"", exe, Port, DataDir))
             {
@@ -39,12 +36,27 @@ namespace Tests
             process.ErrorDataReceived += delegate { };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
+            Use(Port);
+        }
+
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Waits until the server on the port answers, then points the process's web proxy at it and reads the client config.</summary>
+        public static void Use(int port)
+        {
             for (int i = 0; ; i++)
             {
-                try { using (new TcpClient("127.0.0.1", Port)) break; }
+                try { using (new TcpClient("127.0.0.1", port)) break; }
                 catch (SocketException) { if (i > 100) throw; Thread.Sleep(100); }
             }
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             ClientConfig.Instance.BaseConfig = ClientConfig.Instance.ReadConfig();
         }
 
