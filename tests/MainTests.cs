@@ -60,19 +60,33 @@ namespace Tests
             }
         }
 
+        static bool Alerted(string text, int seconds)
+        {
+            return Ui.Pump(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AlertForm")
+                .SelectMany(f => f.Controls.Cast<Control>()).Any(c => c.Text == text), seconds);
+        }
+
         [Fact]
-        public void AMessageStoredInTheStandInShowsOnceAsAnAlert()
+        public void MessagesStoredInTheStandInShowOnceAsAlertsAlsoAfterLogin()
         {
             Model.Client.UserInfo user = standIn.NewUser("msg-pw");
-            LogIn(user.Username, "msg-pw");
+            Main main = LogIn(user.Username, "msg-pw");
+            System.Timers.Timer checks = null;
             try
             {
-                Assert.True(Ui.Pump(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "AlertForm")
-                    .SelectMany(f => f.Controls.Cast<Control>()).Any(c => c.Text == "消息：注册成功"), 40));
+                Assert.True(Alerted("消息：注册成功", 40));
                 Assert.Empty(new SEO.Dal.MessageInfo().GetMessageList(user.Username, user.Password).List);
+
+                // A message stored after login shows when the periodic checks run again (their interval made short here).
+                FieldInfo timer = typeof(BaseClientControl).GetField("aTimersTimer", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(Ui.Pump(() => (checks = (System.Timers.Timer)timer.GetValue(main.FindControl(typeof(UcIndex), ""))) != null));
+                new SEO.Dal.AgentRecharge().AgentRechargeMethod("agent", user.Username, Common.PayUnitType.积分, 1);
+                checks.Interval = 1000;
+                Assert.True(Alerted("消息：充值未到账", 20));
             }
             finally
             {
+                if (checks != null) checks.Stop();
                 Ui.PutAwayMain();
             }
         }

@@ -22,6 +22,11 @@ namespace SEO.UserControls
 	{
 		private static readonly object removeLock = new object();
 
+		/// <summary>How often the checks of aTimersTimer_Elapsed run again after login.</summary>
+		private const double CheckInterval = 180000.0;
+
+		private System.Timers.Timer aTimersTimer;
+
 		public delegate void AlertClickEventHandler(object sender, AlertClickEventArgs e);
 
 		public static event AlertClickEventHandler OnAlertClick;
@@ -115,6 +120,13 @@ namespace SEO.UserControls
 					{
 						this.aTimersTimer_Elapsed(null, null);
 					}).Start();
+					if (this.aTimersTimer == null)
+					{
+						this.aTimersTimer = new System.Timers.Timer(CheckInterval);
+						this.aTimersTimer.Elapsed += this.aTimersTimer_Elapsed;
+						base.Disposed += delegate { this.aTimersTimer.Dispose(); };
+						this.aTimersTimer.Start();
+					}
 				}
 			}
 			catch (Exception ex)
