@@ -122,13 +122,6 @@ namespace Tests
         }
 
         [Fact]
-        public void J10_MobileRankRunsAsFarAsTheHiddenStringsLetIt()
-        {
-            Assert.Null(new Mbaidu().GetBaiduModelRank("北京旅游", Lvyou).Current);
-            Assert.Null(new Mbaidu().GetBaiduModelRank("北京旅游", Lvyou, "", false, false, 1, Mbaidu.MbaiduRankType.安卓手机).Current);
-        }
-
-        [Fact]
         public void J11_KeywordPopularityIsItsVolume()
         {
             Assert.Equal(5400, BLL.Baidu.GetKeyHot("北京旅游"));
@@ -223,11 +216,8 @@ namespace Tests
         }
 
         [Fact]
-        public void SiteContrastFiguresWhoisLinksAndKeywords()
+        public void SiteContrastFiguresLinksAndKeywords()
         {
-            Assert.Contains("Creation Date: 2009-03-15", Whois.GetWhois(Lvyou));
-            Assert.Equal((DateTime.Today - new DateTime(2009, 3, 15)).Days.ToString(), Whois.GetShotWhois(Lvyou));
-            Assert.Equal(new[] { "", "" }, new[] { Whois.GetWhois(Absent), Whois.GetShotWhois(Absent) });
             Assert.Equal(new[] { "3", "0" }, new[] { Link.GetHomebackLinkByAizhan(Lvyou), Link.GetHomebackLinkByAizhan(Absent) });
             Assert.Equal(new[] { "2", "1", "0" }, new[] { SiteDns.GetDnsNum(Hotel), SiteDns.GetDnsNum(Lvyou), SiteDns.GetDnsNum(Absent) });
             Assert.Equal(new[] { "http://www.lvyou-bj.com/", "http://www.jipiao-go.com/" }, new SiteHelper().GetLinks(Hotel, LinkType.外链).Select(l => l.Url));

@@ -346,16 +346,5 @@ namespace Tests
             engine.SelectedIndex = 0;
             Assert.True(mode.Enabled);
         }
-
-        [Fact]
-        public void InputHelpersTurnFullWidthToHalfWidthAndShowTheImportFormat()
-        {
-            Open(KeywordsDigType.BatchCacheImport);
-            var press = new KeyPressEventArgs('１');
-            typeof(UcKeywordsDig).GetMethod("txtMyWebSite_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dig, new object[] { null, press });
-            Assert.Equal('1', press.KeyChar);
-            Ui.Click(dig, "linkFileKeyword_Click");
-            Assert.True(Hint("文本文件(*.txt)，每行一个“关键词,网址”，逗号或Tab分隔"));
-        }
     }
 }

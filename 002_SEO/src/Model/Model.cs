@@ -5,8 +5,6 @@ namespace Model
     /// <summary>One keyword of a site and where the site ranks for it.</summary>
     public class KeysView
     {
-        public enum SearchEnginerType { Bing }
-
         public string Keyword { get; set; }
         public string Url { get; set; }
         public int CurrentRanking { get; set; }
