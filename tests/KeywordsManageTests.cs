@@ -59,7 +59,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// A new account with the site and these keywords in monitoring (a keyword may carry "|rank" and "|link"), logged
+        /// A new account with the site and these keywords in monitoring (a keyword may carry "|rank", and "|page" for an independent keyword), logged
         /// in through the login window; the tool's panel is then opened in the main window, once its first panel has
         /// refreshed the account (which runs while messages are pumped), so that a balance a test sets stays.
         /// </summary>
@@ -70,7 +70,8 @@ namespace Tests
             Assert.False(new Urls().AddSite(user, "pw-m", "http://" + Site + "/", "酒店", "酒店", Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty).IsError);
             var rows = keywords.Select(k => k.Split('|')).Select(k => new DataType.Send_Keywords.Model
             {
-                Keywords = k[0], Ranking = k.Length > 1 ? int.Parse(k[1]) : 0, LinkUrl = k.Length > 2 ? k[2] : null, UrlPrefix = "http://", KeywordType = KeywordType.普通关键词,
+                Keywords = k[0], Ranking = k.Length > 1 ? int.Parse(k[1]) : 0, LinkUrl = k.Length > 2 ? k[2] : null, RalateUrl = k.Length > 2 ? RequestPlus.GetDryUrl(k[2]) : null,
+                UrlPrefix = "http://", KeywordType = k.Length > 2 ? KeywordType.独立关键词 : KeywordType.普通关键词,
             }).ToList();
             Assert.True(new Keywords().AddTaskKeyWord(new User().Login(user, "pw-m", Guid.Empty).BaseConfig.UserInfo, rows, 10, Site, "百度", 1).CanAdd);
             var login = new Login(false, false);
@@ -265,11 +266,25 @@ namespace Tests
         [Fact]
         public void RefreshRankingsLooksUpEveryRowAndReportsTheRanksThatChanged()
         {
-            UcKeywordsManage panel = Loaded("北京旅游|12", "不存在的词|0");
+            UcKeywordsManage panel = Loaded("北京旅游|12", "酒店预订|9", "不存在的词|0");
+            // an earlier report left the engine's link of 酒店预订; the lookup still compares the row's own address
+            Stored("酒店预订").LinkUrl = "http://www.baidu.com/link?url=hotel";
+            KeywordModel before = Row(panel, "酒店预订");
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 3 && !Rows(panel).Contains(before)));
             Assert.True(Press(panel, "btnRefreshRanking", () => Text(panel, "btnRefreshRanking") == "刷新排名"));
-            Assert.Equal(new object[] { 3, "刷新完成", 0, "刷新完成" }, new object[] { Row(panel, "北京旅游").CurrentRanking, Row(panel, "北京旅游").UpdateKeyStatue, Row(panel, "不存在的词").CurrentRanking, Row(panel, "不存在的词").UpdateKeyStatue });
+            Assert.Equal(new object[] { 3, "刷新完成", 1, 0, "刷新完成" }, new object[] { Row(panel, "北京旅游").CurrentRanking, Row(panel, "北京旅游").UpdateKeyStatue, Row(panel, "酒店预订").CurrentRanking, Row(panel, "不存在的词").CurrentRanking, Row(panel, "不存在的词").UpdateKeyStatue });
             Assert.Equal(new[] { 12, 3 }, Stored("北京旅游").History.Select(h => h.Rank));
+            Assert.Equal(new[] { 9, 1 }, Stored("酒店预订").History.Select(h => h.Rank));
             Assert.Equal(new[] { 0 }, Stored("不存在的词").History.Select(h => h.Rank));
+
+            // a 360 row
+            var row = new DataType.Send_Keywords.Model { Keywords = "北京旅游", Ranking = 9, UrlPrefix = "http://", KeywordType = KeywordType.普通关键词 };
+            Assert.True(new Keywords().AddTaskKeyWord(new User().Login(user, "pw-m", Guid.Empty).BaseConfig.UserInfo, new List<DataType.Send_Keywords.Model> { row }, 10, Site, "奇虎360", 1).CanAdd);
+            Choose(panel, "cmbSearchEngine", "奇虎360");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 1));
+            Assert.True(Press(panel, "btnRefreshRanking", () => Text(panel, "btnRefreshRanking") == "刷新排名" && Row(panel, "北京旅游").UpdateKeyStatue != null));
+            Assert.Equal(3, Row(panel, "北京旅游").CurrentRanking);
         }
 
         [Fact]

@@ -280,9 +280,10 @@ namespace Server
             return Store.Data.Sites.Where(s => s.User == user).Select(s => new UrlInfo { Url = s.Url, UrlType = s.UrlType }).ToList();
         }
 
+        /// <summary>The keyword's own address: an independent keyword's page as the program sent it (RalateUrl), else its site; never the engine link a report leaves in LinkUrl.</summary>
         static string FullUrl(KeywordRec key)
         {
-            return !string.IsNullOrEmpty(key.LinkUrl) ? key.LinkUrl : (key.UrlPrefix ?? "") + key.Url;
+            return (key.UrlPrefix ?? "") + (key.KeywordClass == KeywordType.独立关键词 && !string.IsNullOrEmpty(key.RalateUrl) ? key.RalateUrl : key.Url);
         }
 
         static void AddKeyword(UserRec user, DataType.Send_Keywords.Model row, DataType.Send_Keywords.Send send, string url)

@@ -1413,8 +1413,8 @@ namespace SEO.UserControls {
                         }
                         break;
                     case EngineName.奇虎360:
-                        // 360 lookups send the full URL and the keyword's own class and title.
-                        result = new So().GetRankInfo(data.Keyword, data.FullUrl, data.KeywordClass, data.PageTitle, 0);
+                        // 360 lookups send the site's root address and the keyword's own class and title.
+                        result = new So().GetRankInfo(data.Keyword, RequestPlus.GetRootUrl(data.FullUrl), data.KeywordClass, data.PageTitle, 0);
                         break;
                 }
 
