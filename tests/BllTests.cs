@@ -122,6 +122,12 @@ namespace Tests
         }
 
         [Fact]
+        public void J09_So360RankInfoGivesTheRedirectTarget()
+        {
+            Assert.Equal("www.hotel-jd.com", new So().GetRankInfo("北京旅游", Hotel).RealLinkUrl);
+        }
+
+        [Fact]
         public void J10_MobileRankRunsAsFarAsTheHiddenStringsLetIt()
         {
             Assert.Null(new Mbaidu().GetBaiduModelRank("北京旅游", Lvyou).Current);

@@ -19,10 +19,15 @@ namespace Common
             return input != null && Regex.IsMatch(input, pattern, options);
         }
 
-        /// <summary>The whole first match; "" when none.</summary>
+        /// <summary>The first match's named group when the pattern has one, else the whole match; "" when none.</summary>
         public static string getMatchValue(string input, string pattern, RegexOptions options)
         {
-            return input == null ? "" : Regex.Match(input, pattern, options).Value;
+            if (input == null)
+                return "";
+            Regex regex = new Regex(pattern, options);
+            string name = regex.GetGroupNames().FirstOrDefault(n => !char.IsDigit(n[0]));
+            Match match = regex.Match(input);
+            return name == null ? match.Value : match.Groups[name].Value;
         }
 
         /// <summary>Groups 1..n of every match in order (the whole match when the pattern has no group).</summary>
