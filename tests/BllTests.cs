@@ -122,6 +122,16 @@ namespace Tests
         }
 
         [Fact]
+        public void J08_RankingListsOf360SogouAndSosoFromTheResultsTheirPagesList()
+        {
+            foreach (ISearchEnginer engine in new ISearchEnginer[] { new So(), new Sogou(), new Soso() })
+            {
+                Assert.Equal(new[] { "北京旅游:3", "酒店预订:1", "酒店预订:2" }, engine.GetAllRanking("北京旅游.酒店预订", Hotel).Select(k => k.Keyword + ":" + k.CurrentRanking));
+                Assert.Empty(engine.GetAllRanking("北京旅游", Absent));
+            }
+        }
+
+        [Fact]
         public void J09_So360RankInfoGivesTheRedirectTarget()
         {
             Assert.Equal("www.hotel-jd.com", new So().GetRankInfo("北京旅游", Hotel).RealLinkUrl);

@@ -34,16 +34,18 @@ namespace BLL
             {
                 int from = search.Contains("first={pid}") ? 1 : 0;
                 return Rank(keywords, url, (kw, page, seen) => search.Replace("{keywords}", StringHelper.UrlEncode(kw, Encoding.UTF8)).Replace("{pid}", (seen + from).ToString()),
-                    resultRegex, pager, Encoding.UTF8, first, isRoot);
+                    Matches(resultRegex), pager, Encoding.UTF8, first, isRoot);
             }
             Encoding encoding = Encoding.GetEncoding(pager);
             return Rank(keywords, url, (kw, page, seen) => string.Format(Resources.BaiduKeyValidate, Baidu.GetBaiduUrl(), StringHelper.UrlEncode(kw, encoding), (page - 1) * 50) + "&ie=" + pager,
-                search, null, encoding, first, isRoot);
+                Matches(search), null, encoding, first, isRoot);
         }
 
         /// <summary>
         /// Every ranking of url for the keywords: search is a URL template as in GetRankings, or a
         /// prefix the encoded keyword is appended to, with pager a suffix whose {0} is the page.
+        /// The prefix form (360, Sogou, Soso) is given the engine's count pattern: a page that
+        /// reports no results ends the keyword; the results are those Listed reads.
         /// </summary>
         public static List<KeysView> GetAllRanking(string keywords, string url, string search, string resultRegex, string pager)
         {
@@ -52,10 +54,33 @@ namespace BLL
                 return new UrlHelper().GetRankings(keywords, url, search, resultRegex, pager);
             }
             return Rank(keywords, url, (kw, page, seen) => search + StringHelper.UrlEncode(kw, Encoding.UTF8) + string.Format(pager, page),
-                resultRegex, null, Encoding.UTF8, false, true);
+                html => GetResultNum(html, resultRegex) == 0 ? new List<string>() : Listed(html, search), null, Encoding.UTF8, false, true);
         }
 
-        static List<KeysView> Rank(string keywords, string url, Func<string, int, int, string> pageUrl, string resultRegex, string pagerRegex, Encoding encoding, bool first, bool isRoot)
+        /// <summary>
+        /// The addresses a result page lists: on 360 the targets of the result links' redirects, as
+        /// So.GetRankInfo reads them; on Sogou and Soso the addresses shown (cite), as their GetRanking reads them.
+        /// </summary>
+        static List<string> Listed(string html, string search)
+        {
+            if (!search.Contains("//www.so.com/"))
+            {
+                return GetRanking(html, "", Client.Config.SogouConfig1, null, Engine.sogou, KeywordType.普通关键词, "").SiteList;
+            }
+            HtmlDocument doc = new HtmlDocument();
+            doc.LoadHtml(html ?? "");
+            HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes("//div[@class=\"res-list\"]//h3[@class=\"res-title \"]//a");
+            return nodes == null ? new List<string>() : nodes.Select(n => StringHelper.getMatchValue(StringHelper.UrlDecode(n.GetAttributeValue("href", "")),
+                @"rdr\?url=(?<catagories>[^(&|$)]*?)/", RegexOptions.IgnoreCase)).ToList();
+        }
+
+        /// <summary>Group 1 (or the whole match) of each match of the result pattern, as plain text.</summary>
+        static Func<string, List<string>> Matches(string resultRegex)
+        {
+            return html => TextRegex.Matches(html, resultRegex, RegexOptions.IgnoreCase).Cast<Match>().Select(MatchText).ToList();
+        }
+
+        static List<KeysView> Rank(string keywords, string url, Func<string, int, int, string> pageUrl, Func<string, List<string>> results, string pagerRegex, Encoding encoding, bool first, bool isRoot)
         {
             List<KeysView> list = new List<KeysView>();
             foreach (string keyword in keywords.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
@@ -65,12 +90,11 @@ namespace BLL
                 for (int page = 1; page <= MaxPages && !found; page++)
                 {
                     string html = new HttpClient(pageUrl(keyword, page, seen)).GetString(encoding);
-                    MatchCollection matches = TextRegex.Matches(html, resultRegex, RegexOptions.IgnoreCase);
-                    foreach (Match match in matches)
+                    List<string> links = results(html);
+                    foreach (string link in links)
                     {
-                        // Only matches that are addresses are results; a count matched by the same
-                        // pattern is not.
-                        string link = MatchText(match);
+                        // Only results that are addresses count; a count matched by the same
+                        // pattern (Google's) is not.
                         if (!RequestPlus.IsUrl(link))
                         {
                             continue;
@@ -84,8 +108,8 @@ namespace BLL
                             if (found) break;
                         }
                     }
-                    // A page without matches ends the keyword, and so does the last page the pager names.
-                    if (matches.Count == 0 || (pagerRegex != null && page >= LastPage(html, pagerRegex)))
+                    // A page without results ends the keyword, and so does the last page the pager names.
+                    if (links.Count == 0 || (pagerRegex != null && page >= LastPage(html, pagerRegex)))
                     {
                         break;
                     }
