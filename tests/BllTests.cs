@@ -23,8 +23,11 @@ namespace Tests
     {
         const string Lvyou = "www.lvyou-bj.com", Hotel = "www.hotel-jd.com", Absent = "www.nosuch-site.com";
 
+        readonly StandIn standIn;
+
         public BllTests(StandIn standIn)
         {
+            this.standIn = standIn;
         }
 
         [Fact]
@@ -236,6 +239,14 @@ namespace Tests
             Assert.Equal(7, keys.Count);
             Assert.Equal("北京旅游", keys[0]);
             Assert.Empty(BLL.Client.DelegateSeo.GetSeoKeyByWeb(Absent));
+        }
+
+        [Fact]
+        public void J20_DelegatedKeywordOfASiteFromTheWebApi()
+        {
+            SEO.Dal.DelegateSeo.SendList(standIn.NewUser(), Lvyou, new List<CheckKey> { new CheckKey { Keyword = "故宫门票" } }, 100);
+            Assert.NotNull(BLL.Client.DelegateSeo.GetDelegateKeyWord("故宫门票", Lvyou));
+            Assert.Null(BLL.Client.DelegateSeo.GetDelegateKeyWord("故宫门票", Absent));
         }
 
         [Fact]

@@ -2,9 +2,9 @@
  * Stand-in, not the real service: the lookup sites the program reads (the keyword lists a site
  * ranks for, related keywords, weights, traffic figures, registration and whois records, index
  * history, backlinks, sites on one address, the rank token) and the BLL's web API on
- * webapi.example (page weights, the server-assisted rank, the blacklist). Every answer is
- * computed from the corpus (Corpus.cs); a site or keyword the corpus lacks gets the empty or zero
- * answer the real site would give.
+ * webapi.example (page weights, the server-assisted rank, the blacklist, the delegated keywords
+ * of the state). Every answer is computed from the corpus (Corpus.cs); a site or keyword the
+ * corpus lacks gets the empty or zero answer the real site would give.
  */
 using System;
 using System.Collections.Generic;
@@ -237,9 +237,48 @@ namespace Server
                 case "/api/sitesafe":
                     CorpusSite site = Corpus.Find(Engines.Field(fields, "url"));
                     return Plain(site != null && site.Phish ? "true" : "false");
+                case "/delegateseo/getseokeyids":
+                case "/delegateseo/getseokeyinfo":
+                case "/delegateseo/getseositeids":
+                    return Plain(Security.EncryptString(Delegated(action, request.Form)));
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// webapi.example/DelegateSeo/ (form fields Security-encrypted): the delegated keywords of the
+        /// state, numbered from 1 in the order stored, and their sites, numbered from 1 in the order
+        /// first delegated. GetSeoKeyInfo (id) gives the keyword with its site's corpus rank for it,
+        /// GetSeoSiteIds (url) the site's number with its keywords' numbers, GetSeoKeyIds (keys,
+        /// comma-separated, and url) the numbers of the site's keywords among keys; "" when none.
+        /// </summary>
+        static string Delegated(string action, Dictionary<string, string> form)
+        {
+            Func<string, string> field = name => Security.DecryptString(Engines.Field(form, name).Replace(' ', '+'));
+            lock (Store.Lock)
+            {
+                var keys = Store.Data.DelegateKeys.Select((d, i) => new { Id = i + 1, Keyword = (string)d.Item["Keyword"], Url = RequestPlus.GetRootUrl(d.Url ?? ""), d.Price }).ToList();
+                if (action == "/delegateseo/getseokeyinfo")
+                {
+                    var info = keys.Where(k => k.Id.ToString() == field("id")).Select(k => new { k.Id, k.Keyword, k.Url, k.Price, Rank = Corpus.Rank(k.Keyword, k.Url) }).ToList();
+                    return info.Count == 0 ? "" : Marked(info[0].Id, info);
+                }
+                string url = RequestPlus.GetRootUrl(field("url"));
+                var ofSite = keys.Where(k => k.Url != "" && k.Url == url).ToList();
+                if (action == "/delegateseo/getseositeids")
+                {
+                    return ofSite.Count == 0 ? "" : Marked(keys.Select(k => k.Url).Distinct().ToList().IndexOf(url) + 1, ofSite.Select(k => k.Id));
+                }
+                var ids = ofSite.Where(k => field("keys").Split(',').Contains(k.Keyword)).Select(k => k.Id).ToList();
+                return ids.Count == 0 ? "" : Marked(ids[0], ids);
+            }
+        }
+
+        /// <summary>The reply DelegateSeo's readers cut: the number between origlist" and "payload", the list between "payload" and "status" (so no "status" inside it).</summary>
+        static string Marked(int id, object payload)
+        {
+            return "{\"origlist\"" + id + "\"payload\"" + JsonConvert.SerializeObject(payload) + "\"status\"0}";
         }
     }
 }
