@@ -273,6 +273,8 @@ namespace Tests
         public void AddingSendsTheTickedRankedRowsToMonitoring()
         {
             Dig(true);
+            // the 普通关键词 order of the keyword (as 站内挖掘 adds it) stays apart from its independent ones, one a page
+            new SEO.Dal.Keywords().AddTaskKeyWord(Config.UserInfo, new List<Row> { new Row { Keywords = "北京旅游", Ranking = 1 } }, 0, Site, "百度", 0);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
             Get<ComboBoxEdit>("comboPage").SelectedIndex = 1;
@@ -280,8 +282,10 @@ namespace Tests
             Assert.True(PumpAnsweringOk(() => { Get<SimpleButton>("btnResultTop1").PerformClick(); return true; }));
             Assert.True(PumpAnsweringOk(() => Ui.Said.Contains("关键词已添加到本地挖掘工具中！")));
             Assert.Contains("开始检测" + ranked + "个「独立关键词」关键词\r\n引擎：百度\r\n域名：" + Site + "\r\n数据源：「Independent」\r\n检测类型：PC端", Ui.Said);
-            var key = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList.Single();
-            Assert.Equal(new object[] { "北京旅游", KeywordsType.停止优化 }, new object[] { key.Keyword, key.KeywordType });
+            var keys = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList;
+            Assert.Equal(new[] { KeywordType.普通关键词 }.Concat(Enumerable.Repeat(KeywordType.独立关键词, ranked)), keys.Select(k => k.KeywordClass));
+            Assert.Equal(Ranked(Rows).Select(r => r.LinkUrl), keys.Skip(1).Select(k => k.FullUrl));
+            Assert.All(keys, key => Assert.Equal(new object[] { "北京旅游", KeywordsType.停止优化 }, new object[] { key.Keyword, key.KeywordType }));
         }
 
         [Fact]

@@ -289,7 +289,8 @@ namespace Server
         {
             if (string.IsNullOrWhiteSpace(row.Keywords)) return;
             KeywordRec key = Store.Data.Keywords.FirstOrDefault(k => k.User == user.UserName && Same(k.Url, url)
-                && k.SearchEngine == send.SearchEngine && k.Keyword == row.Keywords && k.IsMobile == row.IsMobile);
+                && k.SearchEngine == send.SearchEngine && k.Keyword == row.Keywords && k.IsMobile == row.IsMobile && k.KeywordClass == row.KeywordType
+                && (row.KeywordType != KeywordType.独立关键词 || (k.LinkUrl == row.LinkUrl && k.UrlPrefix == row.UrlPrefix)));
             if (key == null)
             {
                 key = new KeywordRec { Id = Guid.NewGuid(), User = user.UserName, Url = url, SearchEngine = send.SearchEngine, Keyword = row.Keywords, IsMobile = row.IsMobile, Status = KeywordsType.停止优化 };
