@@ -23,8 +23,11 @@ namespace Tests
     {
         const string Lvyou = "www.lvyou-bj.com", Hotel = "www.hotel-jd.com", Absent = "www.nosuch-site.com";
 
+        readonly StandIn standIn;
+
         public BllTests(StandIn standIn)
         {
+            this.standIn = standIn;
         }
 
         [Fact]
@@ -117,8 +120,18 @@ namespace Tests
         public void J09_So360RanksAndCounts()
         {
             KeywordRankInfo info = new So().GetRankInfo("北京旅游", Hotel);
-            Assert.Equal(new object[] { 3, 4 }, new object[] { info.Rank, info.IncludeNum });
+            Assert.Equal(new object[] { 3, 4, "www.hotel-jd.com" }, new object[] { info.Rank, info.IncludeNum, info.RealLinkUrl });
             Assert.Equal(0, new So().GetRankInfo("北京旅游", Absent).Rank);
+        }
+
+        [Fact]
+        public void J08_RankingListsOf360SogouAndSosoFromTheResultsTheirPagesList()
+        {
+            foreach (ISearchEnginer engine in new ISearchEnginer[] { new So(), new Sogou(), new Soso() })
+            {
+                Assert.Equal(new[] { "北京旅游:3", "酒店预订:1", "酒店预订:2" }, engine.GetAllRanking("北京旅游.酒店预订", Hotel).Select(k => k.Keyword + ":" + k.CurrentRanking));
+                Assert.Empty(engine.GetAllRanking("北京旅游", Absent));
+            }
         }
 
         [Fact]
@@ -213,6 +226,14 @@ namespace Tests
             Assert.Equal(7, keys.Count);
             Assert.Equal("北京旅游", keys[0]);
             Assert.Empty(BLL.Client.DelegateSeo.GetSeoKeyByWeb(Absent));
+        }
+
+        [Fact]
+        public void J20_DelegatedKeywordOfASiteFromTheWebApi()
+        {
+            SEO.Dal.DelegateSeo.SendList(standIn.NewUser(), Lvyou, new List<CheckKey> { new CheckKey { Keyword = "故宫门票" } }, 100);
+            Assert.NotNull(BLL.Client.DelegateSeo.GetDelegateKeyWord("故宫门票", Lvyou));
+            Assert.Null(BLL.Client.DelegateSeo.GetDelegateKeyWord("故宫门票", Absent));
         }
 
         [Fact]
