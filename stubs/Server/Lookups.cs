@@ -261,7 +261,8 @@ namespace Server
                 var keys = Store.Data.DelegateKeys.Select((d, i) => new { Id = i + 1, Keyword = (string)d.Item["Keyword"], Url = RequestPlus.GetRootUrl(d.Url ?? ""), d.Price }).ToList();
                 if (action == "/delegateseo/getseokeyinfo")
                 {
-                    var info = keys.Where(k => k.Id.ToString() == field("id")).Select(k => new { k.Id, k.Keyword, k.Url, k.Price, Rank = Corpus.Rank(k.Keyword, k.Url) }).ToList();
+                    string id = field("id");
+                    var info = keys.Where(k => k.Id.ToString() == id).Select(k => new { k.Id, k.Keyword, k.Url, k.Price, Rank = Corpus.Rank(k.Keyword, k.Url) }).ToList();
                     return info.Count == 0 ? "" : Marked(info[0].Id, info);
                 }
                 string url = RequestPlus.GetRootUrl(field("url"));
@@ -270,7 +271,8 @@ namespace Server
                 {
                     return ofSite.Count == 0 ? "" : Marked(keys.Select(k => k.Url).Distinct().ToList().IndexOf(url) + 1, ofSite.Select(k => k.Id));
                 }
-                var ids = ofSite.Where(k => field("keys").Split(',').Contains(k.Keyword)).Select(k => k.Id).ToList();
+                string[] wanted = field("keys").Split(',');
+                var ids = ofSite.Where(k => wanted.Contains(k.Keyword)).Select(k => k.Id).ToList();
                 return ids.Count == 0 ? "" : Marked(ids[0], ids);
             }
         }

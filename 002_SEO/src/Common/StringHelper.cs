@@ -24,10 +24,9 @@ namespace Common
         {
             if (input == null)
                 return "";
-            Regex regex = new Regex(pattern, options);
-            string name = regex.GetGroupNames().FirstOrDefault(n => !char.IsDigit(n[0]));
-            Match match = regex.Match(input);
-            return name == null ? match.Value : match.Groups[name].Value;
+            Match match = Regex.Match(input, pattern, options);
+            Group named = match.Groups.Cast<Group>().FirstOrDefault(g => !char.IsDigit(g.Name[0]));
+            return named == null ? match.Value : named.Value;
         }
 
         /// <summary>Groups 1..n of every match in order (the whole match when the pattern has no group).</summary>
