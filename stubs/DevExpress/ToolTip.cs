@@ -38,13 +38,13 @@ namespace DevExpress.Utils
         /// <summary>Shows the hint at the mouse pointer.</summary>
         public void ShowHint(ToolTipControllerShowEventArgs e)
         {
-            Ui.Post(null, () => HintWindow.ShowAt(e, Cursor.Position + new Size(12, 16), AutoPopDelay));
+            Ui.Post(null, () => HintWindow.ShowAt(e, Cursor.Position + new Size(12, 16), AutoPopDelay, this));
         }
 
         /// <summary>Shows the hint at a point on the screen.</summary>
         public void ShowHint(ToolTipControllerShowEventArgs e, Point screenPoint)
         {
-            Ui.Post(null, () => HintWindow.ShowAt(e, screenPoint, AutoPopDelay));
+            Ui.Post(null, () => HintWindow.ShowAt(e, screenPoint, AutoPopDelay, this));
         }
 
         /// <summary>Shows the hint under a control (at the mouse pointer if the control isn't on screen).</summary>
@@ -54,13 +54,14 @@ namespace DevExpress.Utils
             {
                 bool shown = control != null && !control.IsDisposed && control.IsHandleCreated && control.Visible;
                 Point p = shown ? control.PointToScreen(new Point(0, control.Height + 2)) : Cursor.Position + new Size(12, 16);
-                HintWindow.ShowAt(e, p, AutoPopDelay);
+                HintWindow.ShowAt(e, p, AutoPopDelay, this);
             });
         }
 
+        /// <summary>Hides the hint this controller showed, if it is still up; another controller's hint stays.</summary>
         public void HideHint()
         {
-            Ui.Post(null, HintWindow.HideCurrent);
+            Ui.Post(null, () => HintWindow.HideCurrent(this));
         }
     }
 
@@ -69,6 +70,7 @@ namespace DevExpress.Utils
     {
         static readonly Size WrapBox = new Size(360, 2000);
         static HintWindow current;
+        ToolTipController owner;
         readonly string title, text;
         readonly Font titleFont;
         Timer timer;
@@ -104,10 +106,10 @@ namespace DevExpress.Utils
             e.Graphics.DrawRectangle(Pens.Gray, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }
 
-        internal static void ShowAt(ToolTipControllerShowEventArgs e, Point screenPoint, int delay)
+        internal static void ShowAt(ToolTipControllerShowEventArgs e, Point screenPoint, int delay, ToolTipController owner)
         {
-            HideCurrent();
-            HintWindow hint = new HintWindow(e.Title, e.ToolTip);
+            HideCurrent(null);
+            HintWindow hint = new HintWindow(e.Title, e.ToolTip) { owner = owner };
             Rectangle area = Screen.FromPoint(screenPoint).WorkingArea;
             hint.Location = new Point(Math.Max(area.Left, Math.Min(screenPoint.X, area.Right - hint.Width)),
                                       Math.Max(area.Top, Math.Min(screenPoint.Y, area.Bottom - hint.Height)));
@@ -121,9 +123,11 @@ namespace DevExpress.Utils
             }
         }
 
-        internal static void HideCurrent()
+        /// <summary>Closes the hint up now if the owner showed it (any hint for null).</summary>
+        internal static void HideCurrent(ToolTipController owner)
         {
             HintWindow hint = current;
+            if (hint == null || (owner != null && hint.owner != owner)) return;
             current = null;
             if (hint != null && !hint.IsDisposed) hint.Close();
         }
