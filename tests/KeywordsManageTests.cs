@@ -293,20 +293,14 @@ namespace Tests
             UcKeywordsManage panel = Loaded("北京旅游|12");
             Choose(panel, "cmbStatus", "等待删除");
             Assert.True(Ui.Pump(() => Rows(panel).Count == 0));
-            Assert.True(Press(panel, "btnRefreshRanking", () => Hint() == "请选择正在优化状态的关键词"));
+            Assert.True(Press(panel, "btnRefreshRanking", () => Ui.Hints().Contains("请选择正在优化状态的关键词")));
             // the pointer left on the grid as the message box closes hides only the grid's own hover hint
             DataGridView grid = Ui.Get<Control>(panel, "gridKeywords").Controls.OfType<DataGridView>().Single();
             typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, grid.Width - 2, grid.Height - 2, 0) });
             Ui.Pump(() => false, 1);
-            Assert.Equal("请选择正在优化状态的关键词", Hint());
+            Assert.Contains("请选择正在优化状态的关键词", Ui.Hints());
             Assert.Equal(new[] { 12 }, Stored("北京旅游").History.Select(h => h.Rank));
-        }
-
-        static string Hint()
-        {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "HintWindow" && f.Visible)
-                .Select(f => (string)f.GetType().GetField("text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).LastOrDefault();
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace DevExpress.Utils
             HintWindow hint = current;
             if (hint == null || (owner != null && hint.owner != owner)) return;
             current = null;
-            if (hint != null && !hint.IsDisposed) hint.Close();
+            if (!hint.IsDisposed) hint.Close();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
