@@ -125,6 +125,48 @@ namespace Tests
         }
 
         [Fact]
+        public void J09_So360RanksOnlyTheDomainAndItsSubdomains()
+        {
+            Assert.Equal(3, new So().GetRankInfo("北京旅游", "hotel-jd.com").Rank);
+            // www.hotel-jd.com is no page of jd.com
+            Assert.Equal(0, new So().GetRankInfo("北京旅游", "jd.com").Rank);
+        }
+
+        [Fact]
+        public void J09_So360ReadsTheHostOfARedirectTargetThatCarriesItsScheme()
+        {
+            // a 360 page whose result link's target starts with "http://", answered by a proxy of one request
+            string page = "<div class=\"res-list\"><h3 class=\"res-title \"><a href=\"http://www.so.com/rdr?url=http%3A%2F%2Fwww.hotel-jd.com%2Fbeijing%2F&q=x\">北京酒店</a></h3></div>";
+            var proxy = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            proxy.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = proxy.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    var reader = new System.IO.StreamReader(stream);
+                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(page);
+                    byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/html; charset=utf-8\r\nConnection: close\r\nContent-Length: " + body.Length + "\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(body, 0, body.Length);
+                }
+            });
+            var before = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + ((System.Net.IPEndPoint)proxy.LocalEndpoint).Port);
+            try
+            {
+                KeywordRankInfo info = new So().GetRankInfo("北京酒店", Hotel);
+                Assert.Equal(new object[] { 1, "www.hotel-jd.com" }, new object[] { info.Rank, info.RealLinkUrl });
+            }
+            finally
+            {
+                System.Net.WebRequest.DefaultWebProxy = before;
+                proxy.Stop();
+            }
+        }
+
+        [Fact]
         public void J08_RankingListsOf360SogouAndSosoFromTheResultsTheirPagesList()
         {
             foreach (ISearchEnginer engine in new ISearchEnginer[] { new So(), new Sogou(), new Soso() })

@@ -107,13 +107,14 @@ namespace BLL
 
                                 linkUrl = Common.StringHelper.UrlDecode(linkUrl);
                                 // The link is decoded first so that the url= parameter of the
-                                // redirect link can be matched as plain text.
-                                string r_url = StringHelper.getMatchValue(linkUrl, @"rdr\?url=(?<catagories>[^(&|$)]*?)/"
+                                // redirect link can be matched as plain text; its scheme, if any,
+                                // is skipped, so the host is what is captured.
+                                string r_url = StringHelper.getMatchValue(linkUrl, @"rdr\?url=(?:https?://)?(?<catagories>[^(&|$)]*?)/"
                                     , RegexOptions.IgnoreCase);
                                 string dryUrl = RequestPlus.GetDryUrl(r_url);
-                                // This is a substring test, so a domain "a.com" also matches
-                                // "ba.com" or "a.com.cn".
-                                if (dryUrl.Contains(domain))
+                                // The host must be the domain or one of its subdomains, so a
+                                // domain "a.com" matches "www.a.com" but not "ba.com" or "a.com.cn".
+                                if (dryUrl == domain || dryUrl.EndsWith("." + domain))
                                 {
                                     result = new Model.Client.KeywordRankInfo();
                                     // When the element two levels above the link has data-pageno,
@@ -157,7 +158,7 @@ namespace BLL
                 result = new Model.Client.KeywordRankInfo();
                 result.Rank = -1; //查询错误
                 //当获取排名发生错误时在程序中处理
-                throw ex;
+                throw;
             }
 
             // When nothing matched, callers get an object with default fields instead of null.
