@@ -138,6 +138,10 @@ namespace BLL
                             else if (all && RequestPlus.GetRootUrl(item.Site) == RequestPlus.GetRootUrl(url))
                             {
                                 result.ItemList.Add(item);
+                                if (accurate && RequestPlus.GetHttpUrl(item.LinkUrl) == RequestPlus.GetHttpUrl(url))
+                                {
+                                    result.Current = item;
+                                }
                             }
                             else if (item.LinkUrl != null)
                             {
@@ -270,8 +274,8 @@ namespace BLL
         {
             try
             {
-                // Holds the next-page link from the last page that had one. If no page has had
-                // one, the client keeps its earlier address.
+                // Holds the next-page link of the last page read; a page without one ends the
+                // paging after it.
                 string nPageStr = "";
                 var http = new HttpClient(_j._V.originalString(98652) + StringHelper.UrlEncode(key, Encoding.UTF8) + _j._V.originalString(98780));
                 http.UserAgent = _j._V.originalString(99110);
@@ -279,7 +283,7 @@ namespace BLL
                 HtmlDocument htmlDoc = new HtmlDocument();
                 for (int page = 0; page < 10; page++)
                 {
-                    if ((result.Current != null && !all) || (page > maxpage))
+                    if ((result.Current != null && !all) || (page > maxpage) || (page > 0 && string.IsNullOrEmpty(nPageStr)))
                     {
                         break;
                     }
@@ -297,6 +301,10 @@ namespace BLL
                         // Reading the attribute directly assumes the next-page node always carries
                         // the href named by originalString(68106).
                         nPageStr = StringHelper.HtmlDecode(node_npage.Attributes[_j._V.originalString(68106)].Value.Replace(_j._V.originalString(99546), _j._V.originalString(99558)));
+                    }
+                    else
+                    {
+                        nPageStr = "";
                     }
                     var list = htmlDoc.DocumentNode.SelectNodes(_j._V.originalString(99566));
                     if (list != null)
@@ -327,15 +335,15 @@ namespace BLL
                             }
                             if (item.Site != null && item.Site.Contains(RequestPlus.GetRootUrl(url)))
                             {
-                                item.Title = StringHelper.Replace(item.Title, _j._V.originalString(99756), "").Trim();
+                                item.Title = StringHelper.Replace(item.Title ?? "", _j._V.originalString(99756), "").Trim();
                                 // Removes the site-and-date text that the summary repeats, joined
                                 // exactly as the separators build it, so the summary keeps only
                                 // its own text.
-                                item.Abs = item.Abs.Replace(_j._V.originalString(90544) + item.Site + _j._V.originalString(99774) + item.Date, "").Trim();
+                                item.Abs = (item.Abs ?? "").Replace(_j._V.originalString(90544) + item.Site + _j._V.originalString(99774) + item.Date, "").Trim();
                                 // Counts from 1 within the page: the fifth container on page 1
                                 // gets rank 15.
                                 item.Rank = page * 10 + (i + 1);
-                                if (node_title_a.Attributes[_j._V.originalString(68106)] != null)
+                                if (node_title_a != null && node_title_a.Attributes[_j._V.originalString(68106)] != null)
                                 {
                                     string _lastUrl = _j._V.originalString(99378);
                                     // The first two characters of the decoded href are dropped
