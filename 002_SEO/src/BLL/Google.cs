@@ -140,7 +140,7 @@ namespace BLL
                 System.Xml.XmlDocument XmlDoc = new System.Xml.XmlDocument();
                 XmlDoc.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
                 //读取所有GOOGLEURL
-                System.Xml.XmlNodeList nodeList = XmlDoc.SelectNodes("/SiteConfig/Urls/GoogleUrl");
+                System.Xml.XmlNodeList nodeList = XmlDoc.SelectNodes("/Root/Urls/GoogleUrl");
                 Random rd = new Random();
                 int index = rd.Next(0, nodeList.Count);
                 result = nodeList[index].FirstChild.Value;//获取url
