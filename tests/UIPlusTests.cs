@@ -87,6 +87,15 @@ namespace Tests
         }
 
         [Fact]
+        public void DocumentCompletedIsRaisedAfterTheStrippedLoad()
+        {
+            var raised = new List<string>();
+            browser.DocumentCompleted += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
+            browser.Navigate(site + "page.html");
+            Assert.Equal(new[] { site + "page.html 1" }, raised);
+        }
+
+        [Fact]
         public void NonHttpPluginAndMarkerNavigationsAreCancelled()
         {
             browser.Navigate(site + "page.html");
@@ -95,6 +104,18 @@ namespace Tests
                 browser.Navigate(url);
                 Assert.Equal(site + "page.html", browser.Url.ToString());
             }
+            lock (requested) Assert.Equal(new[] { "/page.html" }, requested);
+        }
+
+        [Fact]
+        public void NavigatingSubscribersSeeAndMayCancelEachNavigation()
+        {
+            var navigating = new List<string>();
+            browser.Navigating += (s, e) => { navigating.Add(e.Url.ToString()); e.Cancel = e.Url.AbsolutePath == "/next.html"; };
+            browser.Navigate(site + "page.html");
+            browser.Navigate(site + "next.html");
+            Assert.Equal(new[] { site + "page.html", site + "next.html" }, navigating);
+            Assert.Equal(site + "page.html", browser.Url.ToString());
             lock (requested) Assert.Equal(new[] { "/page.html" }, requested);
         }
 

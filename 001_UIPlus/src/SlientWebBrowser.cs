@@ -1,12 +1,12 @@
 /*
  * Turns a WebBrowser control into a quiet page loader by removing plugin, frame, script, link,
  * style and head elements from the loaded document through the mshtml COM interfaces. The
- * overrides of OnNavigating and OnDocumentCompleted each strip the current document, and
- * OnDocumentCompleted then raises TargetDocumentComplete for outside code. The private delphi*
- * handlers take event-style signatures: they cancel non-http or plugin navigations, replace page
- * dialog functions with no-ops, empty plugin markup through the managed HtmlDocument, and turn
- * new-window requests into a blank page. OnNavigated re-arms script-error suppression for each
- * page, and OnNewWindow blocks pop-ups unless IsShowNewWindow is set.
+ * overrides of OnNavigating and OnDocumentCompleted each strip the current document and then
+ * raise the base event; OnDocumentCompleted then raises TargetDocumentComplete for outside code.
+ * The private delphi* handlers take event-style signatures: they cancel non-http or plugin
+ * navigations, replace page dialog functions with no-ops, empty plugin markup through the managed
+ * HtmlDocument, and turn new-window requests into a blank page. OnNavigated re-arms script-error
+ * suppression for each page, and OnNewWindow blocks pop-ups unless IsShowNewWindow is set.
  */
 using mshtml;
 using SHDocVw;
@@ -63,9 +63,9 @@ namespace UIPlus
 
         /// <summary>
         /// Runs after each load: strips the first OBJECT, EMBED, IFRAME, SCRIPT and HEAD it can
-        /// reach from the ActiveX document, logging to the console, then notifies
-        /// TargetDocumentComplete subscribers; any COM or cast failure is written to the console
-        /// and does not stop the notification.
+        /// reach from the ActiveX document, logging to the console, then raises DocumentCompleted
+        /// and notifies TargetDocumentComplete subscribers; any COM or cast failure is written to
+        /// the console and does not stop the notification.
         /// </summary>
         protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
         {
@@ -155,6 +155,7 @@ namespace UIPlus
             catch (Exception ex)
             { Console.WriteLine(ex); }
 
+            base.OnDocumentCompleted(e);
             //供解决方案外部代码拉起
             if (TargetDocumentComplete!=null)
                 TargetDocumentComplete(this,e);
@@ -163,7 +164,7 @@ namespace UIPlus
         /// <summary>
         /// Strips the outgoing document before the new navigation starts, using the same
         /// one-element-per-tag pattern as OnDocumentCompleted but also covering LINK; errors are
-        /// logged and swallowed.
+        /// logged and swallowed. Then raises Navigating, whose subscribers may cancel.
         /// </summary>
         protected override void OnNavigating(WebBrowserNavigatingEventArgs e)
         {
@@ -270,6 +271,7 @@ namespace UIPlus
 
             catch (Exception ex)
             { Console.WriteLine(ex); }
+            base.OnNavigating(e);
         }
 
         /// <summary>
