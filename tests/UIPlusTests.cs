@@ -59,12 +59,10 @@ namespace Tests
         string Html(object document) => ((IHTMLDocument3)document).documentElement.outerHTML;
 
         [Fact]
-        public void LoadStripsTheFirstPluginFrameScriptLinkStyleAndHeadInEachPass()
+        public void LoadStripsEveryPluginFrameScriptLinkStyleAndHead()
         {
             browser.Navigate(site + "page.html");
-            // Two passes ran: the DocumentComplete handler's (with LINK and STYLE) and OnDocumentCompleted's.
-            Assert.Equal("<html><body><p>text</p><object id='o3'></object><iframe id='f3'></iframe>" +
-                "<script>var inBody=2;</script><link href='b.css'></body></html>", Html(browser.ActiveXBrowser.Document));
+            Assert.Equal("<html><body><p>text</p></body></html>", Html(browser.ActiveXBrowser.Document));
         }
 
         [Fact]
@@ -83,7 +81,7 @@ namespace Tests
             var raised = new List<string>();
             browser.TargetDocumentComplete += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
             browser.Navigate(site + "page.html");
-            Assert.Equal(new[] { site + "page.html 1" }, raised);
+            Assert.Equal(new[] { site + "page.html 0" }, raised);
         }
 
         [Fact]
@@ -92,7 +90,7 @@ namespace Tests
             var raised = new List<string>();
             browser.DocumentCompleted += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
             browser.Navigate(site + "page.html");
-            Assert.Equal(new[] { site + "page.html 1" }, raised);
+            Assert.Equal(new[] { site + "page.html 0" }, raised);
         }
 
         [Fact]

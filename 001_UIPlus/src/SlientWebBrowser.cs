@@ -62,7 +62,7 @@ namespace UIPlus
         #region delphi补充对象
 
         /// <summary>
-        /// Runs after each load: strips the first OBJECT, EMBED, IFRAME, SCRIPT and HEAD it can
+        /// Runs after each load: strips every OBJECT, EMBED, IFRAME, SCRIPT and HEAD it can
         /// reach from the ActiveX document, logging to the console, then raises DocumentCompleted
         /// and notifies TargetDocumentComplete subscribers; any COM or cast failure is written to
         /// the console and does not stop the notification.
@@ -79,28 +79,28 @@ namespace UIPlus
                     if (documnet27 != null)
                     {
                         // Each block below follows one pattern: fetch the collection by tag name,
-                        // take one item, and remove it only if it casts to the matching mshtml
-                        // class; removeNode(true) removes the element together with all its
-                        // children.
+                        // take each item, last first, and remove it only if it casts to the
+                        // matching mshtml class; removeNode(true) removes the element together with
+                        // all its children.
                         IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                        if (obj != null && obj.length > 0)
+                        for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = obj.item(Missing.Value, Missing.Value);
+                            var item = obj.item(i, Missing.Value);
                             var h = item as mshtml.HTMLObjectElementClass;                            
                             if (h != null)
                             {
                                 h.removeNode(true);
 
                             }
-                            // This log line runs whenever the collection was non-empty, whether or
-                            // not the cast succeeded and a node was removed.
+                            // This log line runs for each item, whether or not the cast succeeded
+                            // and a node was removed.
                             Console.WriteLine("删除obj");
                         }
 
                         IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                        if (embed != null && embed.length > 0)
+                        for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = embed.item(Missing.Value, Missing.Value);
+                            var item = embed.item(i, Missing.Value);
                             var h = item as mshtml.HTMLEmbedClass;
                             if (h != null)
                             {
@@ -111,9 +111,9 @@ namespace UIPlus
                         }
 
                         IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                        if (frame != null && frame.length > 0)
+                        for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = frame.item(Missing.Value, Missing.Value);
+                            var item = frame.item(i, Missing.Value);
                             var h = item as mshtml.HTMLIFrameClass;
                             if (h != null)
                             {
@@ -123,9 +123,9 @@ namespace UIPlus
                         }
 
                         IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                        if (script != null && script.length > 0)
+                        for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = script.item(Missing.Value, Missing.Value);
+                            var item = script.item(i, Missing.Value);
                             var h = item as mshtml.HTMLScriptElementClass;
                             if (h != null)
                             {
@@ -137,9 +137,9 @@ namespace UIPlus
                         // HEAD goes last; removing it also removes any SCRIPT, LINK or STYLE still
                         // inside it, since removeNode(true) takes the children with it.
                         IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                        if (head != null && head.length > 0)
+                        for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = head.item(Missing.Value, Missing.Value);
+                            var item = head.item(i, Missing.Value);
                             var h = item as mshtml.HTMLHeadElementClass;
                             if (h != null)
                             {
@@ -163,7 +163,7 @@ namespace UIPlus
 
         /// <summary>
         /// Strips the outgoing document before the new navigation starts, using the same
-        /// one-element-per-tag pattern as OnDocumentCompleted but also covering LINK; errors are
+        /// every-element-per-tag pattern as OnDocumentCompleted but also covering LINK; errors are
         /// logged and swallowed. Then raises Navigating, whose subscribers may cancel.
         /// </summary>
         protected override void OnNavigating(WebBrowserNavigatingEventArgs e)
@@ -176,9 +176,9 @@ namespace UIPlus
                 if (documnet27 != null)
                 {
                     IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                    if (obj != null && obj.length > 0)
+                    for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = obj.item(Missing.Value, Missing.Value);
+                        var item = obj.item(i, Missing.Value);
                         var h = item as mshtml.HTMLObjectElementClass;
                         if (h != null)
                         {
@@ -189,9 +189,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                    if (embed != null && embed.length > 0)
+                    for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = embed.item(Missing.Value, Missing.Value);
+                        var item = embed.item(i, Missing.Value);
                         var h = item as mshtml.HTMLEmbedClass;
                         if (h != null)
                         {
@@ -202,9 +202,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                    if (frame != null && frame.length > 0)
+                    for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = frame.item(Missing.Value, Missing.Value);
+                        var item = frame.item(i, Missing.Value);
                         var h = item as mshtml.HTMLIFrameClass;
                         if (h != null)
                         {
@@ -214,9 +214,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                    if (script != null && script.length > 0)
+                    for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = script.item(Missing.Value, Missing.Value);
+                        var item = script.item(i, Missing.Value);
                         var h = item as mshtml.HTMLScriptElementClass;
                         if (h != null)
                         {
@@ -228,9 +228,9 @@ namespace UIPlus
                     // LINK is handled here and in delphiopenWindow2 but not in
                     // OnDocumentCompleted.
                     IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
-                    if (link != null && link.length > 0)
+                    for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = link.item(Missing.Value, Missing.Value);
+                        var item = link.item(i, Missing.Value);
                         var h = item as mshtml.HTMLLinkElementClass;
                         if (h != null)
                         {
@@ -240,9 +240,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                    if (head != null && head.length > 0)
+                    for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = head.item(Missing.Value, Missing.Value);
+                        var item = head.item(i, Missing.Value);
                         var h = item as mshtml.HTMLHeadElementClass;
                         if (h != null)
                         {
@@ -356,7 +356,7 @@ namespace UIPlus
                     doc.parentWindow.execScript("window.onerror = new Function(\"return false;\")", "javascript");
                 }
             }
-            // After the script overrides, the same one-element-per-tag stripping runs, extended
+            // After the script overrides, the same every-element-per-tag stripping runs, extended
             // here to LINK and STYLE.
             if (w != null)
             {
@@ -364,9 +364,9 @@ namespace UIPlus
                 if (documnet27 != null)
                 {
                     IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                    if (obj != null && obj.length > 0)
+                    for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = obj.item(Missing.Value, Missing.Value);
+                        var item = obj.item(i, Missing.Value);
                         var h = item as mshtml.HTMLObjectElementClass;
                         if (h != null)
                         {
@@ -377,9 +377,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                    if (embed != null && embed.length > 0)
+                    for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = embed.item(Missing.Value, Missing.Value);
+                        var item = embed.item(i, Missing.Value);
                         var h = item as mshtml.HTMLEmbedClass;
                         if (h != null)
                         {
@@ -390,9 +390,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                    if (frame != null && frame.length > 0)
+                    for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = frame.item(Missing.Value, Missing.Value);
+                        var item = frame.item(i, Missing.Value);
                         var h = item as mshtml.HTMLIFrameClass;
                         if (h != null)
                         {
@@ -402,9 +402,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                    if (script != null && script.length > 0)
+                    for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = script.item(Missing.Value, Missing.Value);
+                        var item = script.item(i, Missing.Value);
                         var h = item as mshtml.HTMLScriptElementClass;
                         if (h != null)
                         {
@@ -414,9 +414,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
-                    if (link != null && link.length > 0)
+                    for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = link.item(Missing.Value, Missing.Value);
+                        var item = link.item(i, Missing.Value);
                         var h = item as mshtml.HTMLLinkElementClass;
                         if (h != null)
                         {
@@ -427,9 +427,9 @@ namespace UIPlus
 
                     // STYLE is removed only in this handler.
                     IHTMLElementCollection style = (IHTMLElementCollection)documnet27.getElementsByTagName("STYLE");
-                    if (style != null && style.length > 0)
+                    for (int i = style != null ? style.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = style.item(Missing.Value, Missing.Value);
+                        var item = style.item(i, Missing.Value);
                         var h = item as mshtml.HTMLStyleElementClass;
                         if (h != null)
                         {
@@ -439,9 +439,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                    if (head != null && head.length > 0)
+                    for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = head.item(Missing.Value, Missing.Value);
+                        var item = head.item(i, Missing.Value);
                         var h = item as mshtml.HTMLHeadElementClass;
                         if (h != null)
                         {
@@ -460,8 +460,8 @@ namespace UIPlus
         /// </summary>
         private void delphiClearDocument(object sender, ref object e)
         {
-            // Unlike the mshtml passes, this walks the managed HtmlDocument and visits every
-            // element of each tag, emptying its inner HTML rather than removing it, so the tags
+            // Unlike the mshtml passes, this walks the managed HtmlDocument and empties the inner
+            // HTML of every element of each tag rather than removing it, so the tags
             // themselves stay in the DOM with no content.
             if (Document != null)
             {
