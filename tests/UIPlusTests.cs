@@ -59,12 +59,10 @@ namespace Tests
         string Html(object document) => ((IHTMLDocument3)document).documentElement.outerHTML;
 
         [Fact]
-        public void LoadStripsTheFirstPluginFrameScriptLinkStyleAndHeadInEachPass()
+        public void LoadStripsEveryPluginFrameScriptLinkStyleAndHead()
         {
             browser.Navigate(site + "page.html");
-            // Two passes ran: the DocumentComplete handler's (with LINK and STYLE) and OnDocumentCompleted's.
-            Assert.Equal("<html><body><p>text</p><object id='o3'></object><iframe id='f3'></iframe>" +
-                "<script>var inBody=2;</script><link href='b.css'></body></html>", Html(browser.ActiveXBrowser.Document));
+            Assert.Equal("<html><body><p>text</p></body></html>", Html(browser.ActiveXBrowser.Document));
         }
 
         [Fact]
@@ -83,7 +81,16 @@ namespace Tests
             var raised = new List<string>();
             browser.TargetDocumentComplete += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
             browser.Navigate(site + "page.html");
-            Assert.Equal(new[] { site + "page.html 1" }, raised);
+            Assert.Equal(new[] { site + "page.html 0" }, raised);
+        }
+
+        [Fact]
+        public void DocumentCompletedIsRaisedAfterTheStrippedLoad()
+        {
+            var raised = new List<string>();
+            browser.DocumentCompleted += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
+            browser.Navigate(site + "page.html");
+            Assert.Equal(new[] { site + "page.html 0" }, raised);
         }
 
         [Fact]
@@ -95,6 +102,18 @@ namespace Tests
                 browser.Navigate(url);
                 Assert.Equal(site + "page.html", browser.Url.ToString());
             }
+            lock (requested) Assert.Equal(new[] { "/page.html" }, requested);
+        }
+
+        [Fact]
+        public void NavigatingSubscribersSeeAndMayCancelEachNavigation()
+        {
+            var navigating = new List<string>();
+            browser.Navigating += (s, e) => { navigating.Add(e.Url.ToString()); e.Cancel = e.Url.AbsolutePath == "/next.html"; };
+            browser.Navigate(site + "page.html");
+            browser.Navigate(site + "next.html");
+            Assert.Equal(new[] { site + "page.html", site + "next.html" }, navigating);
+            Assert.Equal(site + "page.html", browser.Url.ToString());
             lock (requested) Assert.Equal(new[] { "/page.html" }, requested);
         }
 

@@ -1,12 +1,12 @@
 /*
  * Turns a WebBrowser control into a quiet page loader by removing plugin, frame, script, link,
  * style and head elements from the loaded document through the mshtml COM interfaces. The
- * overrides of OnNavigating and OnDocumentCompleted each strip the current document, and
- * OnDocumentCompleted then raises TargetDocumentComplete for outside code. The private delphi*
- * handlers take event-style signatures: they cancel non-http or plugin navigations, replace page
- * dialog functions with no-ops, empty plugin markup through the managed HtmlDocument, and turn
- * new-window requests into a blank page. OnNavigated re-arms script-error suppression for each
- * page, and OnNewWindow blocks pop-ups unless IsShowNewWindow is set.
+ * overrides of OnNavigating and OnDocumentCompleted each strip the current document and then
+ * raise the base event; OnDocumentCompleted then raises TargetDocumentComplete for outside code.
+ * The private delphi* handlers take event-style signatures: they cancel non-http or plugin
+ * navigations, replace page dialog functions with no-ops, empty plugin markup through the managed
+ * HtmlDocument, and turn new-window requests into a blank page. OnNavigated re-arms script-error
+ * suppression for each page, and OnNewWindow blocks pop-ups unless IsShowNewWindow is set.
  */
 using mshtml;
 using SHDocVw;
@@ -62,10 +62,10 @@ namespace UIPlus
         #region delphi补充对象
 
         /// <summary>
-        /// Runs after each load: strips the first OBJECT, EMBED, IFRAME, SCRIPT and HEAD it can
-        /// reach from the ActiveX document, logging to the console, then notifies
-        /// TargetDocumentComplete subscribers; any COM or cast failure is written to the console
-        /// and does not stop the notification.
+        /// Runs after each load: strips every OBJECT, EMBED, IFRAME, SCRIPT and HEAD it can
+        /// reach from the ActiveX document, logging to the console, then raises DocumentCompleted
+        /// and notifies TargetDocumentComplete subscribers; any COM or cast failure is written to
+        /// the console and does not stop the notification.
         /// </summary>
         protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
         {
@@ -79,28 +79,28 @@ namespace UIPlus
                     if (documnet27 != null)
                     {
                         // Each block below follows one pattern: fetch the collection by tag name,
-                        // take one item, and remove it only if it casts to the matching mshtml
-                        // class; removeNode(true) removes the element together with all its
-                        // children.
+                        // take each item, last first, and remove it only if it casts to the
+                        // matching mshtml class; removeNode(true) removes the element together with
+                        // all its children.
                         IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                        if (obj != null && obj.length > 0)
+                        for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = obj.item(Missing.Value, Missing.Value);
+                            var item = obj.item(i, Missing.Value);
                             var h = item as mshtml.HTMLObjectElementClass;                            
                             if (h != null)
                             {
                                 h.removeNode(true);
 
                             }
-                            // This log line runs whenever the collection was non-empty, whether or
-                            // not the cast succeeded and a node was removed.
+                            // This log line runs for each item, whether or not the cast succeeded
+                            // and a node was removed.
                             Console.WriteLine("删除obj");
                         }
 
                         IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                        if (embed != null && embed.length > 0)
+                        for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = embed.item(Missing.Value, Missing.Value);
+                            var item = embed.item(i, Missing.Value);
                             var h = item as mshtml.HTMLEmbedClass;
                             if (h != null)
                             {
@@ -111,9 +111,9 @@ namespace UIPlus
                         }
 
                         IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                        if (frame != null && frame.length > 0)
+                        for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = frame.item(Missing.Value, Missing.Value);
+                            var item = frame.item(i, Missing.Value);
                             var h = item as mshtml.HTMLIFrameClass;
                             if (h != null)
                             {
@@ -123,9 +123,9 @@ namespace UIPlus
                         }
 
                         IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                        if (script != null && script.length > 0)
+                        for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = script.item(Missing.Value, Missing.Value);
+                            var item = script.item(i, Missing.Value);
                             var h = item as mshtml.HTMLScriptElementClass;
                             if (h != null)
                             {
@@ -137,9 +137,9 @@ namespace UIPlus
                         // HEAD goes last; removing it also removes any SCRIPT, LINK or STYLE still
                         // inside it, since removeNode(true) takes the children with it.
                         IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                        if (head != null && head.length > 0)
+                        for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                         {
-                            var item = head.item(Missing.Value, Missing.Value);
+                            var item = head.item(i, Missing.Value);
                             var h = item as mshtml.HTMLHeadElementClass;
                             if (h != null)
                             {
@@ -155,6 +155,7 @@ namespace UIPlus
             catch (Exception ex)
             { Console.WriteLine(ex); }
 
+            base.OnDocumentCompleted(e);
             //供解决方案外部代码拉起
             if (TargetDocumentComplete!=null)
                 TargetDocumentComplete(this,e);
@@ -162,8 +163,8 @@ namespace UIPlus
 
         /// <summary>
         /// Strips the outgoing document before the new navigation starts, using the same
-        /// one-element-per-tag pattern as OnDocumentCompleted but also covering LINK; errors are
-        /// logged and swallowed.
+        /// every-element-per-tag pattern as OnDocumentCompleted but also covering LINK; errors are
+        /// logged and swallowed. Then raises Navigating, whose subscribers may cancel.
         /// </summary>
         protected override void OnNavigating(WebBrowserNavigatingEventArgs e)
         {
@@ -175,9 +176,9 @@ namespace UIPlus
                 if (documnet27 != null)
                 {
                     IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                    if (obj != null && obj.length > 0)
+                    for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = obj.item(Missing.Value, Missing.Value);
+                        var item = obj.item(i, Missing.Value);
                         var h = item as mshtml.HTMLObjectElementClass;
                         if (h != null)
                         {
@@ -188,9 +189,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                    if (embed != null && embed.length > 0)
+                    for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = embed.item(Missing.Value, Missing.Value);
+                        var item = embed.item(i, Missing.Value);
                         var h = item as mshtml.HTMLEmbedClass;
                         if (h != null)
                         {
@@ -201,9 +202,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                    if (frame != null && frame.length > 0)
+                    for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = frame.item(Missing.Value, Missing.Value);
+                        var item = frame.item(i, Missing.Value);
                         var h = item as mshtml.HTMLIFrameClass;
                         if (h != null)
                         {
@@ -213,9 +214,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                    if (script != null && script.length > 0)
+                    for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = script.item(Missing.Value, Missing.Value);
+                        var item = script.item(i, Missing.Value);
                         var h = item as mshtml.HTMLScriptElementClass;
                         if (h != null)
                         {
@@ -227,9 +228,9 @@ namespace UIPlus
                     // LINK is handled here and in delphiopenWindow2 but not in
                     // OnDocumentCompleted.
                     IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
-                    if (link != null && link.length > 0)
+                    for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = link.item(Missing.Value, Missing.Value);
+                        var item = link.item(i, Missing.Value);
                         var h = item as mshtml.HTMLLinkElementClass;
                         if (h != null)
                         {
@@ -239,9 +240,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                    if (head != null && head.length > 0)
+                    for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = head.item(Missing.Value, Missing.Value);
+                        var item = head.item(i, Missing.Value);
                         var h = item as mshtml.HTMLHeadElementClass;
                         if (h != null)
                         {
@@ -270,6 +271,7 @@ namespace UIPlus
 
             catch (Exception ex)
             { Console.WriteLine(ex); }
+            base.OnNavigating(e);
         }
 
         /// <summary>
@@ -354,7 +356,7 @@ namespace UIPlus
                     doc.parentWindow.execScript("window.onerror = new Function(\"return false;\")", "javascript");
                 }
             }
-            // After the script overrides, the same one-element-per-tag stripping runs, extended
+            // After the script overrides, the same every-element-per-tag stripping runs, extended
             // here to LINK and STYLE.
             if (w != null)
             {
@@ -362,9 +364,9 @@ namespace UIPlus
                 if (documnet27 != null)
                 {
                     IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
-                    if (obj != null && obj.length > 0)
+                    for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = obj.item(Missing.Value, Missing.Value);
+                        var item = obj.item(i, Missing.Value);
                         var h = item as mshtml.HTMLObjectElementClass;
                         if (h != null)
                         {
@@ -375,9 +377,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
-                    if (embed != null && embed.length > 0)
+                    for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = embed.item(Missing.Value, Missing.Value);
+                        var item = embed.item(i, Missing.Value);
                         var h = item as mshtml.HTMLEmbedClass;
                         if (h != null)
                         {
@@ -388,9 +390,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
-                    if (frame != null && frame.length > 0)
+                    for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = frame.item(Missing.Value, Missing.Value);
+                        var item = frame.item(i, Missing.Value);
                         var h = item as mshtml.HTMLIFrameClass;
                         if (h != null)
                         {
@@ -400,9 +402,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
-                    if (script != null && script.length > 0)
+                    for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = script.item(Missing.Value, Missing.Value);
+                        var item = script.item(i, Missing.Value);
                         var h = item as mshtml.HTMLScriptElementClass;
                         if (h != null)
                         {
@@ -412,9 +414,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
-                    if (link != null && link.length > 0)
+                    for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = link.item(Missing.Value, Missing.Value);
+                        var item = link.item(i, Missing.Value);
                         var h = item as mshtml.HTMLLinkElementClass;
                         if (h != null)
                         {
@@ -425,9 +427,9 @@ namespace UIPlus
 
                     // STYLE is removed only in this handler.
                     IHTMLElementCollection style = (IHTMLElementCollection)documnet27.getElementsByTagName("STYLE");
-                    if (style != null && style.length > 0)
+                    for (int i = style != null ? style.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = style.item(Missing.Value, Missing.Value);
+                        var item = style.item(i, Missing.Value);
                         var h = item as mshtml.HTMLStyleElementClass;
                         if (h != null)
                         {
@@ -437,9 +439,9 @@ namespace UIPlus
                     }
 
                     IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
-                    if (head != null && head.length > 0)
+                    for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
-                        var item = head.item(Missing.Value, Missing.Value);
+                        var item = head.item(i, Missing.Value);
                         var h = item as mshtml.HTMLHeadElementClass;
                         if (h != null)
                         {
@@ -458,8 +460,8 @@ namespace UIPlus
         /// </summary>
         private void delphiClearDocument(object sender, ref object e)
         {
-            // Unlike the mshtml passes, this walks the managed HtmlDocument and visits every
-            // element of each tag, emptying its inner HTML rather than removing it, so the tags
+            // Unlike the mshtml passes, this walks the managed HtmlDocument and empties the inner
+            // HTML of every element of each tag rather than removing it, so the tags
             // themselves stay in the DOM with no content.
             if (Document != null)
             {
