@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Common;
@@ -161,6 +162,23 @@ namespace Tests
             Assert.NotEmpty(Ranked(Rows));
             foreach (string bar in new[] { "progressBatch1", "progressBatch2" })
                 Assert.True(Get<ProgressBarControl>(bar).Value == Get<ProgressBarControl>(bar).Properties.Maximum && Get<ProgressBarControl>(bar).Properties.Maximum > 2);
+        }
+
+        [Fact]
+        public void KeywordStillEndsItsRunWhenTheEnginesRelatedLookupFails()
+        {
+            Open(KeywordsDigType.Keyword);
+            Set("lookUpUrlKeyword", Site);
+            Set("textUrl", "北京旅游");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StandIn.FreePort());
+            try
+            {
+                Press("btnUrlStart");
+                Assert.True(Ui.Pump(() => !Get<Control>("panelBatchProgress").Visible, 20));
+            }
+            finally { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + standIn.Port); }
+            Finish();
+            Assert.Empty(Rows);
         }
 
         [Fact]

@@ -203,11 +203,19 @@ namespace SEO.UserControls
                     // For 搜狗 and 百度 there are two passes: suggestions for the seed keyword, then
                     // suggestions for one randomly chosen result, appended to the same list. With
                     // 10 first-pass results the index is drawn from 0 to 9. An empty first pass
-                    // skips the second. No try block surrounds these calls, so an exception here
-                    // ends the worker before progress.End is reached.
-                    List<string> tmpkeylist1 = BLL.Client.Keywords.GetRelatedKey(keyvalue, st);
-                    if (tmpkeylist1.Count > 0)
-                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                    // skips the second. A failing lookup is logged and keeps what was gathered
+                    // before it, so the other sources still run and progress.End is reached.
+                    List<string> tmpkeylist1 = new List<string>();
+                    try
+                    {
+                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(keyvalue, st));
+                        if (tmpkeylist1.Count > 0)
+                            tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                    }
+                    catch (Exception ex)
+                    {
+                        Logs.Error("搜狗、百度获取关键词出错", ex);
+                    }
                     tmpkeylist2.AddRange(tmpkeylist1);
                     ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressBarControl5 : EO9dMOBq5j;
                     bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
