@@ -369,9 +369,10 @@ namespace SEO.UserControls
                 this.KeywordChecker.YourKeywordList = new List<string>();
                 BLL.Client.URLKeywords urlClient = new BLL.Client.URLKeywords();
                 BLL.Client.URLKeywords.UrlInfo info = urlClient.GetKeywords(this.KeywordChecker.Url, false);
-                // When the site lookup returns exactly one keyword, it is tried again with the URL
-                // in the form GetHttpWWWUrl gives, and that second result replaces the first.
-                if (info.Keywords.Count == 1 || (info.Keywords.Count == 1 && info.Keywords[0].ToString() == KeywordChecker.Url))
+                // When the site lookup finds no keyword (it then lists the URL itself), it is tried
+                // again with the URL in the form GetHttpWWWUrl gives, and that second result
+                // replaces the first.
+                if (info.Keywords.Count == 1 && info.Keywords[0].ToString() == KeywordChecker.Url)
                 {
                     info = urlClient.GetKeywords(Common.RequestPlus.GetHttpWWWUrl(KeywordChecker.Url), false);
                 }
