@@ -130,7 +130,9 @@ namespace SEO.UserControls
                         }
                     };
 
-                    Thread thread = new Thread(start);
+                    // The outer catch does not reach this thread, so a failing lookup or refresh
+                    // (the grid closed meanwhile) is logged here rather than ending the program.
+                    Thread thread = new Thread(() => { try { start(); } catch (Exception ex) { Logs.Error("手机排名查询出错", ex); } });
                     thread.Start();
                 }
             }
