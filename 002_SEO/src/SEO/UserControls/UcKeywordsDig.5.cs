@@ -257,7 +257,7 @@ namespace SEO.UserControls
             this.gridViewDetail.OptionsView.ShowGroupPanel = false;
             this.gridViewDetail.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gvKeywordsList_RowCellClick);
             this.gridViewDetail.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_CustomDrawRowIndicator);
-            this.gridViewDetail.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
+            this.gridViewDetail.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
             // 
             // colDetailCheck
             // 
