@@ -463,11 +463,12 @@ namespace SEO.UserControls
                 try
                 {
                     // Same row-building handler as the single lookup, but here it may run on up to
-                    // three workers.
+                    // three workers, so each adds its rows to the shared list under its lock.
                     var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
                     if (Engines().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
+                        lock (keywordsData)
                         foreach (var item in mobileResult.ItemList)
                         {
                             keywordsData.Add(new DataType.Send_Keywords.Model
@@ -491,6 +492,7 @@ namespace SEO.UserControls
                     else
                     {
                         var baiduResult = new BLL.NewBaidu().GetRank(data.Key, data.Value, "", true, 50, true, false);
+                        lock (keywordsData)
                         foreach (var item in baiduResult.ItemList)
                         {
                             keywordsData.Add(new DataType.Send_Keywords.Model
