@@ -224,7 +224,7 @@ namespace SEO.UserControls
             };
             pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
-                // Any failure in the query or in building rows is swallowed here. That pair then
+                // Any failure in the query or in building rows is logged here. That pair then
                 // adds no rows, does not raise the counter and does not call ShowResult.
                 try
                 {
@@ -297,8 +297,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
                 }
             };
@@ -524,8 +525,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
 
                 }
@@ -669,8 +671,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
 
                 }
