@@ -203,11 +203,19 @@ namespace SEO.UserControls
                     // For 搜狗 and 百度 there are two passes: suggestions for the seed keyword, then
                     // suggestions for one randomly chosen result, appended to the same list. With
                     // 10 first-pass results the index is drawn from 0 to 9. An empty first pass
-                    // skips the second. No try block surrounds these calls, so an exception here
-                    // ends the worker before progress.End is reached.
-                    List<string> tmpkeylist1 = BLL.Client.Keywords.GetRelatedKey(keyvalue, st);
-                    if (tmpkeylist1.Count > 0)
-                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                    // skips the second. A failing lookup is logged and keeps what was gathered
+                    // before it, so the other sources still run and progress.End is reached.
+                    List<string> tmpkeylist1 = new List<string>();
+                    try
+                    {
+                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(keyvalue, st));
+                        if (tmpkeylist1.Count > 0)
+                            tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                    }
+                    catch (Exception ex)
+                    {
+                        Logs.Error("搜狗、百度获取关键词出错", ex);
+                    }
                     tmpkeylist2.AddRange(tmpkeylist1);
                     ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressBarControl5 : EO9dMOBq5j;
                     bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
@@ -361,9 +369,10 @@ namespace SEO.UserControls
                 this.KeywordChecker.YourKeywordList = new List<string>();
                 BLL.Client.URLKeywords urlClient = new BLL.Client.URLKeywords();
                 BLL.Client.URLKeywords.UrlInfo info = urlClient.GetKeywords(this.KeywordChecker.Url, false);
-                // When the site lookup returns exactly one keyword, it is tried again with the URL
-                // in the form GetHttpWWWUrl gives, and that second result replaces the first.
-                if (info.Keywords.Count == 1 || (info.Keywords.Count == 1 && info.Keywords[0].ToString() == KeywordChecker.Url))
+                // When the site lookup finds no keyword (it then lists the URL itself), it is tried
+                // again with the URL in the form GetHttpWWWUrl gives, and that second result
+                // replaces the first.
+                if (info.Keywords.Count == 1 && info.Keywords[0].ToString() == KeywordChecker.Url)
                 {
                     info = urlClient.GetKeywords(Common.RequestPlus.GetHttpWWWUrl(KeywordChecker.Url), false);
                 }

@@ -224,7 +224,7 @@ namespace SEO.UserControls
             };
             pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
-                // Any failure in the query or in building rows is swallowed here. That pair then
+                // Any failure in the query or in building rows is logged here. That pair then
                 // adds no rows, does not raise the counter and does not call ShowResult.
                 try
                 {
@@ -297,8 +297,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
                 }
             };
@@ -463,11 +464,12 @@ namespace SEO.UserControls
                 try
                 {
                     // Same row-building handler as the single lookup, but here it may run on up to
-                    // three workers.
+                    // three workers, so each adds its rows to the shared list under its lock.
                     var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
                     if (Engines().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
+                        lock (keywordsData)
                         foreach (var item in mobileResult.ItemList)
                         {
                             keywordsData.Add(new DataType.Send_Keywords.Model
@@ -491,6 +493,7 @@ namespace SEO.UserControls
                     else
                     {
                         var baiduResult = new BLL.NewBaidu().GetRank(data.Key, data.Value, "", true, 50, true, false);
+                        lock (keywordsData)
                         foreach (var item in baiduResult.ItemList)
                         {
                             keywordsData.Add(new DataType.Send_Keywords.Model
@@ -522,8 +525,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
 
                 }
@@ -667,8 +671,9 @@ namespace SEO.UserControls
                     };
                     this.Invoke(mi);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    Logs.Error("挖掘关键词排名出错", ex);
 
 
                 }
