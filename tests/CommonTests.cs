@@ -17,9 +17,18 @@ namespace Tests
         }
 
         [Fact]
+        public void FindChrOfAnEmptyStringEndsWithNone()
+        {
+            var count = System.Threading.Tasks.Task.Run(() => new Sunday().findChr("abc", ""));
+            Assert.True(count.Wait(5000));
+            Assert.Equal(0, count.Result);
+        }
+
+        [Fact]
         public void LargestCommonPassage()
         {
             Assert.Equal("abc", new Sunday().GetLargePublicString("xabcy", "zzabc"));
+            Assert.Equal("", new Sunday().GetLargePublicString("abc", "xyz"));
             Assert.Equal(new[] { "ab", "a", "b" }, new Sunday().GetLargePublicStringArray("ab", "abc"));
         }
 

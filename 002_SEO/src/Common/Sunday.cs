@@ -51,8 +51,9 @@ namespace Common
             int subLength=Sfind.Length;
 
             // The loop runs while a full window of subLength characters still fits in str, and
-            // each window is compared by plain string equality.
-            while(pos+subLength<=findLength)
+            // each window is compared by plain string equality. An empty search string never
+            // advances pos, so it is found 0 times.
+            while(subLength>0 && pos+subLength<=findLength)
             {
                 exNum++;
                 bool ex=false;//是否已经匹配
@@ -132,7 +133,8 @@ namespace Common
             // Tries lengths from the whole shorter string down to 1, and start positions left to
             // right within each length. It returns the first substring found anywhere in the
             // longer string, so among equally long common substrings the leftmost one in the
-            // shorter string wins. Example: "xabcy" and "zzabc" give "abc".
+            // shorter string wins. Example: "xabcy" and "zzabc" give "abc"; no common character
+            // gives "".
             for (int i = APadyou.Length; i > 0; i--)
             {
                 for (int j = 0; j <= (APadyou.Length - i); j++)
@@ -143,7 +145,7 @@ namespace Common
                     }
                 }
             }
-            return "2";
+            return "";
         }
 
         /// <summary>
