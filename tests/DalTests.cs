@@ -109,6 +109,15 @@ namespace Tests
         }
 
         [Fact]
+        public void PhoneQueryReachesTheServerAsTyped()
+        {
+            // the '+' stays a '+', so the token checks out and only the number's form is refused
+            string phone = "+8613600003333";
+            ResultData<ResultData<string>> result = new HttpApiManager().Request_Get<ResultData<string>>(HttpApiManager.TelSms, new { id = phone, token = Security.SnParam(phone) });
+            Assert.Equal("手机号格式错误", result.Data.Msg);
+        }
+
+        [Fact]
         public void UpdateUserAnswersTheAccount()
         {
             UserInfo user = standIn.NewUser();

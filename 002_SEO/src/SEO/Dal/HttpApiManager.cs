@@ -46,7 +46,7 @@ namespace SEO.Dal
                 url = url + "?";
                 foreach (var kp in postingData)
                 {
-                    url = url + string.Format("{0}={1}&", kp.Key, kp.Value);
+                    url = url + string.Format("{0}={1}&", kp.Key, Uri.EscapeDataString(kp.Value));
                 }
                 var cilent = new HttpClient(url);
                 cilent.Accept = @"application/json, text/javascript, */*; q=0.01";//重写接收类型
