@@ -172,6 +172,14 @@ namespace Tests
         }
 
         [Fact]
+        public void J13_RelatedKeywordsOfAKeywordWithAnAmpersandAreOfTheWholeKeyword()
+        {
+            // both passes search "酒店&机票", not "酒店" alone
+            foreach (var type in new[] { Keywords.SearchType.百度, Keywords.SearchType.搜狗 })
+                Assert.Equal(2, Keywords.GetRelatedKey("酒店&机票", type).Count(k => k == "机票预订"));
+        }
+
+        [Fact]
         public void J14_WeightsGrowWithTheSitesLinkingIn()
         {
             Assert.Equal(new[] { 4, 4, 4 }, new[] { new BLL.Baidu().GetPageRank(Lvyou), new Sogou().GetPageRank(Lvyou), new Google().GetPageRank(Lvyou) });
@@ -217,6 +225,14 @@ namespace Tests
         {
             Assert.Equal(3, new BLL.KeyWordRank().GetKeyWordRank("北京旅游", Hotel, "百度"));
             Assert.Equal(-1, new BLL.KeyWordRank().GetKeyWordRank("北京旅游", Absent, "百度"));
+        }
+
+        [Fact]
+        public void J19_ServerAssistedRankOfTheWholeKeywordAndAddress()
+        {
+            // "北京旅游&酒店" is not "北京旅游"; an address with its own query still names the site
+            Assert.Equal(-1, new BLL.KeyWordRank().GetKeyWordRank("北京旅游&酒店", Hotel, "百度"));
+            Assert.Equal(3, new BLL.KeyWordRank().GetKeyWordRank("北京旅游", "http://www.hotel-jd.com/?from=a&to=b", "百度"));
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace BLL
                     {
                         log_name = GetRankLogName(key, url, searchType);
                     }
-                    string schurl = string.Format("keywordrank?rid={0}&keyword={1}&url={2}&searchType={3}", log_name, key, url, searchType);
+                    string schurl = string.Format("keywordrank?rid={0}&keyword={1}&url={2}&searchType={3}", StringHelper.UrlEncode(log_name, Encoding.UTF8), StringHelper.UrlEncode(key, Encoding.UTF8), StringHelper.UrlEncode(url, Encoding.UTF8), StringHelper.UrlEncode(searchType, Encoding.UTF8));
                     Model.Client.KeyWordRank keywordRank = new HttpApiManager().Request<Model.Client.KeyWordRank>(schurl);
                     if (keywordRank != null)
                     {
@@ -48,7 +48,7 @@ namespace BLL
             string result = "";
             try
             {
-                string schurl = string.Format(@"http://www.seorpt.com/tools/rank.html?keyword={0}&site={1}&engine={2}", keyword, site, engine);
+                string schurl = string.Format(@"http://www.seorpt.com/tools/rank.html?keyword={0}&site={1}&engine={2}", StringHelper.UrlEncode(keyword, Encoding.UTF8), StringHelper.UrlEncode(site, Encoding.UTF8), StringHelper.UrlEncode(engine, Encoding.UTF8));
                 HttpClient httpClient = new HttpClient(schurl);
                 httpClient.TimeOut = 5000;
                 result = httpClient.GetString();

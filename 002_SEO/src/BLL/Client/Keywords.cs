@@ -157,7 +157,7 @@ namespace BLL.Client
             switch (type)
             {
                 case SearchType.百度:
-                    hClient.Url = string.Format("http://www.baidu.com/s?ie=utf-8&wd={0}&tn=SE_hldp01350", key);
+                    hClient.Url = string.Format("http://www.baidu.com/s?ie=utf-8&wd={0}&tn=SE_hldp01350", StringHelper.UrlEncode(key, Encoding.UTF8));
                     string baiduHtml = hClient.GetString();
                     // Keeping only the matched block stops the link-text regex below from
                     // collecting anchors elsewhere on the page.
@@ -167,12 +167,12 @@ namespace BLL.Client
                     {
                         relatedKeyList.AddRange(baiduKeys);
                     }
-                    hClient.Url = "http://www.baidu.com/s?wd=" + key;
+                    hClient.Url = "http://www.baidu.com/s?wd=" + StringHelper.UrlEncode(key, Encoding.UTF8);
                     baiduHtml = hClient.GetString();
                     relatedKeyList.AddRange(GetRelatedKeyByHTMLTable("//*[@id=\"container\"]/div[1]/table/tbody/tr/td[1]/a", baiduHtml));
                     break;
                 case SearchType.搜狗:
-                    hClient.Url = string.Format("http://www.sogou.com/web?ie=utf8&query={0}", key);
+                    hClient.Url = string.Format("http://www.sogou.com/web?ie=utf8&query={0}", StringHelper.UrlEncode(key, Encoding.UTF8));
                     string sogouHtml = hClient.GetString();
                     sogouHtml = StringHelper.getMatchValue(sogouHtml, "<div id=\"hint_container\"[\\s\\S]+?</table>", RegexOptions.IgnoreCase);
                     List<string> sogouKeys = StringHelper.getMatchValueList(sogouHtml, ">([^<]+)</a>", RegexOptions.IgnoreCase);
@@ -181,7 +181,7 @@ namespace BLL.Client
                         relatedKeyList.AddRange(sogouKeys);
                     }
 
-                    hClient.Url = string.Format("http://www.sogou.com/web?ie=utf8&query={0}", key);
+                    hClient.Url = string.Format("http://www.sogou.com/web?ie=utf8&query={0}", StringHelper.UrlEncode(key, Encoding.UTF8));
                     sogouHtml = hClient.GetString();
                     relatedKeyList.AddRange(GetRelatedKeyByHTMLTable("//div[@id=\"bottom_layer\"]/div/ul/li/a", sogouHtml));
                     break;
