@@ -248,6 +248,7 @@ namespace Tests
             List<object> rows = ((System.Collections.IEnumerable)shown).Cast<object>().ToList();
             Assert.Equal(new[] { "4", "2", "0" }, Row(rows, "百度网址收录数"));
             Assert.Equal(new[] { Days("2009-03-15"), Days("2012-07-02"), "" }, Row(rows, "域名注册天数"));
+            Assert.Equal(new[] { "3", "1", "0" }, Row(rows, "站内链接数"));
             Assert.Equal(new[] { "1", "3", "0" }, Row(rows, "北京旅游"));
             Assert.Equal(new[] { "0", "1", "0" }, Row(rows, "酒店预订"));
             ProgressBar progress = Ui.Get<ProgressBar>(panel, "progressBar1");

@@ -289,12 +289,12 @@ namespace SEO.UserControls
                                     break;
                                 case "站内链接数":
                                     // Shows how many links GetLinks returns for the site with
-                                    // LinkType.外链, not the links themselves.
-                                    rowdata.row1 = urlname0 != "" ? helper.GetLinks(urlname0, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row2 = urlname1 != "" ? helper.GetLinks(urlname1, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row3 = urlname2 != "" ? helper.GetLinks(urlname2, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row4 = urlname3 != "" ? helper.GetLinks(urlname3, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row5 = urlname4 != "" ? helper.GetLinks(urlname4, LinkType.外链).Count.ToString() : null;
+                                    // LinkType.内链, not the links themselves.
+                                    rowdata.row1 = urlname0 != "" ? helper.GetLinks(urlname0, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row2 = urlname1 != "" ? helper.GetLinks(urlname1, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row3 = urlname2 != "" ? helper.GetLinks(urlname2, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row4 = urlname3 != "" ? helper.GetLinks(urlname3, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row5 = urlname4 != "" ? helper.GetLinks(urlname4, LinkType.内链).Count.ToString() : null;
                                     break;
                                 case "域名注册天数":
                                     rowdata.row1 = urlname0 != "" ? BLL.Whois.GetShotWhois(urlname0) : null;
