@@ -237,7 +237,6 @@ namespace Tests
             UcSiteContrast panel = Panel.Show(new UcSiteContrast());
             Ui.Set(panel, "memo_Keyword", "www.hotel-jd.com\r\nwww.nosuch-site.com");
             Panel.Search(panel, "baseBarManager1", "www.lvyou-bj.com");
-            Assert.True(Ui.Pump(() => !Ui.Get<bool>(panel, "state"), 10));
             object shown = Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource;
             Ui.Set(panel, "memo_Keyword", "www.jipiao-go.com");
             Panel.Search(panel, "baseBarManager1", "www.seo-jishu.net");

@@ -141,9 +141,9 @@ namespace SEO.UserControls
             BindingSiteInfo.DataSource = lists;
             // The fetching runs off the UI thread because every metric is a separate network
             // lookup per site. All grid and progress bar updates go back through Invoke.
+            state = false;
             Thread th = new Thread(delegate()
             {
-                state = false;
                 try
                 {
                     // Reads back the same list instance that was just bound, so filling its items
