@@ -394,8 +394,16 @@ namespace SEO.UserControls
                                 rowdata.row4 = list_urlName.Count > 3 ? baidu.GetRankByHtml(html, list_urlName["column4"]).ToString() : null;
                                 rowdata.row5 = list_urlName.Count > 4 ? baidu.GetRankByHtml(html, list_urlName["column5"]).ToString() : null;
                                 // Keyword rows are appended after the fixed rows, so the first one
-                                // has row handle 17 in the grid.
-                                list1.Add(rowdata);
+                                // has row handle 17 in the grid. The grid reads the list on the UI
+                                // thread, so the row is added there.
+                                if (this.InvokeRequired)
+                                {
+                                    this.Invoke(new ThreadStart(delegate { list1.Add(rowdata); }));
+                                }
+                                else
+                                {
+                                    list1.Add(rowdata);
+                                }
                             }
                             catch (Exception ex)
                             {
