@@ -306,5 +306,15 @@ namespace Tests
             Assert.True(Ui.Pump(() => label.Text == "", 20));
             Panel.Close(panel);
         }
+
+        [Fact]
+        public void ClosingThePanelDuringALookupLeavesTheProgramRunning()
+        {
+            UcWhois panel = Panel.Show(new UcWhois());
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
+            Panel.Close(panel);
+            // The lookup ends meanwhile; an exception escaping its thread would end the test run.
+            Ui.Pump(() => false, 3);
+        }
     }
 }

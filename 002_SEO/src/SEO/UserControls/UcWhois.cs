@@ -64,8 +64,15 @@ namespace SEO.UserControls
             // panel.
             context.tmp = Whois.GetWhois(url);
             // Label text must be set on the thread that owns the control, so Apply is run there
-            // and the worker waits for it to finish.
-            base.Invoke(new ThreadStart(context.Apply));
+            // and the worker waits for it to finish. A panel closed meanwhile can't run it, and the
+            // record is dropped.
+            try
+            {
+                base.Invoke(new ThreadStart(context.Apply));
+            }
+            catch (System.InvalidOperationException)
+            {
+            }
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
