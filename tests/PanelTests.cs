@@ -192,6 +192,36 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchWorkersLeaveTheShownRowsToTheWindowThreadAndLoseNone()
+        {
+            UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());
+            Ui.Get<CheckBox>(panel, "chkBatchUrl").Checked = true;
+            Ui.Set(panel, "txtKeywords", string.Join("\r\n", Enumerable.Repeat("北京旅游", 12)));
+            Ui.Set(panel, "txtUrls", string.Join("\r\n", Enumerable.Repeat("www.lvyou-bj.com", 12)));
+            Panel.HideHints();
+            Ui.Click(panel, "BtnBatchSearch_Click");
+            System.Threading.Thread.Sleep(3000);
+            Assert.Empty(Rows(panel));
+            Assert.True(Ui.Pump(() => Ui.Hints().Contains("排查完成"), 60));
+            Assert.Equal(12, Rows(panel).Count);
+            Panel.Close(panel);
+        }
+
+        [Fact]
+        public void ASearchStartedDuringAnotherShowsOnlyItsOwnRows()
+        {
+            UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());
+            Ui.Set(panel, "txtKeywords", string.Join("\r\n", Enumerable.Repeat("北京旅游", 10)));
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
+            Assert.True(Ui.Pump(() => Rows(panel).Count > 0, 20));
+            Ui.Set(panel, "txtKeywords", "酒店预订");
+            Run(() => Panel.Search(panel, "barManager", "www.hotel-jd.com"));
+            Ui.Pump(() => false, 3);
+            Assert.Equal(new[] { "酒店预订 1 http://www.hotel-jd.com/" }, Shown(panel));
+            Panel.Close(panel);
+        }
+
+        [Fact]
         public void ExportWritesTheRowsToTheChosenFile()
         {
             UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());

@@ -36,6 +36,11 @@ namespace SEO.UserControls
         /// URLs are off; the batch button never sets it.
         /// </summary>
         private string Url;
+        /// <summary>
+        /// The run the grid shows, set on the UI thread when a run starts. An earlier run's
+        /// lookups not yet begun are skipped and its rows dropped.
+        /// </summary>
+        private ParallelProcessor<KeywordTask> processor;
         private IContainer components;
         private GridControl gridControl;
         private GridView gridView;
@@ -104,8 +109,8 @@ namespace SEO.UserControls
                 return;
             }
             Url = b.Url;
-            // Binds a new empty list before starting. Processor_Process adds rows to whatever list
-            // is bound at the time it runs.
+            // Binds a new empty list before starting. Processor_Process adds this run's rows to
+            // it.
             bindingSource.DataSource = new List<ShotInfo>();
             // Processor_Started reads txtKeywords.Lines, so full-width characters are turned into
             // half-width before Start.
@@ -126,6 +131,7 @@ namespace SEO.UserControls
             // More than 10 lines gives 3 concurrent lookups, otherwise 1. For example, 11 lines
             // gives 3 and 10 lines gives 1.
             parallelProcessor.ConcurrencyLevel = ((txtKeywords.Lines.Length > 10) ? 3 : 1);
+            processor = parallelProcessor;
             parallelProcessor.Start();
         }
 
@@ -159,16 +165,17 @@ namespace SEO.UserControls
             // The thread combo holds "1" to "10", so index 2 (the default "3") gives 3 concurrent
             // lookups.
             parallelProcessor.ConcurrencyLevel = cmbThreads.SelectedIndex + 1;
+            processor = parallelProcessor;
             parallelProcessor.Start();
         }
 
         /// <summary>
-        /// Runs when the processor stops. If the handle is created, it posts a final column fit, a
-        /// grid refresh and a done tooltip to the UI thread.
+        /// Runs when the processor stops. If the handle is created and no later run has started, it
+        /// posts a final column fit, a grid refresh and a done tooltip to the UI thread.
         /// </summary>
         private void Processor_Stoped(ParallelProcessor<KeywordTask> sender)
         {
-            if (IsHandleCreated)
+            if (IsHandleCreated && sender == processor)
             {
                 gridControl.BeginInvoke((System.Threading.ThreadStart)delegate
                 {
@@ -180,20 +187,23 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Runs once per queued task. It returns at once if no list is bound. Mobile mode calls
-        /// Mbaidu; otherwise it calls NewBaidu. With "show all" on, every returned item becomes a
-        /// row; otherwise only Current does, and a null Current adds no row for that keyword.
+        /// Runs once per queued task. It returns at once if no list is bound or a later run has
+        /// started. Mobile mode calls Mbaidu; otherwise it calls NewBaidu. With "show all" on, every
+        /// returned item becomes a row; otherwise only Current does, and a null Current adds no row
+        /// for that keyword. The rows are collected here and added to the bound list on the UI
+        /// thread, which reads it.
         /// </summary>
         private void Processor_Process(ParallelProcessor<KeywordTask> sender, KeywordTask a)
         {
             MethodInvoker methodInvoker = null;
             try
             {
-                List<ShotInfo> list = bindingSource.DataSource as List<ShotInfo>;
-                if (list == null)
+                List<ShotInfo> shown = bindingSource.DataSource as List<ShotInfo>;
+                if (shown == null || sender != processor)
                 {
                     return;
                 }
+                List<ShotInfo> list = new List<ShotInfo>();
                 if (!chkMobile.Checked)
                 {
                     // Search mode index 0 passes true. Page size index 0 asks for 10 results per
@@ -261,6 +271,11 @@ namespace SEO.UserControls
                     {
                         methodInvoker = delegate
                         {
+                            if (sender != processor)
+                            {
+                                return;
+                            }
+                            shown.AddRange(list);
                             progressBar.PerformStep();
                             bindingSource.ResetBindings(false);
                         };
