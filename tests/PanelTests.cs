@@ -192,6 +192,36 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchWorkersLeaveTheShownRowsToTheWindowThreadAndLoseNone()
+        {
+            UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());
+            Ui.Get<CheckBox>(panel, "chkBatchUrl").Checked = true;
+            Ui.Set(panel, "txtKeywords", string.Join("\r\n", Enumerable.Repeat("北京旅游", 12)));
+            Ui.Set(panel, "txtUrls", string.Join("\r\n", Enumerable.Repeat("www.lvyou-bj.com", 12)));
+            Panel.HideHints();
+            Ui.Click(panel, "BtnBatchSearch_Click");
+            System.Threading.Thread.Sleep(3000);
+            Assert.Empty(Rows(panel));
+            Assert.True(Ui.Pump(() => Ui.Hints().Contains("排查完成"), 60));
+            Assert.Equal(12, Rows(panel).Count);
+            Panel.Close(panel);
+        }
+
+        [Fact]
+        public void ASearchStartedDuringAnotherShowsOnlyItsOwnRows()
+        {
+            UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());
+            Ui.Set(panel, "txtKeywords", string.Join("\r\n", Enumerable.Repeat("北京旅游", 10)));
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
+            Assert.True(Ui.Pump(() => Rows(panel).Count > 0, 20));
+            Ui.Set(panel, "txtKeywords", "酒店预订");
+            Run(() => Panel.Search(panel, "barManager", "www.hotel-jd.com"));
+            Ui.Pump(() => false, 3);
+            Assert.Equal(new[] { "酒店预订 1 http://www.hotel-jd.com/" }, Shown(panel));
+            Panel.Close(panel);
+        }
+
+        [Fact]
         public void ExportWritesTheRowsToTheChosenFile()
         {
             UcKeywordsSort panel = Panel.Show(new UcKeywordsSort());
@@ -237,7 +267,6 @@ namespace Tests
             UcSiteContrast panel = Panel.Show(new UcSiteContrast());
             Ui.Set(panel, "memo_Keyword", "www.hotel-jd.com\r\nwww.nosuch-site.com");
             Panel.Search(panel, "baseBarManager1", "www.lvyou-bj.com");
-            Assert.True(Ui.Pump(() => !Ui.Get<bool>(panel, "state"), 10));
             object shown = Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource;
             Ui.Set(panel, "memo_Keyword", "www.jipiao-go.com");
             Panel.Search(panel, "baseBarManager1", "www.seo-jishu.net");
@@ -248,6 +277,7 @@ namespace Tests
             List<object> rows = ((System.Collections.IEnumerable)shown).Cast<object>().ToList();
             Assert.Equal(new[] { "4", "2", "0" }, Row(rows, "百度网址收录数"));
             Assert.Equal(new[] { Days("2009-03-15"), Days("2012-07-02"), "" }, Row(rows, "域名注册天数"));
+            Assert.Equal(new[] { "3", "1", "0" }, Row(rows, "站内链接数"));
             Assert.Equal(new[] { "1", "3", "0" }, Row(rows, "北京旅游"));
             Assert.Equal(new[] { "0", "1", "0" }, Row(rows, "酒店预订"));
             ProgressBar progress = Ui.Get<ProgressBar>(panel, "progressBar1");
@@ -305,6 +335,16 @@ namespace Tests
             Panel.Search(panel, "barManager", "www.nosuch-site.com");
             Assert.True(Ui.Pump(() => label.Text == "", 20));
             Panel.Close(panel);
+        }
+
+        [Fact]
+        public void ClosingThePanelDuringALookupLeavesTheProgramRunning()
+        {
+            UcWhois panel = Panel.Show(new UcWhois());
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
+            Panel.Close(panel);
+            // The lookup ends meanwhile; an exception escaping its thread would end the test run.
+            Ui.Pump(() => false, 3);
         }
     }
 }

@@ -141,9 +141,9 @@ namespace SEO.UserControls
             BindingSiteInfo.DataSource = lists;
             // The fetching runs off the UI thread because every metric is a separate network
             // lookup per site. All grid and progress bar updates go back through Invoke.
+            state = false;
             Thread th = new Thread(delegate()
             {
-                state = false;
                 try
                 {
                     // Reads back the same list instance that was just bound, so filling its items
@@ -289,12 +289,12 @@ namespace SEO.UserControls
                                     break;
                                 case "站内链接数":
                                     // Shows how many links GetLinks returns for the site with
-                                    // LinkType.外链, not the links themselves.
-                                    rowdata.row1 = urlname0 != "" ? helper.GetLinks(urlname0, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row2 = urlname1 != "" ? helper.GetLinks(urlname1, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row3 = urlname2 != "" ? helper.GetLinks(urlname2, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row4 = urlname3 != "" ? helper.GetLinks(urlname3, LinkType.外链).Count.ToString() : null;
-                                    rowdata.row5 = urlname4 != "" ? helper.GetLinks(urlname4, LinkType.外链).Count.ToString() : null;
+                                    // LinkType.内链, not the links themselves.
+                                    rowdata.row1 = urlname0 != "" ? helper.GetLinks(urlname0, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row2 = urlname1 != "" ? helper.GetLinks(urlname1, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row3 = urlname2 != "" ? helper.GetLinks(urlname2, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row4 = urlname3 != "" ? helper.GetLinks(urlname3, LinkType.内链).Count.ToString() : null;
+                                    rowdata.row5 = urlname4 != "" ? helper.GetLinks(urlname4, LinkType.内链).Count.ToString() : null;
                                     break;
                                 case "域名注册天数":
                                     rowdata.row1 = urlname0 != "" ? BLL.Whois.GetShotWhois(urlname0) : null;
@@ -394,8 +394,16 @@ namespace SEO.UserControls
                                 rowdata.row4 = list_urlName.Count > 3 ? baidu.GetRankByHtml(html, list_urlName["column4"]).ToString() : null;
                                 rowdata.row5 = list_urlName.Count > 4 ? baidu.GetRankByHtml(html, list_urlName["column5"]).ToString() : null;
                                 // Keyword rows are appended after the fixed rows, so the first one
-                                // has row handle 17 in the grid.
-                                list1.Add(rowdata);
+                                // has row handle 17 in the grid. The grid reads the list on the UI
+                                // thread, so the row is added there.
+                                if (this.InvokeRequired)
+                                {
+                                    this.Invoke(new ThreadStart(delegate { list1.Add(rowdata); }));
+                                }
+                                else
+                                {
+                                    list1.Add(rowdata);
+                                }
                             }
                             catch (Exception ex)
                             {
