@@ -62,16 +62,17 @@ namespace Tests
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
             string user = doc.SelectSingleNode("Config/UserName").InnerText;
-            string password = doc.SelectSingleNode("Config/UserPassword").InnerText;
+            string password = ClientConfig.Instance.UserInfo.Password;
             bool autoLogin = bool.Parse(doc.SelectSingleNode("Config/AutoLogin").InnerText);
             Assert.Equal(user, ClientConfig.Instance.UserInfo.Username);
             Assert.Equal(autoLogin, ClientConfig.Instance.AutoLogin);
             try
             {
-                ClientConfig.Instance.WriteConfig("tester", "pw1");
+                ClientConfig.Instance.WriteConfig("tester", "pw-1");
                 ClientConfig.Instance.AutoLogin = !autoLogin;
                 Assert.Equal("tester", ClientConfig.Instance.ReadConfig().UserInfo.Username);
-                Assert.Equal("pw1", ClientConfig.Instance.UserInfo.Password);
+                Assert.Equal("pw-1", ClientConfig.Instance.UserInfo.Password);
+                Assert.DoesNotContain("pw-1", File.ReadAllText(path));
                 Assert.Equal(!autoLogin, ClientConfig.Instance.AutoLogin);
                 doc.Load(path);
                 Assert.Equal("tester", doc.SelectSingleNode("Config/UserName").InnerText);
@@ -88,9 +89,11 @@ namespace Tests
         public void SavedAccountsAreAddedAndRemovedThroughConfigXml()
         {
             string path = Path.Combine(Application.StartupPath, "Config.xml");
-            XmlConfig.Instance().AddUser("saved-user", "pw2");
+            XmlConfig.Instance().AddUser("saved-user", "pw-2");
             Assert.Contains("saved-user", File.ReadAllText(path));
-            Assert.Equal("pw2", XmlConfig.Instance().Config.Users.Find(u => u.UserName == "saved-user").PassWord);
+            Assert.DoesNotContain("pw-2", File.ReadAllText(path));
+            Assert.Equal("pw-2", XmlConfig.Instance().Config.Users.Find(u => u.UserName == "saved-user").PassWord);
+            Assert.Equal("pw-2", Common.DbXml.DeserializeXml<AppConfig>(File.ReadAllText(path)).Users.Find(u => u.UserName == "saved-user").PassWord);
 
             XmlConfig.Instance().RemoveUser("saved-user");
             Assert.DoesNotContain("saved-user", File.ReadAllText(path));

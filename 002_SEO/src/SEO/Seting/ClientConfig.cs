@@ -329,7 +329,7 @@ namespace SEO.Seting
                 XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
                 if (node2 != null)
                 {
-                    user.Password = node2.InnerText;
+                    user.Password = XmlConfig.Unprotect(node2.InnerText);
                 }
 
                 XmlNode node3 = doc.SelectSingleNode("Config/SiteID");
@@ -388,7 +388,7 @@ namespace SEO.Seting
             XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
             if (node2 != null)
             {
-                node2.InnerText = password;
+                node2.InnerText = XmlConfig.Protect(password);
             }
             doc.Save(ConfigPath);
             this.ConfigString = FileBase.GetFileString(ConfigPath);

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Serialization;
 using Common;
 using Newtonsoft.Json;
 
@@ -135,6 +138,30 @@ namespace SEO.Seting
         }
 
         /// <summary>
+        /// 加密要保存的密码（当前Windows用户的DPAPI），空值原样返回
+        /// </summary>
+        public static string Protect(string password)
+        {
+            if (string.IsNullOrEmpty(password)) return password;
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// 解密保存的密码；无法解密的（旧版保存的明文）原样返回
+        /// </summary>
+        public static string Unprotect(string saved)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return saved;
+            }
+        }
+
+        /// <summary>
         /// 保存配置
         /// </summary>
         public void SaveConfig()
@@ -241,7 +268,17 @@ namespace SEO.Seting
         public class User
         {
             public string UserName { get; set; }
+            [XmlIgnore]
             public string PassWord { get; set; }
+            /// <summary>
+            /// 文件中的密码（加密保存）
+            /// </summary>
+            [XmlElement("PassWord")]
+            public string SavedPassWord
+            {
+                get { return XmlConfig.Protect(this.PassWord); }
+                set { this.PassWord = XmlConfig.Unprotect(value); }
+            }
         }
     }
 }
