@@ -209,15 +209,16 @@ namespace SEO.Seting
             try
             {
                 var ruleFile = Application.StartupPath + "\\Rule.xml";
+                bool expired = false;
                 if (File.Exists(ruleFile))
                 {
                     var fileInfo = new System.IO.FileInfo(ruleFile);
                     if ((DateTime.Now - fileInfo.LastWriteTime).Days > 7)
                     {
-                        File.Delete(ruleFile);
+                        expired = true; // 下载成功后再覆盖，失败时保留旧规则
                     }
                 }
-                if (!File.Exists(ruleFile))
+                if (expired || !File.Exists(ruleFile))
                 {
                     // 下载规则文件
                     HttpClient client = new HttpClient("https://rules.example/SeoRule.xml");
@@ -240,7 +241,7 @@ namespace SEO.Seting
             {
                 var document = new XmlDocument();
                 document.Load(Application.StartupPath + "\\Rule.xml");
-                var xList = document.FirstChild.ChildNodes;
+                var xList = document.DocumentElement.ChildNodes;
                 foreach (XmlNode xmlNode in xList)
                 {
                     if (key.Contains(xmlNode.InnerText) || xmlNode.InnerText.Contains(key))
@@ -250,7 +251,12 @@ namespace SEO.Seting
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                // 规则文件缺失或无法读取时无法判定，按风险词处理
+                Logs.Error("检查规则词时发生错误：", ex);
+                isRiskKeyword = true;
+            }
             return isRiskKeyword;
         }
         #endregion
