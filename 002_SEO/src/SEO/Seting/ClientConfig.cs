@@ -82,6 +82,7 @@ namespace SEO.Seting
             if (Regkey != null)
             {
                 object oo = Regkey.GetValue("Version");
+                Regkey.Close();
                 if (oo == null)
                     return null;
                 else

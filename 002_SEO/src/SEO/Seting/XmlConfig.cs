@@ -50,6 +50,7 @@ namespace SEO.Seting
             catch (Exception ex)
             {
                 Logs.Error("初始化XmlConfig设置发生错误：", ex);
+                this.Config = new AppConfig { Users = new List<AppConfig.User>() };
             }
         }
 
@@ -174,7 +175,7 @@ namespace SEO.Seting
                     List<AppConfig.User> users = new List<AppConfig.User>();
                     foreach (var user in this.Config.Users)
                     {
-                        if (!users.Contains(user))
+                        if (!users.Exists(m => m.UserName == user.UserName))
                         {
                             users.Add(user);
                         }
