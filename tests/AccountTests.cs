@@ -58,6 +58,43 @@ namespace Tests
         }
 
         [Fact]
+        public void RegistrationStopsAtAnEmptyFieldAndAtAFailedRequestWithTheWindowLeftOpen()
+        {
+            Login login = ShowLogin();
+            var reg = new Reg(ClientConfig.Instance.BaseConfig) { Owner = login };
+            reg.Show();
+            string name = "e" + Guid.NewGuid().ToString("N").Substring(0, 8), phone = "13700003333";
+            foreach (string field in new[] { "usernameEdit", "nameEdit", "qqEdit", "passwordEdit", "confirmPasswordEdit" }) Ui.Set(reg, field, name);
+            Ui.Set(reg, "emailEdit", name + "@mail.example");
+            Ui.Set(reg, "phoneEdit", phone);
+            Ui.Click(reg, "sendCodeButton_Click");
+            Ui.Set(reg, "codeEdit", standIn.Code(phone));
+            Ui.Click(reg, "verifyCodeButton_Click");
+
+            Ui.Set(reg, "qqEdit", "");
+            Ui.Said.Clear();
+            Ui.Click(reg, "button1_Click");
+            Assert.False(Ui.Pump(() => Ui.Said.Count > 0, 3));
+            Assert.False(new SEO.Dal.User().Login(name, name, Guid.Empty).Islogin);
+
+            Ui.Set(reg, "qqEdit", name);
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Ui.Click(reg, "button1_Click");
+                Assert.True(Ui.Pump(() => Ui.Said.Contains("连接远程服务器超时，请检测您的网络！")));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.False(Ui.Pump(() => !reg.Visible || Ui.Said.Count > 1, 3));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Owner == reg && f.Visible);
+            reg.Dispose();
+        }
+
+        [Fact]
         public void DuplicateUserNameIsRefusedWithTheServersText()
         {
             Model.Client.UserInfo user = standIn.NewUser();

@@ -76,6 +76,7 @@ namespace SEO
             if (!this.validationProvider.Validate())
             {
                 BaseClientControl.ShowToolTip(this.submitButton, "请检测您是否填写完成！", 5000, "");
+                return;
             }
             if (passwordEdit.Text.Trim().Trim() != confirmPasswordEdit.Text.Trim())
             {
@@ -149,10 +150,12 @@ namespace SEO
             }
             catch (Exception ex)
             {
+                loading.HideLoading(this);
                 if (!BaseClientControl.NetWorkErrorMessage("网络异常或系统繁忙，请稍后再试！", ex))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("连接远程服务器超时，请检测您的网络！", "提醒");
                 } 
+                return;
             }
 
             #region 登录
@@ -293,7 +296,7 @@ namespace SEO
                 {
                     if (result != null)
                     {
-                        XtraMessageBox.Show(result.Data.Msg);
+                        XtraMessageBox.Show(result.Data != null ? result.Data.Msg : result.Msg);
                     }
 
                     BaseClientControl.ShowToolTip(this.codeEdit, "验证失败，请联系微信10000000", 5000, "");
