@@ -114,6 +114,7 @@ namespace Tests
                 Ui.Said.Clear();
                 login.UserLogin("nobody", "x");
                 Assert.True(Ui.Pump(() => Ui.Said.Contains("连接服务器失败，请检查网络后重试！")));
+                Assert.Equal(new[] { "连接服务器失败，请检查网络后重试！" }, Ui.Said);
             }
             finally
             {

@@ -212,7 +212,7 @@ namespace SEO
             catch (Exception exception)
             {
                 loading.HideLoading(this);
-                XtraMessageBox.Show(exception.Message, Resources.error);
+                // 不在后台线程弹框：结果为空，worker_RunWorkerCompleted 在界面线程提示连接失败
                 OprBugs.Error(Resources.clicent, exception, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[0]);
             }
         }
