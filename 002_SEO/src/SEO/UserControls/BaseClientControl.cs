@@ -27,6 +27,9 @@ namespace SEO.UserControls
 
 		private System.Timers.Timer aTimersTimer;
 
+		/// <summary>The controller of the last hint ShowToolTip showed, which ShowToolTip(null, null) hides.</summary>
+		private static ToolTipController lastToolTip;
+
 		public delegate void AlertClickEventHandler(object sender, AlertClickEventArgs e);
 
 		public static event AlertClickEventHandler OnAlertClick;
@@ -249,9 +252,13 @@ namespace SEO.UserControls
 			};
 			if (control == null && showToolTip == null)
 			{
-				tool.HideHint();
+				if (lastToolTip != null)
+				{
+					lastToolTip.HideHint();
+				}
 				return;
 			}
+			lastToolTip = tool;
 			if (control == null)
 			{
 				tool.ShowHint(e);
@@ -436,7 +443,7 @@ namespace SEO.UserControls
 										{
 											base.BeginInvoke(new System.Threading.ThreadStart(delegate
 											{
-												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", version, xmlNode.Attributes["exeVersion"].Value), 10);
+												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["exeVersion"].Value, xmlNode.Attributes["exeVersion"].Value), 10);
 											}));
 											break;
 										}
