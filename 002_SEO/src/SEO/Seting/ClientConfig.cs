@@ -82,6 +82,7 @@ namespace SEO.Seting
             if (Regkey != null)
             {
                 object oo = Regkey.GetValue("Version");
+                Regkey.Close();
                 if (oo == null)
                     return null;
                 else
@@ -329,7 +330,7 @@ namespace SEO.Seting
                 XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
                 if (node2 != null)
                 {
-                    user.Password = node2.InnerText;
+                    user.Password = XmlConfig.Unprotect(node2.InnerText);
                 }
 
                 XmlNode node3 = doc.SelectSingleNode("Config/SiteID");
@@ -388,7 +389,7 @@ namespace SEO.Seting
             XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
             if (node2 != null)
             {
-                node2.InnerText = password;
+                node2.InnerText = XmlConfig.Protect(password);
             }
             doc.Save(ConfigPath);
             this.ConfigString = FileBase.GetFileString(ConfigPath);

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Serialization;
 using Common;
 using Newtonsoft.Json;
 
@@ -47,6 +50,7 @@ namespace SEO.Seting
             catch (Exception ex)
             {
                 Logs.Error("初始化XmlConfig设置发生错误：", ex);
+                this.Config = new AppConfig { Users = new List<AppConfig.User>() };
             }
         }
 
@@ -135,6 +139,30 @@ namespace SEO.Seting
         }
 
         /// <summary>
+        /// 加密要保存的密码（当前Windows用户的DPAPI），空值原样返回
+        /// </summary>
+        public static string Protect(string password)
+        {
+            if (string.IsNullOrEmpty(password)) return password;
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// 解密保存的密码；无法解密的（旧版保存的明文）原样返回
+        /// </summary>
+        public static string Unprotect(string saved)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return saved;
+            }
+        }
+
+        /// <summary>
         /// 保存配置
         /// </summary>
         public void SaveConfig()
@@ -147,7 +175,7 @@ namespace SEO.Seting
                     List<AppConfig.User> users = new List<AppConfig.User>();
                     foreach (var user in this.Config.Users)
                     {
-                        if (!users.Contains(user))
+                        if (!users.Exists(m => m.UserName == user.UserName))
                         {
                             users.Add(user);
                         }
@@ -182,15 +210,16 @@ namespace SEO.Seting
             try
             {
                 var ruleFile = Application.StartupPath + "\\Rule.xml";
+                bool expired = false;
                 if (File.Exists(ruleFile))
                 {
                     var fileInfo = new System.IO.FileInfo(ruleFile);
                     if ((DateTime.Now - fileInfo.LastWriteTime).Days > 7)
                     {
-                        File.Delete(ruleFile);
+                        expired = true; // 下载成功后再覆盖，失败时保留旧规则
                     }
                 }
-                if (!File.Exists(ruleFile))
+                if (expired || !File.Exists(ruleFile))
                 {
                     // 下载规则文件
                     HttpClient client = new HttpClient("https://rules.example/SeoRule.xml");
@@ -213,7 +242,7 @@ namespace SEO.Seting
             {
                 var document = new XmlDocument();
                 document.Load(Application.StartupPath + "\\Rule.xml");
-                var xList = document.FirstChild.ChildNodes;
+                var xList = document.DocumentElement.ChildNodes;
                 foreach (XmlNode xmlNode in xList)
                 {
                     if (key.Contains(xmlNode.InnerText) || xmlNode.InnerText.Contains(key))
@@ -223,7 +252,12 @@ namespace SEO.Seting
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                // 规则文件缺失或无法读取时无法判定，按风险词处理
+                Logs.Error("检查规则词时发生错误：", ex);
+                isRiskKeyword = true;
+            }
             return isRiskKeyword;
         }
         #endregion
@@ -241,7 +275,17 @@ namespace SEO.Seting
         public class User
         {
             public string UserName { get; set; }
+            [XmlIgnore]
             public string PassWord { get; set; }
+            /// <summary>
+            /// 文件中的密码（加密保存）
+            /// </summary>
+            [XmlElement("PassWord")]
+            public string SavedPassWord
+            {
+                get { return XmlConfig.Protect(this.PassWord); }
+                set { this.PassWord = XmlConfig.Unprotect(value); }
+            }
         }
     }
 }
