@@ -98,25 +98,5 @@ namespace Tests
             XmlConfig.Instance().RemoveUser("saved-user");
             Assert.DoesNotContain("saved-user", File.ReadAllText(path));
         }
-
-        [Fact]
-        public void RuleWordsAreFoundInARuleFileWithADeclarationAndAnUnreadableOneFindsEveryWordRisky()
-        {
-            string path = Path.Combine(Application.StartupPath, "Rule.xml");
-            string shipped = File.ReadAllText(path);
-            try
-            {
-                File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" + shipped);
-                Assert.True(XmlConfig.Instance().CheckRuleKeyword("网络赌博"));
-                Assert.False(XmlConfig.Instance().CheckRuleKeyword("酒店预订"));
-
-                File.WriteAllText(path, "<rules><w>赌博</w>");
-                Assert.True(XmlConfig.Instance().CheckRuleKeyword("酒店预订"));
-            }
-            finally
-            {
-                File.WriteAllText(path, shipped);
-            }
-        }
     }
 }

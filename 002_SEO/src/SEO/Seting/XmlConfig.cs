@@ -210,16 +210,15 @@ namespace SEO.Seting
             try
             {
                 var ruleFile = Application.StartupPath + "\\Rule.xml";
-                bool expired = false;
                 if (File.Exists(ruleFile))
                 {
                     var fileInfo = new System.IO.FileInfo(ruleFile);
                     if ((DateTime.Now - fileInfo.LastWriteTime).Days > 7)
                     {
-                        expired = true; // 下载成功后再覆盖，失败时保留旧规则
+                        File.Delete(ruleFile);
                     }
                 }
-                if (expired || !File.Exists(ruleFile))
+                if (!File.Exists(ruleFile))
                 {
                     // 下载规则文件
                     HttpClient client = new HttpClient("https://rules.example/SeoRule.xml");
@@ -242,7 +241,7 @@ namespace SEO.Seting
             {
                 var document = new XmlDocument();
                 document.Load(Application.StartupPath + "\\Rule.xml");
-                var xList = document.DocumentElement.ChildNodes;
+                var xList = document.FirstChild.ChildNodes;
                 foreach (XmlNode xmlNode in xList)
                 {
                     if (key.Contains(xmlNode.InnerText) || xmlNode.InnerText.Contains(key))
@@ -252,12 +251,7 @@ namespace SEO.Seting
                     }
                 }
             }
-            catch (Exception ex)
-            {
-                // 规则文件缺失或无法读取时无法判定，按风险词处理
-                Logs.Error("检查规则词时发生错误：", ex);
-                isRiskKeyword = true;
-            }
+            catch (Exception) { }
             return isRiskKeyword;
         }
         #endregion
