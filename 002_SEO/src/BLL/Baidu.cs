@@ -223,9 +223,9 @@ namespace BLL
             HtmlDocument document = new HtmlDocument();
             document.LoadHtml(html);
             // Only the first result block is used. Its mu attribute supplies the address of a page
-            // whose snapshot-time span holds the date.
+            // whose snapshot-time span holds the date; a block without mu leaves MinValue.
             HtmlNode node = document.DocumentNode.SelectSingleNode("//div[@class='result c-container ']");
-            if (node != null)
+            if (node != null && node.Attributes["mu"] != null)
             {
                 string href = node.Attributes["mu"].Value;
                 HttpClient client = new HttpClient(href);
