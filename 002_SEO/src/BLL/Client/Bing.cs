@@ -20,9 +20,7 @@ namespace BLL.Client
         /// <returns></returns>
         public KeywordRankInfo GetRanking(string html, string url, Common.KeywordType KeyType = Common.KeywordType.普通关键词, string PageTitle = "")
         {
-            // keyType and PageTitle are ignored; a plain keyword type and an empty title are
-            // always passed.
-            return BLL.UrlHelper.GetRanking(html, url, "cite", this.regexPattern, Common.Engine.bing, Common.KeywordType.普通关键词, "");
+            return BLL.UrlHelper.GetRanking(html, url, "cite", this.regexPattern, Common.Engine.bing, KeyType, PageTitle);
         }
     }
 }
