@@ -126,18 +126,18 @@ namespace BLL.Client
                 Common.Logs.Error("702行在百度搜索引擎 - " + baiduFormart, new Exception(htmlString));
                 keywordRank.Rank = -1;
             }
-            // One more page is fetched, from GetRanking's NextPageUrl on the base URL or else at
-            // offset 50. Its result replaces the first, with Competitor and E summed and the first
-            // page's SiteList appended, so 10 and 8 competitors give 18.
+            // One more page is fetched, from GetRanking's NextPageUrl on the base URL's host or else
+            // 50 results after pn. Its result replaces the first, with Competitor and E summed and
+            // the first page's SiteList appended, so 10 and 8 competitors give 18.
             if (keywordRank.Rank == 0 && url != "www.baidu.com")
             {
                 if (keywordRank.NextPageUrl != null)
                 {
-                    httpClient.Url = baiduUrl + keywordRank.NextPageUrl;
+                    httpClient.Url = new Uri(new Uri(baiduUrl), keywordRank.NextPageUrl).AbsoluteUri;
                 }
                 else
                 {
-                    httpClient.Url = string.Format(baiduStr, searchKeyword, 50);
+                    httpClient.Url = string.Format(baiduStr, searchKeyword, pn + 50);
                 }
                 htmlString = httpClient.GetString();
                 KeywordRankInfo nextInfo = keywordRank;
@@ -160,7 +160,7 @@ namespace BLL.Client
         {
             // MinValue is returned when no snapshot span or no valid date is found.
             DateTime dtVal = DateTime.MinValue;
-            string requestUrl = string.Format("{0}&serp=1&ie=utf8&rsp=0&f=8&usm=3&rqlang=cn&oq={1}&wd=site:{1}&tn=demouser&ct=2097152&ssl_sample=open&isid=3B07C586927568C2&ie=utf8&rqid=e68bbbab000dcc99", BLL.Baidu.GetBaiduUrl(true), url);
+            string requestUrl = string.Format(BLL.Baidu.GetBaiduUrl(true) + "&serp=1&ie=utf8&rsp=0&f=8&usm=3&rqlang=cn&oq={2}&wd={0}&tn=demouser&ct=2097152&ssl_sample=open&isid=3B07C586927568C2&ie=utf8&rqid=e68bbbab000dcc99", "site:" + url, 0, url);
 
             HttpClient http = new HttpClient(requestUrl);
             HtmlDocument doc = new HtmlDocument();
@@ -240,7 +240,7 @@ namespace BLL.Client
                         string href = hn.Attributes["href"].Value;
                         if (RequestPlus.IsUrl(href))
                         {
-                            if (!href.Contains("www.baidu.com"))
+                            if (!href.Contains("www.baidu.com") && !href.Contains("://"))
                                 href = "http://www.baidu.com" + href;
                             // With redirects off, the Location header gives the landing address.
                             // If no headers come back, the request is repeated following redirects
