@@ -4,8 +4,8 @@
  * sites themselves, computed from the corpus in the markup each reader of the program parses.
  * Queries are read leniently, as the program sends them: fields are split at '&' and '?' (a Baidu
  * path that begins "/&" holds them too), values are UTF-8 or else GBK, and unfilled "{0}" values
- * or values that begin with '/' are skipped. ie=gb2312|gbk answers in GBK. The lookup sites and
- * the BLL web API are in Lookups.cs.
+ * or values that begin with '/' are skipped; a Baidu query that begins with a path (s?/s?wd=…) is
+ * no search. ie=gb2312|gbk answers in GBK. The lookup sites and the BLL web API are in Lookups.cs.
  */
 using System;
 using System.Collections.Generic;
@@ -136,7 +136,7 @@ namespace Server
                 home.Headers.Add("Set-Cookie: H_PS_PSSID=1a2b_3c4d; path=/; domain=.baidu.com");
                 return home;
             }
-            if (request.Path != "/s" && request.Path != "/baidu" && !request.Path.StartsWith("/&")) return null;
+            if (request.Path != "/s" && request.Path != "/baidu" && !request.Path.StartsWith("/&") || request.Query.StartsWith("/")) return null;
 
             var fields = Fields(request);
             string q = Field(fields, "wd", "word");

@@ -107,9 +107,9 @@ namespace BLL
                         // passes do nothing.
                         if (search != null)
                         {
-                            // The next-page query string is put after "s?", and the session value
-                            // built above is sent as rsv_sid.
-                            item.Url = string.Format(baiduUrl + "s?{0}&ie=utf-8&tn=sitehao123&rtt=1&bsst=1&cl=3&f=8&tn=sitehao123&bsst=1&rsv_stl=ti_ink_val&rsv_sug3=3&rsv_sug1=3&rsv_sug7=100&bs=sitehao123&rsv_bp=0&rsv_sid={1}", search, cookieValue);
+                            // The next-page link's query string is put after "s?", and the session
+                            // value built above is sent as rsv_sid.
+                            item.Url = string.Format(baiduUrl + "s?{0}&ie=utf-8&tn=sitehao123&rtt=1&bsst=1&cl=3&f=8&tn=sitehao123&bsst=1&rsv_stl=ti_ink_val&rsv_sug3=3&rsv_sug1=3&rsv_sug7=100&bs=sitehao123&rsv_bp=0&rsv_sid={1}", search.Substring(search.IndexOf('?') + 1), cookieValue);
                             // The referer points at the page the next link came from.
                             item.Referer = baiduUrl + search;
                             r = helper.GetHtml(item, false);
