@@ -46,6 +46,15 @@ namespace Tests
         }
 
         [Fact]
+        public void J01_NewBaiduFollowsTheNextPageLink()
+        {
+            // two results a page: the hotel's page, third, is on the second page
+            BaiduResult result = new NewBaidu().GetRank("北京旅游", Hotel, "", false, 2);
+            Assert.Equal(3, result.Current.Rank);
+            Assert.Equal(2, result.ItemList.Count);
+        }
+
+        [Fact]
         public void J02_ClientBaiduRankInfoFollowsTheFuzzyLinkAndFailsForASiteNotOnThePage()
         {
             KeywordRankInfo info = new ClientBaidu().GetRankInfo("北京旅游", Hotel);
@@ -71,6 +80,12 @@ namespace Tests
             Assert.Equal(new DateTime(2024, 5, 1), new ClientBaidu().GetSiteShotTime(Lvyou));
             Assert.Equal(DateTime.MinValue, new BLL.Baidu().GetSiteShotTime(Absent));
             Assert.Equal(DateTime.MinValue, new ClientBaidu().GetSiteShotTime(Absent));
+        }
+
+        [Fact]
+        public void J04_NoSnapshotDateForAResultWithoutItsAddress()
+        {
+            Assert.Equal(DateTime.MinValue, new BLL.Baidu().GetPageShotTimeNew("<div class=\"result c-container \" id=\"1\"><h3><a>北京旅游</a></h3></div>"));
         }
 
         [Fact]
@@ -114,6 +129,14 @@ namespace Tests
             Assert.Equal(3, new BLL.Client.Sogou().GetRanking(page, Hotel).Rank);
             Assert.Empty(new Bing().GetAllRanking("北京旅游", Absent));
             Assert.Equal(0, new Google().GetRank("酒店预订", Absent));
+        }
+
+        [Fact]
+        public void J08_ClientBingRanksAnIndependentKeywordByItsPageTitle()
+        {
+            string page = new HttpClient("http://cn.bing.com/search?q=酒店预订").GetString();
+            Assert.Equal(1, new BLL.Client.Bing().GetRanking(page, Hotel).Rank);
+            Assert.Equal(2, new BLL.Client.Bing().GetRanking(page, Hotel, KeywordType.独立关键词, "北京酒店预订").Rank);
         }
 
         [Fact]
