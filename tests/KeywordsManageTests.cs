@@ -220,7 +220,7 @@ namespace Tests
             ClickCell(panel, "酒店预订", "选择");
             ClientConfig.Instance.BaseConfig.UserInfo.Score = 1;
             Assert.True(Press(panel, "btnOptimize", () => Ui.Said.Count == 2));
-            Assert.Equal(new[] { "当前选中：2 次需要消耗 1 积分 ，优化 关键词 2 个 ，1天\r\n确定提交吗？", "您的账户余额可能不足，是否立即刷新账户查看余额" }, Ui.Said);
+            Assert.Equal(new[] { "当前选中：2 次需要消耗 2 积分 ，优化 关键词 2 个 ，1天\r\n确定提交吗？", "您的账户余额可能不足，是否立即刷新账户查看余额" }, Ui.Said);
             Assert.Equal(0, ClientConfig.Instance.BaseConfig.UserInfo.Score);
             Assert.Equal(KeywordsType.停止优化, Stored("北京旅游").Status);
         }
@@ -261,6 +261,53 @@ namespace Tests
             Assert.True(Press(panel, "btnDelete", () => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.已经删除));
             Assert.Equal(new[] { "确定删除选中的关键词吗？" }, Ui.Said);
             Assert.Equal(KeywordsType.已经删除, Stored("北京旅游").Status);
+        }
+
+        [Fact]
+        public void AStopIsQuotedAndChargedAtNothingAndItsWaitWindowClosesWithTheReply()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
+            Stored("北京旅游").Status = Stored("酒店预订").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.正在优化)));
+            ClientConfig.Instance.BaseConfig.UserInfo.Score = 100;
+            ClickCell(panel, "北京旅游", "选择");
+            ClickCell(panel, "酒店预订", "选择");
+            Ui.Get<TextEdit>(panel, "txtAdd").Text = "3";
+            Choose(panel, "cmbDays", "7");
+            List<Form> alerts = Alerts();
+            Assert.True(Press(panel, "btnStop", () => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.停止优化)));
+            Assert.Equal(new[] { "当前选中：0 次需要消耗 0 积分 ，停止 关键词 2 个 ，7天\r\n确定提交吗？" }, Ui.Said);
+            Assert.Equal(100, ClientConfig.Instance.BaseConfig.UserInfo.Score);
+            Assert.False(Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label), "the wait window is closed");
+            Assert.True(Ui.Pump(() => Alerts().Except(alerts).Any()), "the account and its sites are read again");
+        }
+
+        [Fact]
+        public void AStopOrDeleteThatCannotReachTheServerSaysSoAndClosesItsWaitWindow()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
+            Stored("北京旅游").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.正在优化));
+            ClickCell(panel, "北京旅游", "选择");
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Assert.True(Press(panel, "btnStop", () => Ui.Said.Count == 2));
+                Assert.Equal("很抱歉，出现了未知错误，请重试操作．．．", Ui.Said[1]);
+                ClickCell(panel, "北京旅游", "选择");
+                ClickCell(panel, "酒店预订", "选择");
+                Assert.True(Press(panel, "btnDelete", () => Ui.Said.Count == 2));
+                Assert.Equal(new[] { "确定删除选中的关键词吗？", "很抱歉，出现了未知错误，请重试操作．．．" }, Ui.Said);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.True(Ui.Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label)), "the wait window is closed");
+            Assert.Equal(new[] { KeywordsType.正在优化, KeywordsType.停止优化 }, new[] { Stored("北京旅游").Status, Stored("酒店预订").Status });
         }
 
         [Fact]

@@ -568,7 +568,7 @@ namespace SEO.UserControls {
                 if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("{0}需要消耗 {2} 积分 ，{1} 关键词 {4} 个 ，{3}天\r\n确定提交吗？", new object[]{
                     lblSelectedScore.Text,
                     action,
-                    txtAdd.Text,
+                    action == UpdateKeywordsAction.停止 ? 0 : GridColumnSummaryChanged(),
                     num,
                     li.Count
                     }), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) {
@@ -638,9 +638,11 @@ namespace SEO.UserControls {
         void AfterUpdateKeywords() {
             // Pauses with UIPlus.Delay(3000) before the deduction and the reload.
             UIPlus.Delay(3000);
-            // Deducts the cost of the current selection from the local score. This runs before the
-            // reload, while the rows sent are still selected in the source.
-            BaseConfig.UserInfo.Score = (BaseConfig.UserInfo.Score - GridColumnSummaryChanged());
+            // Deducts the cost of the current selection from the local score, except after a stop,
+            // which costs nothing. This runs before the reload, while the rows sent are still
+            // selected in the source; the cost is read on the UI thread.
+            if (_task.Action != UpdateKeywordsAction.停止)
+                BaseConfig.UserInfo.Score = (BaseConfig.UserInfo.Score - (int)base.Invoke(new Func<int>(GridColumnSummaryChanged)));
             // Reloads with the remembered URL and engine, then calls ReLogin(false).
             SearchKeyword(_url, _engineer);
             ReLogin(false);
@@ -671,6 +673,7 @@ namespace SEO.UserControls {
                     }
                 try {
                     DataType.Send_UpdateKeywords.Get getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, a.Action, a.AddDays, a.Days);
+                    loading.HideLoading(this.FindForm());
                     // A null reply shows a failure message and skips the point deduction and the
                     // reload.
                     if (getModel == null) {
@@ -684,10 +687,10 @@ namespace SEO.UserControls {
                     AfterUpdateKeywords();
                 } catch (Exception ex) {
                     loading.HideLoading(this.FindForm());
-                    // Network errors end after their message; any other exception is rethrown on
-                    // this worker thread.
+                    // Network errors end after their message; any other exception shows a generic
+                    // retry prompt.
                     if (NetWorkErrorMessage("操作报错", ex)) return;
-                    throw ex;
+                    DevExpress.XtraEditors.XtraMessageBox.Show("很抱歉，出现了未知错误，请重试操作．．．", "提示", MessageBoxButtons.OK);
                 }
             } else {
                 loading.SetText(string.Format("正在{0}关键词，请稍后...", a.Action));
@@ -905,14 +908,23 @@ namespace SEO.UserControls {
 
         /// <summary>
         /// Sends the delete with zero added amount and zero days, shows any server error, hides the
-        /// loading form and reloads; no points are deducted.
+        /// loading form and reloads; no points are deducted. A failed request hides the loading
+        /// form and shows its message, as the stop order does.
         /// </summary>
         void DeleteKeywords(List<UpdateKeywordModel> list, UpdateKeywordsAction a) {
             Loading loading = new Loading();
             loading.SetText("正在" + a);
             loading.ShowLoading(this.FindForm());
             Keywords keywords = new Keywords();
-            DataType.Send_UpdateKeywords.Get getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, a, 0, 0);
+            DataType.Send_UpdateKeywords.Get getModel;
+            try {
+                getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, a, 0, 0);
+            } catch (Exception ex) {
+                loading.HideLoading(this.FindForm());
+                if (NetWorkErrorMessage("操作报错", ex)) return;
+                DevExpress.XtraEditors.XtraMessageBox.Show("很抱歉，出现了未知错误，请重试操作．．．", "提示", MessageBoxButtons.OK);
+                return;
+            }
             // A null reply is passed over without a message, and the reload still runs.
             if (getModel != null && getModel.IsError) {
                 DevExpress.XtraEditors.XtraMessageBox.Show(getModel.Error);
