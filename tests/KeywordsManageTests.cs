@@ -182,6 +182,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOutsideLoadWithAnotherEngineFillsTheListOnceThoughItAlsoChangesTheEngineCombo()
+        {
+            // rows of many pages, so that a load spends a while on the page list
+            string[] keywords = Enumerable.Range(1, 400).Select(i => "酒店" + i).ToArray();
+            UcKeywordsManage panel = Loaded(keywords.Select(k => k + "|0|http://" + Site + "/" + k + "/").ToArray());
+            for (int i = 0; i < 4; i++)
+            {
+                Choose(panel, "cmbSearchEngine", "奇虎360");
+                Assert.True(Ui.Pump(() => Rows(panel).Count == 0));
+                // the replies are held back a moment, so that both loads (the combo's and the call's) get theirs together
+                var held = new ManualResetEvent(false);
+                new Thread(() => { lock (Server.Store.Lock) { held.Set(); Thread.Sleep(500); } }).Start();
+                held.WaitOne();
+                Ui.Said.Clear();
+                panel.SelectedLoadingKeywords("百度", Site);
+                Ui.Pump(() => false, 3);
+                Assert.Equal(keywords, Rows(panel).Select(r => r.Keyword));
+                Assert.Empty(Ui.Said);
+            }
+        }
+
+        [Fact]
         public void UrlRankingRangeAndFindBoxNarrowTheLoadedRows()
         {
             UcKeywordsManage panel = Loaded("北京旅游|3", "酒店预订|15|http://www.hotel-jd.com/beijing/", "不存在的词|0");

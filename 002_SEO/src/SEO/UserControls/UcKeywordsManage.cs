@@ -122,8 +122,9 @@ namespace SEO.UserControls {
                 return;
             }
             // The server call runs on its own thread so the UI stays responsive; LoadKeywords
-            // marshals the grid refresh back itself.
-            Thread thSearch = new Thread(() => LoadKeywords(url, searchEngineer));
+            // marshals the grid refresh back itself. Loads take turns on the shared list, so two
+            // that overlap do not clear and fill it at once.
+            Thread thSearch = new Thread(() => { lock (_keywords) LoadKeywords(url, searchEngineer); });
             thSearch.Start();
         }
         #endregion
