@@ -373,6 +373,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DisposingThePanelReleasesItsHintControllerAndBindingSource()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游");
+            var released = new List<string>();
+            foreach (string part in new[] { "toolTipController", "bindingSource" })
+                Ui.Get<System.ComponentModel.Component>(panel, part).Disposed += delegate { released.Add(part); };
+            panel.Dispose();
+            Assert.Equal(new[] { "bindingSource", "toolTipController" }, released.OrderBy(p => p));
+        }
+
+        [Fact]
         public void AnAccountOtherThanTheSiteOwnerRefreshesOnlyTheRowsInOptimisation()
         {
             UcKeywordsManage panel = Loaded("北京旅游|12", "酒店预订|9");

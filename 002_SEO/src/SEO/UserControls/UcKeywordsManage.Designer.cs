@@ -30,9 +30,11 @@ namespace SEO.UserControls {
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
         private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
             this.pnlTop = new DevExpress.XtraEditors.PanelControl();
             this.chkTenPages = new DevExpress.XtraEditors.CheckEdit();
             this.toolTipController = new DevExpress.Utils.ToolTipController();
+            this.components.Add(this.toolTipController);
             this.chkRegion = new DevExpress.XtraEditors.CheckEdit();
             this.chkAutoUpdate = new DevExpress.XtraEditors.CheckEdit();
             this.btnRefreshRanking = new DevExpress.XtraEditors.SimpleButton();
@@ -57,7 +59,7 @@ namespace SEO.UserControls {
             this.lblAdd = new DevExpress.XtraEditors.LabelControl();
             this.btnExport = new DevExpress.XtraEditors.SimpleButton();
             this.gridKeywords = new DevExpress.XtraGrid.GridControl();
-            this.bindingSource = new System.Windows.Forms.BindingSource();
+            this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colIsSelected = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colKeyword = new DevExpress.XtraGrid.Columns.GridColumn();
