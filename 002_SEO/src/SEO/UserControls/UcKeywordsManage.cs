@@ -1007,12 +1007,12 @@ namespace SEO.UserControls {
         }
 
         void cmbSearchEngine_SelectedIndexChanged(object sender, EventArgs e) {
-            // The Google entry disables optimization and any other engine enables it again; every
-            // engine change reloads the keywords of the remembered URL.
+            // The Google entry disables optimization and any other engine enables it again, except
+            // in the optimizing view; every engine change reloads the keywords of the remembered URL.
             if (cmbSearchEngine.SelectedItem != null && cmbSearchEngine.SelectedItem.ToString().Equals("谷歌")) {
                 btnOptimize.Enabled = false;
             } else {
-                btnOptimize.Enabled = true;
+                btnOptimize.Enabled = KeywordsType != KeywordsType.正在优化;
             }
 
             if (cmbSearchEngine.SelectedItem != null)
