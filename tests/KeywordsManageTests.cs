@@ -182,6 +182,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOutsideLoadWithAnotherEngineFillsTheListOnceThoughItAlsoChangesTheEngineCombo()
+        {
+            // rows of many pages, so that a load spends a while on the page list
+            string[] keywords = Enumerable.Range(1, 400).Select(i => "酒店" + i).ToArray();
+            UcKeywordsManage panel = Loaded(keywords.Select(k => k + "|0|http://" + Site + "/" + k + "/").ToArray());
+            for (int i = 0; i < 4; i++)
+            {
+                Choose(panel, "cmbSearchEngine", "奇虎360");
+                Assert.True(Ui.Pump(() => Rows(panel).Count == 0));
+                // the replies are held back a moment, so that both loads (the combo's and the call's) get theirs together
+                var held = new ManualResetEvent(false);
+                new Thread(() => { lock (Server.Store.Lock) { held.Set(); Thread.Sleep(500); } }).Start();
+                held.WaitOne();
+                Ui.Said.Clear();
+                panel.SelectedLoadingKeywords("百度", Site);
+                Ui.Pump(() => false, 3);
+                Assert.Equal(keywords, Rows(panel).Select(r => r.Keyword));
+                Assert.Empty(Ui.Said);
+            }
+        }
+
+        [Fact]
         public void UrlRankingRangeAndFindBoxNarrowTheLoadedRows()
         {
             UcKeywordsManage panel = Loaded("北京旅游|3", "酒店预订|15|http://www.hotel-jd.com/beijing/", "不存在的词|0");
@@ -220,7 +242,7 @@ namespace Tests
             ClickCell(panel, "酒店预订", "选择");
             ClientConfig.Instance.BaseConfig.UserInfo.Score = 1;
             Assert.True(Press(panel, "btnOptimize", () => Ui.Said.Count == 2));
-            Assert.Equal(new[] { "当前选中：2 次需要消耗 1 积分 ，优化 关键词 2 个 ，1天\r\n确定提交吗？", "您的账户余额可能不足，是否立即刷新账户查看余额" }, Ui.Said);
+            Assert.Equal(new[] { "当前选中：2 次需要消耗 2 积分 ，优化 关键词 2 个 ，1天\r\n确定提交吗？", "您的账户余额可能不足，是否立即刷新账户查看余额" }, Ui.Said);
             Assert.Equal(0, ClientConfig.Instance.BaseConfig.UserInfo.Score);
             Assert.Equal(KeywordsType.停止优化, Stored("北京旅游").Status);
         }
@@ -264,6 +286,53 @@ namespace Tests
         }
 
         [Fact]
+        public void AStopIsQuotedAndChargedAtNothingAndItsWaitWindowClosesWithTheReply()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
+            Stored("北京旅游").Status = Stored("酒店预订").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.正在优化)));
+            ClientConfig.Instance.BaseConfig.UserInfo.Score = 100;
+            ClickCell(panel, "北京旅游", "选择");
+            ClickCell(panel, "酒店预订", "选择");
+            Ui.Get<TextEdit>(panel, "txtAdd").Text = "3";
+            Choose(panel, "cmbDays", "7");
+            List<Form> alerts = Alerts();
+            Assert.True(Press(panel, "btnStop", () => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.停止优化)));
+            Assert.Equal(new[] { "当前选中：0 次需要消耗 0 积分 ，停止 关键词 2 个 ，7天\r\n确定提交吗？" }, Ui.Said);
+            Assert.Equal(100, ClientConfig.Instance.BaseConfig.UserInfo.Score);
+            Assert.False(Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label), "the wait window is closed");
+            Assert.True(Ui.Pump(() => Alerts().Except(alerts).Any()), "the account and its sites are read again");
+        }
+
+        [Fact]
+        public void AStopOrDeleteThatCannotReachTheServerSaysSoAndClosesItsWaitWindow()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
+            Stored("北京旅游").Status = KeywordsType.正在优化;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.正在优化));
+            ClickCell(panel, "北京旅游", "选择");
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Assert.True(Press(panel, "btnStop", () => Ui.Said.Count == 2));
+                Assert.Equal("很抱歉，出现了未知错误，请重试操作．．．", Ui.Said[1]);
+                ClickCell(panel, "北京旅游", "选择");
+                ClickCell(panel, "酒店预订", "选择");
+                Assert.True(Press(panel, "btnDelete", () => Ui.Said.Count == 2));
+                Assert.Equal(new[] { "确定删除选中的关键词吗？", "很抱歉，出现了未知错误，请重试操作．．．" }, Ui.Said);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.True(Ui.Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label)), "the wait window is closed");
+            Assert.Equal(new[] { KeywordsType.正在优化, KeywordsType.停止优化 }, new[] { Stored("北京旅游").Status, Stored("酒店预订").Status });
+        }
+
+        [Fact]
         public void RefreshRankingsLooksUpEveryRowAndReportsTheRanksThatChanged()
         {
             UcKeywordsManage panel = Loaded("北京旅游|12", "酒店预订|9", "不存在的词|0");
@@ -301,6 +370,17 @@ namespace Tests
             Ui.Pump(() => false, 1);
             Assert.Contains("请选择正在优化状态的关键词", Ui.Hints());
             Assert.Equal(new[] { 12 }, Stored("北京旅游").History.Select(h => h.Rank));
+        }
+
+        [Fact]
+        public void DisposingThePanelReleasesItsHintControllerAndBindingSource()
+        {
+            UcKeywordsManage panel = Loaded("北京旅游");
+            var released = new List<string>();
+            foreach (string part in new[] { "toolTipController", "bindingSource" })
+                Ui.Get<System.ComponentModel.Component>(panel, part).Disposed += delegate { released.Add(part); };
+            panel.Dispose();
+            Assert.Equal(new[] { "bindingSource", "toolTipController" }, released.OrderBy(p => p));
         }
 
         [Fact]
