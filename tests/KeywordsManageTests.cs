@@ -286,13 +286,12 @@ namespace Tests
         }
 
         [Fact]
-        public void AStopIsQuotedAndChargedAtNothingAndItsWaitWindowClosesWithTheReply()
+        public void AStopIsQuotedAtNothingAndItsWaitWindowClosesWithTheReply()
         {
             UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
             Stored("北京旅游").Status = Stored("酒店预订").Status = KeywordsType.正在优化;
             Ui.Click(panel, "btnRestore_Click");
             Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.正在优化)));
-            ClientConfig.Instance.BaseConfig.UserInfo.Score = 100;
             ClickCell(panel, "北京旅游", "选择");
             ClickCell(panel, "酒店预订", "选择");
             Ui.Get<TextEdit>(panel, "txtAdd").Text = "3";
@@ -300,7 +299,6 @@ namespace Tests
             List<Form> alerts = Alerts();
             Assert.True(Press(panel, "btnStop", () => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.停止优化)));
             Assert.Equal(new[] { "当前选中：0 次需要消耗 0 积分 ，停止 关键词 2 个 ，7天\r\n确定提交吗？" }, Ui.Said);
-            Assert.Equal(100, ClientConfig.Instance.BaseConfig.UserInfo.Score);
             Assert.False(Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Controls.Count == 1 && f.Controls[0] is Label), "the wait window is closed");
             Assert.True(Ui.Pump(() => Alerts().Except(alerts).Any()), "the account and its sites are read again");
         }

@@ -639,11 +639,9 @@ namespace SEO.UserControls {
         void AfterUpdateKeywords() {
             // Pauses with UIPlus.Delay(3000) before the deduction and the reload.
             UIPlus.Delay(3000);
-            // Deducts the cost of the current selection from the local score, except after a stop,
-            // which costs nothing. This runs before the reload, while the rows sent are still
-            // selected in the source; the cost is read on the UI thread.
-            if (_task.Action != UpdateKeywordsAction.停止)
-                BaseConfig.UserInfo.Score = (BaseConfig.UserInfo.Score - (int)base.Invoke(new Func<int>(GridColumnSummaryChanged)));
+            // Deducts the cost of the current selection from the local score. This runs before the
+            // reload, while the rows sent are still selected in the source.
+            BaseConfig.UserInfo.Score = (BaseConfig.UserInfo.Score - GridColumnSummaryChanged());
             // Reloads with the remembered URL and engine, then calls ReLogin(false).
             SearchKeyword(_url, _engineer);
             ReLogin(false);
