@@ -17,6 +17,10 @@ namespace BLL
 {
     public partial class So : ISearchEnginer
     {
+        /// <summary>The result links of a 360 page.</summary>
+        internal const string ResultLinks = "//div[@class=\"res-list\"]//h3[@class=\"res-title \"]//a";
+        /// <summary>The host of a result link's redirect target (the decoded link's url= value, past any scheme).</summary>
+        internal const string RedirectTarget = @"rdr\?url=(?:https?://)?(?<catagories>[^(&|$)]*?)/";
 
         /// <summary>
         /// 获得360搜索结果数量
@@ -95,7 +99,7 @@ namespace BLL
                     // where the match was found.
                     int includeNum = this.GetResultNum(html);
                     //匹配 <div class="res-list" data-mdurl=  标签获得搜索结果列表
-                    HtmlAgilityPack.HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes("//div[@class=\"res-list\"]//h3[@class=\"res-title \"]//a");
+                    HtmlAgilityPack.HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes(ResultLinks);
                     if (nodes != null)
                     {
                         for (int j = 0; j < nodes.Count; j++)
@@ -109,7 +113,7 @@ namespace BLL
                                 // The link is decoded first so that the url= parameter of the
                                 // redirect link can be matched as plain text; its scheme, if any,
                                 // is skipped, so the host is what is captured.
-                                string r_url = StringHelper.getMatchValue(linkUrl, @"rdr\?url=(?:https?://)?(?<catagories>[^(&|$)]*?)/"
+                                string r_url = StringHelper.getMatchValue(linkUrl, RedirectTarget
                                     , RegexOptions.IgnoreCase);
                                 string dryUrl = RequestPlus.GetDryUrl(r_url);
                                 // The host must be the domain or one of its subdomains, so a

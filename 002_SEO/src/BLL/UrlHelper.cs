@@ -69,9 +69,8 @@ namespace BLL
             }
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(html ?? "");
-            HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes("//div[@class=\"res-list\"]//h3[@class=\"res-title \"]//a");
-            return nodes == null ? new List<string>() : nodes.Select(n => StringHelper.getMatchValue(StringHelper.UrlDecode(n.GetAttributeValue("href", "")),
-                @"rdr\?url=(?:https?://)?(?<catagories>[^(&|$)]*?)/", RegexOptions.IgnoreCase)).ToList();
+            HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes(So.ResultLinks);
+            return nodes == null ? new List<string>() : nodes.Select(n => StringHelper.getMatchValue(StringHelper.UrlDecode(n.GetAttributeValue("href", "")), So.RedirectTarget, RegexOptions.IgnoreCase)).ToList();
         }
 
         /// <summary>Group 1 (or the whole match) of each match of the result pattern, as plain text.</summary>
