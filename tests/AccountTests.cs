@@ -28,21 +28,28 @@ namespace Tests
             return login;
         }
 
-        [Fact]
-        public void RegisterThenLoginOpensMainAndWrongPasswordShowsTheServersError()
+        /// <summary>The registration window over the login window, every field filled (the password twice) and the phone's code verified.</summary>
+        Reg FilledRegistration(Login login, string name, string password, string phone)
         {
-            Login login = ShowLogin();
             var reg = new Reg(ClientConfig.Instance.BaseConfig) { Owner = login };
             reg.Show();
-            string name = "r" + Guid.NewGuid().ToString("N").Substring(0, 8), phone = "13700001111";
             foreach (string field in new[] { "usernameEdit", "nameEdit", "qqEdit" }) Ui.Set(reg, field, name);
-            Ui.Set(reg, "passwordEdit", "pass123");
-            Ui.Set(reg, "confirmPasswordEdit", "pass123");
+            Ui.Set(reg, "passwordEdit", password);
+            Ui.Set(reg, "confirmPasswordEdit", password);
             Ui.Set(reg, "emailEdit", name + "@mail.example");
             Ui.Set(reg, "phoneEdit", phone);
             Ui.Click(reg, "sendCodeButton_Click");
             Ui.Set(reg, "codeEdit", standIn.Code(phone));
             Ui.Click(reg, "verifyCodeButton_Click");
+            return reg;
+        }
+
+        [Fact]
+        public void RegisterThenLoginOpensMainAndWrongPasswordShowsTheServersError()
+        {
+            Login login = ShowLogin();
+            string name = "r" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Reg reg = FilledRegistration(login, name, "pass123", "13700001111");
             Assert.True(Ui.Get<Control>(reg, "submitButton").Enabled);
 
             Ui.Click(reg, "button1_Click");
@@ -60,16 +67,8 @@ namespace Tests
         [Fact]
         public void RegistrationStopsAtAnEmptyFieldAndAtAFailedRequestWithTheWindowLeftOpen()
         {
-            Login login = ShowLogin();
-            var reg = new Reg(ClientConfig.Instance.BaseConfig) { Owner = login };
-            reg.Show();
-            string name = "e" + Guid.NewGuid().ToString("N").Substring(0, 8), phone = "13700003333";
-            foreach (string field in new[] { "usernameEdit", "nameEdit", "qqEdit", "passwordEdit", "confirmPasswordEdit" }) Ui.Set(reg, field, name);
-            Ui.Set(reg, "emailEdit", name + "@mail.example");
-            Ui.Set(reg, "phoneEdit", phone);
-            Ui.Click(reg, "sendCodeButton_Click");
-            Ui.Set(reg, "codeEdit", standIn.Code(phone));
-            Ui.Click(reg, "verifyCodeButton_Click");
+            string name = "e" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Reg reg = FilledRegistration(ShowLogin(), name, name, "13700003333");
 
             Ui.Set(reg, "qqEdit", "");
             Ui.Said.Clear();

@@ -112,6 +112,15 @@ namespace Tests
             return Rows(panel).Single(r => r.Keyword == keyword);
         }
 
+        /// <summary>Puts the keywords in optimisation on the server, then restores the panel's view until its rows show them so.</summary>
+        void Optimizing(UcKeywordsManage panel, params string[] keywords)
+        {
+            foreach (string keyword in keywords) Stored(keyword).Status = KeywordsType.正在优化;
+            int count = Rows(panel).Count;
+            Ui.Click(panel, "btnRestore_Click");
+            Assert.True(Ui.Pump(() => Rows(panel).Count == count && keywords.All(k => Row(panel, k).KeywordType == KeywordsType.正在优化)));
+        }
+
         static string Text(UcKeywordsManage panel, string control)
         {
             return Ui.Get<Control>(panel, control).Text;
@@ -268,9 +277,7 @@ namespace Tests
         public void StopThenDeleteChangeTheStatusOnTheServerAndInTheGrid()
         {
             UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
-            Stored("北京旅游").Status = KeywordsType.正在优化;
-            Ui.Click(panel, "btnRestore_Click");
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.正在优化));
+            Optimizing(panel, "北京旅游");
             ClickCell(panel, "北京旅游", "选择");
             Assert.True(Press(panel, "btnDelete", () => Ui.Said.Count == 1));
             Assert.Equal("请选择状态等于【停止优化】的关键词", Ui.Said[0]);
@@ -289,9 +296,7 @@ namespace Tests
         public void AStopIsQuotedAtNothingAndItsWaitWindowClosesWithTheReply()
         {
             UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
-            Stored("北京旅游").Status = Stored("酒店预订").Status = KeywordsType.正在优化;
-            Ui.Click(panel, "btnRestore_Click");
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Rows(panel).All(r => r.KeywordType == KeywordsType.正在优化)));
+            Optimizing(panel, "北京旅游", "酒店预订");
             ClickCell(panel, "北京旅游", "选择");
             ClickCell(panel, "酒店预订", "选择");
             Ui.Get<TextEdit>(panel, "txtAdd").Text = "3";
@@ -307,9 +312,7 @@ namespace Tests
         public void AStopOrDeleteThatCannotReachTheServerSaysSoAndClosesItsWaitWindow()
         {
             UcKeywordsManage panel = Loaded("北京旅游", "酒店预订");
-            Stored("北京旅游").Status = KeywordsType.正在优化;
-            Ui.Click(panel, "btnRestore_Click");
-            Assert.True(Ui.Pump(() => Rows(panel).Count == 2 && Row(panel, "北京旅游").KeywordType == KeywordsType.正在优化));
+            Optimizing(panel, "北京旅游");
             ClickCell(panel, "北京旅游", "选择");
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");

@@ -76,21 +76,13 @@ namespace Tests
         }
 
         [Fact]
-        public void TargetDocumentCompleteIsRaisedAfterTheStrippedLoad()
+        public void DocumentCompletedThenTargetDocumentCompleteAreRaisedAfterTheStrippedLoad()
         {
             var raised = new List<string>();
-            browser.TargetDocumentComplete += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
+            browser.DocumentCompleted += (s, e) => raised.Add("DocumentCompleted " + e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
+            browser.TargetDocumentComplete += (s, e) => raised.Add("TargetDocumentComplete " + e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
             browser.Navigate(site + "page.html");
-            Assert.Equal(new[] { site + "page.html 0" }, raised);
-        }
-
-        [Fact]
-        public void DocumentCompletedIsRaisedAfterTheStrippedLoad()
-        {
-            var raised = new List<string>();
-            browser.DocumentCompleted += (s, e) => raised.Add(e.Url + " " + ((IHTMLDocument3)browser.ActiveXBrowser.Document).getElementsByTagName("OBJECT").length);
-            browser.Navigate(site + "page.html");
-            Assert.Equal(new[] { site + "page.html 0" }, raised);
+            Assert.Equal(new[] { "DocumentCompleted " + site + "page.html 0", "TargetDocumentComplete " + site + "page.html 0" }, raised);
         }
 
         [Fact]
