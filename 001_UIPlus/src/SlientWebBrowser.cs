@@ -75,14 +75,14 @@ namespace UIPlus
                 {
                     // The cast yields null when the document is not an MSHTML document (for
                     // example before any page has loaded), which skips all removals.
-                    IHTMLDocument3 documnet27 = ActiveXBrowser.Document as IHTMLDocument3;
-                    if (documnet27 != null)
+                    IHTMLDocument3 document = ActiveXBrowser.Document as IHTMLDocument3;
+                    if (document != null)
                     {
                         // Each block below follows one pattern: fetch the collection by tag name,
                         // take each item, last first, and remove it only if it casts to the
                         // matching mshtml class; removeNode(true) removes the element together with
                         // all its children.
-                        IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
+                        IHTMLElementCollection obj = document.getElementsByTagName("OBJECT");
                         for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                         {
                             var item = obj.item(i, Missing.Value);
@@ -97,7 +97,7 @@ namespace UIPlus
                             Console.WriteLine("删除obj");
                         }
 
-                        IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
+                        IHTMLElementCollection embed = document.getElementsByTagName("EMBED");
                         for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                         {
                             var item = embed.item(i, Missing.Value);
@@ -110,7 +110,7 @@ namespace UIPlus
                             Console.WriteLine("删除embed");
                         }
 
-                        IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
+                        IHTMLElementCollection frame = document.getElementsByTagName("IFRAME");
                         for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                         {
                             var item = frame.item(i, Missing.Value);
@@ -122,7 +122,7 @@ namespace UIPlus
                             Console.WriteLine("删除Iframe");
                         }
 
-                        IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
+                        IHTMLElementCollection script = document.getElementsByTagName("SCRIPT");
                         for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                         {
                             var item = script.item(i, Missing.Value);
@@ -136,7 +136,7 @@ namespace UIPlus
 
                         // HEAD goes last; removing it also removes any SCRIPT, LINK or STYLE still
                         // inside it, since removeNode(true) takes the children with it.
-                        IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
+                        IHTMLElementCollection head = document.getElementsByTagName("HEAD");
                         for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                         {
                             var item = head.item(i, Missing.Value);
@@ -172,10 +172,10 @@ namespace UIPlus
             {
                 // ActiveXBrowser is dereferenced without a null check here, so a null value ends
                 // up in the catch block and skips the URL check below as well.
-                IHTMLDocument3 documnet27 = ActiveXBrowser.Document as IHTMLDocument3;
-                if (documnet27 != null)
+                IHTMLDocument3 document = ActiveXBrowser.Document as IHTMLDocument3;
+                if (document != null)
                 {
-                    IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
+                    IHTMLElementCollection obj = document.getElementsByTagName("OBJECT");
                     for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
                         var item = obj.item(i, Missing.Value);
@@ -188,7 +188,7 @@ namespace UIPlus
                         Console.WriteLine("删除obj");
                     }
 
-                    IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
+                    IHTMLElementCollection embed = document.getElementsByTagName("EMBED");
                     for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
                         var item = embed.item(i, Missing.Value);
@@ -201,7 +201,7 @@ namespace UIPlus
                         Console.WriteLine("删除embed");
                     }
 
-                    IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
+                    IHTMLElementCollection frame = document.getElementsByTagName("IFRAME");
                     for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
                         var item = frame.item(i, Missing.Value);
@@ -213,7 +213,7 @@ namespace UIPlus
                         Console.WriteLine("删除Iframe");
                     }
 
-                    IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
+                    IHTMLElementCollection script = document.getElementsByTagName("SCRIPT");
                     for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
                         var item = script.item(i, Missing.Value);
@@ -227,7 +227,7 @@ namespace UIPlus
 
                     // LINK is handled here and in delphiopenWindow2 but not in
                     // OnDocumentCompleted.
-                    IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
+                    IHTMLElementCollection link = document.getElementsByTagName("LINK");
                     for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
                         var item = link.item(i, Missing.Value);
@@ -239,7 +239,7 @@ namespace UIPlus
                         Console.WriteLine("删除link");
                     }
 
-                    IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
+                    IHTMLElementCollection head = document.getElementsByTagName("HEAD");
                     for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
                         var item = head.item(i, Missing.Value);
@@ -338,7 +338,7 @@ namespace UIPlus
             SHDocVw.WebBrowser w = ActiveXInstance as SHDocVw.WebBrowser;
             if (w != null)
             {
-                IHTMLDocument2 doc = (IHTMLDocument2)(w.Document as IHTMLDocument2);
+                IHTMLDocument2 doc = w.Document as IHTMLDocument2;
                 if (doc != null)
                 {
                     // Each execScript call defines a global function in the page's script context,
@@ -360,10 +360,10 @@ namespace UIPlus
             // here to LINK and STYLE.
             if (w != null)
             {
-                IHTMLDocument3 documnet27 = w.Document as IHTMLDocument3;
-                if (documnet27 != null)
+                IHTMLDocument3 document = w.Document as IHTMLDocument3;
+                if (document != null)
                 {
-                    IHTMLElementCollection obj = (IHTMLElementCollection)documnet27.getElementsByTagName("OBJECT");
+                    IHTMLElementCollection obj = document.getElementsByTagName("OBJECT");
                     for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
                         var item = obj.item(i, Missing.Value);
@@ -376,7 +376,7 @@ namespace UIPlus
                         Console.WriteLine("删除obj");
                     }
 
-                    IHTMLElementCollection embed = (IHTMLElementCollection)documnet27.getElementsByTagName("EMBED");
+                    IHTMLElementCollection embed = document.getElementsByTagName("EMBED");
                     for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
                         var item = embed.item(i, Missing.Value);
@@ -389,7 +389,7 @@ namespace UIPlus
                         Console.WriteLine("删除embed");
                     }
 
-                    IHTMLElementCollection frame = (IHTMLElementCollection)documnet27.getElementsByTagName("IFRAME");
+                    IHTMLElementCollection frame = document.getElementsByTagName("IFRAME");
                     for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
                         var item = frame.item(i, Missing.Value);
@@ -401,7 +401,7 @@ namespace UIPlus
                         Console.WriteLine("删除Iframe");
                     }
 
-                    IHTMLElementCollection script = (IHTMLElementCollection)documnet27.getElementsByTagName("SCRIPT");
+                    IHTMLElementCollection script = document.getElementsByTagName("SCRIPT");
                     for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
                         var item = script.item(i, Missing.Value);
@@ -413,7 +413,7 @@ namespace UIPlus
                         Console.WriteLine("删除script");
                     }
 
-                    IHTMLElementCollection link = (IHTMLElementCollection)documnet27.getElementsByTagName("LINK");
+                    IHTMLElementCollection link = document.getElementsByTagName("LINK");
                     for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
                         var item = link.item(i, Missing.Value);
@@ -426,7 +426,7 @@ namespace UIPlus
                     }
 
                     // STYLE is removed only in this handler.
-                    IHTMLElementCollection style = (IHTMLElementCollection)documnet27.getElementsByTagName("STYLE");
+                    IHTMLElementCollection style = document.getElementsByTagName("STYLE");
                     for (int i = style != null ? style.length - 1 : -1; i >= 0; i--)
                     {
                         var item = style.item(i, Missing.Value);
@@ -438,7 +438,7 @@ namespace UIPlus
                         Console.WriteLine("删除style");
                     }
 
-                    IHTMLElementCollection head = (IHTMLElementCollection)documnet27.getElementsByTagName("HEAD");
+                    IHTMLElementCollection head = document.getElementsByTagName("HEAD");
                     for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
                         var item = head.item(i, Missing.Value);
@@ -535,7 +535,7 @@ namespace UIPlus
             Console.WriteLine(url + "请求新窗口" + this.Url);
             // Assigning Url starts a navigation to about:blank in this control, so a page that
             // asks for a new window ends up blank here instead.
-            this.Url = new Uri(("about:blank"));
+            this.Url = new Uri("about:blank");
             // Setting cancel stops the new window from being created.
             cancel = true;
         }
