@@ -43,7 +43,7 @@ namespace UIPlus
         /// Signature matches the standard DocumentCompleted event so external subscribers get the
         /// same sender and event arguments.
         /// </summary>
-        public delegate void TargetDocumentCompletedEventHandler(Object sender,WebBrowserDocumentCompletedEventArgs e);
+        public delegate void TargetDocumentCompletedEventHandler(object sender,WebBrowserDocumentCompletedEventArgs e);
         /// <summary>
         /// Raised at the end of OnDocumentCompleted after the stripping pass, even if that pass
         /// threw, because the raise sits outside the try/catch.
@@ -52,9 +52,9 @@ namespace UIPlus
 
         public SlientWebBrowser()
         {
-            BeforeNavigate += delphiNavigateComplete;
+            BeforeNavigate += delphiBeforeNavigate;
             DocumentComplete += delphiClearDocument;
-            DocumentComplete += delphiopenWindow2;
+            DocumentComplete += delphiDocumentComplete;
             NewWindow3 += delphiNewWindow3;
             BrowserMessage += delphiBrowserMessage;
         }
@@ -86,10 +86,10 @@ namespace UIPlus
                         for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                         {
                             var item = obj.item(i, Missing.Value);
-                            var h = item as mshtml.HTMLObjectElementClass;                            
-                            if (h != null)
+                            var element = item as mshtml.HTMLObjectElementClass;                            
+                            if (element != null)
                             {
-                                h.removeNode(true);
+                                element.removeNode(true);
 
                             }
                             // This log line runs for each item, whether or not the cast succeeded
@@ -101,10 +101,10 @@ namespace UIPlus
                         for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                         {
                             var item = embed.item(i, Missing.Value);
-                            var h = item as mshtml.HTMLEmbedClass;
-                            if (h != null)
+                            var element = item as mshtml.HTMLEmbedClass;
+                            if (element != null)
                             {
-                                h.removeNode(true);
+                                element.removeNode(true);
 
                             }
                             Console.WriteLine("删除embed");
@@ -114,10 +114,10 @@ namespace UIPlus
                         for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                         {
                             var item = frame.item(i, Missing.Value);
-                            var h = item as mshtml.HTMLIFrameClass;
-                            if (h != null)
+                            var element = item as mshtml.HTMLIFrameClass;
+                            if (element != null)
                             {
-                                h.removeNode(true);
+                                element.removeNode(true);
                             }
                             Console.WriteLine("删除Iframe");
                         }
@@ -126,10 +126,10 @@ namespace UIPlus
                         for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                         {
                             var item = script.item(i, Missing.Value);
-                            var h = item as mshtml.HTMLScriptElementClass;
-                            if (h != null)
+                            var element = item as mshtml.HTMLScriptElementClass;
+                            if (element != null)
                             {
-                                h.removeNode(true);
+                                element.removeNode(true);
                             }
                             Console.WriteLine("删除script");
                         }
@@ -140,10 +140,10 @@ namespace UIPlus
                         for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                         {
                             var item = head.item(i, Missing.Value);
-                            var h = item as mshtml.HTMLHeadElementClass;
-                            if (h != null)
+                            var element = item as mshtml.HTMLHeadElementClass;
+                            if (element != null)
                             {
-                                h.removeNode(true);
+                                element.removeNode(true);
                             }
                             Console.WriteLine("删除head");
                         }
@@ -179,10 +179,10 @@ namespace UIPlus
                     for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
                         var item = obj.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLObjectElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLObjectElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
 
                         }
                         Console.WriteLine("删除obj");
@@ -192,10 +192,10 @@ namespace UIPlus
                     for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
                         var item = embed.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLEmbedClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLEmbedClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
 
                         }
                         Console.WriteLine("删除embed");
@@ -205,10 +205,10 @@ namespace UIPlus
                     for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
                         var item = frame.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLIFrameClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLIFrameClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除Iframe");
                     }
@@ -217,24 +217,24 @@ namespace UIPlus
                     for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
                         var item = script.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLScriptElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLScriptElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除script");
                     }
 
-                    // LINK is handled here and in delphiopenWindow2 but not in
+                    // LINK is handled here and in delphiDocumentComplete but not in
                     // OnDocumentCompleted.
                     IHTMLElementCollection link = document.getElementsByTagName("LINK");
                     for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
                         var item = link.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLLinkElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLLinkElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除link");
                     }
@@ -243,10 +243,10 @@ namespace UIPlus
                     for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
                         var item = head.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLHeadElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLHeadElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除head");
                     }                            
@@ -277,7 +277,7 @@ namespace UIPlus
         /// <summary>
         /// 处理导航事件，取消非http及插件地址
         /// </summary>
-        private void delphiNavigateComplete(object sender, WebBrowserNavigatingEventArgs e)
+        private void delphiBeforeNavigate(object sender, WebBrowserNavigatingEventArgs e)
         {
             if (e.Url != null)
             {
@@ -303,7 +303,7 @@ namespace UIPlus
         public int GetDownloadControlFlags(int browserAct = 0)
         {
             //dl control
-            int num = 0;
+            int flags = 0;
             // Maps an action code to one of four fixed flag values; any code other than 1, 2 or 3,
             // including the default 0 or a negative number, falls to the default branch. Example:
             // GetDownloadControlFlags() returns 1073796992 and GetDownloadControlFlags(3) returns
@@ -311,19 +311,19 @@ namespace UIPlus
             switch (browserAct)
             {
                 case 1:
-                    num = 1073792384;
+                    flags = 1073792384;
                     break;
                 case 2:
-                    num = 1073796864;
+                    flags = 1073796864;
                     break;
                 case 3:
-                    num = 1073792256;
+                    flags = 1073792256;
                     break;
                 default:
-                    num = 1073796992;
+                    flags = 1073796992;
                     break;
             }
-            return num;
+            return flags;
         }
 
 
@@ -331,7 +331,7 @@ namespace UIPlus
         /// IWin  href 按此方法来拉起新窗口来处理
         /// 在此处设置静默 处理js弹窗，报错，等
         /// </summary>
-        private void delphiopenWindow2(object sender, ref object cancelEvents)
+        private void delphiDocumentComplete(object sender, ref object url)
         {
             // Works on the underlying SHDocVw instance; if ActiveXInstance is not that type, both
             // blocks are skipped and nothing changes.
@@ -367,10 +367,10 @@ namespace UIPlus
                     for (int i = obj != null ? obj.length - 1 : -1; i >= 0; i--)
                     {
                         var item = obj.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLObjectElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLObjectElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
 
                         }
                         Console.WriteLine("删除obj");
@@ -380,10 +380,10 @@ namespace UIPlus
                     for (int i = embed != null ? embed.length - 1 : -1; i >= 0; i--)
                     {
                         var item = embed.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLEmbedClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLEmbedClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
 
                         }
                         Console.WriteLine("删除embed");
@@ -393,10 +393,10 @@ namespace UIPlus
                     for (int i = frame != null ? frame.length - 1 : -1; i >= 0; i--)
                     {
                         var item = frame.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLIFrameClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLIFrameClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除Iframe");
                     }
@@ -405,10 +405,10 @@ namespace UIPlus
                     for (int i = script != null ? script.length - 1 : -1; i >= 0; i--)
                     {
                         var item = script.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLScriptElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLScriptElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除script");
                     }
@@ -417,10 +417,10 @@ namespace UIPlus
                     for (int i = link != null ? link.length - 1 : -1; i >= 0; i--)
                     {
                         var item = link.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLLinkElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLLinkElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除link");
                     }
@@ -430,10 +430,10 @@ namespace UIPlus
                     for (int i = style != null ? style.length - 1 : -1; i >= 0; i--)
                     {
                         var item = style.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLStyleElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLStyleElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除style");
                     }
@@ -442,10 +442,10 @@ namespace UIPlus
                     for (int i = head != null ? head.length - 1 : -1; i >= 0; i--)
                     {
                         var item = head.item(i, Missing.Value);
-                        var h = item as mshtml.HTMLHeadElementClass;
-                        if (h != null)
+                        var element = item as mshtml.HTMLHeadElementClass;
+                        if (element != null)
                         {
-                            h.removeNode(true);
+                            element.removeNode(true);
                         }
                         Console.WriteLine("删除head");
                     }
@@ -458,69 +458,63 @@ namespace UIPlus
         /// <summary>
         /// windows browser默认创建Htmldocument函数
         /// </summary>
-        private void delphiClearDocument(object sender, ref object e)
+        private void delphiClearDocument(object sender, ref object url)
         {
             // Unlike the mshtml passes, this walks the managed HtmlDocument and empties the inner
             // HTML of every element of each tag rather than removing it, so the tags
             // themselves stay in the DOM with no content.
             if (Document != null)
             {
-                HtmlDocument h = Document;
+                HtmlDocument document = Document;
 
-                HtmlElementCollection collection = h.GetElementsByTagName("OBJECT");
-                int j;
-                if (collection.Count > 0)
+                HtmlElementCollection obj = document.GetElementsByTagName("OBJECT");
+                if (obj.Count > 0)
                 {
-                    for (j = 0; j < collection.Count; ++j)
+                    for (int i = 0; i < obj.Count; ++i)
                     {
                         // The loop re-reads Count on each pass; emptying inner HTML does not
                         // remove the element, so the indexes stay valid while it runs.
-                        collection[j].InnerHtml = "";
+                        obj[i].InnerHtml = "";
                     }
                 }
-                HtmlElementCollection ele = h.GetElementsByTagName("EMBED");
-                int i;
-                if (ele.Count > 0)
+                HtmlElementCollection embed = document.GetElementsByTagName("EMBED");
+                if (embed.Count > 0)
                 {
-                    for (i = 0; i < ele.Count; ++i)
+                    for (int i = 0; i < embed.Count; ++i)
                     {
-                        ele[i].InnerHtml = "";
+                        embed[i].InnerHtml = "";
                     }
                 }
-                HtmlElementCollection acivex = h.GetElementsByTagName("IFRAME");
-                int j1;
-                if (acivex.Count > 0)
+                HtmlElementCollection frame = document.GetElementsByTagName("IFRAME");
+                if (frame.Count > 0)
                 {
-                    for (j1 = 0; j1 < acivex.Count; ++j1)
+                    for (int i = 0; i < frame.Count; ++i)
                     {
-                        acivex[j1].InnerHtml = "";
+                        frame[i].InnerHtml = "";
                     }
                 }
-                HtmlElementCollection script = h.GetElementsByTagName("SCRIPT");
-                int k1;
+                HtmlElementCollection script = document.GetElementsByTagName("SCRIPT");
                 if (script.Count > 0)
                 {
-                    for (k1 = 0; k1 < script.Count; ++k1)
+                    for (int i = 0; i < script.Count; ++i)
                     {
-                        script[k1].InnerHtml = "";
+                        script[i].InnerHtml = "";
                     }
                 }
-                HtmlElementCollection link = h.GetElementsByTagName("LINK");
-                int k2;
+                HtmlElementCollection link = document.GetElementsByTagName("LINK");
                 if (link.Count > 0)
                 {
-                    for (k2 = 0; k2 < link.Count; ++k2)
+                    for (int i = 0; i < link.Count; ++i)
                     {
-                        link[k2].InnerHtml = "";
+                        link[i].InnerHtml = "";
                     }
                 }
-                HtmlElementCollection style = h.GetElementsByTagName("STYLE");
+                HtmlElementCollection style = document.GetElementsByTagName("STYLE");
                 if (style.Count > 0)
                 {
-                    int k3;
-                    for (k3 = 0; k3 < style.Count; ++k3)
+                    for (int i = 0; i < style.Count; ++i)
                     {
-                        style[k3].InnerHtml = "";
+                        style[i].InnerHtml = "";
                     }
                 }
             }
@@ -529,7 +523,7 @@ namespace UIPlus
         /// <summary>
         /// windows browser默认创建页面函数
         /// </summary>
-        private void delphiNewWindow3(object sender, ref object e, ref object frame, ref object url, ref bool cancel)
+        private void delphiNewWindow3(object sender, ref object ppDisp, ref object frame, ref object url, ref bool cancel)
         {
             //打开新窗口则跳转到自己的页面上
             Console.WriteLine(url + "请求新窗口" + this.Url);
