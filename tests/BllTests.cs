@@ -12,8 +12,8 @@ using Keywords = BLL.Client.Keywords;
 namespace Tests
 {
     /// <summary>
-    /// The BLL's search-engine and lookup jobs (J1–J20 of the inventory) against the stand-in
-    /// server's outside sites, for sites of its corpus (stubs/Server/corpus.json) and a site it lacks.
+    /// The BLL's search-engine and lookup jobs against the stand-in server's outside sites, for sites
+    /// of its corpus (stubs/Server/corpus.json) and a site it lacks.
     /// In the corpus "北京旅游" finds www.lvyou-bj.com's home and 攻略 page, www.hotel-jd.com/beijing/
     /// (third) and the 亲子游 page, with one ad; www.lvyou-bj.com has 4 pages and 4 pages of three
     /// other sites link to it.
@@ -31,7 +31,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J01_NewBaiduRanksTheSiteAndCountsResultsAdsAndCompetitors()
+        public void NewBaiduRanksTheSiteAndCountsResultsAdsAndCompetitors()
         {
             BaiduResult result = new NewBaidu().GetRank("北京旅游", Hotel, "", false, 10);
             Assert.Equal(3, result.Current.Rank);
@@ -46,7 +46,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J01_NewBaiduFollowsTheNextPageLink()
+        public void NewBaiduFollowsTheNextPageLink()
         {
             // two results a page: the hotel's page, third, is on the second page
             BaiduResult result = new NewBaidu().GetRank("北京旅游", Hotel, "", false, 2);
@@ -55,7 +55,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J02_ClientBaiduRankInfoFollowsTheFuzzyLinkAndFailsForASiteNotOnThePage()
+        public void ClientBaiduRankInfoFollowsTheFuzzyLinkAndFailsForASiteNotOnThePage()
         {
             KeywordRankInfo info = new ClientBaidu().GetRankInfo("北京旅游", Hotel);
             Assert.Equal(new object[] { 3, 1, 1, 4 }, new object[] { info.Rank, info.E, info.Competitor, info.SiteList.Count });
@@ -65,7 +65,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J03_BaiduLinkResolvesTheResultRedirects()
+        public void BaiduLinkResolvesTheResultRedirects()
         {
             KeywordRankInfo info = new ClientBaidu().GetBaiduLink("北京旅游", "http://www.hotel-jd.com/beijing/", false);
             Assert.Equal(3, info.Rank);
@@ -74,7 +74,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J04_SnapshotDateIsTheHomePagesCrawlDate()
+        public void SnapshotDateIsTheHomePagesCrawlDate()
         {
             Assert.Equal(new DateTime(2024, 5, 1), new BLL.Baidu().GetSiteShotTime(Lvyou));
             Assert.Equal(new DateTime(2024, 5, 1), new ClientBaidu().GetSiteShotTime(Lvyou));
@@ -83,13 +83,13 @@ namespace Tests
         }
 
         [Fact]
-        public void J04_NoSnapshotDateForAResultWithoutItsAddress()
+        public void NoSnapshotDateForAResultWithoutItsAddress()
         {
             Assert.Equal(DateTime.MinValue, new BLL.Baidu().GetPageShotTimeNew("<div class=\"result c-container \" id=\"1\"><h3><a>北京旅游</a></h3></div>"));
         }
 
         [Fact]
-        public void J05_EveryEngineCountsTheSitesPagesAndBacklinks()
+        public void EveryEngineCountsTheSitesPagesAndBacklinks()
         {
             Assert.Equal(4, new BLL.Baidu().GetIncludeNum(Lvyou));
             Assert.Equal(8, new BLL.Baidu().GetRefLinks(Lvyou));
@@ -102,14 +102,14 @@ namespace Tests
         }
 
         [Fact]
-        public void J06_PaidListingIsSeenOnlyForKeywordsWithAds()
+        public void PaidListingIsSeenOnlyForKeywordsWithAds()
         {
             Assert.True(new BLL.Baidu().IsTuiguang("北京旅游"));
             Assert.False(new BLL.Baidu().IsTuiguang("北京景点"));
         }
 
         [Fact]
-        public void J07_OneResultPageRanksSeveralSites()
+        public void OneResultPageRanksSeveralSites()
         {
             var baidu = new BLL.Baidu();
             string html = baidu.GetBaiduHtmlSource("北京旅游");
@@ -119,7 +119,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J08_RankingListsOfBaiduGoogleAndBing()
+        public void RankingListsOfBaiduGoogleAndBing()
         {
             List<KeysView> ranks = new Bing().GetAllRanking("北京旅游.酒店预订", Hotel);
             Assert.Equal(new[] { "北京旅游:3", "酒店预订:1", "酒店预订:2" }, ranks.Select(k => k.Keyword + ":" + k.CurrentRanking));
@@ -132,7 +132,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J08_ClientBingRanksAnIndependentKeywordByItsPageTitle()
+        public void ClientBingRanksAnIndependentKeywordByItsPageTitle()
         {
             string page = new HttpClient("http://cn.bing.com/search?q=酒店预订").GetString();
             Assert.Equal(1, new BLL.Client.Bing().GetRanking(page, Hotel).Rank);
@@ -140,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J09_So360RanksAndCounts()
+        public void So360RanksAndCounts()
         {
             KeywordRankInfo info = new So().GetRankInfo("北京旅游", Hotel);
             Assert.Equal(new object[] { 3, 4, "www.hotel-jd.com" }, new object[] { info.Rank, info.IncludeNum, info.RealLinkUrl });
@@ -148,7 +148,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J09_So360RanksOnlyTheDomainAndItsSubdomains()
+        public void So360RanksOnlyTheDomainAndItsSubdomains()
         {
             Assert.Equal(3, new So().GetRankInfo("北京旅游", "hotel-jd.com").Rank);
             // www.hotel-jd.com is no page of jd.com
@@ -156,7 +156,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J09_So360ReadsTheHostOfARedirectTargetThatCarriesItsScheme()
+        public void So360ReadsTheHostOfARedirectTargetThatCarriesItsScheme()
         {
             // a 360 page whose result link's target starts with "http://", answered by a proxy of one request
             string page = "<div class=\"res-list\"><h3 class=\"res-title \"><a href=\"http://www.so.com/rdr?url=http%3A%2F%2Fwww.hotel-jd.com%2Fbeijing%2F&q=x\">北京酒店</a></h3></div>";
@@ -190,7 +190,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J08_RankingListsOf360SogouAndSosoFromTheResultsTheirPagesList()
+        public void RankingListsOf360SogouAndSosoFromTheResultsTheirPagesList()
         {
             foreach (ISearchEnginer engine in new ISearchEnginer[] { new So(), new Sogou(), new Soso() })
             {
@@ -200,14 +200,14 @@ namespace Tests
         }
 
         [Fact]
-        public void J11_KeywordPopularityIsItsVolume()
+        public void KeywordPopularityIsItsVolume()
         {
             Assert.Equal(5400, BLL.Baidu.GetKeyHot("北京旅游"));
             Assert.Equal(0, BLL.Baidu.GetKeyHot("无此词"));
         }
 
         [Fact]
-        public void J12_KeywordsASiteRanksForAcrossTheListPages()
+        public void KeywordsASiteRanksForAcrossTheListPages()
         {
             foreach (var site in new[] { new { Url = "http://baidurank.aizhan.com/baidu/{0}/", Type = Keywords.WebType.Aizhan }, new { Url = "http://rank.chinaz.com/all/{0}.html", Type = Keywords.WebType.Chinaz } })
             {
@@ -225,7 +225,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_RelatedKeywordsFromEachSource()
+        public void RelatedKeywordsFromEachSource()
         {
             string[] related = { "旅游攻略", "北京酒店", "北京旅游攻略", "北京景点", "北京亲子游" };
             Assert.Equal(related.Concat(related), Keywords.GetRelatedKey("北京旅游", Keywords.SearchType.百度));
@@ -237,7 +237,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J13_RelatedKeywordsOfAKeywordWithAnAmpersandAreOfTheWholeKeyword()
+        public void RelatedKeywordsOfAKeywordWithAnAmpersandAreOfTheWholeKeyword()
         {
             // both passes search "酒店&机票", not "酒店" alone
             foreach (var type in new[] { Keywords.SearchType.百度, Keywords.SearchType.搜狗 })
@@ -245,28 +245,28 @@ namespace Tests
         }
 
         [Fact]
-        public void J14_WeightsGrowWithTheSitesLinkingIn()
+        public void WeightsGrowWithTheSitesLinkingIn()
         {
             Assert.Equal(new[] { 4, 4, 4 }, new[] { new BLL.Baidu().GetPageRank(Lvyou), new Sogou().GetPageRank(Lvyou), new Google().GetPageRank(Lvyou) });
             Assert.Equal(new[] { 0, 0, 0 }, new[] { new BLL.Baidu().GetPageRank(Absent), new Sogou().GetPageRank(Absent), new Google().GetPageRank(Absent) });
         }
 
         [Fact]
-        public void J15_TrafficFigures()
+        public void TrafficFigures()
         {
             Assert.Equal(new[] { "8298", "600", "1800", "5247" }, new[] { Alexa.Alexa3month(Lvyou), Alexa.AlexaIP(Lvyou), Alexa.AlexaPV(Lvyou), new BLL.Baidu().GetBaiduIp(Lvyou) });
             Assert.Equal(new[] { "0", "0" }, new[] { Alexa.Alexa3month(Absent), new BLL.Baidu().GetBaiduIp(Absent) });
         }
 
         [Fact]
-        public void J16_BrCheckOfASiteWhoseFirstResultIsItself()
+        public void BrCheckOfASiteWhoseFirstResultIsItself()
         {
             Assert.Equal("1", new BLL.Baidu().DownBr("lvyou-bj.com"));
             Assert.Equal("-1", new BLL.Baidu().DownBr("nosuch-site.com"));
         }
 
         [Fact]
-        public void J17_RegistrationRecordsWithTheOrganisersOtherSites()
+        public void RegistrationRecordsWithTheOrganisersOtherSites()
         {
             List<BeianInfo> records = ICP.GetICP("hotel-jd.com");
             Assert.Equal(new[] { "沪ICP备12004567号-2", "沪ICP备12004567号-3" }, records.Select(r => r.No));
@@ -276,7 +276,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J18_IndexHistoryOneRowPerCrawlDate()
+        public void IndexHistoryOneRowPerCrawlDate()
         {
             HistoryRecordInfo history = new HistoryRecord().GetHistoryRecord("lvyou-bj.com");
             Assert.Equal(new[] { "2024-05-01", "2024-04-28", "2024-04-20" }, history.Info.Select(h => h.Date));
@@ -286,14 +286,14 @@ namespace Tests
         }
 
         [Fact]
-        public void J19_ServerAssistedRank()
+        public void ServerAssistedRank()
         {
             Assert.Equal(3, new BLL.KeyWordRank().GetKeyWordRank("北京旅游", Hotel, "百度"));
             Assert.Equal(-1, new BLL.KeyWordRank().GetKeyWordRank("北京旅游", Absent, "百度"));
         }
 
         [Fact]
-        public void J19_ServerAssistedRankOfTheWholeKeywordAndAddress()
+        public void ServerAssistedRankOfTheWholeKeywordAndAddress()
         {
             // "北京旅游&酒店" is not "北京旅游"; an address with its own query still names the site
             Assert.Equal(-1, new BLL.KeyWordRank().GetKeyWordRank("北京旅游&酒店", Hotel, "百度"));
@@ -301,7 +301,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J20_DelegateKeywordsFromTheWebAcrossItsPages()
+        public void DelegateKeywordsFromTheWebAcrossItsPages()
         {
             List<string> keys = BLL.Client.DelegateSeo.GetSeoKeyByWeb(Lvyou);
             Assert.Equal(7, keys.Count);
@@ -310,7 +310,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J20_DelegatedKeywordOfASiteFromTheWebApi()
+        public void DelegatedKeywordOfASiteFromTheWebApi()
         {
             SEO.Dal.DelegateSeo.SendList(standIn.NewUser(), Lvyou, new List<CheckKey> { new CheckKey { Keyword = "故宫门票" } }, 100);
             Assert.NotNull(BLL.Client.DelegateSeo.GetDelegateKeyWord("故宫门票", Lvyou));
