@@ -86,8 +86,7 @@ namespace BLL
         {
             // Delegates to UrlHelper with RegexResult, so replacing that property changes what
             // this returns.
-            int result = UrlHelper.GetResultNum(html, RegexResult);
-            return result;
+            return UrlHelper.GetResultNum(html, RegexResult);
         }
 
         /// <summary>
@@ -164,8 +163,7 @@ namespace BLL
             HttpClient client = new HttpClient(url);
             // GetPageShotTimeNew makes a second request for the snapshot page, so one call here
             // costs two fetches. MinValue means no date was found.
-            DateTime shotTime = GetPageShotTimeNew(client.GetString());
-            return shotTime;
+            return GetPageShotTimeNew(client.GetString());
         }
 
         /// <summary>
@@ -290,8 +288,7 @@ namespace BLL
                 return string.Empty;
             }
 
-            string domain = uri.Host;
-            return domain;
+            return uri.Host;
         }
 
         /// <summary>
@@ -365,14 +362,13 @@ namespace BLL
                 HttpClient client = new HttpClient(sLink);
                 client.AllowAutoRedirect = true;
                 client.TimeOut = 20000;
-                HttpClient http = client;
-                http.GetString();
-                if (http.ResponseUri != null)
+                client.GetString();
+                if (client.ResponseUri != null)
                 {
-                    return http.ResponseUri.ToString();
+                    return client.ResponseUri.ToString();
                 }
-                http.AllowAutoRedirect = false;
-                return http.GetResponse().Headers["Location"];
+                client.AllowAutoRedirect = false;
+                return client.GetResponse().Headers["Location"];
             }
             catch (Exception ex)
             {
@@ -540,7 +536,7 @@ namespace BLL
                         // Picks one BaiduApiList entry at random to spread requests over the
                         // hosts. Each call creates a new clock-seeded Random, so calls very close
                         // together can pick the same host.
-                        int index = (new Random()).Next(0, nodeList.Count);
+                        int index = new Random().Next(0, nodeList.Count);
                         url = nodeList[index].InnerText;
                     }
                 }

@@ -73,9 +73,7 @@ namespace BLL
 
         public int GetResultNum(string html)
         {
-            int result = 0;
-            result = UrlHelper.GetResultNum(html, regexResult);
-            return result;
+            return UrlHelper.GetResultNum(html, regexResult);
         }
 
         /// <summary>

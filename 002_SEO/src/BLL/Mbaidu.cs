@@ -190,7 +190,6 @@ namespace BLL
                 MbaiduJsonNodeModel code = JsonConvert.DeserializeObject<MbaiduJsonNodeModel>(mdata);
                 if (code != null)
                 {
-                    code.Mu = code.Mu;
                     model.Rank = code.Order;
                     // The site comes from the Mu address through GetDryUrl. The site node's text
                     // is used only when that gives an empty string.

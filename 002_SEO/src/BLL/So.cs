@@ -31,8 +31,7 @@ namespace BLL
         {
             // The opening tag of the results container is the marker UrlHelper uses to find the
             // count in the raw HTML.
-            int num = UrlHelper.GetResultNum(html, "div id=\"container\"");
-            return num;
+            return UrlHelper.GetResultNum(html, "div id=\"container\"");
         }
 
 
@@ -91,7 +90,7 @@ namespace BLL
                     // front of it.
                     HtmlAgilityPack.HtmlNode nextNode = doc.DocumentNode.SelectSingleNode("//div[@class=\"pagination\"]//a[@id=\"snext\"]");
                     if (nextNode != null && nextNode.Attributes["href"] != null)
-                        url = "http://www.so.com" + (nextNode.Attributes["href"].Value);
+                        url = "http://www.so.com" + nextNode.Attributes["href"].Value;
                     else
                         url = "http://www.so.com";
 

@@ -189,8 +189,7 @@ namespace BLL.Client
         /// <returns></returns>
         public int GetResultNum(string html)
         {
-            int num = UrlHelper.GetResultCount(html, "div.result");
-            return num;
+            return UrlHelper.GetResultCount(html, "div.result");
         }
 
         /// <summary>

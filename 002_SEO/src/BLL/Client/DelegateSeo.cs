@@ -113,8 +113,7 @@ namespace BLL.Client
                 // found by regex rather than JSON parsing. An empty reply from GetSeoKeyIds leaves
                 // nothing to match.
                 int id = IntPlus.Parse(StringHelper.getMatchValue(ids, @"(?<=origlist"")(.*?)(?=""payload"")", RegexOptions.IgnoreCase));
-                DelegateKeyWord del = GetDelegateKeyWord(id);
-                return del;
+                return GetDelegateKeyWord(id);
             }catch(Exception ex)
             {
                 Logs.Error(ex);
@@ -135,8 +134,7 @@ namespace BLL.Client
                 string result = DelegateSeo.GetSeoKeyInfo(id);
                 // Only the text between the payload and status markers is deserialized as a list
                 // of DelegateKeyWord. A parse failure is logged and leaves the empty list.
-                List<DelegateKeyWord> del = JsonConvert.DeserializeObject<List<DelegateKeyWord>>(StringHelper.getMatchValue(result, @"(?<=""payload"").+?(?=""status"")", RegexOptions.IgnoreCase));
-                dkws = del;
+                dkws = JsonConvert.DeserializeObject<List<DelegateKeyWord>>(StringHelper.getMatchValue(result, @"(?<=""payload"").+?(?=""status"")", RegexOptions.IgnoreCase));
             }catch(Exception ex)
             {
                 Logs.Error(ex);

@@ -38,7 +38,6 @@ namespace BLL.Client
             HttpClient hclient = new HttpClient(url);
             hclient.UseUnsafeHeaderParsing = true;
             string html = "";
-            List<string> nullList = new List<string>();
             try
             {
                 html = hclient.GetString();
