@@ -1,8 +1,9 @@
 /*
  * Looks up a site's registration records on two public lookup pages and returns them as BeianInfo
- * entries. GetICP tries the HTML-table parser GetICP3 first and falls back to the regex parser
- * GetICP2 only when GetICP3 returns null. Any exception in either path is logged and turned into a
- * null result, so callers must check for null as well as for an empty list.
+ * entries. GetICP tries the HTML-table parser GetICPFromChaoyong first and falls back to the regex
+ * parser GetICPFromChinaz only when GetICPFromChaoyong returns null. Any exception in either path
+ * is logged and turned into a null result, so callers must check for null as well as for an empty
+ * list.
  */
 using System;
 using System.Collections.Generic;
@@ -23,10 +24,10 @@ namespace BLL
         {
             try
             {
-                List<BeianInfo> beianInfo = GetICP3(url);
+                List<BeianInfo> beianInfo = GetICPFromChaoyong(url);
                 if (beianInfo == null)
                 {
-                    return GetICP2(url);
+                    return GetICPFromChinaz(url);
                 }
                 return beianInfo;
             }
@@ -39,7 +40,7 @@ namespace BLL
 
 
 
-        private static List<BeianInfo> GetICP2(string url)
+        private static List<BeianInfo> GetICPFromChinaz(string url)
         {
             string schurl = string.Format("http://icp.chinaz.com/{0}", url);
             HttpClient httpClient = new HttpClient(schurl);
@@ -54,30 +55,30 @@ namespace BLL
             }
             html = StringHelper.Replace(html, @"\n", "");
             //有备案信息
-            List<string> list_BeianInfo = StringHelper.getMatchValueList(html, @"<tr.*?>\s+?<td.*?><div>主办单位名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>主办单位性质</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>备案号</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站首页地址</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>审核时间</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>", RegexOptions.IgnoreCase);
+            List<string> fields = StringHelper.getMatchValueList(html, @"<tr.*?>\s+?<td.*?><div>主办单位名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>主办单位性质</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>备案号</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站名称</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>网站首页地址</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>\s+?<tr.*?>\s+?<td.+?><div>审核时间</div></td>\s+?<td.+?>(.+?)</td>\s+?</tr>", RegexOptions.IgnoreCase);
 
             // Six captured fields are expected, so fewer than six entries means no record and null
             // is returned. Entries 0 to 5 fill, in order, organiser name, organiser type, number,
             // site name, home URL and audit date.
-            if (list_BeianInfo.Count < 6)
+            if (fields.Count < 6)
             {
                 return null;
             }
             List<BeianInfo> result = new List<BeianInfo>();
             BeianInfo beian = new BeianInfo();
-            beian.OrgName = list_BeianInfo[0];
-            beian.OrgType = list_BeianInfo[1];
-            beian.No = list_BeianInfo[2];
-            beian.SiteName = list_BeianInfo[3];
-            beian.Url = list_BeianInfo[4];
-            beian.AuditDate = list_BeianInfo[5];
+            beian.OrgName = fields[0];
+            beian.OrgType = fields[1];
+            beian.No = fields[2];
+            beian.SiteName = fields[3];
+            beian.Url = fields[4];
+            beian.AuditDate = fields[5];
 
             result.Add(beian);
             return result;
         }
 
 
-        private static List<BeianInfo> GetICP3(string url)
+        private static List<BeianInfo> GetICPFromChaoyong(string url)
         {
             string schurl = string.Format(@"http://icp.chaoyong.com/index.asp?a=searchlist&sitename={0}", url);
             HttpClient httpClient = new HttpClient(schurl);
@@ -91,8 +92,8 @@ namespace BLL
             List<BeianInfo> list = new List<BeianInfo>();
             BeianInfo beian = new BeianInfo();
             // The first record comes from rows 1 to 6 of the details table. A page without that
-            // table has no record, and GetICP then tries GetICP2. If one of the rows is missing,
-            // SelectSingleNode yields null, InnerText throws, and GetICP returns null.
+            // table has no record, and GetICP then tries GetICPFromChinaz. If one of the rows is
+            // missing, SelectSingleNode yields null, InnerText throws, and GetICP returns null.
             if (doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]") == null)
                 return null;
             beian.OrgName = doc.DocumentNode.SelectSingleNode("//*[@id=\"ctl00_main_DetailsView1\"]/tr[1]/td").InnerText;
@@ -105,25 +106,25 @@ namespace BLL
 
             // Further registrations under the same organiser are read from the result table that
             // follows.
-            HtmlAgilityPack.HtmlNodeCollection table_nodes = doc.DocumentNode.SelectNodes("//*[@id=\"ctl00_main_lblreturn\"]/div/table/tr");
+            HtmlAgilityPack.HtmlNodeCollection rows = doc.DocumentNode.SelectNodes("//*[@id=\"ctl00_main_lblreturn\"]/div/table/tr");
 
-            if (table_nodes != null)
+            if (rows != null)
             {
-                foreach (HtmlNode node_tr in table_nodes)
+                foreach (HtmlNode row in rows)
                 {
                     // Only rows with exactly four child nodes are read. Each such row copies the
                     // organiser name and type from the first record and takes number, site name,
                     // URL and audit date from its own cells.
-                    if (node_tr.ChildNodes.Count == 4)
+                    if (row.ChildNodes.Count == 4)
                     {
-                        BeianInfo beian2 = new BeianInfo();
-                        beian2.OrgName = beian.OrgName;
-                        beian2.OrgType = beian.OrgType;
-                        beian2.No = node_tr.ChildNodes[0].InnerText;
-                        beian2.SiteName = node_tr.ChildNodes[1].InnerText;
-                        beian2.Url = node_tr.ChildNodes[2].InnerText;
-                        beian2.AuditDate = node_tr.ChildNodes[3].InnerText;
-                        list.Add(beian2);
+                        BeianInfo other = new BeianInfo();
+                        other.OrgName = beian.OrgName;
+                        other.OrgType = beian.OrgType;
+                        other.No = row.ChildNodes[0].InnerText;
+                        other.SiteName = row.ChildNodes[1].InnerText;
+                        other.Url = row.ChildNodes[2].InnerText;
+                        other.AuditDate = row.ChildNodes[3].InnerText;
+                        list.Add(other);
                     }
                 }
             }
