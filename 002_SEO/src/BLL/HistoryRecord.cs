@@ -1,9 +1,9 @@
 /*
  * Fetches a site's historical indexing statistics from a public lookup service. It turns them into
  * a HistoryRecordInfo that holds the raw script blocks plus one HistoryRecord per dated row. The
- * public entry point uses the HTML-table parser in GetHistoryRecord2. GetHistoryRecord1 is a
- * form-post and regex variant that maps similar fields in a different column order. Failures are
- * logged and rethrown, so callers must handle exceptions.
+ * public entry point uses the HTML-table parser in GetHistoryRecordFromTables.
+ * GetHistoryRecordFromScript is a form-post and regex variant that maps similar fields in a
+ * different column order. Failures are logged and rethrown, so callers must handle exceptions.
  */
 using System;
 using System.Collections.Generic;
@@ -24,7 +24,7 @@ namespace BLL
         {
             try
             {
-                return GetHistoryRecord2(url);
+                return GetHistoryRecordFromTables(url);
             }
             catch (Exception ex)
             {
@@ -35,7 +35,7 @@ namespace BLL
             }
 
         }
-        private static HistoryRecordInfo GetHistoryRecord1(string url)
+        private static HistoryRecordInfo GetHistoryRecordFromScript(string url)
         {
             string schurl = "http://seo.chinaz.com/shouludst.aspx";
             HttpClient httpClient = new HttpClient(schurl);
@@ -46,36 +46,36 @@ namespace BLL
             httpClient.PostingData.Add("action", "seoadmin");
             string html = httpClient.GetString();
             //获取最新数据
-            List<string> AllData = StringHelper.getMatchValueList(html, @"<\s*?script[\s]+?type=""text/javascript"">(.+?)</script>", RegexOptions.IgnoreCase);
+            List<string> allData = StringHelper.getMatchValueList(html, @"<\s*?script[\s]+?type=""text/javascript"">(.+?)</script>", RegexOptions.IgnoreCase);
 
             //循环收录
-            List<HistoryRecordInfo.HistoryRecord> list_HistoryRecord = new List<HistoryRecordInfo.HistoryRecord>();
+            List<HistoryRecordInfo.HistoryRecord> records = new List<HistoryRecordInfo.HistoryRecord>();
             // Each new cl(...) call in the page's script is one day's row; the text of its
             // arguments is captured for the inner pattern.
-            List<string> CrontabLine = StringHelper.getMatchValueList(html, @"(?:new cl\()(.+?)(?:\);)", RegexOptions.IgnoreCase);
-            foreach (string item in CrontabLine)
+            List<string> rowCalls = StringHelper.getMatchValueList(html, @"(?:new cl\()(.+?)(?:\);)", RegexOptions.IgnoreCase);
+            foreach (string call in rowCalls)
             {
-                List<string> list_tmp = StringHelper.getMatchValueList(item, @""".{0,}"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)""", RegexOptions.IgnoreCase);
+                List<string> fields = StringHelper.getMatchValueList(call, @""".{0,}"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)"".*?""(.*?)""", RegexOptions.IgnoreCase);
                 // Only rows that yield exactly eight captures are kept. The captures map in order
                 // to date, Baidu total, Baidu daily, Google, Sogou, SoSo, Baidu links and Youdao
                 // links.
-                if (list_tmp.Count == 8)
+                if (fields.Count == 8)
                 {
                     HistoryRecordInfo.HistoryRecord historyRecord = new HistoryRecordInfo.HistoryRecord();
-                    historyRecord.Date = list_tmp[0];
-                    historyRecord.BaiduAll = list_tmp[1];
-                    historyRecord.BaiduDay = list_tmp[2];
-                    historyRecord.Google = list_tmp[3];
-                    historyRecord.Sogou = list_tmp[4];
-                    historyRecord.SoSo = list_tmp[5];
-                    historyRecord.BaiduLink = list_tmp[6];
-                    historyRecord.YoudaoLink = list_tmp[7];
-                    list_HistoryRecord.Add(historyRecord);
+                    historyRecord.Date = fields[0];
+                    historyRecord.BaiduAll = fields[1];
+                    historyRecord.BaiduDay = fields[2];
+                    historyRecord.Google = fields[3];
+                    historyRecord.Sogou = fields[4];
+                    historyRecord.SoSo = fields[5];
+                    historyRecord.BaiduLink = fields[6];
+                    historyRecord.YoudaoLink = fields[7];
+                    records.Add(historyRecord);
                 }
             }
             HistoryRecordInfo historyRecordInfo = new HistoryRecordInfo();
-            historyRecordInfo.AllData = AllData;
-            historyRecordInfo.Info = list_HistoryRecord;
+            historyRecordInfo.AllData = allData;
+            historyRecordInfo.Info = records;
             return historyRecordInfo;
         }
 
@@ -84,7 +84,7 @@ namespace BLL
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        private static HistoryRecordInfo GetHistoryRecord2(string url)
+        private static HistoryRecordInfo GetHistoryRecordFromTables(string url)
         {
             // Requests the host's history as backlink-type results in descending order, using a
             // plain GET.
@@ -98,15 +98,15 @@ namespace BLL
             if (!string.IsNullOrEmpty(html))
             {
                 //循环收录
-                List<HistoryRecordInfo.HistoryRecord> list_HistoryRecord = new List<HistoryRecordInfo.HistoryRecord>();
+                List<HistoryRecordInfo.HistoryRecord> records = new List<HistoryRecordInfo.HistoryRecord>();
                 HtmlDocument doc = new HtmlDocument();
                 doc.LoadHtml(html);
 
 
                 //获取最新数据
-                List<string> AllData = StringHelper.getMatchValueList(html, @"<\s*?script[\s]+?type=""text/javascript"">(.+?)</script>", RegexOptions.IgnoreCase);
+                List<string> allData = StringHelper.getMatchValueList(html, @"<\s*?script[\s]+?type=""text/javascript"">(.+?)</script>", RegexOptions.IgnoreCase);
                 // The script blocks are kept as raw text next to the parsed rows.
-                historyRecordInfo.AllData = AllData;
+                historyRecordInfo.AllData = allData;
 
                 // Every table on the page is scanned, so rows from several tables are merged into
                 // one list.
@@ -115,39 +115,39 @@ namespace BLL
                 {
                     foreach (HtmlNode node in nodes)
                     {
-                        HtmlAgilityPack.HtmlNodeCollection table_nodes = node.SelectNodes("tbody/tr");
+                        HtmlAgilityPack.HtmlNodeCollection rows = node.SelectNodes("tbody/tr");
 
-                        if (table_nodes != null)
+                        if (rows != null)
                         {
                             // The first row of each tbody is dropped before the remaining rows are
                             // parsed.
-                            table_nodes.Remove(0);
-                            foreach (HtmlNode node_tr in table_nodes)
+                            rows.Remove(0);
+                            foreach (HtmlNode row in rows)
                             {
-                                HtmlAgilityPack.HtmlNodeCollection table_nodes_line = node_tr.SelectNodes("td/ul/li");
+                                HtmlAgilityPack.HtmlNodeCollection cells = row.SelectNodes("td/ul/li");
                                 // Only rows with exactly seven li cells count; rows with other
                                 // layouts are skipped without notice.
-                                if (table_nodes_line != null && table_nodes_line.Count == 7)
+                                if (cells != null && cells.Count == 7)
                                 {
                                     // The break ends the loop after its first pass, so each
                                     // qualifying row adds exactly one record.
-                                    for (int i = 0; i < table_nodes_line.Count; i++)
+                                    for (int i = 0; i < cells.Count; i++)
                                     {
 
                                         HistoryRecordInfo.HistoryRecord historyRecord = new HistoryRecordInfo.HistoryRecord();
-                                        historyRecord.Date = table_nodes_line[0].InnerText;
-                                        historyRecord.BaiduDay = table_nodes_line[1].InnerText;
-                                        historyRecord.BaiduAll = table_nodes_line[2].InnerText;
-                                        historyRecord.Google = table_nodes_line[3].InnerText;
-                                        // The column order differs from GetHistoryRecord1: the
-                                        // daily Baidu count comes before the total, So takes the
-                                        // place of SoSo, and there is no Youdao column. SoSo is
-                                        // set to an empty string.
-                                        historyRecord.So = table_nodes_line[4].InnerText;
-                                        historyRecord.Sogou = table_nodes_line[5].InnerText;
-                                        historyRecord.BaiduLink = table_nodes_line[6].InnerText;
+                                        historyRecord.Date = cells[0].InnerText;
+                                        historyRecord.BaiduDay = cells[1].InnerText;
+                                        historyRecord.BaiduAll = cells[2].InnerText;
+                                        historyRecord.Google = cells[3].InnerText;
+                                        // The column order differs from
+                                        // GetHistoryRecordFromScript: the daily Baidu count comes
+                                        // before the total, So takes the place of SoSo, and there
+                                        // is no Youdao column. SoSo is set to an empty string.
+                                        historyRecord.So = cells[4].InnerText;
+                                        historyRecord.Sogou = cells[5].InnerText;
+                                        historyRecord.BaiduLink = cells[6].InnerText;
                                         historyRecord.SoSo = "";
-                                        list_HistoryRecord.Add(historyRecord);
+                                        records.Add(historyRecord);
                                         break;
                                     }
                                 }
@@ -157,7 +157,7 @@ namespace BLL
                     }
                     // Info is assigned only when the page contains at least one table; otherwise
                     // it keeps its default.
-                    historyRecordInfo.Info = list_HistoryRecord;
+                    historyRecordInfo.Info = records;
                 }
             }
             return historyRecordInfo;
