@@ -65,7 +65,7 @@ namespace BLL
         {
             if (!search.Contains("//www.so.com/"))
             {
-                return GetRanking(html, "", Client.Config.SogouConfig1, null, Engine.sogou, KeywordType.普通关键词, "").SiteList;
+                return GetRanking(html, "", Client.Config.SogouShownUrl, null, Engine.sogou, KeywordType.普通关键词, "").SiteList;
             }
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(html ?? "");

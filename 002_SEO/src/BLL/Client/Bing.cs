@@ -13,14 +13,14 @@ namespace BLL.Client
     public class Bing: ISearchEnginer
     {
         public event Completed OnCompleted;
-        string regexPattern = "";
+        string resultBlock = "";
 
         /// <param name="html">源码</param>
         /// <param name="url">查询地址</param>
         /// <returns></returns>
         public KeywordRankInfo GetRanking(string html, string url, Common.KeywordType KeyType = Common.KeywordType.普通关键词, string PageTitle = "")
         {
-            return BLL.UrlHelper.GetRanking(html, url, "cite", this.regexPattern, Common.Engine.bing, KeyType, PageTitle);
+            return BLL.UrlHelper.GetRanking(html, url, "cite", this.resultBlock, Common.Engine.bing, KeyType, PageTitle);
         }
     }
 }

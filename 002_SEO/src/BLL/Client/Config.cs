@@ -6,9 +6,9 @@ namespace BLL.Client
 {
     public static class Config
     {
-        public const string GoogleConfig1 = "cite";
-        public const string GoogleConfig2 = "li.g";
-        public const string SosoConfig1 = "cite";
-        public const string SogouConfig1 = "cite";
+        public const string GoogleShownUrl = "cite";
+        public const string GoogleResultBlock = "li.g";
+        public const string SosoShownUrl = "cite";
+        public const string SogouShownUrl = "cite";
     }
 }

@@ -22,7 +22,7 @@ namespace BLL.Client
         {
             // KeyType and PageTitle are not forwarded; the call always passes 普通关键词 and an empty
             // title.
-            return UrlHelper.GetRanking(html, url, Config.GoogleConfig1, Config.GoogleConfig2, Common.Engine.google, KeywordType.普通关键词, "");
+            return UrlHelper.GetRanking(html, url, Config.GoogleShownUrl, Config.GoogleResultBlock, Common.Engine.google, KeywordType.普通关键词, "");
         }
 
         public void InputKeywords(TabControl tab, List<TasksInfo> tasks)

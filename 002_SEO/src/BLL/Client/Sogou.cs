@@ -15,7 +15,7 @@ namespace BLL.Client
         /// A format string with one placeholder, passed to UrlHelper.GetRanking as the second
         /// config value in place of a Config entry.
         /// </summary>
-        private string firstConfig = "http://www.sogou.com/web?ie={0}&";
+        private string searchUrl = "http://www.sogou.com/web?ie={0}&";
         /// <summary>
         /// 查询关键词排名
         /// </summary>
@@ -25,7 +25,7 @@ namespace BLL.Client
         public KeywordRankInfo GetRanking(string html, string url, KeywordType KeyType = KeywordType.普通关键词, string PageTitle = "")
         {
             // KeyType and PageTitle are ignored; 普通关键词 and an empty title are always passed.
-            return UrlHelper.GetRanking(html, url, Config.SogouConfig1, firstConfig, Common.Engine.sogou, KeywordType.普通关键词,"");
+            return UrlHelper.GetRanking(html, url, Config.SogouShownUrl, searchUrl, Common.Engine.sogou, KeywordType.普通关键词,"");
         }
 
         public void InputKeywords(TabControl tab,List<TasksInfo> tasks)

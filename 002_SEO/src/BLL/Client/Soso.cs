@@ -1,6 +1,6 @@
 /*
  * Adapts Soso to the ISearchEnginer interface in the same way as Sogou. Ranking goes to
- * UrlHelper.GetRanking with Config.SosoConfig1 and a local address. InputKeywords and GetResultNum
+ * UrlHelper.GetRanking with Config.SosoShownUrl and a local address. InputKeywords and GetResultNum
  * throw NotSupportedException.
  */
 using System;
@@ -14,10 +14,10 @@ namespace BLL.Client
     {
       
         /// <summary>
-        /// Unlike Sogou's firstConfig, this is a complete address with no format placeholder,
+        /// Unlike Sogou's searchUrl, this is a complete address with no format placeholder,
         /// passed as the second config value.
         /// </summary>
-        private string firstConfig = "http://www.soso.com/q?pid=s.idx&w=&cid=s.idx";
+        private string searchUrl = "http://www.soso.com/q?pid=s.idx&w=&cid=s.idx";
         /// <summary>
         /// 查询关键词排名
         /// </summary>
@@ -28,7 +28,7 @@ namespace BLL.Client
         {
 
             // KeyType and PageTitle are dropped; 普通关键词 and an empty title are always sent.
-            return UrlHelper.GetRanking(html, url, Config.SosoConfig1, firstConfig, Common.Engine.soso, KeywordType.普通关键词, "");
+            return UrlHelper.GetRanking(html, url, Config.SosoShownUrl, searchUrl, Common.Engine.soso, KeywordType.普通关键词, "");
         }
 
         public void InputKeywords(TabControl tab, List<TasksInfo> tasks)
