@@ -3,7 +3,7 @@
  * snapshot date. GetRankInfo builds a results-page URL from BLL.Baidu.GetBaiduUrl and fetches it
  * through HttpClient, retrying once on timeout. When the URL is absent it follows a low-accuracy
  * suggestion link, then hands the HTML to UrlHelper.GetRanking; if nothing ranks, it reads one
- * more page and merges the counts. GetRankInfoBy300 repeats this at three offsets, while
+ * more page and merges the counts. GetRankInfoAtThreeOffsets repeats this at three offsets, while
  * GetBaiduLink resolves each result's redirect and compares the landing address with the target.
  * Rank -1 marks a blocked, timed-out or unusable fetch.
  */
@@ -40,7 +40,7 @@ namespace BLL.Client
         /// not stop the loop, so when nothing ranks, the third attempt's result is returned. Each
         /// attempt may also read one following page.
         /// </summary>
-        public KeywordRankInfo GetRankInfoBy300(string keyword, string url)
+        public KeywordRankInfo GetRankInfoAtThreeOffsets(string keyword, string url)
         {
             KeywordRankInfo kri = null;
             for (int i = 0; i < 3; i++)
@@ -67,11 +67,11 @@ namespace BLL.Client
             // "seo" is sent as "SEO".
             string searchKeyword = HttpUtility.UrlEncode(keyword, Encoding.UTF8).ToUpper();//转码
             string baiduUrl = BLL.Baidu.GetBaiduUrl(multiNode);//百度网址链接
-            string baiduStr = baiduUrl + "&dec=2&usernameIntroduced=yes&theme=3";
-            string baiduFormart = string.Format(baiduStr, searchKeyword, pn);
+            string searchTemplate = baiduUrl + "&dec=2&usernameIntroduced=yes&theme=3";
+            string searchUrl = string.Format(searchTemplate, searchKeyword, pn);
 
             HttpClient httpClient = new HttpClient();
-            httpClient.Url = baiduFormart;
+            httpClient.Url = searchUrl;
             httpClient.AllowAutoRedirect = true;
             httpClient.MaximumAutomaticRedirections = 3;
             httpClient.KeepContext = true;
@@ -85,12 +85,12 @@ namespace BLL.Client
             httpClient.TimeOut = 15000;
             string htmlString = httpClient.GetString();
             // The retry rebuilds the URL from a fresh GetBaiduUrl call, without the single-node
-            // parameter. The next-page step below uses the reassigned baiduUrl and baiduStr.
+            // parameter. The next-page step below uses the reassigned baiduUrl and searchTemplate.
             if (httpClient.ResponseStatus == WebExceptionStatus.Timeout)
             {
                 baiduUrl = BLL.Baidu.GetBaiduUrl(multiNode);//百度网址链接
-                baiduStr = baiduUrl + "&dec=2&usernameIntroduced=yes&theme=3";
-                httpClient.Url = string.Format(baiduStr, searchKeyword, pn);
+                searchTemplate = baiduUrl + "&dec=2&usernameIntroduced=yes&theme=3";
+                httpClient.Url = string.Format(searchTemplate, searchKeyword, pn);
                 htmlString = httpClient.GetString();
             }
 
@@ -108,7 +108,7 @@ namespace BLL.Client
                         htmlString = httpClient.GetString();
                     }
                     else
-                        Common.Logs.Error("在百度搜索引擎,第一步搜索的格式化url异常 searchurl-" + baiduStr, new Exception(htmlString));
+                        Common.Logs.Error("在百度搜索引擎,第一步搜索的格式化url异常 searchurl-" + searchTemplate, new Exception(htmlString));
                 }
                 else
                 {
@@ -123,7 +123,7 @@ namespace BLL.Client
             // means the URL is on the page but not ranked.
             if (keywordRank.Rank == 0 && !htmlString.Contains(url))
             {
-                Common.Logs.Error("702行在百度搜索引擎 - " + baiduFormart, new Exception(htmlString));
+                Common.Logs.Error("702行在百度搜索引擎 - " + searchUrl, new Exception(htmlString));
                 keywordRank.Rank = -1;
             }
             // One more page is fetched, from GetRanking's NextPageUrl on the base URL's host or else
@@ -137,14 +137,14 @@ namespace BLL.Client
                 }
                 else
                 {
-                    httpClient.Url = string.Format(baiduStr, searchKeyword, pn + 50);
+                    httpClient.Url = string.Format(searchTemplate, searchKeyword, pn + 50);
                 }
                 htmlString = httpClient.GetString();
-                KeywordRankInfo nextInfo = keywordRank;
+                KeywordRankInfo firstPage = keywordRank;
                 keywordRank = BLL.UrlHelper.GetRanking(htmlString, url, "b.EC_baseicon", "div.result", Common.Engine.baidu, keyType, pageTitle);
-                keywordRank.Competitor += nextInfo.Competitor;
-                keywordRank.E += nextInfo.E;
-                keywordRank.SiteList.AddRange(nextInfo.SiteList);
+                keywordRank.Competitor += firstPage.Competitor;
+                keywordRank.E += firstPage.E;
+                keywordRank.SiteList.AddRange(firstPage.SiteList);
             }
             // Set last so that it survives the replacement above.
             keywordRank.Keyword = keyword;
@@ -159,7 +159,7 @@ namespace BLL.Client
         public DateTime GetSiteShotTime(string url)
         {
             // MinValue is returned when no snapshot span or no valid date is found.
-            DateTime dtVal = DateTime.MinValue;
+            DateTime shotTime = DateTime.MinValue;
             string requestUrl = string.Format(BLL.Baidu.GetBaiduUrl(true) + "&serp=1&ie=utf8&rsp=0&f=8&usm=3&rqlang=cn&oq={2}&wd={0}&tn=demouser&ct=2097152&ssl_sample=open&isid=3B07C586927568C2&ie=utf8&rqid=e68bbbab000dcc99", "site:" + url, 0, url);
 
             HttpClient http = new HttpClient(requestUrl);
@@ -170,17 +170,17 @@ namespace BLL.Client
             HtmlNode boxNode = doc.DocumentNode.SelectSingleNode("//span[@class=\" c-showurl\"]");
             if (boxNode != null)
             {
-                string strVal = boxNode.InnerText;
+                string shownText = boxNode.InnerText;
                 // Takes the date after the snapshot-date label as year, month and day joined by -,
                 // / or nothing, for years 1600 to 9999. Month lengths are checked, and 29 February
                 // only in leap years. IsDateTime still guards DateTime.Parse.
-                string wordVal = StringPlus.RegularInput(@"(?i)(?<=(快照日期：\s))(((((1[6-9]|[2-9]\d)\d{2})(\-|\/)?(((0[13578]|1[02])(\1)?31|12\/31)|((0[1-9]|1[0-2])(\-|\/)?(0[1-9]|1\d|2[0-8])|((0[13456789]|1[012])(\2)?(29|30)|01\/31|(11)\/30)))|(((1[6-9]|[2-9]\d)(0[48]|[2468][048]|[13579][26])|((16|[2468][048]|[3579][26])00))(\-|\/)?(0[13578]|1[02])(\5)?29|02(\5)?29))))", strVal);
-                if (PageValidate.IsDateTime(wordVal))
+                string dateText = StringPlus.RegularInput(@"(?i)(?<=(快照日期：\s))(((((1[6-9]|[2-9]\d)\d{2})(\-|\/)?(((0[13578]|1[02])(\1)?31|12\/31)|((0[1-9]|1[0-2])(\-|\/)?(0[1-9]|1\d|2[0-8])|((0[13456789]|1[012])(\2)?(29|30)|01\/31|(11)\/30)))|(((1[6-9]|[2-9]\d)(0[48]|[2468][048]|[13579][26])|((16|[2468][048]|[3579][26])00))(\-|\/)?(0[13578]|1[02])(\5)?29|02(\5)?29))))", shownText);
+                if (PageValidate.IsDateTime(dateText))
                 {
-                    dtVal = DateTime.Parse(wordVal);
+                    shotTime = DateTime.Parse(dateText);
                 }
             }
-            return dtVal;
+            return shotTime;
         }
         /// <summary>
         /// 获得结果集匹配数
@@ -201,13 +201,13 @@ namespace BLL.Client
             KeywordRankInfo kri = new KeywordRankInfo();
             kri.Keyword = keyword;
             string searchKeyword = HttpUtility.UrlEncode(keyword, Encoding.UTF8).ToUpper();//转码
-            string baiduFormart = string.Format((multiNode?BLL.Baidu.GetBaiduUrl(true):"http://www.baidu.com/s?wd={0}&pn={1}") + "&dec=2&usernameIntroduced=yes&theme=3", searchKeyword, 0);
+            string searchUrl = string.Format((multiNode?BLL.Baidu.GetBaiduUrl(true):"http://www.baidu.com/s?wd={0}&pn={1}") + "&dec=2&usernameIntroduced=yes&theme=3", searchKeyword, 0);
 
-            kri.LinkUrl = baiduFormart;
+            kri.LinkUrl = searchUrl;
             kri.RealLinkUrl = url;
 
             HttpClient httpClient = new HttpClient();
-            httpClient.Url = baiduFormart;
+            httpClient.Url = searchUrl;
             string htmlString = httpClient.GetString();
             // A blocked or verification page sets Rank to -1 and the status to Timeout, but
             // parsing still runs over it.
@@ -220,23 +220,23 @@ namespace BLL.Client
             doc.LoadHtml(htmlString);
             // Only divs whose class is exactly "result c-container" count. Rank is the 1-based
             // index among them, so a match in the third such div gives 3.
-            HtmlNodeCollection hncs = doc.DocumentNode.SelectNodes("//div[@class=\"result c-container\"]");
-            if (hncs != null)
+            HtmlNodeCollection results = doc.DocumentNode.SelectNodes("//div[@class=\"result c-container\"]");
+            if (results != null)
             {
-                for (int i = 0; i < hncs.Count; i++)
+                for (int i = 0; i < results.Count; i++)
                 {
-                    HtmlNode hn = hncs[i].SelectSingleNode(hncs[i].XPath + "//h3/a");
-                    HtmlNode srcn = hncs[i].SelectSingleNode(hncs[i].XPath + "//span[@class=\" c-showurl\"]");
+                    HtmlNode link = results[i].SelectSingleNode(results[i].XPath + "//h3/a");
+                    HtmlNode shown = results[i].SelectSingleNode(results[i].XPath + "//span[@class=\" c-showurl\"]");
                     try
                     {
                         // The display address before its first '/' must appear in the target, or
                         // the result is skipped without a request. A missing node throws, is
                         // logged below, and the loop goes on.
-                        string srctitle = srcn.InnerText.Split('/')[0];
-                        if(!kri.RealLinkUrl.Contains(srctitle))
+                        string shownHost = shown.InnerText.Split('/')[0];
+                        if(!kri.RealLinkUrl.Contains(shownHost))
                             continue;
 
-                        string href = hn.Attributes["href"].Value;
+                        string href = link.Attributes["href"].Value;
                         if (RequestPlus.IsUrl(href))
                         {
                             if (!href.Contains("www.baidu.com") && !href.Contains("://"))
@@ -244,31 +244,31 @@ namespace BLL.Client
                             // With redirects off, the Location header gives the landing address.
                             // If no headers come back, the request is repeated following redirects
                             // and the final URI is used.
-                            HttpClient http302 = new HttpClient(href);
-                            http302.AllowAutoRedirect = false;
-                            http302.GetString();
-                            string tagHref;
-                            if (http302.ResponseHeaders != null)
+                            HttpClient redirectClient = new HttpClient(href);
+                            redirectClient.AllowAutoRedirect = false;
+                            redirectClient.GetString();
+                            string landingUrl;
+                            if (redirectClient.ResponseHeaders != null)
                             {
-                                tagHref = http302.ResponseHeaders["Location"];
+                                landingUrl = redirectClient.ResponseHeaders["Location"];
                             }
                             else
                             {
-                                http302.AllowAutoRedirect = true;
-                                http302.GetString();
-                                tagHref = http302.ResponseUri.ToString();
+                                redirectClient.AllowAutoRedirect = true;
+                                redirectClient.GetString();
+                                landingUrl = redirectClient.ResponseUri.ToString();
                             }
-                            if (tagHref != null)
+                            if (landingUrl != null)
                             {
                                 // With isMatch, the landing address must equal the target ignoring
                                 // case; otherwise both are compared after GetDryUrl. The first
                                 // match sets Rank and the title and ends the loop.
                                 if (isMatch)
                                 {
-                                    if (kri.RealLinkUrl.ToLower() == tagHref.ToLower())
+                                    if (kri.RealLinkUrl.ToLower() == landingUrl.ToLower())
                                     {
                                         kri.Rank = i + 1;
-                                        kri.KeywordTitle = hn.InnerText;
+                                        kri.KeywordTitle = link.InnerText;
                                         break;
                                     }
                                     else
@@ -277,10 +277,10 @@ namespace BLL.Client
                                 else
                                 {
                                     if (Common.RequestPlus.GetDryUrl(kri.RealLinkUrl).ToLower() ==
-                                        Common.RequestPlus.GetDryUrl(tagHref).ToLower())
+                                        Common.RequestPlus.GetDryUrl(landingUrl).ToLower())
                                     {
                                         kri.Rank = i + 1;
-                                        kri.KeywordTitle = hn.InnerText;
+                                        kri.KeywordTitle = link.InnerText;
                                         break;
                                     }
                                 }
