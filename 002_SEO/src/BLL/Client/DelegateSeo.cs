@@ -128,22 +128,22 @@ namespace BLL.Client
         /// <returns></returns>
         public static DelegateKeyWord GetDelegateKeyWord(int id)
         {
-            List<DelegateKeyWord> dkws = new List<DelegateKeyWord>();
+            List<DelegateKeyWord> delegatedKeys = new List<DelegateKeyWord>();
             try
             {
                 string result = DelegateSeo.GetSeoKeyInfo(id);
                 // Only the text between the payload and status markers is deserialized as a list
                 // of DelegateKeyWord. A parse failure is logged and leaves the empty list.
-                dkws = JsonConvert.DeserializeObject<List<DelegateKeyWord>>(StringHelper.getMatchValue(result, @"(?<=""payload"").+?(?=""status"")", RegexOptions.IgnoreCase));
+                delegatedKeys = JsonConvert.DeserializeObject<List<DelegateKeyWord>>(StringHelper.getMatchValue(result, @"(?<=""payload"").+?(?=""status"")", RegexOptions.IgnoreCase));
             }catch(Exception ex)
             {
                 Logs.Error(ex);
             }
             // A null or empty list yields null; otherwise only the first entry is returned, even
             // if several came back.
-            if (dkws == null || dkws.Count <= 0)
+            if (delegatedKeys == null || delegatedKeys.Count <= 0)
                 return null;
-            return dkws[0];
+            return delegatedKeys[0];
         }
 
         /// <summary>
@@ -153,35 +153,35 @@ namespace BLL.Client
         /// <returns></returns>
         public static List<string> GetSeoKeyByWeb(string url)
         {
-            List<string> lieVal = new List<string>();
+            List<string> keywords = new List<string>();
             try
             {
                 // The site's address is placed in the path; this first page holds the first
                 // keywords and the pager.
                 HttpClient http = new HttpClient("http://www.chahaochazhao.com/" + url + "/");
-                string str = http.GetString();
+                string html = http.GetString();
                 HtmlDocument doc = new HtmlDocument();
-                doc.LoadHtml(str);
+                doc.LoadHtml(html);
                 int pageCount = 0;
-                HtmlNodeCollection hncs = doc.DocumentNode.SelectNodes("//div[@id='pages']//div[@class='pages']//ul//li");
-                lieVal.AddRange(GetSeoKeyByInps(doc));
+                HtmlNodeCollection pagerItems = doc.DocumentNode.SelectNodes("//div[@id='pages']//div[@class='pages']//ul//li");
+                keywords.AddRange(GetSeoKeysOfPage(doc));
                 // Page count is the number of pager items plus one, and pages 2 to pageCount - 1
                 // are then fetched. For example, 4 pager items give pageCount 5 and pages s_2 to
                 // s_4, three extra requests. With no pager, only the first page is read.
-                if (hncs == null)
+                if (pagerItems == null)
                     pageCount = 1;
                 else
-                    pageCount = hncs.Count + 1;
+                    pageCount = pagerItems.Count + 1;
                 if (pageCount > 1)
                 {
                     for (int i = 2; i <= pageCount - 1; i++)
                     {
                         http.Url = "http://www.chahaochazhao.com/" + url + "/s_" + i + ".html";
-                        string strNext = http.GetString();
+                        string nextHtml = http.GetString();
                         // Reusing doc replaces the previous page's nodes, whose text has already
-                        // been copied into lieVal.
-                        doc.LoadHtml(strNext);
-                        lieVal.AddRange(GetSeoKeyByInps(doc));
+                        // been copied into keywords.
+                        doc.LoadHtml(nextHtml);
+                        keywords.AddRange(GetSeoKeysOfPage(doc));
                     }
                 }
             }catch(Exception e)
@@ -190,29 +190,29 @@ namespace BLL.Client
                 // still returned.
                 Logs.Error(e);
             }
-            return lieVal;
+            return keywords;
         }
         
         /// <summary>
         /// 转换类目关键词
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="doc"></param>
         /// <returns></returns>
-        private static List<string> GetSeoKeyByInps(HtmlDocument a)
+        private static List<string> GetSeoKeysOfPage(HtmlDocument doc)
         {
             // Each p under this nested div chain is one keyword, and its text is trimmed. An empty
             // list comes back when the chain is absent.
-            string Xpath1 = "//div[@class='div_content']//div[@class='div_servic_d']//div[@class='div_mycp']//div[@class='div_cpkw']//p";
-            HtmlNodeCollection hncs = a.DocumentNode.SelectNodes(Xpath1);
-            List<string> lieVal = new List<string>();
-            if (hncs != null)
+            string xpath = "//div[@class='div_content']//div[@class='div_servic_d']//div[@class='div_mycp']//div[@class='div_cpkw']//p";
+            HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes(xpath);
+            List<string> keywords = new List<string>();
+            if (nodes != null)
             {
-                foreach (HtmlNode hn in hncs)
+                foreach (HtmlNode node in nodes)
                 {
-                    lieVal.Add(hn.InnerText.Trim());
+                    keywords.Add(node.InnerText.Trim());
                 }
             }
-            return lieVal;
+            return keywords;
         }
     }
 }
