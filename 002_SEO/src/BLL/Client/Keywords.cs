@@ -110,20 +110,20 @@ namespace BLL.Client
         /// <returns></returns>
         public static List<string> GetUrlList(string html, WebType webType)
         {
-            // Here xpath holds a regular expression, and its group captures an href. Each value
+            // Here pattern is a regular expression, and its group captures an href. Each value
             // from getMatchValueList is prefixed with the site's base address, so a captured path
             // "/x" on Aizhan becomes the Aizhan host followed by "/x".
-            string xpath = "";
+            string pattern = "";
             switch (webType)
             {
                 case WebType.Aizhan:
-                    xpath = "<h3><a href=\"([\\s\\S]+?)\"[\\s\\S]+?</a></h3>";
+                    pattern = "<h3><a href=\"([\\s\\S]+?)\"[\\s\\S]+?</a></h3>";
                     break;
                 case WebType.Chinaz:
-                    xpath = "<td><p><a href=\"([\\s\\S]+?)\"><img[\\s\\S]+?";
+                    pattern = "<td><p><a href=\"([\\s\\S]+?)\"><img[\\s\\S]+?";
                     break;
             }
-            List<string> hrefs = Common.StringHelper.getMatchValueList(html, xpath, RegexOptions.IgnoreCase);
+            List<string> hrefs = Common.StringHelper.getMatchValueList(html, pattern, RegexOptions.IgnoreCase);
             List<string> urlList = new List<string>();
             for (int i = 0; i < hrefs.Count; i++)
             {
@@ -227,20 +227,20 @@ namespace BLL.Client
                     hClient.PostingData.Add("page", "");
                     hClient.PostingData.Add("type", "");
                     string chinazHtml = hClient.GetString();
-                    List<string> currKList = GetRelatedKeyByHTMLTable(xpath, chinazHtml);
-                    relatedKeyList.AddRange(currKList);
+                    List<string> pageKeys = GetRelatedKeyByHTMLTable(xpath, chinazHtml);
+                    relatedKeyList.AddRange(pageKeys);
                     // Paging starts at 2 and stops after the first page that yields no links. For
                     // example, if pages 1 to 3 give 20, 20 and 0 links, pages 2 and 3 are posted
                     // and 40 entries come back. Each page is deduplicated on its own, so a word
                     // repeated across pages stays.
-                    int pagewhile = 1;
-                    while (currKList.Count > 0)
+                    int page = 1;
+                    while (pageKeys.Count > 0)
                     {
-                        pagewhile++;
-                        hClient.PostingData["page"] = pagewhile.ToString();
+                        page++;
+                        hClient.PostingData["page"] = page.ToString();
                         chinazHtml = hClient.GetString();
-                        currKList = GetRelatedKeyByHTMLTable(xpath, chinazHtml);
-                        relatedKeyList.AddRange(currKList);
+                        pageKeys = GetRelatedKeyByHTMLTable(xpath, chinazHtml);
+                        relatedKeyList.AddRange(pageKeys);
                     }
                     break;
             }
@@ -254,7 +254,7 @@ namespace BLL.Client
             // Returns the distinct InnerText of the matched nodes in first-seen order. The
             // comparison is exact and untrimmed, so texts that differ only in whitespace both
             // stay. Empty or non-matching HTML gives an empty list.
-            List<string> currKList = new List<string>();
+            List<string> keys = new List<string>();
             HtmlDocument hdoc = new HtmlDocument();
             hdoc.LoadHtml(html);
             HtmlNodeCollection items = hdoc.DocumentNode.SelectNodes(xpath);
@@ -262,14 +262,14 @@ namespace BLL.Client
             {
                 foreach (HtmlNode item in items)
                 {
-                    if (!currKList.Contains(item.InnerText))
+                    if (!keys.Contains(item.InnerText))
                     {
-                        currKList.Add(item.InnerText);
+                        keys.Add(item.InnerText);
                     }
                 }
 
             }
-            return currKList;
+            return keys;
 
         }
         #endregion
