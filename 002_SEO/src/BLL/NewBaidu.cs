@@ -52,12 +52,12 @@ namespace BLL
             // This first request only fetches the home page for its Set-Cookie header. Without
             // H_PS_PSSID in that cookie no search is made, and the result keeps zero counts and a
             // null Current.
-            Common.HttpResult r = helper.GetHtml(item, false);
-            if (r.Cookie != null && r.Cookie.Contains("H_PS_PSSID"))
+            Common.HttpResult response = helper.GetHtml(item, false);
+            if (response.Cookie != null && response.Cookie.Contains("H_PS_PSSID"))
             {
                 // Takes the first run of two or more letter-digit or digit-letter pairs found in
                 // the cookie text.
-                string cookie = Common.StringHelper.getMatchValue(r.Cookie, "([0-9][a-z]|[a-z][0-9]){2,}", RegexOptions.IgnoreCase);
+                string cookie = Common.StringHelper.getMatchValue(response.Cookie, "([0-9][a-z]|[a-z][0-9]){2,}", RegexOptions.IgnoreCase);
                 // Builds a session value from the first six and last five characters of that run
                 // plus a random integer below 99999, then pads it with "0" to at least 16
                 // characters. For example, 6 + 5 + "123" is 14 characters, so two zeros are added.
@@ -67,54 +67,54 @@ namespace BLL
                     cookieValue += "0";
                 }
                 item.Url = string.Format(baiduUrl + "s?wd={0}&ssl_sample=dp&ie=utf-8&tn=sitehao123", Common.StringHelper.UrlEncode(key, Encoding.UTF8), cookieValue);
-                int num = 0;
+                int extraPages = 0;
                 // Sets how many extra pages may be read after the first one. With 10 per page that
                 // is 10 more (110 results), with 20 it is 4 more (100), with 50 it is 1 more
                 // (100), and any other size gets 1 more page.
                 switch (pageSize)
                 {
                     case 10:
-                        num = 10;
+                        extraPages = 10;
                         break;
                     case 20:
-                        num = 4;
+                        extraPages = 4;
                         break;
                     case 50:
-                        num = 1;
+                        extraPages = 1;
                         break;
                     default:
-                        num = 1;
+                        extraPages = 1;
                         break;
                 }
                 item.Url += "&rn=" + pageSize;
-                r = helper.GetHtml(item, false);
+                response = helper.GetHtml(item, false);
                 // Related searches, the ad count and the total result count come only from the
                 // first page; the later pages only feed ranking and the item list.
-                result.Relevant = GetRelevants(r.Html);//相关搜索关键词
-                result.E = GetENodeCount(r.Html);
-                string search = GetNextUrl(r.Html);
-                result.Current = DoEveryPage(result.ItemList, r.Html, url, title, all, accurate);
+                result.Relevant = GetRelevants(response.Html);//相关搜索关键词
+                result.E = GetENodeCount(response.Html);
+                string nextUrl = GetNextUrl(response.Html);
+                result.Current = DoEveryPage(result.ItemList, response.Html, url, title, all, accurate);
                 // The number after the "results found" phrase has its thousands commas removed
                 // before Common.IntPlus.Parse turns it into the total count.
-                result.Nums = Common.IntPlus.Parse(Common.StringHelper.getMatchValue(r.Html, @"(?<=找到相关结果数?约?)[\d,]+(?=个)", RegexOptions.IgnoreCase).Replace(",", ""));
+                result.Nums = Common.IntPlus.Parse(Common.StringHelper.getMatchValue(response.Html, @"(?<=找到相关结果数?约?)[\d,]+(?=个)", RegexOptions.IgnoreCase).Replace(",", ""));
                 // Paging only starts when the first page had no match. With all set, DoEveryPage
                 // never returns a match, so every allowed page is read.
                 if (result.Current == null)
                 {
-                    for (int i = 0; i < num; i++)
+                    for (int i = 0; i < extraPages; i++)
                     {
-                        // Once a page has no next link, search stays null and the remaining loop
+                        // Once a page has no next link, nextUrl stays null and the remaining loop
                         // passes do nothing.
-                        if (search != null)
+                        if (nextUrl != null)
                         {
                             // The next-page link's query string is put after "s?", and the session
                             // value built above is sent as rsv_sid.
-                            item.Url = string.Format(baiduUrl + "s?{0}&ie=utf-8&tn=sitehao123&rtt=1&bsst=1&cl=3&f=8&tn=sitehao123&bsst=1&rsv_stl=ti_ink_val&rsv_sug3=3&rsv_sug1=3&rsv_sug7=100&bs=sitehao123&rsv_bp=0&rsv_sid={1}", search.Substring(search.IndexOf('?') + 1), cookieValue);
+                            item.Url = string.Format(baiduUrl + "s?{0}&ie=utf-8&tn=sitehao123&rtt=1&bsst=1&cl=3&f=8&tn=sitehao123&bsst=1&rsv_stl=ti_ink_val&rsv_sug3=3&rsv_sug1=3&rsv_sug7=100&bs=sitehao123&rsv_bp=0&rsv_sid={1}", nextUrl.Substring(nextUrl.IndexOf('?') + 1), cookieValue);
                             // The referer points at the page the next link came from.
-                            item.Referer = baiduUrl + search;
-                            r = helper.GetHtml(item, false);
-                            search = GetNextUrl(r.Html);
-                            result.Current = DoEveryPage(result.ItemList, r.Html, url, title, all, accurate);
+                            item.Referer = baiduUrl + nextUrl;
+                            response = helper.GetHtml(item, false);
+                            nextUrl = GetNextUrl(response.Html);
+                            result.Current = DoEveryPage(result.ItemList, response.Html, url, title, all, accurate);
                             if (result.Current != null)
                                 break;
                         }
@@ -172,34 +172,34 @@ namespace BLL
                 {
                     try
                     {
-                        BaiduNode page = new BaiduNode();
+                        BaiduNode entry = new BaiduNode();
                         // The rank comes from the table's id attribute, with 0 when the id is
                         // missing or not a number.
-                        page.Rank = item.GetAttributeValue("id", 0);
+                        entry.Rank = item.GetAttributeValue("id", 0);
                         // Prefixing the item's own XPath keeps the "//" search inside this result;
                         // a bare "//" would search the whole document and return the first page
                         // entry every time.
                         var aNode = item.SelectSingleNode(item.XPath + "//h3//a");
                         if (aNode != null)
                         {
-                            page.BaiduUrl = aNode.GetAttributeValue("href", "");
+                            entry.BaiduUrl = aNode.GetAttributeValue("href", "");
                         }
                         HtmlNode titleNode = item.SelectSingleNode(item.XPath + "//h3//a");
                         if (titleNode != null)
                         {
-                            page.Title = titleNode.InnerText;
+                            entry.Title = titleNode.InnerText;
                         }
                         HtmlNode abstractNode = item.SelectSingleNode(item.XPath + "//div[@class='c-abstract']");
                         if (abstractNode != null)
                         {
-                            page.Abstract = abstractNode.InnerText;
+                            entry.Abstract = abstractNode.InnerText;
                         }
                         // The snapshot link is read from an href on a span inside the heading and
                         // stays null when there is none.
-                        HtmlNode sNode = item.SelectSingleNode(item.XPath + "//h3//span");
-                        if (sNode != null && sNode.Attributes["href"] != null)
+                        HtmlNode snapshotNode = item.SelectSingleNode(item.XPath + "//h3//span");
+                        if (snapshotNode != null && snapshotNode.Attributes["href"] != null)
                         {
-                            page.Cache = sNode.Attributes["href"].Value;
+                            entry.Cache = snapshotNode.Attributes["href"].Value;
                         }
                         HtmlNode source = item.SelectSingleNode(item.XPath + "//div[contains(concat(' ',@class,' '),' f13 ')]");
                         string source_value = string.Empty;
@@ -216,60 +216,60 @@ namespace BLL
                         // without following redirects. A missing header gives an empty Url.
                         if (source_value.Contains("..."))
                         {
-                            Common.HttpItem item1 = new Common.HttpItem();
-                            item1.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/45.0.2454.101 Safari/537.36";
-                            item1.Url = page.BaiduUrl;
-                            item1.Allowautoredirect = false;
-                            Common.HttpHelper helper1 = new Common.HttpHelper();
-                            Common.HttpResult r1 = helper1.GetHtml(item1, false);
-                            source_value = r1.Header["Location"];
-                            page.Url = source_value == null ? "" : source_value.Trim();
+                            Common.HttpItem redirectItem = new Common.HttpItem();
+                            redirectItem.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/45.0.2454.101 Safari/537.36";
+                            redirectItem.Url = entry.BaiduUrl;
+                            redirectItem.Allowautoredirect = false;
+                            Common.HttpHelper redirectHelper = new Common.HttpHelper();
+                            Common.HttpResult redirectResult = redirectHelper.GetHtml(redirectItem, false);
+                            source_value = redirectResult.Header["Location"];
+                            entry.Url = source_value == null ? "" : source_value.Trim();
                         }
                         else
                         {
                             if (source_value.Contains("/"))
                             {
-                                string[] sa = source_value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                                if (sa.Length > 0)
-                                    source_value = sa[0];
+                                string[] words = source_value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                                if (words.Length > 0)
+                                    source_value = words[0];
                             }
-                            page.Url = "http://" + System.Web.HttpUtility.HtmlDecode(source_value).Trim();
+                            entry.Url = "http://" + System.Web.HttpUtility.HtmlDecode(source_value).Trim();
                         }
 
                         // In accurate mode an exact Url match is taken at once, before the all and
                         // root checks.
-                        if (accurate && page.Url == baseUrl)
+                        if (accurate && entry.Url == baseUrl)
                         {
-                            node = page;
+                            node = entry;
                             break;
                         }
                         // With all set, only entries on the same root site as baseUrl are kept,
                         // and no entry is ever returned as the match.
                         if (all)
                         {
-                            if (Common.RequestPlus.GetRootUrl(page.Url) == Common.RequestPlus.GetRootUrl(baseUrl))
+                            if (Common.RequestPlus.GetRootUrl(entry.Url) == Common.RequestPlus.GetRootUrl(baseUrl))
                             {
-                                nodes.Add(page);
+                                nodes.Add(entry);
                             }
                             continue;
                         }
                         // A match needs the Url to contain baseUrl and to share its root. If a
                         // title is given, the entry title must also contain it; otherwise the
                         // entry falls through and is listed as a competitor.
-                        if (page.Url.Contains(baseUrl) && Common.RequestPlus.GetRootUrl(page.Url) == Common.RequestPlus.GetRootUrl(baseUrl))
+                        if (entry.Url.Contains(baseUrl) && Common.RequestPlus.GetRootUrl(entry.Url) == Common.RequestPlus.GetRootUrl(baseUrl))
                         {
                             if (string.IsNullOrEmpty(title))
                             {
-                                node = page;
+                                node = entry;
                                 break;
                             }
-                            if (page.Title.Contains(title))
+                            if (entry.Title.Contains(title))
                             {
-                                node = page;
+                                node = entry;
                                 break;
                             }
                         }
-                        nodes.Add(page);
+                        nodes.Add(entry);
                     }
                     catch (Exception ex)
                     {
@@ -293,10 +293,10 @@ namespace BLL
             doc.LoadHtml(html);
             // The pager marks the current page number with strong, so the first link after it
             // points to the next page.
-            HtmlNode hn = doc.DocumentNode.SelectSingleNode("//div[@id='page']//strong//following-sibling::a");
-            if (hn != null)
+            HtmlNode next = doc.DocumentNode.SelectSingleNode("//div[@id='page']//strong//following-sibling::a");
+            if (next != null)
             {
-                result = hn.GetAttributeValue("href", "");
+                result = next.GetAttributeValue("href", "");
             }
             return result;
 
@@ -310,10 +310,10 @@ namespace BLL
             List<string> result = new List<string>();
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(html);
-            HtmlNodeCollection hnc = doc.DocumentNode.SelectNodes("//div[@aria-hidden='true']//a");
-            if (hnc != null)
+            HtmlNodeCollection links = doc.DocumentNode.SelectNodes("//div[@aria-hidden='true']//a");
+            if (links != null)
             {
-                foreach (HtmlNode item in hnc)
+                foreach (HtmlNode item in links)
                 {
                     result.Add(item.InnerText);
                 }
@@ -330,20 +330,20 @@ namespace BLL
             int result = 0;
             HtmlDocument doc = new HtmlDocument();
             doc.LoadHtml(html);
-            HtmlNodeCollection keyNodes = doc.DocumentNode.SelectNodes("//*[@data-tuiguang!='']/.");
-            HtmlNodeCollection a1 = doc.DocumentNode.SelectNodes("//*[@acs_dt!='']/.");
-            HtmlNodeCollection a2 = doc.DocumentNode.SelectNodes("//*[@data-result!='']/.");
-            if (keyNodes != null)
+            HtmlNodeCollection tuiguangNodes = doc.DocumentNode.SelectNodes("//*[@data-tuiguang!='']/.");
+            HtmlNodeCollection acsNodes = doc.DocumentNode.SelectNodes("//*[@acs_dt!='']/.");
+            HtmlNodeCollection resultNodes = doc.DocumentNode.SelectNodes("//*[@data-result!='']/.");
+            if (tuiguangNodes != null)
             {
-                result += keyNodes.Count;
+                result += tuiguangNodes.Count;
             }
-            if (a1 != null)
+            if (acsNodes != null)
             {
-                result += a1.Count;
+                result += acsNodes.Count;
             }
-            if (a2 != null)
+            if (resultNodes != null)
             {
-                result += a2.Count;
+                result += resultNodes.Count;
             }
             return result;
         }
