@@ -65,9 +65,9 @@ namespace BLL
         /// </summary>
         private static void methodJsonRank(string key, string url, string title, bool all, bool accurate, int maxpage, MbaiduResult result)
         {
-            HttpClient hc = new HttpClient();
-            hc.UserAgent = _j._V.originalString(97634);
-            hc.KeepAlive = true;
+            HttpClient client = new HttpClient();
+            client.UserAgent = _j._V.originalString(97634);
+            client.KeepAlive = true;
             // Set before the loop so that every branch below can add to the list without a null
             // check.
             result.ItemList = new List<MbaiduNode>();
@@ -85,30 +85,30 @@ namespace BLL
                     {
                         break;
                     }
-                    hc.Url = string.Format(_j._V.originalString(97912), StringHelper.UrlEncode(key, Encoding.UTF8), page * 10, StringHelper.TimeStamp);
-                    string str = hc.GetString();
+                    client.Url = string.Format(_j._V.originalString(97912), StringHelper.UrlEncode(key, Encoding.UTF8), page * 10, StringHelper.TimeStamp);
+                    string json = client.GetString();
                     // A body that deserializes to null skips the page without an error, and the
                     // loop goes on to the next offset.
-                    MbaiduJsonModel obj = JsonConvert.DeserializeObject<MbaiduJsonModel>(str);
-                    if (obj != null)
+                    MbaiduJsonModel feed = JsonConvert.DeserializeObject<MbaiduJsonModel>(json);
+                    if (feed != null)
                     {
                         // The ten fields are read in their numbered order, so the list position
                         // lines up with the order on the page. A null or missing field still
                         // produces an MbaiduNode, with default values.
-                        List<string> code = new List<string>();
-                        code.Add(obj.Results_www_1);
-                        code.Add(obj.Results_www_2);
-                        code.Add(obj.Results_www_3);
-                        code.Add(obj.Results_www_4);
-                        code.Add(obj.Results_www_5);
-                        code.Add(obj.Results_www_6);
-                        code.Add(obj.Results_www_7);
-                        code.Add(obj.Results_www_8);
-                        code.Add(obj.Results_www_9);
-                        code.Add(obj.Results_www_10);
-                        foreach (var htmlstr in code)
+                        List<string> fragments = new List<string>();
+                        fragments.Add(feed.Results_www_1);
+                        fragments.Add(feed.Results_www_2);
+                        fragments.Add(feed.Results_www_3);
+                        fragments.Add(feed.Results_www_4);
+                        fragments.Add(feed.Results_www_5);
+                        fragments.Add(feed.Results_www_6);
+                        fragments.Add(feed.Results_www_7);
+                        fragments.Add(feed.Results_www_8);
+                        fragments.Add(feed.Results_www_9);
+                        fragments.Add(feed.Results_www_10);
+                        foreach (var fragment in fragments)
                         {
-                            MbaiduNode item = getNodeModel(htmlstr);
+                            MbaiduNode item = getNodeModel(fragment);
                             // Order is the position within the page, so an entry with Order 3 on
                             // page 2 gets rank 23. An entry whose container could not be parsed
                             // keeps Rank 0 and ends up with just page * 10.
@@ -186,14 +186,14 @@ namespace BLL
             HtmlNode node_c_container = htmlDoc.DocumentNode.SelectSingleNode(_j._V.originalString(98182));
             if (node_c_container != null)
             {
-                string mdata = node_c_container.GetAttributeValue(_j._V.originalString(98250), "");
-                MbaiduJsonNodeModel code = JsonConvert.DeserializeObject<MbaiduJsonNodeModel>(mdata);
-                if (code != null)
+                string nodeJson = node_c_container.GetAttributeValue(_j._V.originalString(98250), "");
+                MbaiduJsonNodeModel nodeData = JsonConvert.DeserializeObject<MbaiduJsonNodeModel>(nodeJson);
+                if (nodeData != null)
                 {
-                    model.Rank = code.Order;
+                    model.Rank = nodeData.Order;
                     // The site comes from the Mu address through GetDryUrl. The site node's text
                     // is used only when that gives an empty string.
-                    model.Site = RequestPlus.GetDryUrl(code.Mu);
+                    model.Site = RequestPlus.GetDryUrl(nodeData.Mu);
                     if (string.IsNullOrEmpty(model.Site))
                     {
                         var node_site = node_c_container.SelectSingleNode(node_c_container.XPath + _j._V.originalString(98270));
@@ -209,7 +209,7 @@ namespace BLL
                         // Mu is preferred as the link. If it is empty, the anchor's decoded href
                         // is used and given the prefix from originalString(98370) when it lacks
                         // the start from originalString(3768).
-                        model.LinkUrl = code.Mu;
+                        model.LinkUrl = nodeData.Mu;
                         if (string.IsNullOrEmpty(model.LinkUrl))
                         {
                             model.LinkUrl = StringHelper.HtmlDecode(node_title_a.GetAttributeValue(_j._V.originalString(68106), ""));
@@ -236,9 +236,9 @@ namespace BLL
                                 model.LinkUrl = StringHelper.getMatchValue(htmlcontent, _j._V.originalString(98450), RegexOptions.IgnoreCase);
                                 if (htmlcontent.Contains(_j._V.originalString(98482)))
                                 {
-                                    HtmlDocument docs = new HtmlDocument();
-                                    docs.LoadHtml(htmlcontent);
-                                    HtmlNode node = docs.DocumentNode.SelectSingleNode(_j._V.originalString(98518));
+                                    HtmlDocument redirectDoc = new HtmlDocument();
+                                    redirectDoc.LoadHtml(htmlcontent);
+                                    HtmlNode node = redirectDoc.DocumentNode.SelectSingleNode(_j._V.originalString(98518));
                                     if (node != null && node.Attributes[_j._V.originalString(68106)] != null)
                                     {
                                         model.LinkUrl = node.Attributes[_j._V.originalString(68106)].Value;
@@ -275,35 +275,35 @@ namespace BLL
             {
                 // Holds the next-page link of the last page read; a page without one ends the
                 // paging after it.
-                string nPageStr = "";
+                string nextPage = "";
                 var http = new HttpClient(_j._V.originalString(98652) + StringHelper.UrlEncode(key, Encoding.UTF8) + _j._V.originalString(98780));
                 http.UserAgent = _j._V.originalString(99110);
                 http.RequestHeaders.Add(_j._V.originalString(99302), _j._V.originalString(99336));
                 HtmlDocument htmlDoc = new HtmlDocument();
                 for (int page = 0; page < 10; page++)
                 {
-                    if ((result.Current != null && !all) || (page > maxpage) || (page > 0 && string.IsNullOrEmpty(nPageStr)))
+                    if ((result.Current != null && !all) || (page > maxpage) || (page > 0 && string.IsNullOrEmpty(nextPage)))
                     {
                         break;
                     }
                     // Page 0 uses the search address set in the constructor. Later pages join the
                     // base from originalString(99378) with the stored next-page path.
-                    if (page > 0 && !string.IsNullOrEmpty(nPageStr))
+                    if (page > 0 && !string.IsNullOrEmpty(nextPage))
                     {
-                        http.Url = _j._V.originalString(99378) + nPageStr;
+                        http.Url = _j._V.originalString(99378) + nextPage;
                     }
-                    string src = http.GetString();
-                    htmlDoc.LoadHtml(src);
+                    string html = http.GetString();
+                    htmlDoc.LoadHtml(html);
                     var node_npage = htmlDoc.DocumentNode.SelectSingleNode(_j._V.originalString(99492));
                     if (node_npage != null)
                     {
                         // Reading the attribute directly assumes the next-page node always carries
                         // the href named by originalString(68106).
-                        nPageStr = StringHelper.HtmlDecode(node_npage.Attributes[_j._V.originalString(68106)].Value.Replace(_j._V.originalString(99546), _j._V.originalString(99558)));
+                        nextPage = StringHelper.HtmlDecode(node_npage.Attributes[_j._V.originalString(68106)].Value.Replace(_j._V.originalString(99546), _j._V.originalString(99558)));
                     }
                     else
                     {
-                        nPageStr = "";
+                        nextPage = "";
                     }
                     var list = htmlDoc.DocumentNode.SelectNodes(_j._V.originalString(99566));
                     if (list != null)
@@ -344,37 +344,37 @@ namespace BLL
                                 item.Rank = page * 10 + (i + 1);
                                 if (node_title_a != null && node_title_a.Attributes[_j._V.originalString(68106)] != null)
                                 {
-                                    string _lastUrl = _j._V.originalString(99378);
+                                    string redirectUrl = _j._V.originalString(99378);
                                     // The first two characters of the decoded href are dropped
                                     // before it is joined to the base and the suffix, so the
                                     // request goes to the engine's own redirect address.
-                                    _lastUrl += StringHelper.HtmlDecode(node_title_a.Attributes[_j._V.originalString(68106)].Value).Substring(2);
-                                    _lastUrl += _j._V.originalString(99780);
-                                    Common.HttpItem hi = new Common.HttpItem();
-                                    hi.UserAgent = _j._V.originalString(99870);
-                                    hi.Url = _lastUrl;
+                                    redirectUrl += StringHelper.HtmlDecode(node_title_a.Attributes[_j._V.originalString(68106)].Value).Substring(2);
+                                    redirectUrl += _j._V.originalString(99780);
+                                    Common.HttpItem redirectItem = new Common.HttpItem();
+                                    redirectItem.UserAgent = _j._V.originalString(99870);
+                                    redirectItem.Url = redirectUrl;
                                     // Turning off auto-redirect lets the redirect header give the
                                     // real address without loading the target site. The fallbacks
                                     // below follow the same order as in getNodeModel.
-                                    hi.Allowautoredirect = false;
+                                    redirectItem.Allowautoredirect = false;
                                     Common.HttpHelper helper = new Common.HttpHelper();
-                                    Common.HttpResult hr = helper.GetHtml(hi, false);
-                                    item.LinkUrl = hr.Header[_j._V.originalString(68340)];
+                                    Common.HttpResult redirectResult = helper.GetHtml(redirectItem, false);
+                                    item.LinkUrl = redirectResult.Header[_j._V.originalString(68340)];
                                     if (item.LinkUrl == null)
                                     {
-                                        item.LinkUrl = StringHelper.getMatchValue(hr.Html, _j._V.originalString(98450), RegexOptions.IgnoreCase);
-                                        if (hr.Html.Contains(_j._V.originalString(98482)))
+                                        item.LinkUrl = StringHelper.getMatchValue(redirectResult.Html, _j._V.originalString(98450), RegexOptions.IgnoreCase);
+                                        if (redirectResult.Html.Contains(_j._V.originalString(98482)))
                                         {
-                                            HtmlDocument _docs = new HtmlDocument();
-                                            _docs.LoadHtml(hr.Html);
-                                            HtmlNode node_result = _docs.DocumentNode.SelectSingleNode(_j._V.originalString(98518));
+                                            HtmlDocument redirectDoc = new HtmlDocument();
+                                            redirectDoc.LoadHtml(redirectResult.Html);
+                                            HtmlNode node_result = redirectDoc.DocumentNode.SelectSingleNode(_j._V.originalString(98518));
                                             if (node_result != null && node_result.Attributes[_j._V.originalString(68106)] != null)
                                             {
                                                 item.LinkUrl = node_result.Attributes[_j._V.originalString(68106)].Value;
                                             }
                                             else
                                             {
-                                                item.LinkUrl = StringHelper.getMatchValue(hr.Html, _j._V.originalString(98562), RegexOptions.IgnoreCase);
+                                                item.LinkUrl = StringHelper.getMatchValue(redirectResult.Html, _j._V.originalString(98562), RegexOptions.IgnoreCase);
                                             }
                                         }
                                     }
