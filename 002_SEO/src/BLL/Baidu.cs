@@ -117,27 +117,27 @@ namespace BLL
             {
                 url = "www."+url;
             }
-            int pr2 = new BLL.Sogou().GetPageRank(url);
-            return EstimatePageRank(url, pr, pr2);
+            int sogouPr = new BLL.Sogou().GetPageRank(url);
+            return EstimatePageRank(url, pr, sogouPr);
         }
 
-        int EstimatePageRank(string url, int pr, int pr2)
+        int EstimatePageRank(string url, int pr, int sogouPr)
         {
             // Math.Round rounds halves to the even number. For example, 3 and 4 average 3.5 and
             // give 4, while 2 and 3 average 2.5 and give 2. Results above 10 are capped at 10.
-            double avg = (pr + pr2) / 2.0;
-            int rr = (int)Math.Round(avg);
-            if (rr > 10)
+            double avg = (pr + sogouPr) / 2.0;
+            int estimate = (int)Math.Round(avg);
+            if (estimate > 10)
             {
-                rr = 10;
+                estimate = 10;
             }
             // A site whose root has no indexed pages scores 0 whatever the average. This costs one
             // more include request.
             if (GetIncludeNum(RequestPlus.GetRootUrl(url)) == 0)
             {
-                rr = 0;
+                estimate = 0;
             }
-            return rr;
+            return estimate;
         }
         /// <summary>
         /// 获取网址的收录数

@@ -25,7 +25,7 @@ namespace BLL
         /// <summary>
         /// Goes to UrlHelper in the pagination-pattern position and matches digits inside ins tags.
         /// </summary>
-        private string regexResultReplace = @"<ins>(\d+?)</ins>";
+        private string pagerRegex = @"<ins>(\d+?)</ins>";
         public string RegexResult
         {
             get { return regexResult; }
@@ -41,7 +41,7 @@ namespace BLL
         {
             // The doubled quotes wrap the keywords in quotes, so the search is for the exact
             // phrase.
-            return UrlHelper.GetAllRanking(keywords, url, @"http://www.google.cn/search?sa=d&q=""{keywords}""&start={pid}", regexResult, regexResultReplace);
+            return UrlHelper.GetAllRanking(keywords, url, @"http://www.google.cn/search?sa=d&q=""{keywords}""&start={pid}", regexResult, pagerRegex);
         }
 
         public KeysView GetFirstRank(string keywords, string url)
@@ -49,7 +49,7 @@ namespace BLL
             KeysView keysview = null;
             // Both trailing true flags pass through to UrlHelper.GetRankings, and only the first
             // returned entry is kept.
-            List<KeysView> list = new UrlHelper().GetRankings(keywords, url, @"http://www.google.cn/search?sa=d&q=""{keywords}""&start={pid}", regexResult, regexResultReplace, true, true);
+            List<KeysView> list = new UrlHelper().GetRankings(keywords, url, @"http://www.google.cn/search?sa=d&q=""{keywords}""&start={pid}", regexResult, pagerRegex, true, true);
             if (list.Count > 0)
             {
                 keysview = list[0];
@@ -135,10 +135,10 @@ namespace BLL
             try
             {
                 //读取静态文件
-                System.Xml.XmlDocument XmlDoc = new System.Xml.XmlDocument();
-                XmlDoc.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
+                System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+                xmlDoc.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
                 //读取所有GOOGLEURL
-                System.Xml.XmlNodeList nodeList = XmlDoc.SelectNodes("/Root/Urls/GoogleUrl");
+                System.Xml.XmlNodeList nodeList = xmlDoc.SelectNodes("/Root/Urls/GoogleUrl");
                 Random rd = new Random();
                 int index = rd.Next(0, nodeList.Count);
                 result = nodeList[index].FirstChild.Value;//获取url

@@ -112,9 +112,9 @@ namespace BLL
                                 // The link is decoded first so that the url= parameter of the
                                 // redirect link can be matched as plain text; its scheme, if any,
                                 // is skipped, so the host is what is captured.
-                                string r_url = StringHelper.getMatchValue(linkUrl, RedirectTarget
+                                string targetHost = StringHelper.getMatchValue(linkUrl, RedirectTarget
                                     , RegexOptions.IgnoreCase);
-                                string dryUrl = RequestPlus.GetDryUrl(r_url);
+                                string dryUrl = RequestPlus.GetDryUrl(targetHost);
                                 // The host must be the domain or one of its subdomains, so a
                                 // domain "a.com" matches "www.a.com" but not "ba.com" or "a.com.cn".
                                 if (dryUrl == domain || dryUrl.EndsWith("." + domain))
@@ -137,7 +137,7 @@ namespace BLL
                                     }
                                     result.Keyword = keyword;
                                     result.KeywordTitle = n.InnerText;
-                                    result.RealLinkUrl = r_url;
+                                    result.RealLinkUrl = targetHost;
                                     // ResponseUri belongs to the shared client, so this is the
                                     // results page last requested, not the result link itself.
                                     result.LinkUrl = request.ResponseUri.ToString();

@@ -44,20 +44,20 @@ namespace BLL
         /// <returns></returns>
         public int GetPageRank(string url)
         {
-            int real_weight = 0;
+            int weight = 0;
 
-            string sougou_src = "http://weight.chinaz.com/pr/weight.sogou.com.aspx?url=http://" + url + "/";
-            Common.HttpClient sogouHtml = new Common.HttpClient(sougou_src);
+            string weightUrl = "http://weight.chinaz.com/pr/weight.sogou.com.aspx?url=http://" + url + "/";
+            Common.HttpClient client = new Common.HttpClient(weightUrl);
 
-            string html = sogouHtml.GetString();
+            string html = client.GetString();
             // An empty string means the CNZZ_WEIGHT pattern found nothing, and the weight stays 0.
-            string sogou_weight = StringPlus.RegularInput(Regex.CNZZ_WEIGHT, html);
-            if (sogou_weight != "")
+            string weightText = StringPlus.RegularInput(Regex.CNZZ_WEIGHT, html);
+            if (weightText != "")
             {
                 // int.Parse throws if the matched text is not a plain integer.
-                real_weight = int.Parse(sogou_weight);
+                weight = int.Parse(weightText);
             }
-            return real_weight;
+            return weight;
         }
 
         /// <summary>
