@@ -1,7 +1,7 @@
 /*
  * The BLL's own resource strings: the request templates, patterns and XPaths the readers fill and
  * apply. Templates take {0} = the Baidu address from GetBaiduUrl and {1} = the site or keyword
- * unless noted. The values fit the pages of the outside sites (and the stand-in server).
+ * unless noted. The values fit the pages of the outside sites.
  */
 namespace BLL
 {
