@@ -86,8 +86,7 @@ namespace BLL
         {
             // Delegates to UrlHelper with RegexResult, so replacing that property changes what
             // this returns.
-            int result = UrlHelper.GetResultNum(html, RegexResult);
-            return result;
+            return UrlHelper.GetResultNum(html, RegexResult);
         }
 
         /// <summary>
@@ -118,27 +117,27 @@ namespace BLL
             {
                 url = "www."+url;
             }
-            int pr2 = new BLL.Sogou().GetPageRank(url);
-            return EstimatePageRank(url, pr, pr2);
+            int sogouPr = new BLL.Sogou().GetPageRank(url);
+            return EstimatePageRank(url, pr, sogouPr);
         }
 
-        int EstimatePageRank(string url, int pr, int pr2)
+        int EstimatePageRank(string url, int pr, int sogouPr)
         {
             // Math.Round rounds halves to the even number. For example, 3 and 4 average 3.5 and
             // give 4, while 2 and 3 average 2.5 and give 2. Results above 10 are capped at 10.
-            double avg = (pr + pr2) / 2.0;
-            int rr = (int)Math.Round(avg);
-            if (rr > 10)
+            double avg = (pr + sogouPr) / 2.0;
+            int estimate = (int)Math.Round(avg);
+            if (estimate > 10)
             {
-                rr = 10;
+                estimate = 10;
             }
             // A site whose root has no indexed pages scores 0 whatever the average. This costs one
             // more include request.
             if (GetIncludeNum(RequestPlus.GetRootUrl(url)) == 0)
             {
-                rr = 0;
+                estimate = 0;
             }
-            return rr;
+            return estimate;
         }
         /// <summary>
         /// 获取网址的收录数
@@ -164,8 +163,7 @@ namespace BLL
             HttpClient client = new HttpClient(url);
             // GetPageShotTimeNew makes a second request for the snapshot page, so one call here
             // costs two fetches. MinValue means no date was found.
-            DateTime shotTime = GetPageShotTimeNew(client.GetString());
-            return shotTime;
+            return GetPageShotTimeNew(client.GetString());
         }
 
         /// <summary>
@@ -290,8 +288,7 @@ namespace BLL
                 return string.Empty;
             }
 
-            string domain = uri.Host;
-            return domain;
+            return uri.Host;
         }
 
         /// <summary>
@@ -365,14 +362,13 @@ namespace BLL
                 HttpClient client = new HttpClient(sLink);
                 client.AllowAutoRedirect = true;
                 client.TimeOut = 20000;
-                HttpClient http = client;
-                http.GetString();
-                if (http.ResponseUri != null)
+                client.GetString();
+                if (client.ResponseUri != null)
                 {
-                    return http.ResponseUri.ToString();
+                    return client.ResponseUri.ToString();
                 }
-                http.AllowAutoRedirect = false;
-                return http.GetResponse().Headers["Location"];
+                client.AllowAutoRedirect = false;
+                return client.GetResponse().Headers["Location"];
             }
             catch (Exception ex)
             {
@@ -540,7 +536,7 @@ namespace BLL
                         // Picks one BaiduApiList entry at random to spread requests over the
                         // hosts. Each call creates a new clock-seeded Random, so calls very close
                         // together can pick the same host.
-                        int index = (new Random()).Next(0, nodeList.Count);
+                        int index = new Random().Next(0, nodeList.Count);
                         url = nodeList[index].InnerText;
                     }
                 }
