@@ -35,7 +35,6 @@ namespace BLL
         /// 获取排名
         /// </summary>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BaiduResult GetRank(string key, string url, string title, bool multiNode = false, int pageSize = 50, bool all = false, bool accurate = false)
         {
             // Both lists start empty, so a caller gets empty lists rather than null even when the
@@ -132,7 +131,6 @@ namespace BLL
         /// </summary>
         /// <param name="list"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         int GetCompetitorCount(List<BaiduNode> list)
         {
             // A null or empty list gives 0. An entry counts only when its Url is exactly the home
@@ -156,7 +154,6 @@ namespace BLL
         /// that matches the target is returned without being added. Entries after the match on that
         /// page are not read. Returns null when nothing matches, and always null when all is set.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         BaiduNode DoEveryPage(List<BaiduNode> nodes, string html, string baseUrl, string title, bool all = false, bool accurate = false)
         {
             BaiduNode node = null;
@@ -283,7 +280,6 @@ namespace BLL
             return node;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         string GetNextUrl(string html)
         {
             // Null means no next link was found, which stops further paging in GetRank.
@@ -302,7 +298,6 @@ namespace BLL
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         List<string> GetRelevants(string html)
         {
             // An empty list is returned when no matching links are found. The texts are raw
@@ -321,7 +316,6 @@ namespace BLL
             return result;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         int GetENodeCount(string html)
         {
             // Adds up the elements that carry a non-empty data-tuiguang, acs_dt or data-result
@@ -361,9 +355,7 @@ namespace BLL
         /// </summary>
         public List<BaiduNode> ItemList
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _item_list; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _item_list = value; }
         }
         private List<string> _relevant;
@@ -372,9 +364,7 @@ namespace BLL
         /// </summary>
         public List<string> Relevant
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _relevant; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _relevant = value; }
         }
         private BaiduNode _current;
@@ -383,9 +373,7 @@ namespace BLL
         /// </summary>
         public BaiduNode Current
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _current; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _current = value; }
         }
         private int _e;
@@ -394,9 +382,7 @@ namespace BLL
         /// </summary>
         public int E
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _e; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _e = value; }
         }
         private int _competitor;
@@ -405,9 +391,7 @@ namespace BLL
         /// </summary>
         public int Competitor
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _competitor; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _competitor = value; }
         }
         private int _nums;
@@ -416,9 +400,7 @@ namespace BLL
         /// </summary>
         public int Nums
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _nums; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _nums = value; }
         }
     }
@@ -436,9 +418,7 @@ namespace BLL
         /// </summary>
         public int Rank
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _rank; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _rank = value; }
         }
         private string _title;
@@ -447,9 +427,7 @@ namespace BLL
         /// </summary>
         public string Title
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _title; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _title = value; }
         }
         private string _cache;
@@ -458,9 +436,7 @@ namespace BLL
         /// </summary>
         public string Cache
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _cache; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _cache = value; }
         }
         private string _abstract;
@@ -469,9 +445,7 @@ namespace BLL
         /// </summary>
         public string Abstract
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _abstract; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _abstract = value; }
         }
         private string _url;
@@ -480,9 +454,7 @@ namespace BLL
         /// </summary>
         public string Url
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _url; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _url = value; }
         }
         private string _baiduUrl;
@@ -491,9 +463,7 @@ namespace BLL
         /// </summary>
         public string BaiduUrl
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get { return _baiduUrl; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _baiduUrl = value; }
         }
 
