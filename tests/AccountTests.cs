@@ -151,7 +151,7 @@ namespace Tests
             Login login = ShowLogin();
             XmlConfig.Instance().AddUser("saved-user", "pw");
             ClientConfig.Instance.WriteConfig("saved-user", "pw");
-            Ui.Set(login, "textEdit_User", "saved-user");
+            Ui.Set(login, "comboBoxEdit_User", "saved-user");
             Ui.Click(login, "linkLabel3_LinkClicked");
             Assert.DoesNotContain(XmlConfig.Instance().Config.Users, u => u.UserName == "saved-user");
             Assert.Equal("", ClientConfig.Instance.UserInfo.Username);

@@ -35,7 +35,7 @@ namespace Tests
             {
                 login.Show();
                 Application.DoEvents();
-                ComboBoxEdit user = Field<ComboBoxEdit>(login, "textEdit_User");
+                ComboBoxEdit user = Field<ComboBoxEdit>(login, "comboBoxEdit_User");
                 TextEdit pass = Field<TextEdit>(login, "textEdit_Pass");
                 SimpleButton button = Field<SimpleButton>(login, "simpleButton_Login");
 

@@ -29,18 +29,18 @@ namespace SEO
         private readonly bool bStart;
         private readonly bool bMini;
         private IContainer components;
-        private LinkLabel linkLabel2;
-        private LinkLabel linkLabel3;
-        private LinkLabel linkLabel4;
+        private LinkLabel linkLabel_FindPass;
+        private LinkLabel linkLabel_Register;
+        private LinkLabel linkLabel_Update;
         private SimpleButton simpleButton_Login;
         private TextEdit textEdit_Pass;
-        private LabelControl labelControl2;
-        private LabelControl labelControl3;
+        private LabelControl labelControl_User;
+        private LabelControl labelControl_Pass;
         private CheckBox checkBox_AutoLogin;
-        private LinkLabel linkLabel1;
-        private LabelControl labelControl1;
-        private LabelControl labelControl4;
-        private ComboBoxEdit textEdit_User;
+        private LinkLabel linkLabel_SwitchUser;
+        private LabelControl labelControl_ServerStatus;
+        private LabelControl labelControl_Connecting;
+        private ComboBoxEdit comboBoxEdit_User;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Login(bool isAutoLogin, bool isHide)
@@ -66,15 +66,15 @@ namespace SEO
                 this.setServerStatus();
                 if (StringPlus.IsNotNull(BaseConfig.UserInfo.Username))
                 {
-                    this.textEdit_User.Text = ClientConfig.Instance.UserInfo.Username;
+                    this.comboBoxEdit_User.Text = ClientConfig.Instance.UserInfo.Username;
                     this.textEdit_Pass.Text = ClientConfig.Instance.UserInfo.Password;
                 }
-                this.textEdit_User.Focus();
+                this.comboBoxEdit_User.Focus();
                 foreach (AppConfig.User user in XmlConfig.Instance().Config.Users)
                 {
-                    if (!this.textEdit_User.Properties.Items.Contains(user.UserName))
+                    if (!this.comboBoxEdit_User.Properties.Items.Contains(user.UserName))
                     {
-                        this.textEdit_User.Properties.Items.Add(user.UserName);
+                        this.comboBoxEdit_User.Properties.Items.Add(user.UserName);
                     }
                 }
             }
@@ -91,9 +91,9 @@ namespace SEO
                     }
                     this.simpleButton_Login_Click(this.simpleButton_Login, null);
                 }
-                if ((this.textEdit_User.Text.Trim() == "") && (this.textEdit_Pass.Text.Trim() == ""))
+                if ((this.comboBoxEdit_User.Text.Trim() == "") && (this.textEdit_Pass.Text.Trim() == ""))
                 {
-                    BaseClientControl.ShowToolTip(this.labelControl2, Resources.tips, 10000, "确认");
+                    BaseClientControl.ShowToolTip(this.labelControl_User, Resources.tips, 10000, "确认");
                 }
             }
             catch (Exception exception)
@@ -106,12 +106,12 @@ namespace SEO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void simpleButton_Login_Click(object sender, EventArgs e)
         {
-            string username = this.textEdit_User.Text.Trim();
+            string username = this.comboBoxEdit_User.Text.Trim();
             string password = this.textEdit_Pass.Text.Trim();
             if (username == "")
             {
-                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.loginNameOrEmailOrPhone, 0x1388, Resources.error);
-                this.textEdit_User.Focus();
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.loginNameOrEmailOrPhone, 0x1388, Resources.error);
+                this.comboBoxEdit_User.Focus();
             }
             else if (password == "")
             {
@@ -151,10 +151,10 @@ namespace SEO
                 Logs.Error(exception);
             }
             this.textEdit_Pass.Text = password; // PerformLogin saves the box's text (Reg logs in without typing it)
-            this.linkLabel3.Enabled = false;
+            this.linkLabel_Register.Enabled = false;
             this.simpleButton_Login.Enabled = false;
-            this.linkLabel1.Enabled = false;
-            this.linkLabel2.Enabled = false;
+            this.linkLabel_SwitchUser.Enabled = false;
+            this.linkLabel_FindPass.Enabled = false;
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
             worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
@@ -175,7 +175,7 @@ namespace SEO
             }
             else if (!loginGet.Islogin)
             {
-                BaseClientControl.ShowToolTip(this.textEdit_User, loginGet.Error, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, loginGet.Error, 0x1388, Resources.error);
             }
             else
             {
@@ -388,12 +388,12 @@ namespace SEO
                 }
                 else
                 {
-                    this.labelControl1.Text = Resources.serverError;
+                    this.labelControl_ServerStatus.Text = Resources.serverError;
                 }
             }
             catch (Exception)
             {
-                this.labelControl1.Text = Resources.serverError;
+                this.labelControl_ServerStatus.Text = Resources.serverError;
             }
         }
 
@@ -409,13 +409,13 @@ namespace SEO
         {
             try
             {
-                XmlConfig.Instance().RemoveUser(this.textEdit_User.Text);
-                this.textEdit_User.Text = "";
+                XmlConfig.Instance().RemoveUser(this.comboBoxEdit_User.Text);
+                this.comboBoxEdit_User.Text = "";
                 this.textEdit_Pass.Text = "";
                 ClientConfig.Instance.WriteConfig("", "");
-                this.textEdit_User.Focus();
+                this.comboBoxEdit_User.Focus();
                 ClientConfig.Instance.AutoLogin = false;
-                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.deviceDeleteStaus, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.deviceDeleteStaus, 0x1388, Resources.error);
             }
             catch (Exception exception)
             {
@@ -481,12 +481,12 @@ namespace SEO
         {
             try
             {
-                if (string.IsNullOrEmpty(this.textEdit_User.SelectedText.Trim()) && (this.textEdit_User.SelectedText.Length < 6))
+                if (string.IsNullOrEmpty(this.comboBoxEdit_User.SelectedText.Trim()) && (this.comboBoxEdit_User.SelectedText.Length < 6))
                 {
                     return;
                 }
                 this.textEdit_Pass.Text = "";
-                AppConfig.User user = XmlConfig.Instance().Config.Users.Find(a => a.UserName == this.textEdit_User.Text.Trim());
+                AppConfig.User user = XmlConfig.Instance().Config.Users.Find(a => a.UserName == this.comboBoxEdit_User.Text.Trim());
                 if (user != null)
                 {
                     this.textEdit_Pass.Text = user.PassWord;
@@ -512,45 +512,45 @@ namespace SEO
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(Login));
-            this.linkLabel2 = new LinkLabel();
-            this.linkLabel3 = new LinkLabel();
-            this.linkLabel4 = new LinkLabel();
+            this.linkLabel_FindPass = new LinkLabel();
+            this.linkLabel_Register = new LinkLabel();
+            this.linkLabel_Update = new LinkLabel();
             this.simpleButton_Login = new SimpleButton();
             this.textEdit_Pass = new TextEdit();
-            this.labelControl2 = new LabelControl();
-            this.labelControl3 = new LabelControl();
+            this.labelControl_User = new LabelControl();
+            this.labelControl_Pass = new LabelControl();
             this.checkBox_AutoLogin = new CheckBox();
-            this.linkLabel1 = new LinkLabel();
-            this.labelControl1 = new LabelControl();
-            this.labelControl4 = new LabelControl();
-            this.textEdit_User = new ComboBoxEdit();
+            this.linkLabel_SwitchUser = new LinkLabel();
+            this.labelControl_ServerStatus = new LabelControl();
+            this.labelControl_Connecting = new LabelControl();
+            this.comboBoxEdit_User = new ComboBoxEdit();
             this.textEdit_Pass.Properties.BeginInit();
-            this.textEdit_User.Properties.BeginInit();
+            this.comboBoxEdit_User.Properties.BeginInit();
             base.SuspendLayout();
-            this.linkLabel2.AutoSize = true;
-            this.linkLabel2.Location = new Point(0x45, 0xe5);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new Size(0x37, 14);
-            this.linkLabel2.TabIndex = 4;
-            this.linkLabel2.TabStop = true;
-            this.linkLabel2.Text = "找回密码";
-            this.linkLabel2.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
-            this.linkLabel3.AutoSize = true;
-            this.linkLabel3.Location = new Point(0xc3, 0xe5);
-            this.linkLabel3.Name = "linkLabel3";
-            this.linkLabel3.Size = new Size(0x37, 14);
-            this.linkLabel3.TabIndex = 5;
-            this.linkLabel3.TabStop = true;
-            this.linkLabel3.Text = "我要注册";
-            this.linkLabel3.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
-            this.linkLabel4.AutoSize = true;
-            this.linkLabel4.Location = new Point(0x141, 0xe5);
-            this.linkLabel4.Name = "linkLabel4";
-            this.linkLabel4.Size = new Size(0x37, 14);
-            this.linkLabel4.TabIndex = 6;
-            this.linkLabel4.TabStop = true;
-            this.linkLabel4.Text = "更新客户端";
-            this.linkLabel4.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
+            this.linkLabel_FindPass.AutoSize = true;
+            this.linkLabel_FindPass.Location = new Point(0x45, 0xe5);
+            this.linkLabel_FindPass.Name = "linkLabel2";
+            this.linkLabel_FindPass.Size = new Size(0x37, 14);
+            this.linkLabel_FindPass.TabIndex = 4;
+            this.linkLabel_FindPass.TabStop = true;
+            this.linkLabel_FindPass.Text = "找回密码";
+            this.linkLabel_FindPass.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.linkLabel_Register.AutoSize = true;
+            this.linkLabel_Register.Location = new Point(0xc3, 0xe5);
+            this.linkLabel_Register.Name = "linkLabel3";
+            this.linkLabel_Register.Size = new Size(0x37, 14);
+            this.linkLabel_Register.TabIndex = 5;
+            this.linkLabel_Register.TabStop = true;
+            this.linkLabel_Register.Text = "我要注册";
+            this.linkLabel_Register.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
+            this.linkLabel_Update.AutoSize = true;
+            this.linkLabel_Update.Location = new Point(0x141, 0xe5);
+            this.linkLabel_Update.Name = "linkLabel4";
+            this.linkLabel_Update.Size = new Size(0x37, 14);
+            this.linkLabel_Update.TabIndex = 6;
+            this.linkLabel_Update.TabStop = true;
+            this.linkLabel_Update.Text = "更新客户端";
+            this.linkLabel_Update.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
             this.simpleButton_Login.Location = new Point(0xdf, 0x99);
             this.simpleButton_Login.Name = "simpleButton_Login";
             this.simpleButton_Login.Size = new Size(0x57, 0x1b);
@@ -568,16 +568,16 @@ namespace SEO
             this.textEdit_Pass.Size = new Size(0xe1, 0x15);
             this.textEdit_Pass.TabIndex = 2;
             this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
-            this.labelControl2.Location = new Point(0x48, 0x47);
-            this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Size = new Size(0x24, 14);
-            this.labelControl2.TabIndex = 11;
-            this.labelControl2.Text = "帐  号";
-            this.labelControl3.Location = new Point(0x48, 0x71);
-            this.labelControl3.Name = "labelControl3";
-            this.labelControl3.Size = new Size(0x24, 14);
-            this.labelControl3.TabIndex = 12;
-            this.labelControl3.Text = "密  码";
+            this.labelControl_User.Location = new Point(0x48, 0x47);
+            this.labelControl_User.Name = "labelControl2";
+            this.labelControl_User.Size = new Size(0x24, 14);
+            this.labelControl_User.TabIndex = 11;
+            this.labelControl_User.Text = "帐  号";
+            this.labelControl_Pass.Location = new Point(0x48, 0x71);
+            this.labelControl_Pass.Name = "labelControl3";
+            this.labelControl_Pass.Size = new Size(0x24, 14);
+            this.labelControl_Pass.TabIndex = 12;
+            this.labelControl_Pass.Text = "密  码";
             this.checkBox_AutoLogin.AutoSize = true;
             this.checkBox_AutoLogin.Checked = true;
             this.checkBox_AutoLogin.CheckState = CheckState.Checked;
@@ -587,55 +587,55 @@ namespace SEO
             this.checkBox_AutoLogin.TabIndex = 13;
             this.checkBox_AutoLogin.Text = "开机自动登陆";
             this.checkBox_AutoLogin.UseVisualStyleBackColor = true;
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.LinkColor = Color.Blue;
-            this.linkLabel1.Location = new Point(0x162, 0x70);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new Size(0x37, 14);
-            this.linkLabel1.TabIndex = 14;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "切换帐号";
-            this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
-            this.labelControl1.AllowHtmlString = true;
-            this.labelControl1.Location = new Point(0x22, 12);
-            this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new Size(4, 15);
-            this.labelControl1.TabIndex = 15;
-            this.labelControl1.Text = "<b></b>";
-            this.labelControl4.Appearance.ForeColor = Color.Green;
-            this.labelControl4.Location = new Point(0x48, 0xc6);
-            this.labelControl4.Name = "labelControl4";
-            this.labelControl4.Size = new Size(0x128, 14);
-            this.labelControl4.TabIndex = 16;
-            this.labelControl4.Text = "正在连接服务器.....";
-            this.textEdit_User.EditValue = "";
-            this.textEdit_User.Location = new Point(0x72, 0x44);
-            this.textEdit_User.Name = "textEdit_User";
-            this.textEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
-            this.textEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            this.textEdit_User.Properties.MaxLength = 20;
-            this.textEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
-            this.textEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
-            this.textEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.textEdit_User_SelectedIndexChanged);
-            this.textEdit_User.Size = new Size(0xe1, 0x15);
-            this.textEdit_User.TabIndex = 1;
-            this.textEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            this.linkLabel_SwitchUser.AutoSize = true;
+            this.linkLabel_SwitchUser.LinkColor = Color.Blue;
+            this.linkLabel_SwitchUser.Location = new Point(0x162, 0x70);
+            this.linkLabel_SwitchUser.Name = "linkLabel1";
+            this.linkLabel_SwitchUser.Size = new Size(0x37, 14);
+            this.linkLabel_SwitchUser.TabIndex = 14;
+            this.linkLabel_SwitchUser.TabStop = true;
+            this.linkLabel_SwitchUser.Text = "切换帐号";
+            this.linkLabel_SwitchUser.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
+            this.labelControl_ServerStatus.AllowHtmlString = true;
+            this.labelControl_ServerStatus.Location = new Point(0x22, 12);
+            this.labelControl_ServerStatus.Name = "labelControl1";
+            this.labelControl_ServerStatus.Size = new Size(4, 15);
+            this.labelControl_ServerStatus.TabIndex = 15;
+            this.labelControl_ServerStatus.Text = "<b></b>";
+            this.labelControl_Connecting.Appearance.ForeColor = Color.Green;
+            this.labelControl_Connecting.Location = new Point(0x48, 0xc6);
+            this.labelControl_Connecting.Name = "labelControl4";
+            this.labelControl_Connecting.Size = new Size(0x128, 14);
+            this.labelControl_Connecting.TabIndex = 16;
+            this.labelControl_Connecting.Text = "正在连接服务器.....";
+            this.comboBoxEdit_User.EditValue = "";
+            this.comboBoxEdit_User.Location = new Point(0x72, 0x44);
+            this.comboBoxEdit_User.Name = "textEdit_User";
+            this.comboBoxEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
+            this.comboBoxEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            this.comboBoxEdit_User.Properties.MaxLength = 20;
+            this.comboBoxEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
+            this.comboBoxEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
+            this.comboBoxEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.textEdit_User_SelectedIndexChanged);
+            this.comboBoxEdit_User.Size = new Size(0xe1, 0x15);
+            this.comboBoxEdit_User.TabIndex = 1;
+            this.comboBoxEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
             base.AcceptButton = this.simpleButton_Login;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x1bb, 0x111);
-            base.Controls.Add(this.labelControl4);
-            base.Controls.Add(this.labelControl1);
-            base.Controls.Add(this.linkLabel1);
+            base.Controls.Add(this.labelControl_Connecting);
+            base.Controls.Add(this.labelControl_ServerStatus);
+            base.Controls.Add(this.linkLabel_SwitchUser);
             base.Controls.Add(this.checkBox_AutoLogin);
-            base.Controls.Add(this.labelControl3);
-            base.Controls.Add(this.labelControl2);
+            base.Controls.Add(this.labelControl_Pass);
+            base.Controls.Add(this.labelControl_User);
             base.Controls.Add(this.textEdit_Pass);
             base.Controls.Add(this.simpleButton_Login);
-            base.Controls.Add(this.linkLabel4);
-            base.Controls.Add(this.linkLabel3);
-            base.Controls.Add(this.linkLabel2);
-            base.Controls.Add(this.textEdit_User);
+            base.Controls.Add(this.linkLabel_Update);
+            base.Controls.Add(this.linkLabel_Register);
+            base.Controls.Add(this.linkLabel_FindPass);
+            base.Controls.Add(this.comboBoxEdit_User);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
             base.Icon = (Icon) manager.GetObject("$this.Icon");
             base.MaximizeBox = false;
@@ -646,7 +646,7 @@ namespace SEO
             this.FormClosed += new FormClosedEventHandler(this.Layout_FormClosed);
             base.Load += new EventHandler(this.autologo);
             this.textEdit_Pass.Properties.EndInit();
-            this.textEdit_User.Properties.EndInit();
+            this.comboBoxEdit_User.Properties.EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }
@@ -654,10 +654,10 @@ namespace SEO
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RestoreControlStatus()
         {
-            this.linkLabel3.Enabled = true;
+            this.linkLabel_Register.Enabled = true;
             this.simpleButton_Login.Enabled = true;
-            this.linkLabel1.Enabled = true;
-            this.linkLabel2.Enabled = true;
+            this.linkLabel_SwitchUser.Enabled = true;
+            this.linkLabel_FindPass.Enabled = true;
         }
     }
 }
