@@ -152,7 +152,7 @@ namespace Tests
             XmlConfig.Instance().AddUser("saved-user", "pw");
             ClientConfig.Instance.WriteConfig("saved-user", "pw");
             Ui.Set(login, "comboBoxEdit_User", "saved-user");
-            Ui.Click(login, "linkLabel3_LinkClicked");
+            Ui.Click(login, "SwitchUser_LinkClicked");
             Assert.DoesNotContain(XmlConfig.Instance().Config.Users, u => u.UserName == "saved-user");
             Assert.Equal("", ClientConfig.Instance.UserInfo.Username);
             Assert.False(ClientConfig.Instance.AutoLogin);
@@ -177,7 +177,7 @@ namespace Tests
         {
             Login login = ShowLogin();
             Ui.Said.Clear();
-            Ui.Click(login, "linkLabel4_LinkClicked");
+            Ui.Click(login, "Update_LinkClicked");
             Assert.Contains("没有找到更新程序，请到官网下载最新的客户端！", Ui.Said);
         }
     }

@@ -26,8 +26,8 @@ namespace SEO
 
     public class Login : BaseForm
     {
-        private readonly bool bStart;
-        private readonly bool bMini;
+        private readonly bool isAutoLogin;
+        private readonly bool isHide;
         private IContainer components;
         private LinkLabel linkLabel_FindPass;
         private LinkLabel linkLabel_Register;
@@ -52,14 +52,14 @@ namespace SEO
                 base.ShowInTaskbar = false;
                 base.Hide();
             }
-            this.bMini = isHide;
-            this.bStart = isAutoLogin;
+            this.isHide = isHide;
+            this.isAutoLogin = isAutoLogin;
             defaultLookAndFeel.LookAndFeel.SkinName = BaseConfig.UIName;
             this.checkBox_AutoLogin.Visible = !ClientConfig.Instance.AutoStartUp;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void autologo(object sender, EventArgs e)
+        private void Login_Load(object sender, EventArgs e)
         {
             try
             {
@@ -83,7 +83,7 @@ namespace SEO
             }
             try
             {
-                if (this.bStart)
+                if (this.isAutoLogin)
                 {
                     if (!ClientConfig.Instance.AutoStartUp)
                     {
@@ -196,7 +196,7 @@ namespace SEO
                 loading.SetText(Resources.pleaseConnecting);
                 User user = new User();
                 Get get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
-                for (int i = 0; this.bStart && (get == null); i++)
+                for (int i = 0; this.isAutoLogin && (get == null); i++)
                 {
                     loading.SetText(Resources.pleaseReConnect + i + Resources.pleaseReConnectCount);
                     if (i > 3)
@@ -254,8 +254,8 @@ namespace SEO
             }
             else
             {
-                this.suixingRefreshToolbox(loginGet.SiteToolGropList);
-                this.setSearchClass();
+                this.RefreshToolbox(loginGet.SiteToolGropList);
+                this.setSearchEngineList();
                 Main obj = System.Windows.Forms.Application.OpenForms["Main"] as Main;
                 if (obj != null)
                 {
@@ -264,7 +264,7 @@ namespace SEO
                     obj.Close();
                 }
                 obj = new Main();
-                if (this.bMini)
+                if (this.isHide)
                 {
                     obj.MiniForm(false);
                 }
@@ -279,7 +279,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void suixingRefreshToolbox(List<SiteToolGroup> groupList)
+        private void RefreshToolbox(List<SiteToolGroup> groupList)
         {
             if (groupList != null)
             {
@@ -342,7 +342,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void setSearchClass()
+        private void setSearchEngineList()
         {
             XmlDocument document = new XmlDocument();
             document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
@@ -398,14 +398,14 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void textEdit_Pass_KeyPress(object sender, KeyPressEventArgs e)
+        private void textEdit_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
             base.OnKeyPress(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void SwitchUser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
@@ -426,7 +426,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void FindPass_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             BaseForm form = new BaseForm();
             form.Height = 420;
@@ -445,7 +445,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Layout_FormClosed(object sender, FormClosedEventArgs e)
+        private void Login_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (System.Windows.Forms.Application.OpenForms["Main"] as Main == null)
             {
@@ -454,7 +454,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void Update_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
@@ -477,7 +477,7 @@ namespace SEO
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void textEdit_User_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxEdit_User_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -534,7 +534,7 @@ namespace SEO
             this.linkLabel_FindPass.TabIndex = 4;
             this.linkLabel_FindPass.TabStop = true;
             this.linkLabel_FindPass.Text = "找回密码";
-            this.linkLabel_FindPass.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.linkLabel_FindPass.LinkClicked += new LinkLabelLinkClickedEventHandler(this.FindPass_LinkClicked);
             this.linkLabel_Register.AutoSize = true;
             this.linkLabel_Register.Location = new Point(0xc3, 0xe5);
             this.linkLabel_Register.Name = "linkLabel3";
@@ -550,7 +550,7 @@ namespace SEO
             this.linkLabel_Update.TabIndex = 6;
             this.linkLabel_Update.TabStop = true;
             this.linkLabel_Update.Text = "更新客户端";
-            this.linkLabel_Update.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
+            this.linkLabel_Update.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Update_LinkClicked);
             this.simpleButton_Login.Location = new Point(0xdf, 0x99);
             this.simpleButton_Login.Name = "simpleButton_Login";
             this.simpleButton_Login.Size = new Size(0x57, 0x1b);
@@ -567,7 +567,7 @@ namespace SEO
             this.textEdit_Pass.Properties.PasswordChar = '*';
             this.textEdit_Pass.Size = new Size(0xe1, 0x15);
             this.textEdit_Pass.TabIndex = 2;
-            this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
             this.labelControl_User.Location = new Point(0x48, 0x47);
             this.labelControl_User.Name = "labelControl2";
             this.labelControl_User.Size = new Size(0x24, 14);
@@ -595,7 +595,7 @@ namespace SEO
             this.linkLabel_SwitchUser.TabIndex = 14;
             this.linkLabel_SwitchUser.TabStop = true;
             this.linkLabel_SwitchUser.Text = "切换帐号";
-            this.linkLabel_SwitchUser.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
+            this.linkLabel_SwitchUser.LinkClicked += new LinkLabelLinkClickedEventHandler(this.SwitchUser_LinkClicked);
             this.labelControl_ServerStatus.AllowHtmlString = true;
             this.labelControl_ServerStatus.Location = new Point(0x22, 12);
             this.labelControl_ServerStatus.Name = "labelControl1";
@@ -616,10 +616,10 @@ namespace SEO
             this.comboBoxEdit_User.Properties.MaxLength = 20;
             this.comboBoxEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
             this.comboBoxEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
-            this.comboBoxEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.textEdit_User_SelectedIndexChanged);
+            this.comboBoxEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.comboBoxEdit_User_SelectedIndexChanged);
             this.comboBoxEdit_User.Size = new Size(0xe1, 0x15);
             this.comboBoxEdit_User.TabIndex = 1;
-            this.comboBoxEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            this.comboBoxEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
             base.AcceptButton = this.simpleButton_Login;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
@@ -643,8 +643,8 @@ namespace SEO
             base.Name = "Login";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "登陆";
-            this.FormClosed += new FormClosedEventHandler(this.Layout_FormClosed);
-            base.Load += new EventHandler(this.autologo);
+            this.FormClosed += new FormClosedEventHandler(this.Login_FormClosed);
+            base.Load += new EventHandler(this.Login_Load);
             this.textEdit_Pass.Properties.EndInit();
             this.comboBoxEdit_User.Properties.EndInit();
             base.ResumeLayout(false);
