@@ -256,24 +256,24 @@ namespace SEO
             {
                 this.RefreshToolbox(loginGet.SiteToolGropList);
                 this.setSearchEngineList();
-                Main obj = System.Windows.Forms.Application.OpenForms["Main"] as Main;
-                if (obj != null)
+                Main main = System.Windows.Forms.Application.OpenForms["Main"] as Main;
+                if (main != null)
                 {
-                    obj.HideNotifyIcon();
-                    obj.Hide();
-                    obj.Close();
+                    main.HideNotifyIcon();
+                    main.Hide();
+                    main.Close();
                 }
-                obj = new Main();
+                main = new Main();
                 if (this.isHide)
                 {
-                    obj.MiniForm(false);
+                    main.MiniForm(false);
                 }
                 else
                 {
                     base.Opacity = 0.0;
-                    obj.Opacity = 100.0;
-                    obj.ShowInTaskbar = true;
-                    obj.Show();
+                    main.Opacity = 100.0;
+                    main.ShowInTaskbar = true;
+                    main.Show();
                 }
             }
         }
@@ -287,38 +287,36 @@ namespace SEO
                 {
                     XmlDocument document = new XmlDocument();
                     document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
-                    XmlNodeList list = document.SelectNodes("/Root/Tool");
-                    ImageList list2 = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(0x20, 0x20));
+                    XmlNodeList toolNodes = document.SelectNodes("/Root/Tool");
+                    ImageList toolImages = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(0x20, 0x20));
                     BaseConfig.ToolBoxGrops.Clear();
                     for (int i = 0; i < groupList.Count; i++)
                     {
-                        ToolboxGroupInfo info = new ToolboxGroupInfo();
-                        info.GroupName = groupList[i].GroupName;
-                        ToolboxGroupInfo item = info;
-                        string[] strArray = groupList[i].ToolNumIDs.Split(new char[] { '|' });
-                        foreach (string str in strArray)
+                        ToolboxGroupInfo group = new ToolboxGroupInfo();
+                        group.GroupName = groupList[i].GroupName;
+                        string[] toolIds = groupList[i].ToolNumIDs.Split(new char[] { '|' });
+                        foreach (string toolId in toolIds)
                         {
-                            string[] strArray2 = str.Split(new char[] { '=' });
-                            if ((strArray2.Length == 2) && (list != null))
+                            string[] typeAndName = toolId.Split(new char[] { '=' });
+                            if ((typeAndName.Length == 2) && (toolNodes != null))
                             {
-                                foreach (XmlNode xml in list)
+                                foreach (XmlNode toolNode in toolNodes)
                                 {
-                                    if ((xml.Attributes == null) || (xml.Attributes["Type"].Value != "Line"))
+                                    if ((toolNode.Attributes == null) || (toolNode.Attributes["Type"].Value != "Line"))
                                     {
-                                        if ((xml.Attributes != null) && (strArray2[0] == xml.Attributes["Type"].Value))
+                                        if ((toolNode.Attributes != null) && (typeAndName[0] == toolNode.Attributes["Type"].Value))
                                         {
-                                            ToolInfo key = new ToolInfo();
-                                            key.Type = xml.Attributes["Type"].Value;
-                                            key.Name = strArray2[1];
-                                            key.Image = list2.Images[int.Parse(xml.Attributes["ImageIndex"].Value)];
-                                            ToolInfo info3 = key;
+                                            ToolInfo tool = new ToolInfo();
+                                            tool.Type = toolNode.Attributes["Type"].Value;
+                                            tool.Name = typeAndName[1];
+                                            tool.Image = toolImages.Images[int.Parse(toolNode.Attributes["ImageIndex"].Value)];
                                             if (groupList[i].IsHome)
                                             {
-                                                BaseConfig.HomeTools.Add(info3);
+                                                BaseConfig.HomeTools.Add(tool);
                                             }
                                             else
                                             {
-                                                item.Tools.Add(info3);
+                                                group.Tools.Add(tool);
                                             }
                                             break;
                                         }
@@ -326,9 +324,9 @@ namespace SEO
                                 }
                             }
                         }
-                        if (item.Tools.Count > 0)
+                        if (group.Tools.Count > 0)
                         {
-                            BaseConfig.ToolBoxGrops.Add(item);
+                            BaseConfig.ToolBoxGrops.Add(group);
                         }
                     }
                 }
@@ -346,10 +344,10 @@ namespace SEO
         {
             XmlDocument document = new XmlDocument();
             document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
-            XmlNodeList list = document.SelectNodes("/Root/searchEngine");
-            if (list != null)
+            XmlNodeList engineNodes = document.SelectNodes("/Root/searchEngine");
+            if (engineNodes != null)
             {
-                foreach (XmlNode node in list)
+                foreach (XmlNode node in engineNodes)
                 {
                     SearchEngineInfo item = new SearchEngineInfo();
                     if (node.Attributes != null)
@@ -437,11 +435,10 @@ namespace SEO
             form.MaximizeBox = false;
             form.MinimizeBox = false;
             form.FormBorderStyle = FormBorderStyle.FixedSingle;
-            BaseForm form2 = form;
-            UcGetPass item = new UcGetPass(ClientConfig.Instance.ReadConfig().UserInfo.SiteID);
-            item.Dock = DockStyle.Fill;
-            form2.Controls.Add(item);
-            form2.ShowDialog();
+            UcGetPass getPass = new UcGetPass(ClientConfig.Instance.ReadConfig().UserInfo.SiteID);
+            getPass.Dock = DockStyle.Fill;
+            form.Controls.Add(getPass);
+            form.ShowDialog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
