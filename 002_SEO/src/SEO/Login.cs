@@ -110,12 +110,12 @@ namespace SEO
             string password = this.textEdit_Pass.Text.Trim();
             if (username == "")
             {
-                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.loginNameOrEmailOrPhone, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.loginNameOrEmailOrPhone, 5000, Resources.error);
                 this.comboBoxEdit_User.Focus();
             }
             else if (password == "")
             {
-                BaseClientControl.ShowToolTip(this.textEdit_Pass, Resources.loginPassWord, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.textEdit_Pass, Resources.loginPassWord, 5000, Resources.error);
                 this.textEdit_Pass.Focus();
             }
             else
@@ -175,7 +175,7 @@ namespace SEO
             }
             else if (!loginGet.Islogin)
             {
-                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, loginGet.Error, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, loginGet.Error, 5000, Resources.error);
             }
             else
             {
@@ -203,7 +203,7 @@ namespace SEO
                     {
                         break;
                     }
-                    Thread.Sleep(0xbb8);
+                    Thread.Sleep(3000);
                     get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
                 }
                 e.Result = get;
@@ -288,7 +288,7 @@ namespace SEO
                     XmlDocument document = new XmlDocument();
                     document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
                     XmlNodeList toolNodes = document.SelectNodes("/Root/Tool");
-                    ImageList toolImages = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(0x20, 0x20));
+                    ImageList toolImages = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(32, 32));
                     BaseConfig.ToolBoxGrops.Clear();
                     for (int i = 0; i < groupList.Count; i++)
                     {
@@ -413,7 +413,7 @@ namespace SEO
                 ClientConfig.Instance.WriteConfig("", "");
                 this.comboBoxEdit_User.Focus();
                 ClientConfig.Instance.AutoLogin = false;
-                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.deviceDeleteStaus, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.deviceDeleteStaus, 5000, Resources.error);
             }
             catch (Exception exception)
             {
@@ -525,88 +525,88 @@ namespace SEO
             this.comboBoxEdit_User.Properties.BeginInit();
             base.SuspendLayout();
             this.linkLabel_FindPass.AutoSize = true;
-            this.linkLabel_FindPass.Location = new Point(0x45, 0xe5);
+            this.linkLabel_FindPass.Location = new Point(69, 229);
             this.linkLabel_FindPass.Name = "linkLabel2";
-            this.linkLabel_FindPass.Size = new Size(0x37, 14);
+            this.linkLabel_FindPass.Size = new Size(55, 14);
             this.linkLabel_FindPass.TabIndex = 4;
             this.linkLabel_FindPass.TabStop = true;
             this.linkLabel_FindPass.Text = "找回密码";
             this.linkLabel_FindPass.LinkClicked += new LinkLabelLinkClickedEventHandler(this.FindPass_LinkClicked);
             this.linkLabel_Register.AutoSize = true;
-            this.linkLabel_Register.Location = new Point(0xc3, 0xe5);
+            this.linkLabel_Register.Location = new Point(195, 229);
             this.linkLabel_Register.Name = "linkLabel3";
-            this.linkLabel_Register.Size = new Size(0x37, 14);
+            this.linkLabel_Register.Size = new Size(55, 14);
             this.linkLabel_Register.TabIndex = 5;
             this.linkLabel_Register.TabStop = true;
             this.linkLabel_Register.Text = "我要注册";
             this.linkLabel_Register.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
             this.linkLabel_Update.AutoSize = true;
-            this.linkLabel_Update.Location = new Point(0x141, 0xe5);
+            this.linkLabel_Update.Location = new Point(321, 229);
             this.linkLabel_Update.Name = "linkLabel4";
-            this.linkLabel_Update.Size = new Size(0x37, 14);
+            this.linkLabel_Update.Size = new Size(55, 14);
             this.linkLabel_Update.TabIndex = 6;
             this.linkLabel_Update.TabStop = true;
             this.linkLabel_Update.Text = "更新客户端";
             this.linkLabel_Update.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Update_LinkClicked);
-            this.simpleButton_Login.Location = new Point(0xdf, 0x99);
+            this.simpleButton_Login.Location = new Point(223, 153);
             this.simpleButton_Login.Name = "simpleButton_Login";
-            this.simpleButton_Login.Size = new Size(0x57, 0x1b);
+            this.simpleButton_Login.Size = new Size(87, 27);
             this.simpleButton_Login.TabIndex = 3;
             this.simpleButton_Login.Text = "登陆";
             this.simpleButton_Login.Click += new EventHandler(this.simpleButton_Login_Click);
             this.textEdit_Pass.EditValue = "";
-            this.textEdit_Pass.Location = new Point(0x72, 0x6d);
+            this.textEdit_Pass.Location = new Point(114, 109);
             this.textEdit_Pass.Name = "textEdit_Pass";
             this.textEdit_Pass.Properties.AllowNullInput = DefaultBoolean.False;
             this.textEdit_Pass.Properties.MaxLength = 20;
             this.textEdit_Pass.Properties.NullValuePrompt = "用户密码";
             this.textEdit_Pass.Properties.NullValuePromptShowForEmptyValue = true;
             this.textEdit_Pass.Properties.PasswordChar = '*';
-            this.textEdit_Pass.Size = new Size(0xe1, 0x15);
+            this.textEdit_Pass.Size = new Size(225, 21);
             this.textEdit_Pass.TabIndex = 2;
             this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
-            this.labelControl_User.Location = new Point(0x48, 0x47);
+            this.labelControl_User.Location = new Point(72, 71);
             this.labelControl_User.Name = "labelControl2";
-            this.labelControl_User.Size = new Size(0x24, 14);
+            this.labelControl_User.Size = new Size(36, 14);
             this.labelControl_User.TabIndex = 11;
             this.labelControl_User.Text = "帐  号";
-            this.labelControl_Pass.Location = new Point(0x48, 0x71);
+            this.labelControl_Pass.Location = new Point(72, 113);
             this.labelControl_Pass.Name = "labelControl3";
-            this.labelControl_Pass.Size = new Size(0x24, 14);
+            this.labelControl_Pass.Size = new Size(36, 14);
             this.labelControl_Pass.TabIndex = 12;
             this.labelControl_Pass.Text = "密  码";
             this.checkBox_AutoLogin.AutoSize = true;
             this.checkBox_AutoLogin.Checked = true;
             this.checkBox_AutoLogin.CheckState = CheckState.Checked;
-            this.checkBox_AutoLogin.Location = new Point(0x8f, 0x9d);
+            this.checkBox_AutoLogin.Location = new Point(143, 157);
             this.checkBox_AutoLogin.Name = "checkBox_AutoLogin";
-            this.checkBox_AutoLogin.Size = new Size(0x4a, 0x12);
+            this.checkBox_AutoLogin.Size = new Size(74, 18);
             this.checkBox_AutoLogin.TabIndex = 13;
             this.checkBox_AutoLogin.Text = "开机自动登陆";
             this.checkBox_AutoLogin.UseVisualStyleBackColor = true;
             this.linkLabel_SwitchUser.AutoSize = true;
             this.linkLabel_SwitchUser.LinkColor = Color.Blue;
-            this.linkLabel_SwitchUser.Location = new Point(0x162, 0x70);
+            this.linkLabel_SwitchUser.Location = new Point(354, 112);
             this.linkLabel_SwitchUser.Name = "linkLabel1";
-            this.linkLabel_SwitchUser.Size = new Size(0x37, 14);
+            this.linkLabel_SwitchUser.Size = new Size(55, 14);
             this.linkLabel_SwitchUser.TabIndex = 14;
             this.linkLabel_SwitchUser.TabStop = true;
             this.linkLabel_SwitchUser.Text = "切换帐号";
             this.linkLabel_SwitchUser.LinkClicked += new LinkLabelLinkClickedEventHandler(this.SwitchUser_LinkClicked);
             this.labelControl_ServerStatus.AllowHtmlString = true;
-            this.labelControl_ServerStatus.Location = new Point(0x22, 12);
+            this.labelControl_ServerStatus.Location = new Point(34, 12);
             this.labelControl_ServerStatus.Name = "labelControl1";
             this.labelControl_ServerStatus.Size = new Size(4, 15);
             this.labelControl_ServerStatus.TabIndex = 15;
             this.labelControl_ServerStatus.Text = "<b></b>";
             this.labelControl_Connecting.Appearance.ForeColor = Color.Green;
-            this.labelControl_Connecting.Location = new Point(0x48, 0xc6);
+            this.labelControl_Connecting.Location = new Point(72, 198);
             this.labelControl_Connecting.Name = "labelControl4";
-            this.labelControl_Connecting.Size = new Size(0x128, 14);
+            this.labelControl_Connecting.Size = new Size(296, 14);
             this.labelControl_Connecting.TabIndex = 16;
             this.labelControl_Connecting.Text = "正在连接服务器.....";
             this.comboBoxEdit_User.EditValue = "";
-            this.comboBoxEdit_User.Location = new Point(0x72, 0x44);
+            this.comboBoxEdit_User.Location = new Point(114, 68);
             this.comboBoxEdit_User.Name = "textEdit_User";
             this.comboBoxEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
             this.comboBoxEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
@@ -614,13 +614,13 @@ namespace SEO
             this.comboBoxEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
             this.comboBoxEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
             this.comboBoxEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.comboBoxEdit_User_SelectedIndexChanged);
-            this.comboBoxEdit_User.Size = new Size(0xe1, 0x15);
+            this.comboBoxEdit_User.Size = new Size(225, 21);
             this.comboBoxEdit_User.TabIndex = 1;
             this.comboBoxEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
             base.AcceptButton = this.simpleButton_Login;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x1bb, 0x111);
+            base.ClientSize = new Size(443, 273);
             base.Controls.Add(this.labelControl_Connecting);
             base.Controls.Add(this.labelControl_ServerStatus);
             base.Controls.Add(this.linkLabel_SwitchUser);
