@@ -19,7 +19,6 @@ namespace SEO
     using System.Drawing;
     using System.IO;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml;
@@ -42,7 +41,6 @@ namespace SEO
         private LabelControl labelControl_Connecting;
         private ComboBoxEdit comboBoxEdit_User;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Login(bool isAutoLogin, bool isHide)
         {
             InitializeComponent();
@@ -58,7 +56,6 @@ namespace SEO
             this.checkBox_AutoLogin.Visible = !ClientConfig.Instance.AutoStartUp;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Login_Load(object sender, EventArgs e)
         {
             try
@@ -103,7 +100,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void simpleButton_Login_Click(object sender, EventArgs e)
         {
             string username = this.comboBoxEdit_User.Text.Trim();
@@ -124,7 +120,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UserLogin(string userName, string password)
         {
             try
@@ -164,7 +159,6 @@ namespace SEO
             worker.RunWorkerAsync(info);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Get loginGet = e.Result as Get;
@@ -185,7 +179,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             Loading loading = new Loading();
@@ -217,7 +210,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void PerformLogin(Get loginGet)
         {
             try
@@ -278,7 +270,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshToolbox(List<SiteToolGroup> groupList)
         {
             if (groupList != null)
@@ -339,7 +330,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void setSearchEngineList()
         {
             XmlDocument document = new XmlDocument();
@@ -366,7 +356,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Register_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             new Reg(BaseConfig) { 
@@ -375,7 +364,6 @@ namespace SEO
              }.ShowDialog(this);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void setServerStatus()
         {
             try
@@ -395,14 +383,12 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void textEdit_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
             base.OnKeyPress(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwitchUser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -423,7 +409,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FindPass_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             BaseForm form = new BaseForm();
@@ -441,7 +426,6 @@ namespace SEO
             form.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Login_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (System.Windows.Forms.Application.OpenForms["Main"] as Main == null)
@@ -450,7 +434,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Update_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
@@ -473,7 +456,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBoxEdit_User_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
@@ -495,7 +477,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -505,7 +486,6 @@ namespace SEO
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(Login));
@@ -648,7 +628,6 @@ namespace SEO
             base.PerformLayout();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RestoreControlStatus()
         {
             this.linkLabel_Register.Enabled = true;
