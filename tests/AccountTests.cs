@@ -52,7 +52,7 @@ namespace Tests
             Reg reg = FilledRegistration(login, name, "pass123", "13700001111");
             Assert.True(Ui.Get<Control>(reg, "submitButton").Enabled);
 
-            Ui.Click(reg, "button1_Click");
+            Ui.Click(reg, "submitButton_Click");
             Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
             Assert.Contains("恭喜，账号" + name + "注册成功！", Ui.Said);
             Assert.Equal(name, ClientConfig.Instance.UserInfo.Username);
@@ -72,7 +72,7 @@ namespace Tests
 
             Ui.Set(reg, "qqEdit", "");
             Ui.Said.Clear();
-            Ui.Click(reg, "button1_Click");
+            Ui.Click(reg, "submitButton_Click");
             Assert.False(Ui.Pump(() => Ui.Said.Count > 0, 3));
             Assert.False(new SEO.Dal.User().Login(name, name, Guid.Empty).Islogin);
 
@@ -81,7 +81,7 @@ namespace Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
             try
             {
-                Ui.Click(reg, "button1_Click");
+                Ui.Click(reg, "submitButton_Click");
                 Assert.True(Ui.Pump(() => Ui.Said.Contains("连接远程服务器超时，请检测您的网络！")));
             }
             finally

@@ -178,7 +178,7 @@ namespace SEO
             this.confirmTypeButton.Size = new System.Drawing.Size(75, 23);
             this.confirmTypeButton.TabIndex = 15;
             this.confirmTypeButton.Text = "";
-            this.confirmTypeButton.Click += new System.EventHandler(this.button2_Click);
+            this.confirmTypeButton.Click += new System.EventHandler(this.confirmTypeButton_Click);
             // 
             // submitButton
             // 
@@ -188,7 +188,7 @@ namespace SEO
             this.submitButton.Size = new System.Drawing.Size(75, 23);
             this.submitButton.TabIndex = 20;
             this.submitButton.Text = "";
-            this.submitButton.Click += new System.EventHandler(this.button1_Click);
+            this.submitButton.Click += new System.EventHandler(this.submitButton_Click);
             // 
             // usernameEdit
             // 
@@ -328,7 +328,7 @@ namespace SEO
             this.userTypeButton.Size = new System.Drawing.Size(75, 23);
             this.userTypeButton.TabIndex = 35;
             this.userTypeButton.Text = "";
-            this.userTypeButton.Click += new System.EventHandler(this.checkEdit1_CheckedChanged);
+            this.userTypeButton.Click += new System.EventHandler(this.userTypeButton_Click);
             // 
             // userTypePanel
             // 

@@ -71,7 +71,7 @@ namespace SEO
         }
 
     
-        void button1_Click(object sender, EventArgs e)
+        void submitButton_Click(object sender, EventArgs e)
         {
             if (!this.validationProvider.Validate())
             {
@@ -189,11 +189,11 @@ namespace SEO
             }
             #endregion
         }
-        void checkEdit1_CheckedChanged(object sender, EventArgs e)
+        void userTypeButton_Click(object sender, EventArgs e)
         {
             this.userTypePanel.Visible = BaseConfig.IsFree;
         }
-        void button2_Click(object sender, EventArgs e)
+        void confirmTypeButton_Click(object sender, EventArgs e)
         {
             if (!this.adminCheckEdit.Checked && !this.userCheckEdit.Checked)
             {
