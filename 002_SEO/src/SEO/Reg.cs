@@ -38,15 +38,15 @@ namespace SEO
             nameEdit.Tag = "该项不能为空！";
             qqEdit.Tag = "手机号不能为空！";
             phoneEdit.Tag = "手机号不能为空！";
-            StringEmptyValidation control = new StringEmptyValidation();
-            control.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Default;
-            this.validationProvider.SetValidationRule(this.phoneEdit, control);
-            this.validationProvider.SetValidationRule(this.qqEdit, control);
-            this.validationProvider.SetValidationRule(this.nameEdit, control);
-            this.validationProvider.SetValidationRule(this.emailEdit, control);
-            this.validationProvider.SetValidationRule(this.confirmPasswordEdit, control);
-            this.validationProvider.SetValidationRule(this.passwordEdit, control);
-            this.validationProvider.SetValidationRule(this.usernameEdit, control);
+            StringEmptyValidation rule = new StringEmptyValidation();
+            rule.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Default;
+            this.validationProvider.SetValidationRule(this.phoneEdit, rule);
+            this.validationProvider.SetValidationRule(this.qqEdit, rule);
+            this.validationProvider.SetValidationRule(this.nameEdit, rule);
+            this.validationProvider.SetValidationRule(this.emailEdit, rule);
+            this.validationProvider.SetValidationRule(this.confirmPasswordEdit, rule);
+            this.validationProvider.SetValidationRule(this.passwordEdit, rule);
+            this.validationProvider.SetValidationRule(this.usernameEdit, rule);
           
            
         }
@@ -78,7 +78,7 @@ namespace SEO
                 BaseClientControl.ShowToolTip(this.submitButton, "请检测您是否填写完成！", 5000, "");
                 return;
             }
-            if (passwordEdit.Text.Trim().Trim() != confirmPasswordEdit.Text.Trim())
+            if (passwordEdit.Text.Trim() != confirmPasswordEdit.Text.Trim())
             {
                 BaseClientControl.ShowToolTip(this.confirmPasswordEdit, "两次密码不一致，请重新输入！", 5000, "");
                 this.confirmPasswordEdit.Focus();
@@ -113,17 +113,13 @@ namespace SEO
           {
               this.DoReg(username, password, email, tel, qq, name,siteId,userLevel);
           };
-            Thread Thread = new Thread(threadStart);
-            Thread.Start();
+            Thread thread = new Thread(threadStart);
+            thread.Start();
             return;
 
         }
         void DoReg(string username, string password, string email, string tel, string qq, string name, Guid siteId, int userLevel)
         {
-            string kf_username;
-            string kf_password;
-            kf_username = username;
-            kf_password = password;
             Loading loading = new Loading();
             loading.ShowLoading(this);
             loading.SetText("正在操作...");
@@ -146,7 +142,7 @@ namespace SEO
                     return;
                 }
 
-                DevExpress.XtraEditors.XtraMessageBox.Show("恭喜，账号" + kf_username + "注册成功！", "提醒");
+                DevExpress.XtraEditors.XtraMessageBox.Show("恭喜，账号" + username + "注册成功！", "提醒");
             }
             catch (Exception ex)
             {
@@ -168,7 +164,7 @@ namespace SEO
                     this.BeginInvoke(new ThreadStart(this.Hide));
                     ThreadStart threadStart = delegate
                     {
-                        login.UserLogin(kf_username, kf_password);
+                        login.UserLogin(username, password);
                     };
 
                     login.BeginInvoke(threadStart);          
@@ -218,7 +214,7 @@ namespace SEO
             {
                 if (this.validationProvider.Validate())
                 {
-                    if (passwordEdit.Text.Trim().Trim() != confirmPasswordEdit.Text.Trim())
+                    if (passwordEdit.Text.Trim() != confirmPasswordEdit.Text.Trim())
                     {
                         BaseClientControl.ShowToolTip(this.confirmPasswordEdit, "两次密码不一致，请重新输入！", 5000, "");
                         this.confirmPasswordEdit.Focus();
@@ -227,9 +223,9 @@ namespace SEO
 
                     if (this.sendCodeButton.Tag != null)
                     {
-                        DateTime dt = DateTime.Parse(this.sendCodeButton.Tag.ToString());
-                        TimeSpan ts1 = DateTime.Now - dt;
-                        if (ts1.TotalSeconds < 20)
+                        DateTime sentAt = DateTime.Parse(this.sendCodeButton.Tag.ToString());
+                        TimeSpan sinceSent = DateTime.Now - sentAt;
+                        if (sinceSent.TotalSeconds < 20)
                         {
                             BaseClientControl.ShowToolTip(this.codeEdit, "验证码发送太过频繁！", 5000, "");
                             return;
@@ -283,9 +279,9 @@ namespace SEO
             {
 
 
-                var d = new { id = phoneEdit.Text, code = codeEdit.Text, token = Security.SnParam(phoneEdit.Text + codeEdit.Text) };
+                var verify = new { id = phoneEdit.Text, code = codeEdit.Text, token = Security.SnParam(phoneEdit.Text + codeEdit.Text) };
                 HttpApiManager manager = new HttpApiManager();
-                Model.Client.ResultData<Model.Client.ResultData<string>> result = manager.Request_Get<Model.Client.ResultData<string>>("api/Phone", d);
+                Model.Client.ResultData<Model.Client.ResultData<string>> result = manager.Request_Get<Model.Client.ResultData<string>>("api/Phone", verify);
                 if (result != null && result.Status == 1 && result.Data.Status == 1)
                 {
                     this.submitButton.Enabled = true;
