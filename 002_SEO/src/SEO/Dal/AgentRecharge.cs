@@ -28,8 +28,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
-            DataType.Send_AgentRecharge.Get data = new HttpApiManager().Request<DataType.Send_AgentRecharge.Get>(send, Common.IOAction.send_AgentRecharge);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_AgentRecharge.Get>(send, Common.IOAction.send_AgentRecharge);
         }
       
     }

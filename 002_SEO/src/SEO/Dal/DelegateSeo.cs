@@ -24,8 +24,7 @@ namespace SEO.Dal
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.List = keyList;
             send.Price = price;
-            var data = new HttpApiManager().Request<DataType.Send_DelegateSeo.Get>(send, Common.IOAction.send_delegateseo);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_DelegateSeo.Get>(send, Common.IOAction.send_delegateseo);
         }
         /// <summary>
         /// 列出用户订单
@@ -43,8 +42,7 @@ namespace SEO.Dal
             send.SiteID = userinfo.SiteID.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.KeyStatus = (int)keyStatus;
-            var data = new HttpApiManager().Request<DataType.Get_DelegateSeo.Get>(send, Common.IOAction.get_delegateseo);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_DelegateSeo.Get>(send, Common.IOAction.get_delegateseo);
         }
 
         /// <summary>
@@ -67,8 +65,7 @@ namespace SEO.Dal
             send.KeyId = keyId;
             send.DayTime = dayTime;
             send.Rank = rank;
-            var data = new HttpApiManager().Request<DataType.send_KeyDelegateRecord.Get>(send, Common.IOAction.send_updatedelegatekey);
-            return data;
+            return new HttpApiManager().Request<DataType.send_KeyDelegateRecord.Get>(send, Common.IOAction.send_updatedelegatekey);
         }
 
         /// <summary>
@@ -87,8 +84,7 @@ namespace SEO.Dal
             send.SiteID = userinfo.SiteID.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.KeyId = keyId;
-            var data = new HttpApiManager().Request<DataType.Get_KeyDelegateRecord.Get>(send, Common.IOAction.get_keydelegaterecord);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_KeyDelegateRecord.Get>(send, Common.IOAction.get_keydelegaterecord);
         }
 
 
@@ -108,8 +104,7 @@ namespace SEO.Dal
             send.SiteID = userinfo.SiteID.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.KeyId = keyId;
-            var data = new HttpApiManager().Request<DataType.Send_RenewalKeyDelegate.Get>(send, Common.IOAction.send_renewalkeydelegate);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_RenewalKeyDelegate.Get>(send, Common.IOAction.send_renewalkeydelegate);
         }
 
         /// <summary>
@@ -128,8 +123,7 @@ namespace SEO.Dal
             send.SiteID = userinfo.SiteID.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.KeyId = keyId;
-            var data = new HttpApiManager().Request<DataType.Send_AddEndDayKeyDelegate.Get>(send, Common.IOAction.send_addenddaykeydelegate);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_AddEndDayKeyDelegate.Get>(send, Common.IOAction.send_addenddaykeydelegate);
         }
 
 

@@ -21,8 +21,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Send_IncludeUrl.Get>(send, Common.IOAction.send_includeurl);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_IncludeUrl.Get>(send, Common.IOAction.send_includeurl);
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Get_IncludeUrl.Get>(send, Common.IOAction.get_includeurl);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_IncludeUrl.Get>(send, Common.IOAction.get_includeurl);
         }
 
         /// <summary>
@@ -60,8 +58,7 @@ namespace SEO.Dal
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
             send.UrlID = urlId;
-            var data = new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includecheck);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includecheck);
         }
 
 
@@ -80,8 +77,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Get_IncludeUrl.Get>(send, Common.IOAction.get_includeurl);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_IncludeUrl.Get>(send, Common.IOAction.get_includeurl);
         }
 
 
@@ -101,8 +97,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includeurl);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includeurl);
         }
 
 
@@ -122,8 +117,7 @@ namespace SEO.Dal
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
             send.UrlID = urlId;
-            var data = new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includecheck);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_IncludeCheck.Get>(send, Common.IOAction.send_includecheck);
         }
 
 
@@ -145,8 +139,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Send_LinkRevisit.Get>(send, Common.IOAction.send_linkrevisit);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_LinkRevisit.Get>(send, Common.IOAction.send_linkrevisit);
         }
 
         /// <summary>
@@ -167,8 +160,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
-            var data = new HttpApiManager().Request<DataType.Send_LinkRevisit.Get>(send, Common.IOAction.send_linkrevisit);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_LinkRevisit.Get>(send, Common.IOAction.send_linkrevisit);
         }
 
 
@@ -183,8 +175,7 @@ namespace SEO.Dal
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.SiteID = userinfo.SiteID.ToString();
             send.Url = url;
-            var data = new HttpApiManager().Request<DataType.Get_LinkRevisit.Get>(send, Common.IOAction.get_linkrevisit);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_LinkRevisit.Get>(send, Common.IOAction.get_linkrevisit);
         }
     }
 }

@@ -25,15 +25,13 @@ namespace SEO.Dal
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             if (Common.RequestPlus.IsUrl(send.Url))
             {
-                var surl = "http://" + send.Url;
-                send.PageTitle = BLL.Client.UrlHelper.GetTitle(surl);
+                send.PageTitle = BLL.Client.UrlHelper.GetTitle("http://" + send.Url);
             }
             send.ModelList = list;
             send.SearchEngine = searchEngine;
 
 
-            var data = new HttpApiManager().Request<DataType.Send_Keywords.Get>(send, Common.IOAction.send_keywords);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_Keywords.Get>(send, Common.IOAction.send_keywords);
         }
 
 
@@ -58,8 +56,7 @@ namespace SEO.Dal
             send.SearchEngine = searchEngine;
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
-            var data = new HttpApiManager().Request<DataType.Send_Keywords.Get>(send, Common.IOAction.send_keywords);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_Keywords.Get>(send, Common.IOAction.send_keywords);
         }
 
         /// <summary>
@@ -77,8 +74,7 @@ namespace SEO.Dal
             send.Keyword = keyModel;
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
-            var data = new HttpApiManager().Request<DataType.Send_KeywordUpdateRank.Get>(send, Common.IOAction.send_keywords_rank_update);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_KeywordUpdateRank.Get>(send, Common.IOAction.send_keywords_rank_update);
         }
 
 
@@ -98,8 +94,7 @@ namespace SEO.Dal
             send.UserName = userinfo.Username;
             send.ActionType = (int)actionType;
             send.KeywordsType = keywordsType;
-            var data = new HttpApiManager().Request<DataType.Get_Keywords.Get>(send, Common.IOAction.get_keywords);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_Keywords.Get>(send, Common.IOAction.get_keywords);
         }
 
 
@@ -120,8 +115,7 @@ namespace SEO.Dal
             send.ActionType = (int)actionType;
             send.KeywordsType = keywordsType;
             send.CaseKeyword = caseKeyword;
-            var data = new HttpApiManager().Request<DataType.Get_Keywords.Get>(send, Common.IOAction.get_keywords);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_Keywords.Get>(send, Common.IOAction.get_keywords);
         }
 
 
@@ -141,8 +135,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
             send.ModelList = list;
-            var data = new HttpApiManager().Request<DataType.Send_UpdateKeywords.Get>(send, Common.IOAction.send_updatekeywords);
-            return data;
+            return new HttpApiManager().Request<DataType.Send_UpdateKeywords.Get>(send, Common.IOAction.send_updatekeywords);
         }
 
     }

@@ -12,8 +12,7 @@ namespace SEO.Dal
             send.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             send.ClientNo = Common.GetInfo.GetMcInfo();
             send.ClientType = Seting.ClientConfig.Instance.ClientType;
-            var data = new HttpApiManager().Request<DataType.Get_Message.Get>(send, Common.IOAction.get_messageList);
-            return data;
+            return new HttpApiManager().Request<DataType.Get_Message.Get>(send, Common.IOAction.get_messageList);
         }
     }
 }

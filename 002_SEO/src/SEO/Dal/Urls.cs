@@ -45,9 +45,7 @@ namespace SEO.Dal
             sendSite.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             sendSite.ClientNo = GetInfo.GetMcInfo();
             sendSite.ClientType = ClientConfig.Instance.ClientType;
-            // model refers to the same object as sendSite, so the second name changes nothing.
-            DataType.Send_Site.Send model = sendSite;
-            return new HttpApiManager().Request<DataType.Send_Site.Get>(model, IOAction.send_site);
+            return new HttpApiManager().Request<DataType.Send_Site.Get>(sendSite, IOAction.send_site);
         }
         /// <summary>
         /// 删除站点
@@ -80,8 +78,7 @@ namespace SEO.Dal
             // SiteID here is the Guid argument itself rather than a value taken from a UserInfo.
             model.SiteID = siteid;
             model.ClientNo = GetInfo.GetMcInfo();
-            DataType.Send_BindUrl.Send NewModel = model;
-            return new HttpApiManager().Request<DataType.Send_BindUrl.Get>(NewModel, IOAction.send_bindurl);
+            return new HttpApiManager().Request<DataType.Send_BindUrl.Get>(model, IOAction.send_bindurl);
         }
         /// <summary>
         /// 设置更新频率
@@ -97,22 +94,20 @@ namespace SEO.Dal
             model.Url = urlModel;
             model.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             model.ClientType = ClientConfig.Instance.ClientType;
-            DataType.Send_UrlRate.Send ratemodel = model;
-            return new HttpApiManager().Request<DataType.Send_UrlRate.Get>(ratemodel, IOAction.send_urlrate);
+            return new HttpApiManager().Request<DataType.Send_UrlRate.Get>(model, IOAction.send_urlrate);
         }
         /// <summary>
         /// 获取该用户的所有站点
         /// </summary>
         public DataType.Get_UrlList.Get GetUrlList(UserInfo userInfo)
         {
-            DataType.Get_UrlList.Send get_urlListModel = new DataType.Get_UrlList.Send();
-            get_urlListModel.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            get_urlListModel.ClientNo = GetInfo.GetMcInfo();
-            get_urlListModel.ClientType = ClientConfig.Instance.ClientType;
+            DataType.Get_UrlList.Send model = new DataType.Get_UrlList.Send();
+            model.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            model.ClientNo = GetInfo.GetMcInfo();
+            model.ClientType = ClientConfig.Instance.ClientType;
             // The request names the user by user name alone.
-            get_urlListModel.UserName = userInfo.Username;
-            DataType.Get_UrlList.Send Model = get_urlListModel;
-            return new HttpApiManager().Request<DataType.Get_UrlList.Get>(Model, IOAction.get_UrlList);
+            model.UserName = userInfo.Username;
+            return new HttpApiManager().Request<DataType.Get_UrlList.Get>(model, IOAction.get_UrlList);
         }
     }
 }

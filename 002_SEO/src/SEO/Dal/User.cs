@@ -38,10 +38,9 @@ namespace SEO.Dal
             regmodel.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             regmodel.ClientNo = GetInfo.GetMcInfo();
             regmodel.ClientType = ClientConfig.Instance.ClientType;
-            DataType.Send_Reg.Send model = regmodel;
             // isAdd picks the endpoint: true sends to send_adduser and false to send_reg, with the
             // same request body either way.
-            return new HttpApiManager().Request<DataType.Send_Reg.Get>(model, isAdd ? IOAction.send_adduser : IOAction.send_reg);
+            return new HttpApiManager().Request<DataType.Send_Reg.Get>(regmodel, isAdd ? IOAction.send_adduser : IOAction.send_reg);
         }
         public DataType.Send_Login.Get Login(string username, string password, Guid siteId)
         {
@@ -52,8 +51,7 @@ namespace SEO.Dal
             model.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             model.ClientType = ClientConfig.Instance.ClientType;
             model.SiteID = siteId;
-            DataType.Send_Login.Send LoginModel = model;
-            DataType.Send_Login.Get get = new HttpApiManager().Request<DataType.Send_Login.Get>(LoginModel, IOAction.send_login);
+            DataType.Send_Login.Get get = new HttpApiManager().Request<DataType.Send_Login.Get>(model, IOAction.send_login);
             // Icons are attached only after a successful login, and a null reply or one with
             // Islogin false is returned untouched.
             if (get != null && get.Islogin)
@@ -80,15 +78,14 @@ namespace SEO.Dal
             // model null. Callers therefore get null both for a failure and for a null reply.
             try
             {
-                DataType.Send_UpdateUserInfo.Send updateUserInfo    = new DataType.Send_UpdateUserInfo.Send();
+                DataType.Send_UpdateUserInfo.Send updateUserInfo = new DataType.Send_UpdateUserInfo.Send();
                 updateUserInfo.ClientNo = GetInfo.GetMcInfo();
                 updateUserInfo.UserName = userInfo.Username;
                 updateUserInfo.Password = userInfo.Password;
                 updateUserInfo.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 updateUserInfo.ClientType = ClientConfig.Instance.ClientType;
                 updateUserInfo.SiteID = userInfo.SiteID;
-                DataType.Send_UpdateUserInfo.Send senmodel = updateUserInfo;
-                model = new HttpApiManager().Request<DataType.Send_UpdateUserInfo.Get>(senmodel, IOAction.Send_UpdateUserInfo);
+                model = new HttpApiManager().Request<DataType.Send_UpdateUserInfo.Get>(updateUserInfo, IOAction.Send_UpdateUserInfo);
             }
             catch (Exception ex)
             {
