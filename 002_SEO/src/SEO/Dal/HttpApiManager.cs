@@ -14,18 +14,18 @@ namespace SEO.Dal
         public T Request<T>(object send, Common.IOAction sendAction)
         {
             string jsonSend = JsonConvert.SerializeObject(send, Newtonsoft.Json.Formatting.None);
-            var classHttpendHttpClient = new HttpClient(@"http://api.example/api/");
-            classHttpendHttpClient.PostingData.Add("Action", Common.EnumPlus.GetValue<IOAction>(sendAction));
-            classHttpendHttpClient.PostingData.Add("Json", Security.EncryptString(jsonSend));
-            classHttpendHttpClient.TimeOut = 15000;
+            var client = new HttpClient(@"http://api.example/api/");
+            client.PostingData.Add("Action", Common.EnumPlus.GetValue<IOAction>(sendAction));
+            client.PostingData.Add("Json", Security.EncryptString(jsonSend));
+            client.TimeOut = 15000;
             try
             {
-                string receiveData = classHttpendHttpClient.GetString();
+                string receiveData = client.GetString();
                 return JsonConvert.DeserializeObject<T>(Security.DecryptString(receiveData));
             }
             catch (Exception ex)
             {
-                Common.Logs.Error(classHttpendHttpClient.HttpErrorMessage, ex);
+                Common.Logs.Error(client.HttpErrorMessage, ex);
                 throw;
             }
         }
@@ -48,12 +48,12 @@ namespace SEO.Dal
                 {
                     url = url + string.Format("{0}={1}&", kp.Key, Uri.EscapeDataString(kp.Value));
                 }
-                var cilent = new HttpClient(url);
-                cilent.Accept = @"application/json, text/javascript, */*; q=0.01";//重写接收类型
-                cilent.TimeOut = 15000;
-                var jsonText = cilent.GetString();
+                var client = new HttpClient(url);
+                client.Accept = @"application/json, text/javascript, */*; q=0.01";//重写接收类型
+                client.TimeOut = 15000;
+                var jsonText = client.GetString();
                 result.Data = JsonConvert.DeserializeObject<T>(jsonText);
-                result.Msg += cilent.HttpErrorMessage;
+                result.Msg += client.HttpErrorMessage;
                 result.Status = 1;
             }
             catch (Exception ex)
@@ -74,16 +74,16 @@ namespace SEO.Dal
             var result = new ResultData<T>();
             try
             {
-                var cilent = new HttpClient(url);
+                var client = new HttpClient(url);
                 var postingData = Common.AsmClass.ConverDictionary(send);
                 foreach (var kp in postingData)
                 {
-                    cilent.PostingData.Add(kp.Key, kp.Value);
+                    client.PostingData.Add(kp.Key, kp.Value);
                 }
-                cilent.TimeOut = 15000;
-                var jsonText = cilent.GetString();
+                client.TimeOut = 15000;
+                var jsonText = client.GetString();
                 result.Data = JsonConvert.DeserializeObject<T>(jsonText);
-                result.Msg += cilent.HttpErrorMessage;
+                result.Msg += client.HttpErrorMessage;
                 result.Status = 1;
             }
             catch (Exception ex)

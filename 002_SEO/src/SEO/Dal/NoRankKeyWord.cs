@@ -26,35 +26,35 @@ namespace SEO.Dal
         /// </summary>
         public static DataType.Send_NoRankKeyWord.Get SendList(UserInfo userinfo, List<Model.Client.NoRankKeyWord> keyList, int price)
         {
-            DataType.Send_NoRankKeyWord.Send NoRankKeywordList = new DataType.Send_NoRankKeyWord.Send();
-            NoRankKeywordList.UserName = userinfo.Username;
-            NoRankKeywordList.Password = userinfo.Password;
+            DataType.Send_NoRankKeyWord.Send send = new DataType.Send_NoRankKeyWord.Send();
+            send.UserName = userinfo.Username;
+            send.Password = userinfo.Password;
             // Version is the version of the assembly that contains this class, read again on every
             // call.
-            NoRankKeywordList.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            NoRankKeywordList.ClientType = ClientConfig.Instance.ClientType;
+            send.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            send.ClientType = ClientConfig.Instance.ClientType;
             // SiteID is converted to text for this request model.
-            NoRankKeywordList.SiteID = userinfo.SiteID.ToString();
-            NoRankKeywordList.ClientNo = GetInfo.GetMcInfo();
+            send.SiteID = userinfo.SiteID.ToString();
+            send.ClientNo = GetInfo.GetMcInfo();
             // The list reference is assigned as given and no filtering happens here, so an empty
             // or null list goes out unchanged.
-            NoRankKeywordList.List = keyList;
-            NoRankKeywordList.Price = price;
-            return new HttpApiManager().Request<DataType.Send_NoRankKeyWord.Get>(NoRankKeywordList, IOAction.send_norankkeyword);
+            send.List = keyList;
+            send.Price = price;
+            return new HttpApiManager().Request<DataType.Send_NoRankKeyWord.Get>(send, IOAction.send_norankkeyword);
         }
         /// <summary>
         /// 获取没有排名关键词列表
         /// </summary>
         public static DataType.Get_NoRankKeyWord.Get GetNoRankKeyWordList(UserInfo userinfo)
         {
-            DataType.Get_NoRankKeyWord.Send NoRankKeywordList = new DataType.Get_NoRankKeyWord.Send();
-            NoRankKeywordList.UserName = userinfo.Username;
-            NoRankKeywordList.Password = userinfo.Password;
-            NoRankKeywordList.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            NoRankKeywordList.ClientType = ClientConfig.Instance.ClientType;
-            NoRankKeywordList.SiteID = userinfo.SiteID.ToString();
-            NoRankKeywordList.ClientNo = GetInfo.GetMcInfo();
-            return new HttpApiManager().Request<DataType.Get_NoRankKeyWord.Get>(NoRankKeywordList, IOAction.get_norankkeyword);
+            DataType.Get_NoRankKeyWord.Send send = new DataType.Get_NoRankKeyWord.Send();
+            send.UserName = userinfo.Username;
+            send.Password = userinfo.Password;
+            send.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            send.ClientType = ClientConfig.Instance.ClientType;
+            send.SiteID = userinfo.SiteID.ToString();
+            send.ClientNo = GetInfo.GetMcInfo();
+            return new HttpApiManager().Request<DataType.Get_NoRankKeyWord.Get>(send, IOAction.get_norankkeyword);
         }
     }
 }
