@@ -75,18 +75,18 @@ namespace SEO.Seting
         /// </summary> 
         public string GetIEversion()
         {
-            RegistryKey Regkey;
+            RegistryKey key;
             string keyIE = @"SOFTWARE\Microsoft\Internet Explorer";
             // 打开HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Internet Explorer 
-            Regkey = Registry.LocalMachine.OpenSubKey(keyIE); ;
-            if (Regkey != null)
+            key = Registry.LocalMachine.OpenSubKey(keyIE);
+            if (key != null)
             {
-                object oo = Regkey.GetValue("Version");
-                Regkey.Close();
-                if (oo == null)
+                object version = key.GetValue("Version");
+                key.Close();
+                if (version == null)
                     return null;
                 else
-                    return oo.ToString();
+                    return version.ToString();
             }
             else
                 return null;
@@ -104,10 +104,10 @@ namespace SEO.Seting
                 try
                 {
                     RegKey regKey = new RegKey();
-                    Microsoft.Win32.RegistryKey r = regKey.OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", false, RegKey.RegWow64Options.KEY_WOW64_64KEY);
+                    Microsoft.Win32.RegistryKey runKey = regKey.OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", false, RegKey.RegWow64Options.KEY_WOW64_64KEY);
 
-                    result = r.GetValue(@"\SEO.exe", "").ToString() == RegStartUp;
-                    r.Close();
+                    result = runKey.GetValue(@"\SEO.exe", "").ToString() == RegStartUp;
+                    runKey.Close();
                 }
                 catch (Exception)
                 {
@@ -124,31 +124,31 @@ namespace SEO.Seting
         public static void SetAutoStartUp(bool value)
         {
             RegKey regKey = new RegKey();
-            Microsoft.Win32.RegistryKey r = regKey.OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", false, RegKey.RegWow64Options.KEY_WOW64_64KEY);
-            if (r == null) return; // no start-up key to read (no Windows registry): nothing to set
+            Microsoft.Win32.RegistryKey runKey = regKey.OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", false, RegKey.RegWow64Options.KEY_WOW64_64KEY);
+            if (runKey == null) return; // no start-up key to read (no Windows registry): nothing to set
             if (value)
             {
                 //首先检查自己是否已经是启动项，假如已经是， 则只写注册表项
-                if (r.GetValue(@"\SEO.exe", "").ToString() != RegStartUp)
+                if (runKey.GetValue(@"\SEO.exe", "").ToString() != RegStartUp)
                 {
                     try
                     {
-                        Microsoft.Win32.RegistryKey rgKey = new RegKey().OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", true, RegKey.RegWow64Options.KEY_WOW64_64KEY);
-                        rgKey.SetValue(@"\SEO.exe", RegStartUp);
-                        rgKey.Close();
+                        Microsoft.Win32.RegistryKey key = new RegKey().OpenSubKey(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Run", true, RegKey.RegWow64Options.KEY_WOW64_64KEY);
+                        key.SetValue(@"\SEO.exe", RegStartUp);
+                        key.Close();
                     }
                     catch (Exception ex)
                     {
-                        r.Close();
+                        runKey.Close();
                         Logs.Error(ex);
                         return;
                     }
                 }
-                r.Close();
+                runKey.Close();
             }
             else
             {
-                if (r.GetValue(@"\SEO.exe", "").ToString() == RegStartUp)
+                if (runKey.GetValue(@"\SEO.exe", "").ToString() == RegStartUp)
                 {
                     try
                     {
@@ -158,12 +158,12 @@ namespace SEO.Seting
                     }
                     catch (Exception ex)
                     {
-                        r.Close();
+                        runKey.Close();
                         Logs.Error(ex);
                         return;
                     }
                 }
-                r.Close();
+                runKey.Close();
             }
         }
         #endregion
@@ -321,22 +321,22 @@ namespace SEO.Seting
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(this.ConfigString);
 
-                XmlNode node = doc.SelectSingleNode("Config/UserName");
-                if (node != null)
+                XmlNode userNameNode = doc.SelectSingleNode("Config/UserName");
+                if (userNameNode != null)
                 {
-                    user.Username = node.InnerText;
+                    user.Username = userNameNode.InnerText;
                 }
 
-                XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
-                if (node2 != null)
+                XmlNode passwordNode = doc.SelectSingleNode("Config/UserPassword");
+                if (passwordNode != null)
                 {
-                    user.Password = XmlConfig.Unprotect(node2.InnerText);
+                    user.Password = XmlConfig.Unprotect(passwordNode.InnerText);
                 }
 
-                XmlNode node3 = doc.SelectSingleNode("Config/SiteID");
-                if (node3 != null)
+                XmlNode siteIdNode = doc.SelectSingleNode("Config/SiteID");
+                if (siteIdNode != null)
                 {
-                    user.SiteID = GuidPlus.StringToGuid(node3.InnerText);
+                    user.SiteID = GuidPlus.StringToGuid(siteIdNode.InnerText);
                 }
 
                 return user;
@@ -366,8 +366,7 @@ namespace SEO.Seting
             XmlNode node = doc.SelectSingleNode("Root/ConfigPath");
             if (node != null)
             {
-                string path = string.Format("{0}\\{1}", Application.StartupPath, node.InnerText);
-                return path;
+                return string.Format("{0}\\{1}", Application.StartupPath, node.InnerText);
             }
             return string.Empty;
         }
@@ -380,16 +379,16 @@ namespace SEO.Seting
         public void WriteConfig(string userName, string password)
         {
             XmlDocument doc = new XmlDocument(); doc.LoadXml(this.ConfigString);
-            XmlNode node = doc.SelectSingleNode("Config/UserName");
-            if (node != null)
+            XmlNode userNameNode = doc.SelectSingleNode("Config/UserName");
+            if (userNameNode != null)
             {
-                node.InnerText = userName;
+                userNameNode.InnerText = userName;
             }
 
-            XmlNode node2 = doc.SelectSingleNode("Config/UserPassword");
-            if (node2 != null)
+            XmlNode passwordNode = doc.SelectSingleNode("Config/UserPassword");
+            if (passwordNode != null)
             {
-                node2.InnerText = XmlConfig.Protect(password);
+                passwordNode.InnerText = XmlConfig.Protect(password);
             }
             doc.Save(ConfigPath);
             this.ConfigString = FileBase.GetFileString(ConfigPath);
@@ -404,16 +403,16 @@ namespace SEO.Seting
         {
             XmlDocument doc = new XmlDocument(); doc.LoadXml(this.ConfigString);
 
-            XmlNode node = doc.SelectSingleNode("Config/UI");
-            if (node != null)
+            XmlNode uiNode = doc.SelectSingleNode("Config/UI");
+            if (uiNode != null)
             {
-                node.InnerText = ui.ToString();
+                uiNode.InnerText = ui.ToString();
             }
 
-            XmlNode node2 = doc.SelectSingleNode("Config/IsFree");
-            if (node2 != null)
+            XmlNode isFreeNode = doc.SelectSingleNode("Config/IsFree");
+            if (isFreeNode != null)
             {
-                node2.InnerText = isFree.ToString();
+                isFreeNode.InnerText = isFree.ToString();
             }
             doc.Save(ConfigPath);
             this.ConfigString = FileBase.GetFileString(ConfigPath);
@@ -433,11 +432,11 @@ namespace SEO.Seting
                 if (node != null)
                 {
                     string curUI = node.InnerText.Trim();
-                    XmlDocument doc2 = new XmlDocument();
-                    doc2.LoadXml(Resources.StaticConfig);
-                    if (doc2.DocumentElement != null)
+                    XmlDocument staticConfig = new XmlDocument();
+                    staticConfig.LoadXml(Resources.StaticConfig);
+                    if (staticConfig.DocumentElement != null)
                     {
-                        XmlNode xmlNode = doc2.DocumentElement.SelectSingleNode(@"FixedSetting/UIs/UI[@ID='" + curUI + @"']");
+                        XmlNode xmlNode = staticConfig.DocumentElement.SelectSingleNode(@"FixedSetting/UIs/UI[@ID='" + curUI + @"']");
                         if (xmlNode != null)
                         {
                             if (xmlNode.Attributes != null) baseConfig.UIName = xmlNode.Attributes["Name"].Value;
