@@ -31,8 +31,7 @@ namespace SEO.Data
                 }
                 // sql is condition text such as the Where clause AddRankHistory builds, and any
                 // exception is logged and yields null.
-                List<LocalRankHistoryModel> ls = SQLiteHelper.DatabaseToModels<LocalRankHistoryModel>("LocalRankHistory", sql);
-                return ls;
+                return SQLiteHelper.DatabaseToModels<LocalRankHistoryModel>("LocalRankHistory", sql);
 
             }
             catch (Exception ex)
@@ -57,8 +56,8 @@ namespace SEO.Data
                 // KeyDate all match. Two ranks for one keyword at different hours of one day
                 // therefore keep only the first.
                 var sql = "Where KeyId='" + EscapeSql(model.KeyId) + "' and KeyType='" + EscapeSql(model.KeyType) + "' and KeyDate='" + model.KeyDate.ToString("yyyy-MM-dd") + "'";
-                List<LocalRankHistoryModel> ls = GetRankHistoryList(sql);
-                if (ls.Count == 0)
+                List<LocalRankHistoryModel> sameDay = GetRankHistoryList(sql);
+                if (sameDay.Count == 0)
                 {
                     SQLiteHelper.ModelToDatabase("LocalRankHistory", model, "Id");
                 }
