@@ -43,9 +43,9 @@ namespace Common
             {
                 // The arguments are swapped when the search string is the longer one, so
                 // findChr("ab","abcab") also returns 2.
-                string chetemp=str;
+                string temp=str;
                 str=Sfind;
-                Sfind=chetemp;
+                Sfind=temp;
             }
             int findLength=str.Length;
             int subLength=Sfind.Length;
@@ -56,16 +56,16 @@ namespace Common
             while(subLength>0 && pos+subLength<=findLength)
             {
                 exNum++;
-                bool ex=false;//是否已经匹配
+                bool matched=false;//是否已经匹配
                 string subStr=str.Substring(pos,subLength);
                 if(subStr==Sfind)
                 {
                     count++;
                     // Skipping the whole match means "aaaa" searched for "aa" counts 2, not 3.
                     pos=pos+subLength;
-                    ex=true;
+                    matched=true;
                 }
-                if(ex==false)
+                if(matched==false)
                 {
                     // findPos is only asked for a shift on a mismatch; for a non-empty Sfind it
                     // returns between 1 and subLength, so pos keeps growing and the loop ends.
@@ -104,11 +104,10 @@ namespace Common
             {
                 for (int i = finAry.GetLength(0) - 2; i >= 0; i--)
                 {
-                    char ex = finAry[i];
-                    if (ex == nextChar)
+                    char patternChar = finAry[i];
+                    if (patternChar == nextChar)
                     {
-                        addStep = exStep;
-                        return addStep;
+                        return exStep;
                     }
                     else
                     {
@@ -128,20 +127,20 @@ namespace Common
         public string GetLargePublicString(string A, string B)
         {
             // When the lengths tie, A is treated as the shorter string and B as the one searched.
-            string APadyou = A.Length > B.Length ? B : A;
-            string APadmin = A.Length > B.Length ? A : B;
+            string shorter = A.Length > B.Length ? B : A;
+            string longer = A.Length > B.Length ? A : B;
             // Tries lengths from the whole shorter string down to 1, and start positions left to
             // right within each length. It returns the first substring found anywhere in the
             // longer string, so among equally long common substrings the leftmost one in the
             // shorter string wins. Example: "xabcy" and "zzabc" give "abc"; no common character
             // gives "".
-            for (int i = APadyou.Length; i > 0; i--)
+            for (int i = shorter.Length; i > 0; i--)
             {
-                for (int j = 0; j <= (APadyou.Length - i); j++)
+                for (int j = 0; j <= (shorter.Length - i); j++)
                 {
-                    if (APadmin.IndexOf(APadyou.Substring(j, i)) != -1)
+                    if (longer.IndexOf(shorter.Substring(j, i)) != -1)
                     {
-                        return APadyou.Substring(j, i);
+                        return shorter.Substring(j, i);
                     }
                 }
             }
@@ -156,23 +155,23 @@ namespace Common
         /// <returns></returns>
         public string[] GetLargePublicStringArray(string A, string B)
         {
-            List<string> letList = new List<string>();
-            string APadyou = A.Length > B.Length ? B : A;
-            string APadmin = A.Length > B.Length ? A : B;
+            List<string> found = new List<string>();
+            string shorter = A.Length > B.Length ? B : A;
+            string longer = A.Length > B.Length ? A : B;
             // Collects every common substring of every length, longest first and then by position
             // in the shorter string. A substring that occurs twice in the shorter string is added
             // twice. Example: "ab" and "abc" give ["ab", "a", "b"].
-            for (int i = APadyou.Length; i > 0; i--)
+            for (int i = shorter.Length; i > 0; i--)
             {
-                for (int j = 0; j <= (APadyou.Length - i); j++)
+                for (int j = 0; j <= (shorter.Length - i); j++)
                 {
-                    if (APadmin.IndexOf(APadyou.Substring(j, i)) != -1 && APadyou.Substring(j, i).Length >= 1)
+                    if (longer.IndexOf(shorter.Substring(j, i)) != -1 && shorter.Substring(j, i).Length >= 1)
                     {
-                        letList.Add(APadyou.Substring(j, i));
+                        found.Add(shorter.Substring(j, i));
                     }
                 }
             }
-            return letList.ToArray();
+            return found.ToArray();
         }
 
         /// <summary>
@@ -183,16 +182,16 @@ namespace Common
         /// <returns></returns>
         public string[] GetLargePublicStringArrayNew(string A, string B)
         {
-            List<String> letList = new List<string>();
-            string APadyou = A.Length > B.Length ? B : A;
-            string APadmin = A.Length > B.Length ? A : B;
+            List<String> found = new List<string>();
+            string shorter = A.Length > B.Length ? B : A;
+            string longer = A.Length > B.Length ? A : B;
             // Only lengths above 7 are tried, so every kept passage has at least 8 characters, and
             // a shorter input of fewer than 8 characters yields an empty array.
-            for (int i = APadyou.Length; i > 7; i--)
+            for (int i = shorter.Length; i > 7; i--)
             {
-                for (int j = 0; j <= (APadyou.Length - i); j++)
+                for (int j = 0; j <= (shorter.Length - i); j++)
                 {
-                    if (APadmin.IndexOf(APadyou.Substring(j, i)) != -1 && APadyou.Substring(j, i).Length >= 1)
+                    if (longer.IndexOf(shorter.Substring(j, i)) != -1 && shorter.Substring(j, i).Length >= 1)
                     {
                         // Because lengths descend, every passage already kept is at least as long
                         // as the candidate, so a candidate is dropped when it lies inside one of
@@ -200,34 +199,34 @@ namespace Common
                         // "abcdefghiZ" and longer "xxabcdefghiyy", "abcdefghi" is kept at length
                         // 9. At length 8, "abcdefgh" and "bcdefghi" are dropped as parts of it,
                         // leaving one passage.
-                        if (letList.Count > 0)
+                        if (found.Count > 0)
                         {
                             int count=0;
-                            for(count=0;count<letList.Count;count++)
+                            for(count=0;count<found.Count;count++)
                             {
-                                if (letList[count].ToString().IndexOf(APadyou.Substring(j, i)) != -1)
+                                if (found[count].IndexOf(shorter.Substring(j, i)) != -1)
                                 {
                                     break;
                                 }
                             }
                             // The inner loop reaches the end without a break only when no kept
                             // passage contains the candidate.
-                            if (count == letList.Count)
+                            if (count == found.Count)
                             {
-                                letList.Add(APadyou.Substring(j, i));
+                                found.Add(shorter.Substring(j, i));
                             }
                         }
                         else
                         {
                             // The first common passage found is the longest one and is kept
                             // without checking.
-                            letList.Add(APadyou.Substring(j, i));
+                            found.Add(shorter.Substring(j, i));
                         }
                         
                     }
                 }
             }
-            return letList.ToArray();
+            return found.ToArray();
         }
 
         /// <summary>
@@ -240,48 +239,48 @@ namespace Common
         {
             // Runs the same search as GetLargePublicStringArrayNew, but for each kept passage it
             // also records its position in the longer string, its start in the shorter string and
-            // its length. These lists grow in step with letList, so entry k of every output array
+            // its length. These lists grow in step with found, the list of passages, so entry k of every output array
             // describes the k-th returned passage.
             List<int>  indexList1 = new List<int>();
             List<int> indexList2 = new List<int>();
             List<int> lenList = new List<int>();
 
-            List<String> letList = new List<string>();
-            string APadyou = A.Length > B.Length ? B : A;
-            string APadmin = A.Length > B.Length ? A : B;
-            for (int i = APadyou.Length; i > 7; i--)
+            List<String> found = new List<string>();
+            string shorter = A.Length > B.Length ? B : A;
+            string longer = A.Length > B.Length ? A : B;
+            for (int i = shorter.Length; i > 7; i--)
             {
-                for (int j = 0; j <= (APadyou.Length - i); j++)
+                for (int j = 0; j <= (shorter.Length - i); j++)
                 {
-                    if (APadmin.IndexOf(APadyou.Substring(j, i)) != -1 && APadyou.Substring(j, i).Length >= 1)
+                    if (longer.IndexOf(shorter.Substring(j, i)) != -1 && shorter.Substring(j, i).Length >= 1)
                     {
-                        if (letList.Count > 0)
+                        if (found.Count > 0)
                         {
                             int count = 0;
-                            for (count = 0; count < letList.Count; count++)
+                            for (count = 0; count < found.Count; count++)
                             {
-                                if (letList[count].ToString().IndexOf(APadyou.Substring(j, i)) != -1)
+                                if (found[count].IndexOf(shorter.Substring(j, i)) != -1)
                                 {
                                     break;
                                 }
                             }
-                            if (count == letList.Count)
+                            if (count == found.Count)
                             {
-                                letList.Add(APadyou.Substring(j, i));
+                                found.Add(shorter.Substring(j, i));
                                 // IndexOf gives only the first occurrence, so a passage found
                                 // twice in the longer string reports the earlier position.
                                 // IndexStr1 refers to the longer input and IndexStr2 to the
                                 // shorter one, which need not be A and B. The example above yields
                                 // IndexStr1 [2], IndexStr2 [0] and lenstr [9].
-                                indexList1.Add(APadmin.IndexOf(APadyou.Substring(j, i)));
+                                indexList1.Add(longer.IndexOf(shorter.Substring(j, i)));
                                 indexList2.Add(j);
                                 lenList.Add(i);
                             }
                         }
                         else
                         {
-                            letList.Add(APadyou.Substring(j, i));
-                            indexList1.Add(APadmin.IndexOf(APadyou.Substring(j, i)));
+                            found.Add(shorter.Substring(j, i));
+                            indexList1.Add(longer.IndexOf(shorter.Substring(j, i)));
                             indexList2.Add(j);
                             lenList.Add(i);
                         }
@@ -294,7 +293,7 @@ namespace Common
             IndexStr1 = indexList1.ToArray();
             IndexStr2 = indexList2.ToArray();
             lenstr = lenList.ToArray();
-            return letList.ToArray();
+            return found.ToArray();
         }
 
 
@@ -311,38 +310,38 @@ namespace Common
             // of the matching returned string.
             List<int> indexList1 = new List<int>();
             List<int> indexList2 = new List<int>();
-            List<string> letList = new List<string>();
-            string APadyou = A.Length > B.Length ? B : A;
-            string APadmin = A.Length > B.Length ? A : B;
-            for (int i = APadyou.Length; i > 7; i--)
+            List<string> found = new List<string>();
+            string shorter = A.Length > B.Length ? B : A;
+            string longer = A.Length > B.Length ? A : B;
+            for (int i = shorter.Length; i > 7; i--)
             {
-                for (int j = 0; j <= (APadyou.Length - i); j++)
+                for (int j = 0; j <= (shorter.Length - i); j++)
                 {
-                    if (APadmin.IndexOf(APadyou.Substring(j, i)) != -1 && APadyou.Substring(j, i).Length >= 1)
+                    if (longer.IndexOf(shorter.Substring(j, i)) != -1 && shorter.Substring(j, i).Length >= 1)
                     {
-                        if (letList.Count > 0)
+                        if (found.Count > 0)
                         {
                             int count = 0;
-                            for (count = 0; count < letList.Count; count++)
+                            for (count = 0; count < found.Count; count++)
                             {
-                                if (letList[count].ToString().IndexOf(APadyou.Substring(j, i)) != -1)
+                                if (found[count].IndexOf(shorter.Substring(j, i)) != -1)
                                 {
                                     break;
                                 }
                             }
-                            if (count == letList.Count)
+                            if (count == found.Count)
                             {
-                                letList.Add(APadyou.Substring(j, i));
+                                found.Add(shorter.Substring(j, i));
                                 // As above, this is the first occurrence in the longer input,
                                 // while the next value is the start in the shorter one.
-                                indexList1.Add(APadmin.IndexOf(APadyou.Substring(j, i)));
+                                indexList1.Add(longer.IndexOf(shorter.Substring(j, i)));
                                 indexList2.Add(j);
                             }
                         }
                         else
                         {
-                            letList.Add(APadyou.Substring(j, i));
-                            indexList1.Add(APadmin.IndexOf(APadyou.Substring(j, i)));
+                            found.Add(shorter.Substring(j, i));
+                            indexList1.Add(longer.IndexOf(shorter.Substring(j, i)));
                             indexList2.Add(j);
                         }
                     }
@@ -354,7 +353,7 @@ namespace Common
             indexList1 = null;
             indexList2 = null;
 
-            return letList.ToArray();
+            return found.ToArray();
         }
     }
 }
