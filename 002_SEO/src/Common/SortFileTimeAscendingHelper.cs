@@ -24,16 +24,16 @@ namespace Common
         /// <summary>
         /// 排序
         /// </summary>
-        /// <param name="AObj"></param>
-        /// <param name="AObj2"></param>
+        /// <param name="x"></param>
+        /// <param name="y"></param>
         /// <returns></returns>
-        int System.Collections.IComparer.Compare(object AObj, object AObj2)
+        int System.Collections.IComparer.Compare(object x, object y)
         {
-            STATURL AFile = (STATURL)AObj;
-            STATURL AFile2 = (STATURL)AObj2;
+            STATURL first = (STATURL)x;
+            STATURL second = (STATURL)y;
             // CompareFileTime returns -1, 0 or 1, which fits the IComparer contract directly; an
             // argument that is not a STATURL makes the cast throw.
-            return CompareFileTime(ref AFile.ftLastVisited, ref AFile2.ftLastVisited);
+            return CompareFileTime(ref first.ftLastVisited, ref second.ftLastVisited);
         }
 
         /// <summary>
