@@ -3,8 +3,7 @@ using System.Drawing;
 namespace SEO.Properties
 {
     /// <summary>
-    /// The program's strings and images. The original resource file is not in the tree: the texts are
-    /// written anew and the images are blank placeholders.
+    /// The program's strings and images, written in code: the images are blank placeholders.
     /// </summary>
     internal static class Resources
     {
