@@ -52,7 +52,7 @@ namespace Tests
             Reg reg = FilledRegistration(login, name, "pass123", "13700001111");
             Assert.True(Ui.Get<Control>(reg, "submitButton").Enabled);
 
-            Ui.Click(reg, "button1_Click");
+            Ui.Click(reg, "submitButton_Click");
             Assert.True(Ui.Pump(() => Application.OpenForms["Main"] != null));
             Assert.Contains("恭喜，账号" + name + "注册成功！", Ui.Said);
             Assert.Equal(name, ClientConfig.Instance.UserInfo.Username);
@@ -72,7 +72,7 @@ namespace Tests
 
             Ui.Set(reg, "qqEdit", "");
             Ui.Said.Clear();
-            Ui.Click(reg, "button1_Click");
+            Ui.Click(reg, "submitButton_Click");
             Assert.False(Ui.Pump(() => Ui.Said.Count > 0, 3));
             Assert.False(new SEO.Dal.User().Login(name, name, Guid.Empty).Islogin);
 
@@ -81,7 +81,7 @@ namespace Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
             try
             {
-                Ui.Click(reg, "button1_Click");
+                Ui.Click(reg, "submitButton_Click");
                 Assert.True(Ui.Pump(() => Ui.Said.Contains("连接远程服务器超时，请检测您的网络！")));
             }
             finally
@@ -151,8 +151,8 @@ namespace Tests
             Login login = ShowLogin();
             XmlConfig.Instance().AddUser("saved-user", "pw");
             ClientConfig.Instance.WriteConfig("saved-user", "pw");
-            Ui.Set(login, "textEdit_User", "saved-user");
-            Ui.Click(login, "linkLabel3_LinkClicked");
+            Ui.Set(login, "comboBoxEdit_User", "saved-user");
+            Ui.Click(login, "SwitchUser_LinkClicked");
             Assert.DoesNotContain(XmlConfig.Instance().Config.Users, u => u.UserName == "saved-user");
             Assert.Equal("", ClientConfig.Instance.UserInfo.Username);
             Assert.False(ClientConfig.Instance.AutoLogin);
@@ -177,7 +177,7 @@ namespace Tests
         {
             Login login = ShowLogin();
             Ui.Said.Clear();
-            Ui.Click(login, "linkLabel4_LinkClicked");
+            Ui.Click(login, "Update_LinkClicked");
             Assert.Contains("没有找到更新程序，请到官网下载最新的客户端！", Ui.Said);
         }
     }

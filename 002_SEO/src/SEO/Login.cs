@@ -19,30 +19,28 @@ namespace SEO
     using System.Drawing;
     using System.IO;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml;
 
     public class Login : BaseForm
     {
-        private readonly bool bStart;
-        private readonly bool bMini;
+        private readonly bool isAutoLogin;
+        private readonly bool isHide;
         private IContainer components;
-        private LinkLabel linkLabel2;
-        private LinkLabel linkLabel3;
-        private LinkLabel linkLabel4;
+        private LinkLabel linkLabel_FindPass;
+        private LinkLabel linkLabel_Register;
+        private LinkLabel linkLabel_Update;
         private SimpleButton simpleButton_Login;
         private TextEdit textEdit_Pass;
-        private LabelControl labelControl2;
-        private LabelControl labelControl3;
+        private LabelControl labelControl_User;
+        private LabelControl labelControl_Pass;
         private CheckBox checkBox_AutoLogin;
-        private LinkLabel linkLabel1;
-        private LabelControl labelControl1;
-        private LabelControl labelControl4;
-        private ComboBoxEdit textEdit_User;
+        private LinkLabel linkLabel_SwitchUser;
+        private LabelControl labelControl_ServerStatus;
+        private LabelControl labelControl_Connecting;
+        private ComboBoxEdit comboBoxEdit_User;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Login(bool isAutoLogin, bool isHide)
         {
             InitializeComponent();
@@ -52,29 +50,28 @@ namespace SEO
                 base.ShowInTaskbar = false;
                 base.Hide();
             }
-            this.bMini = isHide;
-            this.bStart = isAutoLogin;
+            this.isHide = isHide;
+            this.isAutoLogin = isAutoLogin;
             defaultLookAndFeel.LookAndFeel.SkinName = BaseConfig.UIName;
             this.checkBox_AutoLogin.Visible = !ClientConfig.Instance.AutoStartUp;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void autologo(object sender, EventArgs e)
+        private void Login_Load(object sender, EventArgs e)
         {
             try
             {
                 this.setServerStatus();
                 if (StringPlus.IsNotNull(BaseConfig.UserInfo.Username))
                 {
-                    this.textEdit_User.Text = ClientConfig.Instance.UserInfo.Username;
+                    this.comboBoxEdit_User.Text = ClientConfig.Instance.UserInfo.Username;
                     this.textEdit_Pass.Text = ClientConfig.Instance.UserInfo.Password;
                 }
-                this.textEdit_User.Focus();
+                this.comboBoxEdit_User.Focus();
                 foreach (AppConfig.User user in XmlConfig.Instance().Config.Users)
                 {
-                    if (!this.textEdit_User.Properties.Items.Contains(user.UserName))
+                    if (!this.comboBoxEdit_User.Properties.Items.Contains(user.UserName))
                     {
-                        this.textEdit_User.Properties.Items.Add(user.UserName);
+                        this.comboBoxEdit_User.Properties.Items.Add(user.UserName);
                     }
                 }
             }
@@ -83,7 +80,7 @@ namespace SEO
             }
             try
             {
-                if (this.bStart)
+                if (this.isAutoLogin)
                 {
                     if (!ClientConfig.Instance.AutoStartUp)
                     {
@@ -91,9 +88,9 @@ namespace SEO
                     }
                     this.simpleButton_Login_Click(this.simpleButton_Login, null);
                 }
-                if ((this.textEdit_User.Text.Trim() == "") && (this.textEdit_Pass.Text.Trim() == ""))
+                if ((this.comboBoxEdit_User.Text.Trim() == "") && (this.textEdit_Pass.Text.Trim() == ""))
                 {
-                    BaseClientControl.ShowToolTip(this.labelControl2, Resources.tips, 10000, "确认");
+                    BaseClientControl.ShowToolTip(this.labelControl_User, Resources.tips, 10000, "确认");
                 }
             }
             catch (Exception exception)
@@ -103,19 +100,18 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void simpleButton_Login_Click(object sender, EventArgs e)
         {
-            string username = this.textEdit_User.Text.Trim();
+            string username = this.comboBoxEdit_User.Text.Trim();
             string password = this.textEdit_Pass.Text.Trim();
             if (username == "")
             {
-                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.loginNameOrEmailOrPhone, 0x1388, Resources.error);
-                this.textEdit_User.Focus();
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.loginNameOrEmailOrPhone, 5000, Resources.error);
+                this.comboBoxEdit_User.Focus();
             }
             else if (password == "")
             {
-                BaseClientControl.ShowToolTip(this.textEdit_Pass, Resources.loginPassWord, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.textEdit_Pass, Resources.loginPassWord, 5000, Resources.error);
                 this.textEdit_Pass.Focus();
             }
             else
@@ -124,7 +120,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UserLogin(string userName, string password)
         {
             try
@@ -151,10 +146,10 @@ namespace SEO
                 Logs.Error(exception);
             }
             this.textEdit_Pass.Text = password; // PerformLogin saves the box's text (Reg logs in without typing it)
-            this.linkLabel3.Enabled = false;
+            this.linkLabel_Register.Enabled = false;
             this.simpleButton_Login.Enabled = false;
-            this.linkLabel1.Enabled = false;
-            this.linkLabel2.Enabled = false;
+            this.linkLabel_SwitchUser.Enabled = false;
+            this.linkLabel_FindPass.Enabled = false;
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
             worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
@@ -164,7 +159,6 @@ namespace SEO
             worker.RunWorkerAsync(info);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Get loginGet = e.Result as Get;
@@ -175,7 +169,7 @@ namespace SEO
             }
             else if (!loginGet.Islogin)
             {
-                BaseClientControl.ShowToolTip(this.textEdit_User, loginGet.Error, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, loginGet.Error, 5000, Resources.error);
             }
             else
             {
@@ -185,7 +179,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             Loading loading = new Loading();
@@ -196,14 +189,14 @@ namespace SEO
                 loading.SetText(Resources.pleaseConnecting);
                 User user = new User();
                 Get get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
-                for (int i = 0; this.bStart && (get == null); i++)
+                for (int i = 0; this.isAutoLogin && (get == null); i++)
                 {
                     loading.SetText(Resources.pleaseReConnect + i + Resources.pleaseReConnectCount);
                     if (i > 3)
                     {
                         break;
                     }
-                    Thread.Sleep(0xbb8);
+                    Thread.Sleep(3000);
                     get = user.Login(argument.Username, argument.Password, BaseConfig.UserInfo.SiteID);
                 }
                 e.Result = get;
@@ -217,7 +210,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void PerformLogin(Get loginGet)
         {
             try
@@ -254,32 +246,31 @@ namespace SEO
             }
             else
             {
-                this.suixingRefreshToolbox(loginGet.SiteToolGropList);
-                this.setSearchClass();
-                Main obj = System.Windows.Forms.Application.OpenForms["Main"] as Main;
-                if (obj != null)
+                this.RefreshToolbox(loginGet.SiteToolGropList);
+                this.setSearchEngineList();
+                Main main = System.Windows.Forms.Application.OpenForms["Main"] as Main;
+                if (main != null)
                 {
-                    obj.HideNotifyIcon();
-                    obj.Hide();
-                    obj.Close();
+                    main.HideNotifyIcon();
+                    main.Hide();
+                    main.Close();
                 }
-                obj = new Main();
-                if (this.bMini)
+                main = new Main();
+                if (this.isHide)
                 {
-                    obj.MiniForm(false);
+                    main.MiniForm(false);
                 }
                 else
                 {
                     base.Opacity = 0.0;
-                    obj.Opacity = 100.0;
-                    obj.ShowInTaskbar = true;
-                    obj.Show();
+                    main.Opacity = 100.0;
+                    main.ShowInTaskbar = true;
+                    main.Show();
                 }
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void suixingRefreshToolbox(List<SiteToolGroup> groupList)
+        private void RefreshToolbox(List<SiteToolGroup> groupList)
         {
             if (groupList != null)
             {
@@ -287,38 +278,36 @@ namespace SEO
                 {
                     XmlDocument document = new XmlDocument();
                     document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
-                    XmlNodeList list = document.SelectNodes("/Root/Tool");
-                    ImageList list2 = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(0x20, 0x20));
+                    XmlNodeList toolNodes = document.SelectNodes("/Root/Tool");
+                    ImageList toolImages = ResourceImageHelper.CreateImageListFromResources("BLL.Client.Images.ToolBox_" + BaseConfig.ToolUI + "_", typeof(ImagesHelper).Assembly, new Size(32, 32));
                     BaseConfig.ToolBoxGrops.Clear();
                     for (int i = 0; i < groupList.Count; i++)
                     {
-                        ToolboxGroupInfo info = new ToolboxGroupInfo();
-                        info.GroupName = groupList[i].GroupName;
-                        ToolboxGroupInfo item = info;
-                        string[] strArray = groupList[i].ToolNumIDs.Split(new char[] { '|' });
-                        foreach (string str in strArray)
+                        ToolboxGroupInfo group = new ToolboxGroupInfo();
+                        group.GroupName = groupList[i].GroupName;
+                        string[] toolIds = groupList[i].ToolNumIDs.Split(new char[] { '|' });
+                        foreach (string toolId in toolIds)
                         {
-                            string[] strArray2 = str.Split(new char[] { '=' });
-                            if ((strArray2.Length == 2) && (list != null))
+                            string[] typeAndName = toolId.Split(new char[] { '=' });
+                            if ((typeAndName.Length == 2) && (toolNodes != null))
                             {
-                                foreach (XmlNode xml in list)
+                                foreach (XmlNode toolNode in toolNodes)
                                 {
-                                    if ((xml.Attributes == null) || (xml.Attributes["Type"].Value != "Line"))
+                                    if ((toolNode.Attributes == null) || (toolNode.Attributes["Type"].Value != "Line"))
                                     {
-                                        if ((xml.Attributes != null) && (strArray2[0] == xml.Attributes["Type"].Value))
+                                        if ((toolNode.Attributes != null) && (typeAndName[0] == toolNode.Attributes["Type"].Value))
                                         {
-                                            ToolInfo key = new ToolInfo();
-                                            key.Type = xml.Attributes["Type"].Value;
-                                            key.Name = strArray2[1];
-                                            key.Image = list2.Images[int.Parse(xml.Attributes["ImageIndex"].Value)];
-                                            ToolInfo info3 = key;
+                                            ToolInfo tool = new ToolInfo();
+                                            tool.Type = toolNode.Attributes["Type"].Value;
+                                            tool.Name = typeAndName[1];
+                                            tool.Image = toolImages.Images[int.Parse(toolNode.Attributes["ImageIndex"].Value)];
                                             if (groupList[i].IsHome)
                                             {
-                                                BaseConfig.HomeTools.Add(info3);
+                                                BaseConfig.HomeTools.Add(tool);
                                             }
                                             else
                                             {
-                                                item.Tools.Add(info3);
+                                                group.Tools.Add(tool);
                                             }
                                             break;
                                         }
@@ -326,9 +315,9 @@ namespace SEO
                                 }
                             }
                         }
-                        if (item.Tools.Count > 0)
+                        if (group.Tools.Count > 0)
                         {
-                            BaseConfig.ToolBoxGrops.Add(item);
+                            BaseConfig.ToolBoxGrops.Add(group);
                         }
                     }
                 }
@@ -341,15 +330,14 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void setSearchClass()
+        private void setSearchEngineList()
         {
             XmlDocument document = new XmlDocument();
             document.LoadXml(BLL.Client.Properties.Resources.StaticConfig);
-            XmlNodeList list = document.SelectNodes("/Root/searchEngine");
-            if (list != null)
+            XmlNodeList engineNodes = document.SelectNodes("/Root/searchEngine");
+            if (engineNodes != null)
             {
-                foreach (XmlNode node in list)
+                foreach (XmlNode node in engineNodes)
                 {
                     SearchEngineInfo item = new SearchEngineInfo();
                     if (node.Attributes != null)
@@ -368,7 +356,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Register_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             new Reg(BaseConfig) { 
@@ -377,7 +364,6 @@ namespace SEO
              }.ShowDialog(this);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void setServerStatus()
         {
             try
@@ -388,34 +374,32 @@ namespace SEO
                 }
                 else
                 {
-                    this.labelControl1.Text = Resources.serverError;
+                    this.labelControl_ServerStatus.Text = Resources.serverError;
                 }
             }
             catch (Exception)
             {
-                this.labelControl1.Text = Resources.serverError;
+                this.labelControl_ServerStatus.Text = Resources.serverError;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void textEdit_Pass_KeyPress(object sender, KeyPressEventArgs e)
+        private void textEdit_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
             base.OnKeyPress(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void SwitchUser_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
-                XmlConfig.Instance().RemoveUser(this.textEdit_User.Text);
-                this.textEdit_User.Text = "";
+                XmlConfig.Instance().RemoveUser(this.comboBoxEdit_User.Text);
+                this.comboBoxEdit_User.Text = "";
                 this.textEdit_Pass.Text = "";
                 ClientConfig.Instance.WriteConfig("", "");
-                this.textEdit_User.Focus();
+                this.comboBoxEdit_User.Focus();
                 ClientConfig.Instance.AutoLogin = false;
-                BaseClientControl.ShowToolTip(this.textEdit_User, Resources.deviceDeleteStaus, 0x1388, Resources.error);
+                BaseClientControl.ShowToolTip(this.comboBoxEdit_User, Resources.deviceDeleteStaus, 5000, Resources.error);
             }
             catch (Exception exception)
             {
@@ -425,8 +409,7 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void FindPass_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             BaseForm form = new BaseForm();
             form.Height = 420;
@@ -437,15 +420,13 @@ namespace SEO
             form.MaximizeBox = false;
             form.MinimizeBox = false;
             form.FormBorderStyle = FormBorderStyle.FixedSingle;
-            BaseForm form2 = form;
-            UcGetPass item = new UcGetPass(ClientConfig.Instance.ReadConfig().UserInfo.SiteID);
-            item.Dock = DockStyle.Fill;
-            form2.Controls.Add(item);
-            form2.ShowDialog();
+            UcGetPass getPass = new UcGetPass(ClientConfig.Instance.ReadConfig().UserInfo.SiteID);
+            getPass.Dock = DockStyle.Fill;
+            form.Controls.Add(getPass);
+            form.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Layout_FormClosed(object sender, FormClosedEventArgs e)
+        private void Login_FormClosed(object sender, FormClosedEventArgs e)
         {
             if (System.Windows.Forms.Application.OpenForms["Main"] as Main == null)
             {
@@ -453,8 +434,7 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void Update_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try
             {
@@ -476,17 +456,16 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void textEdit_User_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxEdit_User_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
-                if (string.IsNullOrEmpty(this.textEdit_User.SelectedText.Trim()) && (this.textEdit_User.SelectedText.Length < 6))
+                if (string.IsNullOrEmpty(this.comboBoxEdit_User.SelectedText.Trim()) && (this.comboBoxEdit_User.SelectedText.Length < 6))
                 {
                     return;
                 }
                 this.textEdit_Pass.Text = "";
-                AppConfig.User user = XmlConfig.Instance().Config.Users.Find(a => a.UserName == this.textEdit_User.Text.Trim());
+                AppConfig.User user = XmlConfig.Instance().Config.Users.Find(a => a.UserName == this.comboBoxEdit_User.Text.Trim());
                 if (user != null)
                 {
                     this.textEdit_Pass.Text = user.PassWord;
@@ -498,7 +477,6 @@ namespace SEO
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -508,134 +486,133 @@ namespace SEO
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(Login));
-            this.linkLabel2 = new LinkLabel();
-            this.linkLabel3 = new LinkLabel();
-            this.linkLabel4 = new LinkLabel();
+            this.linkLabel_FindPass = new LinkLabel();
+            this.linkLabel_Register = new LinkLabel();
+            this.linkLabel_Update = new LinkLabel();
             this.simpleButton_Login = new SimpleButton();
             this.textEdit_Pass = new TextEdit();
-            this.labelControl2 = new LabelControl();
-            this.labelControl3 = new LabelControl();
+            this.labelControl_User = new LabelControl();
+            this.labelControl_Pass = new LabelControl();
             this.checkBox_AutoLogin = new CheckBox();
-            this.linkLabel1 = new LinkLabel();
-            this.labelControl1 = new LabelControl();
-            this.labelControl4 = new LabelControl();
-            this.textEdit_User = new ComboBoxEdit();
+            this.linkLabel_SwitchUser = new LinkLabel();
+            this.labelControl_ServerStatus = new LabelControl();
+            this.labelControl_Connecting = new LabelControl();
+            this.comboBoxEdit_User = new ComboBoxEdit();
             this.textEdit_Pass.Properties.BeginInit();
-            this.textEdit_User.Properties.BeginInit();
+            this.comboBoxEdit_User.Properties.BeginInit();
             base.SuspendLayout();
-            this.linkLabel2.AutoSize = true;
-            this.linkLabel2.Location = new Point(0x45, 0xe5);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new Size(0x37, 14);
-            this.linkLabel2.TabIndex = 4;
-            this.linkLabel2.TabStop = true;
-            this.linkLabel2.Text = "找回密码";
-            this.linkLabel2.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
-            this.linkLabel3.AutoSize = true;
-            this.linkLabel3.Location = new Point(0xc3, 0xe5);
-            this.linkLabel3.Name = "linkLabel3";
-            this.linkLabel3.Size = new Size(0x37, 14);
-            this.linkLabel3.TabIndex = 5;
-            this.linkLabel3.TabStop = true;
-            this.linkLabel3.Text = "我要注册";
-            this.linkLabel3.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
-            this.linkLabel4.AutoSize = true;
-            this.linkLabel4.Location = new Point(0x141, 0xe5);
-            this.linkLabel4.Name = "linkLabel4";
-            this.linkLabel4.Size = new Size(0x37, 14);
-            this.linkLabel4.TabIndex = 6;
-            this.linkLabel4.TabStop = true;
-            this.linkLabel4.Text = "更新客户端";
-            this.linkLabel4.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel4_LinkClicked);
-            this.simpleButton_Login.Location = new Point(0xdf, 0x99);
+            this.linkLabel_FindPass.AutoSize = true;
+            this.linkLabel_FindPass.Location = new Point(69, 229);
+            this.linkLabel_FindPass.Name = "linkLabel2";
+            this.linkLabel_FindPass.Size = new Size(55, 14);
+            this.linkLabel_FindPass.TabIndex = 4;
+            this.linkLabel_FindPass.TabStop = true;
+            this.linkLabel_FindPass.Text = "找回密码";
+            this.linkLabel_FindPass.LinkClicked += new LinkLabelLinkClickedEventHandler(this.FindPass_LinkClicked);
+            this.linkLabel_Register.AutoSize = true;
+            this.linkLabel_Register.Location = new Point(195, 229);
+            this.linkLabel_Register.Name = "linkLabel3";
+            this.linkLabel_Register.Size = new Size(55, 14);
+            this.linkLabel_Register.TabIndex = 5;
+            this.linkLabel_Register.TabStop = true;
+            this.linkLabel_Register.Text = "我要注册";
+            this.linkLabel_Register.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Register_LinkClicked);
+            this.linkLabel_Update.AutoSize = true;
+            this.linkLabel_Update.Location = new Point(321, 229);
+            this.linkLabel_Update.Name = "linkLabel4";
+            this.linkLabel_Update.Size = new Size(55, 14);
+            this.linkLabel_Update.TabIndex = 6;
+            this.linkLabel_Update.TabStop = true;
+            this.linkLabel_Update.Text = "更新客户端";
+            this.linkLabel_Update.LinkClicked += new LinkLabelLinkClickedEventHandler(this.Update_LinkClicked);
+            this.simpleButton_Login.Location = new Point(223, 153);
             this.simpleButton_Login.Name = "simpleButton_Login";
-            this.simpleButton_Login.Size = new Size(0x57, 0x1b);
+            this.simpleButton_Login.Size = new Size(87, 27);
             this.simpleButton_Login.TabIndex = 3;
             this.simpleButton_Login.Text = "登陆";
             this.simpleButton_Login.Click += new EventHandler(this.simpleButton_Login_Click);
             this.textEdit_Pass.EditValue = "";
-            this.textEdit_Pass.Location = new Point(0x72, 0x6d);
+            this.textEdit_Pass.Location = new Point(114, 109);
             this.textEdit_Pass.Name = "textEdit_Pass";
             this.textEdit_Pass.Properties.AllowNullInput = DefaultBoolean.False;
             this.textEdit_Pass.Properties.MaxLength = 20;
             this.textEdit_Pass.Properties.NullValuePrompt = "用户密码";
             this.textEdit_Pass.Properties.NullValuePromptShowForEmptyValue = true;
             this.textEdit_Pass.Properties.PasswordChar = '*';
-            this.textEdit_Pass.Size = new Size(0xe1, 0x15);
+            this.textEdit_Pass.Size = new Size(225, 21);
             this.textEdit_Pass.TabIndex = 2;
-            this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
-            this.labelControl2.Location = new Point(0x48, 0x47);
-            this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Size = new Size(0x24, 14);
-            this.labelControl2.TabIndex = 11;
-            this.labelControl2.Text = "帐  号";
-            this.labelControl3.Location = new Point(0x48, 0x71);
-            this.labelControl3.Name = "labelControl3";
-            this.labelControl3.Size = new Size(0x24, 14);
-            this.labelControl3.TabIndex = 12;
-            this.labelControl3.Text = "密  码";
+            this.textEdit_Pass.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
+            this.labelControl_User.Location = new Point(72, 71);
+            this.labelControl_User.Name = "labelControl2";
+            this.labelControl_User.Size = new Size(36, 14);
+            this.labelControl_User.TabIndex = 11;
+            this.labelControl_User.Text = "帐  号";
+            this.labelControl_Pass.Location = new Point(72, 113);
+            this.labelControl_Pass.Name = "labelControl3";
+            this.labelControl_Pass.Size = new Size(36, 14);
+            this.labelControl_Pass.TabIndex = 12;
+            this.labelControl_Pass.Text = "密  码";
             this.checkBox_AutoLogin.AutoSize = true;
             this.checkBox_AutoLogin.Checked = true;
             this.checkBox_AutoLogin.CheckState = CheckState.Checked;
-            this.checkBox_AutoLogin.Location = new Point(0x8f, 0x9d);
+            this.checkBox_AutoLogin.Location = new Point(143, 157);
             this.checkBox_AutoLogin.Name = "checkBox_AutoLogin";
-            this.checkBox_AutoLogin.Size = new Size(0x4a, 0x12);
+            this.checkBox_AutoLogin.Size = new Size(74, 18);
             this.checkBox_AutoLogin.TabIndex = 13;
             this.checkBox_AutoLogin.Text = "开机自动登陆";
             this.checkBox_AutoLogin.UseVisualStyleBackColor = true;
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.LinkColor = Color.Blue;
-            this.linkLabel1.Location = new Point(0x162, 0x70);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new Size(0x37, 14);
-            this.linkLabel1.TabIndex = 14;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "切换帐号";
-            this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked);
-            this.labelControl1.AllowHtmlString = true;
-            this.labelControl1.Location = new Point(0x22, 12);
-            this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new Size(4, 15);
-            this.labelControl1.TabIndex = 15;
-            this.labelControl1.Text = "<b></b>";
-            this.labelControl4.Appearance.ForeColor = Color.Green;
-            this.labelControl4.Location = new Point(0x48, 0xc6);
-            this.labelControl4.Name = "labelControl4";
-            this.labelControl4.Size = new Size(0x128, 14);
-            this.labelControl4.TabIndex = 16;
-            this.labelControl4.Text = "正在连接服务器.....";
-            this.textEdit_User.EditValue = "";
-            this.textEdit_User.Location = new Point(0x72, 0x44);
-            this.textEdit_User.Name = "textEdit_User";
-            this.textEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
-            this.textEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            this.textEdit_User.Properties.MaxLength = 20;
-            this.textEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
-            this.textEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
-            this.textEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.textEdit_User_SelectedIndexChanged);
-            this.textEdit_User.Size = new Size(0xe1, 0x15);
-            this.textEdit_User.TabIndex = 1;
-            this.textEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_Pass_KeyPress);
+            this.linkLabel_SwitchUser.AutoSize = true;
+            this.linkLabel_SwitchUser.LinkColor = Color.Blue;
+            this.linkLabel_SwitchUser.Location = new Point(354, 112);
+            this.linkLabel_SwitchUser.Name = "linkLabel1";
+            this.linkLabel_SwitchUser.Size = new Size(55, 14);
+            this.linkLabel_SwitchUser.TabIndex = 14;
+            this.linkLabel_SwitchUser.TabStop = true;
+            this.linkLabel_SwitchUser.Text = "切换帐号";
+            this.linkLabel_SwitchUser.LinkClicked += new LinkLabelLinkClickedEventHandler(this.SwitchUser_LinkClicked);
+            this.labelControl_ServerStatus.AllowHtmlString = true;
+            this.labelControl_ServerStatus.Location = new Point(34, 12);
+            this.labelControl_ServerStatus.Name = "labelControl1";
+            this.labelControl_ServerStatus.Size = new Size(4, 15);
+            this.labelControl_ServerStatus.TabIndex = 15;
+            this.labelControl_ServerStatus.Text = "<b></b>";
+            this.labelControl_Connecting.Appearance.ForeColor = Color.Green;
+            this.labelControl_Connecting.Location = new Point(72, 198);
+            this.labelControl_Connecting.Name = "labelControl4";
+            this.labelControl_Connecting.Size = new Size(296, 14);
+            this.labelControl_Connecting.TabIndex = 16;
+            this.labelControl_Connecting.Text = "正在连接服务器.....";
+            this.comboBoxEdit_User.EditValue = "";
+            this.comboBoxEdit_User.Location = new Point(114, 68);
+            this.comboBoxEdit_User.Name = "textEdit_User";
+            this.comboBoxEdit_User.Properties.AllowNullInput = DefaultBoolean.False;
+            this.comboBoxEdit_User.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            this.comboBoxEdit_User.Properties.MaxLength = 20;
+            this.comboBoxEdit_User.Properties.NullValuePrompt = "手机/邮箱/用户名";
+            this.comboBoxEdit_User.Properties.NullValuePromptShowForEmptyValue = true;
+            this.comboBoxEdit_User.Properties.SelectedIndexChanged += new EventHandler(this.comboBoxEdit_User_SelectedIndexChanged);
+            this.comboBoxEdit_User.Size = new Size(225, 21);
+            this.comboBoxEdit_User.TabIndex = 1;
+            this.comboBoxEdit_User.KeyPress += new KeyPressEventHandler(this.textEdit_KeyPress);
             base.AcceptButton = this.simpleButton_Login;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x1bb, 0x111);
-            base.Controls.Add(this.labelControl4);
-            base.Controls.Add(this.labelControl1);
-            base.Controls.Add(this.linkLabel1);
+            base.ClientSize = new Size(443, 273);
+            base.Controls.Add(this.labelControl_Connecting);
+            base.Controls.Add(this.labelControl_ServerStatus);
+            base.Controls.Add(this.linkLabel_SwitchUser);
             base.Controls.Add(this.checkBox_AutoLogin);
-            base.Controls.Add(this.labelControl3);
-            base.Controls.Add(this.labelControl2);
+            base.Controls.Add(this.labelControl_Pass);
+            base.Controls.Add(this.labelControl_User);
             base.Controls.Add(this.textEdit_Pass);
             base.Controls.Add(this.simpleButton_Login);
-            base.Controls.Add(this.linkLabel4);
-            base.Controls.Add(this.linkLabel3);
-            base.Controls.Add(this.linkLabel2);
-            base.Controls.Add(this.textEdit_User);
+            base.Controls.Add(this.linkLabel_Update);
+            base.Controls.Add(this.linkLabel_Register);
+            base.Controls.Add(this.linkLabel_FindPass);
+            base.Controls.Add(this.comboBoxEdit_User);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
             base.Icon = (Icon) manager.GetObject("$this.Icon");
             base.MaximizeBox = false;
@@ -643,21 +620,20 @@ namespace SEO
             base.Name = "Login";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "登陆";
-            this.FormClosed += new FormClosedEventHandler(this.Layout_FormClosed);
-            base.Load += new EventHandler(this.autologo);
+            this.FormClosed += new FormClosedEventHandler(this.Login_FormClosed);
+            base.Load += new EventHandler(this.Login_Load);
             this.textEdit_Pass.Properties.EndInit();
-            this.textEdit_User.Properties.EndInit();
+            this.comboBoxEdit_User.Properties.EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RestoreControlStatus()
         {
-            this.linkLabel3.Enabled = true;
+            this.linkLabel_Register.Enabled = true;
             this.simpleButton_Login.Enabled = true;
-            this.linkLabel1.Enabled = true;
-            this.linkLabel2.Enabled = true;
+            this.linkLabel_SwitchUser.Enabled = true;
+            this.linkLabel_FindPass.Enabled = true;
         }
     }
 }
