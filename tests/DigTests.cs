@@ -140,7 +140,7 @@ namespace Tests
             Get<CheckEdit>("checkRelatedOption1").Checked = true;
             Get<CheckEdit>("checkRelatedOption2").Checked = true;
             Press("btnRelatedStart");
-            Assert.True(Get<Control>("panelProgress").Visible);
+            Assert.True(Get<Control>("panelFromWebWait").Visible);
             Finish();
             Assert.Equal(Rows.Count, Rows.Select(r => r.Keywords).Distinct().Count());
             Assert.Contains("故宫门票", Rows.Select(r => r.Keywords));
@@ -174,7 +174,7 @@ namespace Tests
             try
             {
                 Press("btnUrlStart");
-                Assert.True(Ui.Pump(() => !Get<Control>("panelBatchProgress").Visible, 20));
+                Assert.True(Ui.Pump(() => !Get<Control>("panelKeywordWait").Visible, 20));
             }
             finally { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + standIn.Port); }
             Finish();
@@ -337,7 +337,7 @@ namespace Tests
             Press("btnResultTop2");
             Assert.Null(Rows);
             Assert.False(Get<Control>("panelResult").Visible);
-            Assert.True(Get<Control>("panelControlSingle").Visible);
+            Assert.True(Get<Control>("panelIndependent").Visible);
             Assert.Equal("北京旅游", Get<Control>("textSingleUrl").Text);
         }
 

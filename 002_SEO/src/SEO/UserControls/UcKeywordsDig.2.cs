@@ -119,7 +119,7 @@ namespace SEO.UserControls
         /// </summary>
         private void WebKeywords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            pnlWait.Visible = false;
+            panelFromWebWait.Visible = false;
             SendSiteStart(this.cboFromSiteTitle.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim()), tmpkeylist.ToArray(), cboFromSiteDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
@@ -170,8 +170,8 @@ namespace SEO.UserControls
                 ShowToolTip(txtKeywordSite, "网址格式不正确", 5000, "提示");
                 return;
             }
-            panel32.Visible = false;
-            pnlKeywordWait.Visible = true;
+            panelKeyword.Visible = false;
+            panelKeywordWait.Visible = true;
             Common.ThreadProgress threadProgress = new Common.ThreadProgress();
             threadProgress.OnCompleted += new Common.ThreadProgress.CompletedDelegate(threadProgress_OnCompleted);
             threadProgress.Progress(new Common.ThreadProgress.Function(delegate { AddKeywordThreadWorker(threadProgress); }));
@@ -295,7 +295,7 @@ namespace SEO.UserControls
         /// </summary>
         private void threadProgress_OnCompleted(object sender, EventArgs e)
         {
-            pnlKeywordWait.Visible = false;
+            panelKeywordWait.Visible = false;
             SendSiteStart(this.cboKeywordSite.EditValue.ToString(), Common.RequestPlus.GetDryUrl(txtKeywordSite.Text.Trim()), tmpkeylist.ToArray(), cboSearchEngine2.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
@@ -558,7 +558,7 @@ namespace SEO.UserControls
         /// </summary>
         private void btnautoclear_Click(object sender, EventArgs e)
         {
-            panelControl50.Visible = false;
+            panelResult.Visible = false;
             stepAllAmount = 0;
             successAmount = 0;
             stepAmount = 0;
@@ -574,27 +574,27 @@ namespace SEO.UserControls
                 default:
                     break;
                 case Common.KeywordsDigType.FromSite:
-                    this.panel2.Visible = true;
+                    this.panelFromSite.Visible = true;
                     break;
                 case Common.KeywordsDigType.Batch:
-                    this.panel9.Visible = true;
+                    this.panelBatch.Visible = true;
                     break;
                 case Common.KeywordsDigType.FromWeb:
                     ResetKeywordEngine();
-                    this.panelweb.Visible = true;
+                    this.panelFromWeb.Visible = true;
                     break;
                 case Common.KeywordsDigType.Keyword:
                     CleanUC();
-                    this.panel32.Visible = true;
+                    this.panelKeyword.Visible = true;
                     break;
                 case Common.KeywordsDigType.Independent:
-                    this.panel46.Visible = true;
+                    this.panelIndependent.Visible = true;
                     break;
                 case Common.KeywordsDigType.BatchCache:
-                    this.panel63.Visible = true;
+                    this.panelBatchCache.Visible = true;
                     break;
                 case Common.KeywordsDigType.BatchCacheImport:
-                    this.panel64.Visible = true;
+                    this.panelBatchCacheImport.Visible = true;
                     break;
             }
         }

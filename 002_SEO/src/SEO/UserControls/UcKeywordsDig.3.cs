@@ -185,8 +185,8 @@ namespace SEO.UserControls
             }
             // These visibility changes and SetDoStarting(false) put the page into its running
             // state. The Stoped handler below is what calls SetDoStarting(true) again.
-            this.nl6d3Vys3F.Visible = true;
-            this.aQPdoHxfVg.Visible = false;
+            this.panelResult.Visible = true;
+            this.panelIndependent.Visible = false;
             SetDoStarting(false);
             //清空所有绑定的数据
             KYLhhcLx6q.DataSource = null;
@@ -432,7 +432,7 @@ namespace SEO.UserControls
             mission.SetMission("独立关键词");
             SetMission(mission);
 
-            this.nl6d3Vys3F.Visible = true;
+            this.panelResult.Visible = true;
             //清空所有绑定的数据
             KYLhhcLx6q.DataSource = null;
             SetDoStarting(false);
@@ -576,8 +576,8 @@ namespace SEO.UserControls
             // for the mission comes from index 1 of hlGhnuaNrB.
             KYLhhcLx6q.DataSource = null;
 
-            this.tWAdL4kMey.Visible = false;
-            this.nl6d3Vys3F.Visible = true;
+            this.panelBatchCache.Visible = false;
+            this.panelResult.Visible = true;
             this.SetDoStarting(false);
 
 

@@ -52,7 +52,7 @@ namespace SEO.UserControls
             this.colSecondValue = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colHiddenLink = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemHyperLinkEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();
-            this.panelRelatedTask = new System.Windows.Forms.Panel();
+            this.panelFromWeb = new System.Windows.Forms.Panel();
             this.comboEngineRelated = new DevExpress.XtraEditors.ComboBoxEdit();
             this.comboSiteRelated = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelRelatedTip = new DevExpress.XtraEditors.LabelControl();
@@ -64,14 +64,14 @@ namespace SEO.UserControls
             this.labelRelatedSite = new DevExpress.XtraEditors.LabelControl();
             this.lookUpRelatedKeyword = new DevExpress.XtraEditors.LookUpEdit();
             this.bindingSourceKeywordList = new System.Windows.Forms.BindingSource(this.components);
-            this.panelProgress = new System.Windows.Forms.Panel();
+            this.panelFromWebWait = new System.Windows.Forms.Panel();
             this.progressSecond = new DevExpress.XtraEditors.ProgressBarControl();
             this.progressFirst = new DevExpress.XtraEditors.ProgressBarControl();
             this.labelSecondProgress = new DevExpress.XtraEditors.LabelControl();
             this.labelFirstProgress = new DevExpress.XtraEditors.LabelControl();
             this.labelSecondCaption = new DevExpress.XtraEditors.LabelControl();
             this.labelFirstCaption = new DevExpress.XtraEditors.LabelControl();
-            this.panelDigTask = new System.Windows.Forms.Panel();
+            this.panelFromSite = new System.Windows.Forms.Panel();
             this.comboEngineDig = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelDigHelp = new DevExpress.XtraEditors.LabelControl();
             this.labelDigWarning = new DevExpress.XtraEditors.LabelControl();
@@ -81,7 +81,7 @@ namespace SEO.UserControls
             this.labelDigSite = new DevExpress.XtraEditors.LabelControl();
             this.lookUpDigKeyword = new DevExpress.XtraEditors.LookUpEdit();
             this.comboSiteDig = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.panelBatchTask = new System.Windows.Forms.Panel();
+            this.panelBatch = new System.Windows.Forms.Panel();
             this.comboEngineBatch = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelBatchNote = new DevExpress.XtraEditors.LabelControl();
             this.labelBatchHelp = new DevExpress.XtraEditors.LabelControl();
@@ -92,7 +92,7 @@ namespace SEO.UserControls
             this.btnBatchStart = new DevExpress.XtraEditors.SimpleButton();
             this.comboBatchKeyword = new DevExpress.XtraEditors.ComboBoxEdit();
             this.comboSiteBatch = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.panelUrlTask = new System.Windows.Forms.Panel();
+            this.panelKeyword = new System.Windows.Forms.Panel();
             this.comboEngineUrl = new DevExpress.XtraEditors.ComboBoxEdit();
             this.checkUrlOption4 = new DevExpress.XtraEditors.CheckEdit();
             this.checkUrlOption3 = new DevExpress.XtraEditors.CheckEdit();
@@ -107,7 +107,7 @@ namespace SEO.UserControls
             this.labelUrlSite = new DevExpress.XtraEditors.LabelControl();
             this.lookUpUrlKeyword = new DevExpress.XtraEditors.LookUpEdit();
             this.comboSiteUrl = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.panelBatchProgress = new System.Windows.Forms.Panel();
+            this.panelKeywordWait = new System.Windows.Forms.Panel();
             this.labelBatchProgress4 = new DevExpress.XtraEditors.LabelControl();
             this.labelBatchProgress3 = new DevExpress.XtraEditors.LabelControl();
             this.progressBatch4 = new DevExpress.XtraEditors.ProgressBarControl();
@@ -141,7 +141,7 @@ namespace SEO.UserControls
             this.panelResult = new System.Windows.Forms.Panel();
             this.labelResultWarning = new DevExpress.XtraEditors.LabelControl();
             this.labelResultTip = new DevExpress.XtraEditors.LabelControl();
-            this.panelControlSingle = new DevExpress.XtraEditors.PanelControl();
+            this.panelIndependent = new DevExpress.XtraEditors.PanelControl();
             this.comboEngineSingle = new DevExpress.XtraEditors.ComboBoxEdit();
             this.radioSingleSource = new DevExpress.XtraEditors.RadioGroup();
             this.labelSingleTip = new DevExpress.XtraEditors.LabelControl();
@@ -151,7 +151,7 @@ namespace SEO.UserControls
             this.btnSingleStart = new DevExpress.XtraEditors.SimpleButton();
             this.textSingleUrl = new DevExpress.XtraEditors.TextEdit();
             this.comboSingleKeyword = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.panelControlMulti = new DevExpress.XtraEditors.PanelControl();
+            this.panelBatchCache = new DevExpress.XtraEditors.PanelControl();
             this.comboEngineMulti = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelMultiWarning = new DevExpress.XtraEditors.LabelControl();
             this.btnMultiStart = new DevExpress.XtraEditors.SimpleButton();
@@ -161,7 +161,7 @@ namespace SEO.UserControls
             this.labelMultiSite = new DevExpress.XtraEditors.LabelControl();
             this.radioMultiSource = new DevExpress.XtraEditors.RadioGroup();
             this.labelMultiKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.panelControlFile = new DevExpress.XtraEditors.PanelControl();
+            this.panelBatchCacheImport = new DevExpress.XtraEditors.PanelControl();
             this.labelFileWarning = new DevExpress.XtraEditors.LabelControl();
             this.labelFileKeywordTip = new DevExpress.XtraEditors.LabelControl();
             this.btnFileStart = new DevExpress.XtraEditors.SimpleButton();
@@ -179,26 +179,26 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywords)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewKeywords)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit2)).BeginInit();
-            this.panelRelatedTask.SuspendLayout();
+            this.panelFromWeb.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineRelated.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteRelated.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption1.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption2.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpRelatedKeyword.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywordList)).BeginInit();
-            this.panelProgress.SuspendLayout();
+            this.panelFromWebWait.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).BeginInit();
-            this.panelDigTask.SuspendLayout();
+            this.panelFromSite.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineDig.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpDigKeyword.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteDig.Properties)).BeginInit();
-            this.panelBatchTask.SuspendLayout();
+            this.panelBatch.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineBatch.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoBatchKeywords.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBatchKeyword.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteBatch.Properties)).BeginInit();
-            this.panelUrlTask.SuspendLayout();
+            this.panelKeyword.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption4.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption3.Properties)).BeginInit();
@@ -207,7 +207,7 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.textUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpUrlKeyword.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteUrl.Properties)).BeginInit();
-            this.panelBatchProgress.SuspendLayout();
+            this.panelKeywordWait.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch3.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch2.Properties)).BeginInit();
@@ -217,20 +217,20 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.comboPage.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textPageSize.Properties)).BeginInit();
             this.panelResult.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlSingle)).BeginInit();
-            this.panelControlSingle.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).BeginInit();
+            this.panelIndependent.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineSingle.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioSingleSource.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textSingleUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSingleKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlMulti)).BeginInit();
-            this.panelControlMulti.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelBatchCache)).BeginInit();
+            this.panelBatchCache.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineMulti.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboMultiKeyword.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoMultiUrls.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioMultiSource.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlFile)).BeginInit();
-            this.panelControlFile.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelBatchCacheImport)).BeginInit();
+            this.panelBatchCacheImport.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.textFilePath.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioFileSource.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.linkFileKeyword.Properties)).BeginInit();
@@ -468,22 +468,22 @@ namespace SEO.UserControls
             this.repositoryItemHyperLinkEdit2.Name = "";
             this.repositoryItemHyperLinkEdit2.NullText = "";
             // 
-            // panelRelatedTask
+            // panelFromWeb
             // 
-            this.panelRelatedTask.Controls.Add(this.comboEngineRelated);
-            this.panelRelatedTask.Controls.Add(this.comboSiteRelated);
-            this.panelRelatedTask.Controls.Add(this.labelRelatedTip);
-            this.panelRelatedTask.Controls.Add(this.checkRelatedOption1);
-            this.panelRelatedTask.Controls.Add(this.checkRelatedOption2);
-            this.panelRelatedTask.Controls.Add(this.btnRelatedStart);
-            this.panelRelatedTask.Controls.Add(this.labelRelatedOption);
-            this.panelRelatedTask.Controls.Add(this.labelRelatedKeyword);
-            this.panelRelatedTask.Controls.Add(this.labelRelatedSite);
-            this.panelRelatedTask.Controls.Add(this.lookUpRelatedKeyword);
-            this.panelRelatedTask.Location = new System.Drawing.Point(468, 21);
-            this.panelRelatedTask.Name = "";
-            this.panelRelatedTask.Size = new System.Drawing.Size(425, 141);
-            this.panelRelatedTask.TabIndex = 0;
+            this.panelFromWeb.Controls.Add(this.comboEngineRelated);
+            this.panelFromWeb.Controls.Add(this.comboSiteRelated);
+            this.panelFromWeb.Controls.Add(this.labelRelatedTip);
+            this.panelFromWeb.Controls.Add(this.checkRelatedOption1);
+            this.panelFromWeb.Controls.Add(this.checkRelatedOption2);
+            this.panelFromWeb.Controls.Add(this.btnRelatedStart);
+            this.panelFromWeb.Controls.Add(this.labelRelatedOption);
+            this.panelFromWeb.Controls.Add(this.labelRelatedKeyword);
+            this.panelFromWeb.Controls.Add(this.labelRelatedSite);
+            this.panelFromWeb.Controls.Add(this.lookUpRelatedKeyword);
+            this.panelFromWeb.Location = new System.Drawing.Point(468, 21);
+            this.panelFromWeb.Name = "";
+            this.panelFromWeb.Size = new System.Drawing.Size(425, 141);
+            this.panelFromWeb.TabIndex = 0;
             // 
             // comboEngineRelated
             // 
@@ -588,18 +588,18 @@ namespace SEO.UserControls
             this.lookUpRelatedKeyword.TabIndex = 31;
             this.lookUpRelatedKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
             // 
-            // panelProgress
+            // panelFromWebWait
             // 
-            this.panelProgress.Controls.Add(this.progressSecond);
-            this.panelProgress.Controls.Add(this.progressFirst);
-            this.panelProgress.Controls.Add(this.labelSecondProgress);
-            this.panelProgress.Controls.Add(this.labelFirstProgress);
-            this.panelProgress.Controls.Add(this.labelSecondCaption);
-            this.panelProgress.Controls.Add(this.labelFirstCaption);
-            this.panelProgress.Location = new System.Drawing.Point(940, 16);
-            this.panelProgress.Name = "";
-            this.panelProgress.Size = new System.Drawing.Size(534, 140);
-            this.panelProgress.TabIndex = 1;
+            this.panelFromWebWait.Controls.Add(this.progressSecond);
+            this.panelFromWebWait.Controls.Add(this.progressFirst);
+            this.panelFromWebWait.Controls.Add(this.labelSecondProgress);
+            this.panelFromWebWait.Controls.Add(this.labelFirstProgress);
+            this.panelFromWebWait.Controls.Add(this.labelSecondCaption);
+            this.panelFromWebWait.Controls.Add(this.labelFirstCaption);
+            this.panelFromWebWait.Location = new System.Drawing.Point(940, 16);
+            this.panelFromWebWait.Name = "";
+            this.panelFromWebWait.Size = new System.Drawing.Size(534, 140);
+            this.panelFromWebWait.TabIndex = 1;
             // 
             // progressSecond
             // 
@@ -651,22 +651,22 @@ namespace SEO.UserControls
             this.labelFirstCaption.TabIndex = 36;
             this.labelFirstCaption.Text = "";
             // 
-            // panelDigTask
+            // panelFromSite
             // 
-            this.panelDigTask.BackColor = System.Drawing.Color.Transparent;
-            this.panelDigTask.Controls.Add(this.comboEngineDig);
-            this.panelDigTask.Controls.Add(this.labelDigHelp);
-            this.panelDigTask.Controls.Add(this.labelDigWarning);
-            this.panelDigTask.Controls.Add(this.labelDigTip);
-            this.panelDigTask.Controls.Add(this.btnDigStart);
-            this.panelDigTask.Controls.Add(this.labelDigKeyword);
-            this.panelDigTask.Controls.Add(this.labelDigSite);
-            this.panelDigTask.Controls.Add(this.lookUpDigKeyword);
-            this.panelDigTask.Controls.Add(this.comboSiteDig);
-            this.panelDigTask.Location = new System.Drawing.Point(10, 14);
-            this.panelDigTask.Name = "";
-            this.panelDigTask.Size = new System.Drawing.Size(386, 148);
-            this.panelDigTask.TabIndex = 13;
+            this.panelFromSite.BackColor = System.Drawing.Color.Transparent;
+            this.panelFromSite.Controls.Add(this.comboEngineDig);
+            this.panelFromSite.Controls.Add(this.labelDigHelp);
+            this.panelFromSite.Controls.Add(this.labelDigWarning);
+            this.panelFromSite.Controls.Add(this.labelDigTip);
+            this.panelFromSite.Controls.Add(this.btnDigStart);
+            this.panelFromSite.Controls.Add(this.labelDigKeyword);
+            this.panelFromSite.Controls.Add(this.labelDigSite);
+            this.panelFromSite.Controls.Add(this.lookUpDigKeyword);
+            this.panelFromSite.Controls.Add(this.comboSiteDig);
+            this.panelFromSite.Location = new System.Drawing.Point(10, 14);
+            this.panelFromSite.Name = "";
+            this.panelFromSite.Size = new System.Drawing.Size(386, 148);
+            this.panelFromSite.TabIndex = 13;
             // 
             // comboEngineDig
             // 
@@ -767,23 +767,23 @@ namespace SEO.UserControls
             this.comboSiteDig.Size = new System.Drawing.Size(87, 21);
             this.comboSiteDig.TabIndex = 11;
             // 
-            // panelBatchTask
+            // panelBatch
             // 
-            this.panelBatchTask.BackColor = System.Drawing.Color.Transparent;
-            this.panelBatchTask.Controls.Add(this.comboEngineBatch);
-            this.panelBatchTask.Controls.Add(this.labelBatchNote);
-            this.panelBatchTask.Controls.Add(this.labelBatchHelp);
-            this.panelBatchTask.Controls.Add(this.memoBatchKeywords);
-            this.panelBatchTask.Controls.Add(this.labelBatchKeywords);
-            this.panelBatchTask.Controls.Add(this.labelBatchKeyword);
-            this.panelBatchTask.Controls.Add(this.labelBatchSite);
-            this.panelBatchTask.Controls.Add(this.btnBatchStart);
-            this.panelBatchTask.Controls.Add(this.comboBatchKeyword);
-            this.panelBatchTask.Controls.Add(this.comboSiteBatch);
-            this.panelBatchTask.Location = new System.Drawing.Point(10, 201);
-            this.panelBatchTask.Name = "";
-            this.panelBatchTask.Size = new System.Drawing.Size(500, 134);
-            this.panelBatchTask.TabIndex = 14;
+            this.panelBatch.BackColor = System.Drawing.Color.Transparent;
+            this.panelBatch.Controls.Add(this.comboEngineBatch);
+            this.panelBatch.Controls.Add(this.labelBatchNote);
+            this.panelBatch.Controls.Add(this.labelBatchHelp);
+            this.panelBatch.Controls.Add(this.memoBatchKeywords);
+            this.panelBatch.Controls.Add(this.labelBatchKeywords);
+            this.panelBatch.Controls.Add(this.labelBatchKeyword);
+            this.panelBatch.Controls.Add(this.labelBatchSite);
+            this.panelBatch.Controls.Add(this.btnBatchStart);
+            this.panelBatch.Controls.Add(this.comboBatchKeyword);
+            this.panelBatch.Controls.Add(this.comboSiteBatch);
+            this.panelBatch.Location = new System.Drawing.Point(10, 201);
+            this.panelBatch.Name = "";
+            this.panelBatch.Size = new System.Drawing.Size(500, 134);
+            this.panelBatch.TabIndex = 14;
             // 
             // comboEngineBatch
             // 
@@ -890,26 +890,26 @@ namespace SEO.UserControls
             this.comboSiteBatch.Size = new System.Drawing.Size(87, 21);
             this.comboSiteBatch.TabIndex = 21;
             // 
-            // panelUrlTask
+            // panelKeyword
             // 
-            this.panelUrlTask.Controls.Add(this.comboEngineUrl);
-            this.panelUrlTask.Controls.Add(this.checkUrlOption4);
-            this.panelUrlTask.Controls.Add(this.checkUrlOption3);
-            this.panelUrlTask.Controls.Add(this.labelUrlTip);
-            this.panelUrlTask.Controls.Add(this.checkUrlOption1);
-            this.panelUrlTask.Controls.Add(this.checkUrlOption2);
-            this.panelUrlTask.Controls.Add(this.labelUrlKeyword);
-            this.panelUrlTask.Controls.Add(this.btnUrlStart);
-            this.panelUrlTask.Controls.Add(this.textUrl);
-            this.panelUrlTask.Controls.Add(this.labelUrlOptions);
-            this.panelUrlTask.Controls.Add(this.labelUrl);
-            this.panelUrlTask.Controls.Add(this.labelUrlSite);
-            this.panelUrlTask.Controls.Add(this.lookUpUrlKeyword);
-            this.panelUrlTask.Controls.Add(this.comboSiteUrl);
-            this.panelUrlTask.Location = new System.Drawing.Point(585, 201);
-            this.panelUrlTask.Name = "";
-            this.panelUrlTask.Size = new System.Drawing.Size(482, 171);
-            this.panelUrlTask.TabIndex = 15;
+            this.panelKeyword.Controls.Add(this.comboEngineUrl);
+            this.panelKeyword.Controls.Add(this.checkUrlOption4);
+            this.panelKeyword.Controls.Add(this.checkUrlOption3);
+            this.panelKeyword.Controls.Add(this.labelUrlTip);
+            this.panelKeyword.Controls.Add(this.checkUrlOption1);
+            this.panelKeyword.Controls.Add(this.checkUrlOption2);
+            this.panelKeyword.Controls.Add(this.labelUrlKeyword);
+            this.panelKeyword.Controls.Add(this.btnUrlStart);
+            this.panelKeyword.Controls.Add(this.textUrl);
+            this.panelKeyword.Controls.Add(this.labelUrlOptions);
+            this.panelKeyword.Controls.Add(this.labelUrl);
+            this.panelKeyword.Controls.Add(this.labelUrlSite);
+            this.panelKeyword.Controls.Add(this.lookUpUrlKeyword);
+            this.panelKeyword.Controls.Add(this.comboSiteUrl);
+            this.panelKeyword.Location = new System.Drawing.Point(585, 201);
+            this.panelKeyword.Name = "";
+            this.panelKeyword.Size = new System.Drawing.Size(482, 171);
+            this.panelKeyword.TabIndex = 15;
             // 
             // comboEngineUrl
             // 
@@ -1047,22 +1047,22 @@ namespace SEO.UserControls
             this.comboSiteUrl.Size = new System.Drawing.Size(87, 21);
             this.comboSiteUrl.TabIndex = 41;
             // 
-            // panelBatchProgress
+            // panelKeywordWait
             // 
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgress4);
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgress3);
-            this.panelBatchProgress.Controls.Add(this.progressBatch4);
-            this.panelBatchProgress.Controls.Add(this.progressBatch3);
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgressValue2);
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgressValue1);
-            this.panelBatchProgress.Controls.Add(this.progressBatch2);
-            this.panelBatchProgress.Controls.Add(this.progressBatch1);
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgress2);
-            this.panelBatchProgress.Controls.Add(this.labelBatchProgress1);
-            this.panelBatchProgress.Location = new System.Drawing.Point(1122, 194);
-            this.panelBatchProgress.Name = "";
-            this.panelBatchProgress.Size = new System.Drawing.Size(510, 213);
-            this.panelBatchProgress.TabIndex = 16;
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgress4);
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgress3);
+            this.panelKeywordWait.Controls.Add(this.progressBatch4);
+            this.panelKeywordWait.Controls.Add(this.progressBatch3);
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgressValue2);
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgressValue1);
+            this.panelKeywordWait.Controls.Add(this.progressBatch2);
+            this.panelKeywordWait.Controls.Add(this.progressBatch1);
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgress2);
+            this.panelKeywordWait.Controls.Add(this.labelBatchProgress1);
+            this.panelKeywordWait.Location = new System.Drawing.Point(1122, 194);
+            this.panelKeywordWait.Name = "";
+            this.panelKeywordWait.Size = new System.Drawing.Size(510, 213);
+            this.panelKeywordWait.TabIndex = 16;
             // 
             // labelBatchProgress4
             // 
@@ -1403,22 +1403,22 @@ namespace SEO.UserControls
             this.labelResultTip.TabIndex = 69;
             this.labelResultTip.Text = "";
             // 
-            // panelControlSingle
+            // panelIndependent
             // 
-            this.panelControlSingle.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelControlSingle.Controls.Add(this.comboEngineSingle);
-            this.panelControlSingle.Controls.Add(this.radioSingleSource);
-            this.panelControlSingle.Controls.Add(this.labelSingleTip);
-            this.panelControlSingle.Controls.Add(this.labelSingleKeyword);
-            this.panelControlSingle.Controls.Add(this.labelSingleUrl);
-            this.panelControlSingle.Controls.Add(this.labelSingleSite);
-            this.panelControlSingle.Controls.Add(this.btnSingleStart);
-            this.panelControlSingle.Controls.Add(this.textSingleUrl);
-            this.panelControlSingle.Controls.Add(this.comboSingleKeyword);
-            this.panelControlSingle.Location = new System.Drawing.Point(617, 417);
-            this.panelControlSingle.Name = "";
-            this.panelControlSingle.Size = new System.Drawing.Size(488, 264);
-            this.panelControlSingle.TabIndex = 17;
+            this.panelIndependent.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.panelIndependent.Controls.Add(this.comboEngineSingle);
+            this.panelIndependent.Controls.Add(this.radioSingleSource);
+            this.panelIndependent.Controls.Add(this.labelSingleTip);
+            this.panelIndependent.Controls.Add(this.labelSingleKeyword);
+            this.panelIndependent.Controls.Add(this.labelSingleUrl);
+            this.panelIndependent.Controls.Add(this.labelSingleSite);
+            this.panelIndependent.Controls.Add(this.btnSingleStart);
+            this.panelIndependent.Controls.Add(this.textSingleUrl);
+            this.panelIndependent.Controls.Add(this.comboSingleKeyword);
+            this.panelIndependent.Location = new System.Drawing.Point(617, 417);
+            this.panelIndependent.Name = "";
+            this.panelIndependent.Size = new System.Drawing.Size(488, 264);
+            this.panelIndependent.TabIndex = 17;
             // 
             // comboEngineSingle
             // 
@@ -1515,22 +1515,22 @@ namespace SEO.UserControls
             this.comboSingleKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
             this.comboSingleKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
             // 
-            // panelControlMulti
+            // panelBatchCache
             // 
-            this.panelControlMulti.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelControlMulti.Controls.Add(this.comboEngineMulti);
-            this.panelControlMulti.Controls.Add(this.labelMultiWarning);
-            this.panelControlMulti.Controls.Add(this.btnMultiStart);
-            this.panelControlMulti.Controls.Add(this.comboMultiKeyword);
-            this.panelControlMulti.Controls.Add(this.memoMultiUrls);
-            this.panelControlMulti.Controls.Add(this.labelMultiUrls);
-            this.panelControlMulti.Controls.Add(this.labelMultiSite);
-            this.panelControlMulti.Controls.Add(this.radioMultiSource);
-            this.panelControlMulti.Controls.Add(this.labelMultiKeyword);
-            this.panelControlMulti.Location = new System.Drawing.Point(1132, 423);
-            this.panelControlMulti.Name = "";
-            this.panelControlMulti.Size = new System.Drawing.Size(485, 281);
-            this.panelControlMulti.TabIndex = 18;
+            this.panelBatchCache.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.panelBatchCache.Controls.Add(this.comboEngineMulti);
+            this.panelBatchCache.Controls.Add(this.labelMultiWarning);
+            this.panelBatchCache.Controls.Add(this.btnMultiStart);
+            this.panelBatchCache.Controls.Add(this.comboMultiKeyword);
+            this.panelBatchCache.Controls.Add(this.memoMultiUrls);
+            this.panelBatchCache.Controls.Add(this.labelMultiUrls);
+            this.panelBatchCache.Controls.Add(this.labelMultiSite);
+            this.panelBatchCache.Controls.Add(this.radioMultiSource);
+            this.panelBatchCache.Controls.Add(this.labelMultiKeyword);
+            this.panelBatchCache.Location = new System.Drawing.Point(1132, 423);
+            this.panelBatchCache.Name = "";
+            this.panelBatchCache.Size = new System.Drawing.Size(485, 281);
+            this.panelBatchCache.TabIndex = 18;
             // 
             // comboEngineMulti
             // 
@@ -1621,23 +1621,23 @@ namespace SEO.UserControls
             this.labelMultiKeyword.TabIndex = 1;
             this.labelMultiKeyword.Text = "";
             // 
-            // panelControlFile
+            // panelBatchCacheImport
             // 
-            this.panelControlFile.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelControlFile.Controls.Add(this.labelFileWarning);
-            this.panelControlFile.Controls.Add(this.labelFileKeywordTip);
-            this.panelControlFile.Controls.Add(this.btnFileStart);
-            this.panelControlFile.Controls.Add(this.btnBrowseFile);
-            this.panelControlFile.Controls.Add(this.textFilePath);
-            this.panelControlFile.Controls.Add(this.labelFilePath);
-            this.panelControlFile.Controls.Add(this.labelFileKeyword);
-            this.panelControlFile.Controls.Add(this.labelFileSite);
-            this.panelControlFile.Controls.Add(this.radioFileSource);
-            this.panelControlFile.Controls.Add(this.linkFileKeyword);
-            this.panelControlFile.Location = new System.Drawing.Point(1688, 430);
-            this.panelControlFile.Name = "";
-            this.panelControlFile.Size = new System.Drawing.Size(498, 293);
-            this.panelControlFile.TabIndex = 19;
+            this.panelBatchCacheImport.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.panelBatchCacheImport.Controls.Add(this.labelFileWarning);
+            this.panelBatchCacheImport.Controls.Add(this.labelFileKeywordTip);
+            this.panelBatchCacheImport.Controls.Add(this.btnFileStart);
+            this.panelBatchCacheImport.Controls.Add(this.btnBrowseFile);
+            this.panelBatchCacheImport.Controls.Add(this.textFilePath);
+            this.panelBatchCacheImport.Controls.Add(this.labelFilePath);
+            this.panelBatchCacheImport.Controls.Add(this.labelFileKeyword);
+            this.panelBatchCacheImport.Controls.Add(this.labelFileSite);
+            this.panelBatchCacheImport.Controls.Add(this.radioFileSource);
+            this.panelBatchCacheImport.Controls.Add(this.linkFileKeyword);
+            this.panelBatchCacheImport.Location = new System.Drawing.Point(1688, 430);
+            this.panelBatchCacheImport.Name = "";
+            this.panelBatchCacheImport.Size = new System.Drawing.Size(498, 293);
+            this.panelBatchCacheImport.TabIndex = 19;
             // 
             // labelFileWarning
             // 
@@ -1737,16 +1737,16 @@ namespace SEO.UserControls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.panelDigTask);
+            this.Controls.Add(this.panelFromSite);
             this.Controls.Add(this.panelResult);
-            this.Controls.Add(this.panelBatchTask);
-            this.Controls.Add(this.panelRelatedTask);
-            this.Controls.Add(this.panelControlSingle);
-            this.Controls.Add(this.panelControlMulti);
-            this.Controls.Add(this.panelProgress);
-            this.Controls.Add(this.panelControlFile);
-            this.Controls.Add(this.panelBatchProgress);
-            this.Controls.Add(this.panelUrlTask);
+            this.Controls.Add(this.panelBatch);
+            this.Controls.Add(this.panelFromWeb);
+            this.Controls.Add(this.panelIndependent);
+            this.Controls.Add(this.panelBatchCache);
+            this.Controls.Add(this.panelFromWebWait);
+            this.Controls.Add(this.panelBatchCacheImport);
+            this.Controls.Add(this.panelKeywordWait);
+            this.Controls.Add(this.panelKeyword);
             this.Name = "";
             this.Size = new System.Drawing.Size(1620, 822);
             ((System.ComponentModel.ISupportInitialize)(this.gridViewDetail)).EndInit();
@@ -1756,31 +1756,31 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywords)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewKeywords)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit2)).EndInit();
-            this.panelRelatedTask.ResumeLayout(false);
-            this.panelRelatedTask.PerformLayout();
+            this.panelFromWeb.ResumeLayout(false);
+            this.panelFromWeb.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineRelated.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteRelated.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption1.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption2.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpRelatedKeyword.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywordList)).EndInit();
-            this.panelProgress.ResumeLayout(false);
-            this.panelProgress.PerformLayout();
+            this.panelFromWebWait.ResumeLayout(false);
+            this.panelFromWebWait.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).EndInit();
-            this.panelDigTask.ResumeLayout(false);
-            this.panelDigTask.PerformLayout();
+            this.panelFromSite.ResumeLayout(false);
+            this.panelFromSite.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineDig.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpDigKeyword.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteDig.Properties)).EndInit();
-            this.panelBatchTask.ResumeLayout(false);
-            this.panelBatchTask.PerformLayout();
+            this.panelBatch.ResumeLayout(false);
+            this.panelBatch.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineBatch.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoBatchKeywords.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBatchKeyword.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteBatch.Properties)).EndInit();
-            this.panelUrlTask.ResumeLayout(false);
-            this.panelUrlTask.PerformLayout();
+            this.panelKeyword.ResumeLayout(false);
+            this.panelKeyword.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineUrl.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption4.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption3.Properties)).EndInit();
@@ -1789,8 +1789,8 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.textUrl.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpUrlKeyword.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSiteUrl.Properties)).EndInit();
-            this.panelBatchProgress.ResumeLayout(false);
-            this.panelBatchProgress.PerformLayout();
+            this.panelKeywordWait.ResumeLayout(false);
+            this.panelKeywordWait.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch3.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch2.Properties)).EndInit();
@@ -1801,23 +1801,23 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.textPageSize.Properties)).EndInit();
             this.panelResult.ResumeLayout(false);
             this.panelResult.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlSingle)).EndInit();
-            this.panelControlSingle.ResumeLayout(false);
-            this.panelControlSingle.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).EndInit();
+            this.panelIndependent.ResumeLayout(false);
+            this.panelIndependent.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineSingle.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioSingleSource.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textSingleUrl.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboSingleKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlMulti)).EndInit();
-            this.panelControlMulti.ResumeLayout(false);
-            this.panelControlMulti.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelBatchCache)).EndInit();
+            this.panelBatchCache.ResumeLayout(false);
+            this.panelBatchCache.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboEngineMulti.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboMultiKeyword.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoMultiUrls.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioMultiSource.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControlFile)).EndInit();
-            this.panelControlFile.ResumeLayout(false);
-            this.panelControlFile.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelBatchCacheImport)).EndInit();
+            this.panelBatchCacheImport.ResumeLayout(false);
+            this.panelBatchCacheImport.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.textFilePath.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radioFileSource.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.linkFileKeyword.Properties)).EndInit();

@@ -76,7 +76,7 @@ namespace SEO.UserControls
             this.SetDoStarting(false);
             this.ykqduAKpJ9.EditValue = 0;
             this.oGsdXa6XcE.Text = this.Engines().Url;
-            this.nl6d3Vys3F.Visible = true;
+            this.panelResult.Visible = true;
             this.QxldiwO181.Text = this.Engines().GetSiteName();
             this.rQ2dPZmVvC.Text = "点击查词按钮开始挖词~~";
             // Assigns a new empty list rather than clearing the old one, then rebinds with

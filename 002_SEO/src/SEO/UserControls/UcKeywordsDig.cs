@@ -79,7 +79,7 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn colSecondValue;
         private DevExpress.XtraGrid.Columns.GridColumn colHiddenLink;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit2;
-        private System.Windows.Forms.Panel panelRelatedTask;
+        private System.Windows.Forms.Panel panelFromWeb;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineRelated;
         private DevExpress.XtraEditors.ComboBoxEdit comboSiteRelated;
         private DevExpress.XtraEditors.LabelControl labelRelatedTip;
@@ -91,14 +91,14 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelRelatedSite;
         private DevExpress.XtraEditors.LookUpEdit lookUpRelatedKeyword;
         private System.Windows.Forms.BindingSource bindingSourceKeywordList;
-        private System.Windows.Forms.Panel panelProgress;
+        private System.Windows.Forms.Panel panelFromWebWait;
         private DevExpress.XtraEditors.ProgressBarControl progressSecond;
         private DevExpress.XtraEditors.ProgressBarControl progressFirst;
         private DevExpress.XtraEditors.LabelControl labelSecondProgress;
         private DevExpress.XtraEditors.LabelControl labelFirstProgress;
         private DevExpress.XtraEditors.LabelControl labelSecondCaption;
         private DevExpress.XtraEditors.LabelControl labelFirstCaption;
-        private System.Windows.Forms.Panel panelDigTask;
+        private System.Windows.Forms.Panel panelFromSite;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineDig;
         private DevExpress.XtraEditors.LabelControl labelDigHelp;
         private DevExpress.XtraEditors.LabelControl labelDigWarning;
@@ -108,7 +108,7 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelDigSite;
         private DevExpress.XtraEditors.LookUpEdit lookUpDigKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit comboSiteDig;
-        private System.Windows.Forms.Panel panelBatchTask;
+        private System.Windows.Forms.Panel panelBatch;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineBatch;
         private DevExpress.XtraEditors.LabelControl labelBatchNote;
         private DevExpress.XtraEditors.LabelControl labelBatchHelp;
@@ -119,7 +119,7 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.SimpleButton btnBatchStart;
         private DevExpress.XtraEditors.ComboBoxEdit comboBatchKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit comboSiteBatch;
-        private System.Windows.Forms.Panel panelUrlTask;
+        private System.Windows.Forms.Panel panelKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineUrl;
         private DevExpress.XtraEditors.CheckEdit checkUrlOption4;
         private DevExpress.XtraEditors.CheckEdit checkUrlOption3;
@@ -134,7 +134,7 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelUrlSite;
         private DevExpress.XtraEditors.LookUpEdit lookUpUrlKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit comboSiteUrl;
-        private System.Windows.Forms.Panel panelBatchProgress;
+        private System.Windows.Forms.Panel panelKeywordWait;
         private DevExpress.XtraEditors.LabelControl labelBatchProgress4;
         private DevExpress.XtraEditors.LabelControl labelBatchProgress3;
         private DevExpress.XtraEditors.ProgressBarControl progressBatch4;
@@ -168,7 +168,7 @@ namespace SEO.UserControls
         private System.Windows.Forms.Panel panelResult;
         private DevExpress.XtraEditors.LabelControl labelResultWarning;
         private DevExpress.XtraEditors.LabelControl labelResultTip;
-        private DevExpress.XtraEditors.PanelControl panelControlSingle;
+        private DevExpress.XtraEditors.PanelControl panelIndependent;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineSingle;
         private DevExpress.XtraEditors.RadioGroup radioSingleSource;
         private DevExpress.XtraEditors.LabelControl labelSingleTip;
@@ -178,7 +178,7 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.SimpleButton btnSingleStart;
         private DevExpress.XtraEditors.TextEdit textSingleUrl;
         private DevExpress.XtraEditors.ComboBoxEdit comboSingleKeyword;
-        private DevExpress.XtraEditors.PanelControl panelControlMulti;
+        private DevExpress.XtraEditors.PanelControl panelBatchCache;
         private DevExpress.XtraEditors.ComboBoxEdit comboEngineMulti;
         private DevExpress.XtraEditors.LabelControl labelMultiWarning;
         private DevExpress.XtraEditors.SimpleButton btnMultiStart;
@@ -188,7 +188,7 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelMultiSite;
         private DevExpress.XtraEditors.RadioGroup radioMultiSource;
         private DevExpress.XtraEditors.LabelControl labelMultiKeyword;
-        private DevExpress.XtraEditors.PanelControl panelControlFile;
+        private DevExpress.XtraEditors.PanelControl panelBatchCacheImport;
         private DevExpress.XtraEditors.LabelControl labelFileWarning;
         private DevExpress.XtraEditors.LabelControl labelFileKeywordTip;
         private DevExpress.XtraEditors.SimpleButton btnFileStart;
@@ -201,14 +201,6 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.HyperLinkEdit linkFileKeyword;
 
         // The names the other pieces give these controls (.2 is another layout's, .3/.4/.6 the obfuscated ones).
-        private System.Windows.Forms.Panel panelFromSite => panelDigTask;
-        private System.Windows.Forms.Panel panelBatch => panelBatchTask;
-        private System.Windows.Forms.Panel panelFromWeb => panelRelatedTask;
-        private System.Windows.Forms.Panel panelKeyword => panelUrlTask;
-        private System.Windows.Forms.Panel panel1 => panelBatchProgress;
-        private DevExpress.XtraEditors.PanelControl panelIndependent => panelControlSingle;
-        private DevExpress.XtraEditors.PanelControl panelBatchCache => panelControlMulti;
-        private DevExpress.XtraEditors.PanelControl panelBatchCacheImport => panelControlFile;
         private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryEngine => comboSiteDig;
         private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryMode => comboEngineDig;
         private DevExpress.XtraEditors.ComboBoxEdit cmbRegionEngine => comboSiteBatch;
@@ -233,7 +225,6 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LookUpEdit txtAutoDigSite => lookUpRelatedKeyword;
         private DevExpress.XtraEditors.CheckEdit checkBox4 => checkRelatedOption1;
         private DevExpress.XtraEditors.CheckEdit checkBox5 => checkRelatedOption2;
-        private System.Windows.Forms.Panel pnlWait => panelProgress;
         private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteTitle => comboSiteRelated;
         private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteDevice => comboEngineRelated;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl3 => progressFirst;
@@ -246,21 +237,12 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.CheckEdit chkKeywordBaidu => checkUrlOption2;
         private DevExpress.XtraEditors.CheckEdit chkKeywordAizhan => checkUrlOption3;
         private DevExpress.XtraEditors.CheckEdit chkKeywordChinaz => checkUrlOption4;
-        private System.Windows.Forms.Panel panel32 => panelUrlTask;
-        private System.Windows.Forms.Panel pnlKeywordWait => panelBatchProgress;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl5 => progressBatch1;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl6 => progressBatch3;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl7 => progressBatch4;
         private DevExpress.XtraEditors.CheckEdit checkBox1 => checkSelectAll;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumnDevice => colFirstValue;
         private System.Windows.Forms.Label lbtotal => labelStatus;
-        private System.Windows.Forms.Panel panelControl50 => panelResult;
-        private System.Windows.Forms.Panel panel2 => panelDigTask;
-        private System.Windows.Forms.Panel panel9 => panelBatchTask;
-        private System.Windows.Forms.Panel panelweb => panelRelatedTask;
-        private DevExpress.XtraEditors.PanelControl panel46 => panelControlSingle;
-        private DevExpress.XtraEditors.PanelControl panel63 => panelControlMulti;
-        private DevExpress.XtraEditors.PanelControl panel64 => panelControlFile;
         private DevExpress.XtraGrid.GridControl gYxd8PZp9B => gridControlKeywords;
         private System.Windows.Forms.BindingSource KYLhhcLx6q => bindingSourceKeywords;
         private DevExpress.XtraGrid.Views.Grid.GridView TlEdZhwyOI => gridViewKeywords;
@@ -273,9 +255,6 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn qTmhZApQRQ => colSecondValue;
         private DevExpress.XtraGrid.Columns.GridColumn dyhd9tpaxj => colFirstValue;
         private DevExpress.XtraGrid.Columns.GridColumn EvTdGEYkJX => colCount;
-        private System.Windows.Forms.Panel nl6d3Vys3F => panelResult;
-        private DevExpress.XtraEditors.PanelControl aQPdoHxfVg => panelControlSingle;
-        private DevExpress.XtraEditors.PanelControl tWAdL4kMey => panelControlMulti;
         private DevExpress.XtraEditors.ComboBoxEdit TNpdKcNUft => comboSingleKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit a7vda8waoq => comboSingleKeyword;
         private DevExpress.XtraEditors.ComboBoxEdit Ifjh9Mg3Op => comboSingleKeyword;
@@ -393,10 +372,10 @@ namespace SEO.UserControls
             panelBatchCacheImport.Dock = DockStyle.Fill;
             // All panels share the whole client area and are stacked on top of each other, so
             // visibility alone decides which one the user sees.
-            panelFromSite.Dock = panelBatch.Dock = panelFromWeb.Dock = panelProgress.Dock = panelKeyword.Dock = panel1.Dock = panelResult.Dock = panelIndependent.Dock = panelBatchCache.Dock = DockStyle.Fill;
+            panelFromSite.Dock = panelBatch.Dock = panelFromWeb.Dock = panelFromWebWait.Dock = panelKeyword.Dock = panelKeywordWait.Dock = panelResult.Dock = panelIndependent.Dock = panelBatchCache.Dock = DockStyle.Fill;
 
             //默认不显示任何panel
-            panelFromSite.Visible = panelBatch.Visible = panelFromWeb.Visible = panelProgress.Visible = panelKeyword.Visible = panel1.Visible = panelResult.Visible = panelIndependent.Visible = panelBatchCache.Visible = panelBatchCacheImport.Visible = false;
+            panelFromSite.Visible = panelBatch.Visible = panelFromWeb.Visible = panelFromWebWait.Visible = panelKeyword.Visible = panelKeywordWait.Visible = panelResult.Visible = panelIndependent.Visible = panelBatchCache.Visible = panelBatchCacheImport.Visible = false;
 
             // The binding source and the three site combo boxes both draw on BaseConfig.UrlList.
             // SetUrlBox fills the combos and then refreshes the binding.
@@ -664,7 +643,7 @@ namespace SEO.UserControls
             // The progress panel replaces the input panel, and bars 1 and 2 are zeroed before the
             // worker starts, so a previous run's values are not shown.
             panelFromWeb.Visible = false;
-            panelProgress.Visible = true;
+            panelFromWebWait.Visible = true;
             ResetProgress();
 
 
