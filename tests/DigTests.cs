@@ -97,11 +97,11 @@ namespace Tests
         public void FromSiteRanksTheSitesOwnKeywordsOnTheChosenEngine()
         {
             Open(KeywordsDigType.FromSite);
-            Press("btnDigStart");
+            Press("btnFromSiteStart");
             Assert.True(Hint("关键词不能为空"));
 
-            Set("lookUpDigKeyword", Site);
-            Press("btnDigStart");
+            Set("lookUpFromSiteUrl", Site);
+            Press("btnFromSiteStart");
             Finish();
             Assert.NotEmpty(Rows);
             Assert.All(Rows, r => Assert.Equal(new object[] { "百度", Site, false }, new object[] { r.SearchEngine, r.Url, r.IsMobile }));
@@ -114,7 +114,7 @@ namespace Tests
         public void BatchRanksEachLineAndAFreeUserMayNotAddAnEleventhSite()
         {
             Open(KeywordsDigType.Batch);
-            Set("comboBatchKeyword", Site);
+            Set("comboBatchUrl", Site);
             Set("memoBatchKeywords", "北京旅游\r\n故宫门票\r\n特价机票");
             var sites = Config.UrlList;
             Config.UrlList = Enumerable.Range(0, 11).Select(i => new Model.Client.UrlInfo { Url = "www.site" + i + ".example" }).ToList();
@@ -133,13 +133,13 @@ namespace Tests
         public void FromWebTakesTheKeywordsTheRankingSitesListAndRanksThem()
         {
             Open(KeywordsDigType.FromWeb);
-            Set("lookUpRelatedKeyword", Site);
-            Press("btnRelatedStart");
+            Set("lookUpFromWebUrl", Site);
+            Press("btnFromWebStart");
             Assert.True(Hint("请至少选择一种关键词来源"));
 
-            Get<CheckEdit>("checkRelatedOption1").Checked = true;
-            Get<CheckEdit>("checkRelatedOption2").Checked = true;
-            Press("btnRelatedStart");
+            Get<CheckEdit>("checkFromWebAizhan").Checked = true;
+            Get<CheckEdit>("checkFromWebChinaz").Checked = true;
+            Press("btnFromWebStart");
             Assert.True(Get<Control>("panelFromWebWait").Visible);
             Finish();
             Assert.Equal(Rows.Count, Rows.Select(r => r.Keywords).Distinct().Count());
@@ -151,12 +151,12 @@ namespace Tests
         public void KeywordExpandsTheSeedThroughTheCheckedSourcesAndRanksTheSite()
         {
             Open(KeywordsDigType.Keyword);
-            Set("lookUpUrlKeyword", Site);
-            Press("btnUrlStart");
+            Set("lookUpKeywordUrl", Site);
+            Press("btnKeywordStart");
             Assert.True(Hint("请填写关键词"));
 
-            Set("textUrl", "北京旅游");
-            Press("btnUrlStart");
+            Set("textKeywordSeed", "北京旅游");
+            Press("btnKeywordStart");
             Finish();
             Assert.True(Rows.Count > 1);
             Assert.NotEmpty(Ranked(Rows));
@@ -168,12 +168,12 @@ namespace Tests
         public void KeywordStillEndsItsRunWhenTheEnginesRelatedLookupFails()
         {
             Open(KeywordsDigType.Keyword);
-            Set("lookUpUrlKeyword", Site);
-            Set("textUrl", "北京旅游");
+            Set("lookUpKeywordUrl", Site);
+            Set("textKeywordSeed", "北京旅游");
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StandIn.FreePort());
             try
             {
-                Press("btnUrlStart");
+                Press("btnKeywordStart");
                 Assert.True(Ui.Pump(() => !Get<Control>("panelKeywordWait").Visible, 20));
             }
             finally { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + standIn.Port); }
@@ -185,12 +185,12 @@ namespace Tests
         public void IndependentListsEveryResultOfTheSiteUncheckedAndRefusesEmptyInput()
         {
             Open(KeywordsDigType.Independent);
-            Press("btnSingleStart");
+            Press("btnIndependentStart");
             Assert.True(Hint("请输入关键词或网址"));
 
-            Set("comboSingleKeyword", Site);
-            Set("textSingleUrl", "北京旅游");
-            Press("btnSingleStart");
+            Set("comboIndependentUrl", Site);
+            Set("textIndependentKeyword", "北京旅游");
+            Press("btnIndependentStart");
             Finish();
             int[] ranks = Rows.Select(r => r.Ranking).ToArray();
             Assert.True(ranks.Length > 1 && ranks.All(r => r > 0) && ranks.SequenceEqual(ranks.OrderBy(r => r)));
@@ -202,14 +202,14 @@ namespace Tests
         public void BatchCacheIsRefusedToFreeUsersAndRanksEveryLineForPaidOnes()
         {
             Open(KeywordsDigType.BatchCache);
-            Set("comboMultiKeyword", Site);
-            Set("memoMultiUrls", "北京旅游\r\n故宫门票");
-            Press("btnMultiStart");
+            Set("comboBatchCacheUrl", Site);
+            Set("memoBatchCacheKeywords", "北京旅游\r\n故宫门票");
+            Press("btnBatchCacheStart");
             Assert.True(Hint("免费版暂不支持批量挖掘功能，请购买专业版！"));
             Assert.Null(Rows);
 
             Config.UserInfo.UserLevel = UserLevel.企业用户;
-            Press("btnMultiStart");
+            Press("btnBatchCacheStart");
             Finish();
             Assert.Equal(new[] { "北京旅游", "故宫门票" }, Rows.Select(r => r.Keywords).Distinct());
             Assert.All(Rows, r => Assert.True(r.Ranking > 0));
@@ -221,12 +221,12 @@ namespace Tests
             string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "北京旅游," + Site + "\n酒店预订\twww.hotel-jd.com\n没有网址\n特价机票,www.jipiao-go.com,多余\n");
             Open(KeywordsDigType.BatchCacheImport);
-            Set("textFilePath", file);
-            Press("btnFileStart");
+            Set("textBatchCacheImportPath", file);
+            Press("btnBatchCacheImportStart");
             Assert.True(Hint("免费版暂不支持文件导入功能，请购买专业版！"));
 
             Config.UserInfo.UserLevel = UserLevel.企业用户;
-            Press("btnFileStart");
+            Press("btnBatchCacheImportStart");
             Finish();
             Assert.Equal(new[] { "北京旅游|" + Site, "酒店预订|www.hotel-jd.com" }, Rows.Select(r => r.Keywords + "|" + r.Url).Distinct().OrderBy(s => s));
             File.Delete(file);
@@ -236,9 +236,9 @@ namespace Tests
         void Dig(bool inMain = false)
         {
             if (inMain) OpenInMain(KeywordsDigType.Independent); else Open(KeywordsDigType.Independent);
-            Set("comboSingleKeyword", Site);
-            Set("textSingleUrl", "北京旅游");
-            Press("btnSingleStart");
+            Set("comboIndependentUrl", Site);
+            Set("textIndependentKeyword", "北京旅游");
+            Press("btnIndependentStart");
             Finish();
         }
 
@@ -338,7 +338,7 @@ namespace Tests
             Assert.Null(Rows);
             Assert.False(Get<Control>("panelResult").Visible);
             Assert.True(Get<Control>("panelIndependent").Visible);
-            Assert.Equal("北京旅游", Get<Control>("textSingleUrl").Text);
+            Assert.Equal("北京旅游", Get<Control>("textIndependentKeyword").Text);
         }
 
         [Fact]
@@ -358,7 +358,7 @@ namespace Tests
         public void OnlyTheFirstEngineHasAModeAndFreeUsersStayOnTheFirstMode()
         {
             Open(KeywordsDigType.FromSite);
-            ComboBoxEdit engine = Get<ComboBoxEdit>("comboSiteDig"), mode = Get<ComboBoxEdit>("comboEngineDig");
+            ComboBoxEdit engine = Get<ComboBoxEdit>("comboFromSiteEngine"), mode = Get<ComboBoxEdit>("comboFromSiteDevice");
             Assert.Equal(Config.SearchEngineList.Select(s => s.Text), engine.Items.Cast<string>());
             mode.SelectedIndex = 1;
             Assert.Equal(0, mode.SelectedIndex);

@@ -34,12 +34,12 @@ namespace SEO.UserControls
         /// </summary>
         private void WebKeywords_DoWork(object sender, DoWorkEventArgs e)
         {
-            string url = Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim());
+            string url = Common.RequestPlus.GetDryUrl(lookUpFromWebUrl.Text.Trim());
 
             // Both sources merge into this one list, so a keyword found by both appears once, kept
             // in first-seen order.
             tmpkeylist.Clear();
-            if (checkBox4.Checked)
+            if (checkFromWebAizhan.Checked)
             {
                 // Each source has its own try block, so a failure in one is logged and the other
                 // still runs. Keywords from a failing source are merged only after all its pages
@@ -79,7 +79,7 @@ namespace SEO.UserControls
                 }
             }
 
-            if (checkBox5.Checked)
+            if (checkFromWebChinaz.Checked)
             {
                 try
                 {
@@ -120,7 +120,7 @@ namespace SEO.UserControls
         private void WebKeywords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             panelFromWebWait.Visible = false;
-            SendSiteStart(this.cboFromSiteTitle.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim()), tmpkeylist.ToArray(), cboFromSiteDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
+            SendSiteStart(this.comboFromWebEngine.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(lookUpFromWebUrl.Text.Trim()), tmpkeylist.ToArray(), comboFromWebDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
         /// <summary>
@@ -142,32 +142,32 @@ namespace SEO.UserControls
         /// </summary>
         private void toolBarButton15_Click(object sender, EventArgs e)
         {
-            string url = txtKeywordSite.Text.Trim().ToLower().Replace("http://", "");
-            if (cboKeywordSite.SelectedIndex < 0)
+            string url = lookUpKeywordUrl.Text.Trim().ToLower().Replace("http://", "");
+            if (comboKeywordEngine.SelectedIndex < 0)
             {
-                ShowToolTip(cboKeywordSite, "请选择网站", 5000, "提示");
+                ShowToolTip(comboKeywordEngine, "请选择网站", 5000, "提示");
                 return;
             }
             if (url.Length < 4)
             {
-                ShowToolTip(txtKeywordSite, "请填写网址", 5000, "提示");
+                ShowToolTip(lookUpKeywordUrl, "请填写网址", 5000, "提示");
                 return;
             }
-            if (txtKeyword.Text.Trim().Length < 1)
+            if (textKeywordSeed.Text.Trim().Length < 1)
             {
-                ShowToolTip(txtKeyword, "请填写关键词", 5000, "提示");
+                ShowToolTip(textKeywordSeed, "请填写关键词", 5000, "提示");
                 return;
             }
-            if (!chkKeywordSogou.Checked && !chkKeywordBaidu.Checked && !chkKeywordAizhan.Checked && !chkKeywordChinaz.Checked)
+            if (!checkKeywordSogou.Checked && !checkKeywordBaidu.Checked && !checkKeywordAizhan.Checked && !checkKeywordChinaz.Checked)
             {
-                ShowToolTip(chkKeywordSogou, "请选择数据源", 5000, "提示");
+                ShowToolTip(checkKeywordSogou, "请选择数据源", 5000, "提示");
                 return;
             }
             // The pattern is anchored only at the start, so anything after a host like "abc.com"
             // is accepted. For example, "abc.com/page" passes and "abc" fails.
             if (!Common.StringHelper.IsMatch(url, @"^[a-z0-9\-\.]+\.[a-z]{2,}", RegexOptions.IgnoreCase))
             {
-                ShowToolTip(txtKeywordSite, "网址格式不正确", 5000, "提示");
+                ShowToolTip(lookUpKeywordUrl, "网址格式不正确", 5000, "提示");
                 return;
             }
             panelKeyword.Visible = false;
@@ -184,15 +184,15 @@ namespace SEO.UserControls
         /// </summary>
         private void AddKeywordThreadWorker(Common.ThreadProgress progress)
         {
-            string keyvalue = txtKeyword.Text.Trim();
+            string keyvalue = textKeywordSeed.Text.Trim();
             List<BLL.Client.Keywords.SearchType> SearchTypes = new List<BLL.Client.Keywords.SearchType>();
-            if (chkKeywordSogou.Checked)
+            if (checkKeywordSogou.Checked)
                 SearchTypes.Add(BLL.Client.Keywords.SearchType.搜狗);
-            if (chkKeywordBaidu.Checked)
+            if (checkKeywordBaidu.Checked)
                 SearchTypes.Add(BLL.Client.Keywords.SearchType.百度);
-            if (chkKeywordAizhan.Checked)
+            if (checkKeywordAizhan.Checked)
                 SearchTypes.Add(BLL.Client.Keywords.SearchType.爱站);
-            if (chkKeywordChinaz.Checked)
+            if (checkKeywordChinaz.Checked)
                 SearchTypes.Add(BLL.Client.Keywords.SearchType.站长);
             tmpkeylist = new List<string>();
             List<string> tmpkeylist2 = new List<string>();
@@ -296,7 +296,7 @@ namespace SEO.UserControls
         private void threadProgress_OnCompleted(object sender, EventArgs e)
         {
             panelKeywordWait.Visible = false;
-            SendSiteStart(this.cboKeywordSite.EditValue.ToString(), Common.RequestPlus.GetDryUrl(txtKeywordSite.Text.Trim()), tmpkeylist.ToArray(), cboSearchEngine2.SelectedIndex == 1, Common.KeywordType.普通关键词);
+            SendSiteStart(this.comboKeywordEngine.EditValue.ToString(), Common.RequestPlus.GetDryUrl(lookUpKeywordUrl.Text.Trim()), tmpkeylist.ToArray(), comboKeywordDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace SEO.UserControls
 
             // Clears the seed keyword, then runs backgroundLoading on a new BackgroundWorker, with
             // backgroundWorker1_RunWorkerCompleted called when it finishes.
-            txtKeyword.Text = "";
+            textKeywordSeed.Text = "";
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += backgroundLoading;
             bw.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;

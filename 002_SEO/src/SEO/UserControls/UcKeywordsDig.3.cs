@@ -150,12 +150,12 @@ namespace SEO.UserControls
             // Single lookup: validates the keyword and site, applies site checks for the 免费用户
             // level, puts the page into its running state, sets the mission, then queues exactly
             // one keyword/site pair.
-            var keywords = NJGd4iAmVc.Text.Trim();
-            var url = TNpdKcNUft.Text.Trim();
+            var keywords = textIndependentKeyword.Text.Trim();
+            var url = comboIndependentUrl.Text.Trim();
             //判断关键词是否为空
             if (keywords == "" || url == "")
             {
-                ShowToolTip(TNpdKcNUft, "请输入关键词或网址", 5000, "工具提示");
+                ShowToolTip(comboIndependentUrl, "请输入关键词或网址", 5000, "工具提示");
                 return;
             }
             //判断输入的网址格式是否正确
@@ -164,8 +164,8 @@ namespace SEO.UserControls
                 // Reached when the site has no dot followed by at least one letter, digit or
                 // hyphen anywhere in it, tested case-insensitively. For example, demo.com passes,
                 // while localhost or demo. fails.
-                ShowToolTip(TNpdKcNUft, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
-                this.a7vda8waoq.Focus();
+                ShowToolTip(comboIndependentUrl, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
+                this.comboIndependentUrl.Focus();
                 return;
             }
             // Only the 免费用户 level gets the phishing and safety checks. Other levels go straight to
@@ -193,13 +193,13 @@ namespace SEO.UserControls
 
 
             // The mission records the standalone keyword type, the site and whether index 1 of
-            // jDwh4tcPOh was chosen as the mobile option. It is handed to SetMission before any
+            // comboIndependentDevice was chosen as the mobile option. It is handed to SetMission before any
             // query is queued.
             var mission = new Mission();
             mission.SetKeywordType(KeywordType.独立关键词);
             mission.SetMission("独立关键词");
             mission.Url = url;
-            mission.SetMobile(jDwh4tcPOh.SelectedIndex == 1);
+            mission.SetMobile(comboIndependentDevice.SelectedIndex == 1);
             SetMission(mission);
 
             this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
@@ -357,7 +357,7 @@ namespace SEO.UserControls
         /// </summary>
         private void buttonEdit1_Click(object sender, EventArgs e)
         {
-            // Only fills hLWhJZGXer with the chosen path. The file is read later, by
+            // Only fills textBatchCacheImportPath with the chosen path. The file is read later, by
             // button4_Click.
             var fileDialog = new System.Windows.Forms.OpenFileDialog();
             fileDialog.Filter = "文本文件(*.txt)|*.txt";
@@ -365,7 +365,7 @@ namespace SEO.UserControls
             var result = fileDialog.ShowDialog(this);
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                this.hLWhJZGXer.Text = fileDialog.FileName;
+                this.textBatchCacheImportPath.Text = fileDialog.FileName;
             }
         }
 
@@ -378,20 +378,20 @@ namespace SEO.UserControls
             // system default encoding, and its valid lines become keyword/site pairs.
             if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
             {
-                ShowToolTip(this.hLWhJZGXer, "免费版暂不支持文件导入功能，请购买专业版！", 5000, "工具提示");
+                ShowToolTip(this.textBatchCacheImportPath, "免费版暂不支持文件导入功能，请购买专业版！", 5000, "工具提示");
                 return;
             }
-            if (this.hLWhJZGXer.Text.Length < 0)
+            if (this.textBatchCacheImportPath.Text.Length < 0)
             {
                 return;
             }
-            if (!System.IO.File.Exists(this.hLWhJZGXer.Text))
+            if (!System.IO.File.Exists(this.textBatchCacheImportPath.Text))
             {
-                ShowToolTip(this.hLWhJZGXer, "您所选的文件不存在！", 5000, "工具提示");
+                ShowToolTip(this.textBatchCacheImportPath, "您所选的文件不存在！", 5000, "工具提示");
                 return;
             }
             //解析文件..
-            var strs = System.IO.File.ReadAllLines(this.hLWhJZGXer.Text, System.Text.Encoding.Default);
+            var strs = System.IO.File.ReadAllLines(this.textBatchCacheImportPath.Text, System.Text.Encoding.Default);
             //检查文件格式..
             var keys = new List<Model.KeysView>();
             #region 检查格式
@@ -546,34 +546,34 @@ namespace SEO.UserControls
         private void button4_Click_1(object sender, EventArgs e)
         {
             // Batch lookup for one site, refused for the 免費用户 level. Each non-empty line of
-            // Xw9hxhcaQO becomes a query against the same site.
+            // memoBatchCacheKeywords becomes a query against the same site.
             if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
             {
-                ShowToolTip(this.TCGhi7lQFf, "免费版暂不支持批量挖掘功能，请购买专业版！", 5000, "工具提示");
+                ShowToolTip(this.comboBatchCacheUrl, "免费版暂不支持批量挖掘功能，请购买专业版！", 5000, "工具提示");
                 return;
             }
-            var keysData = Xw9hxhcaQO.Lines;
-            var url = TCGhi7lQFf.Text.Trim().ToLower().Replace("http://", "");
+            var keysData = memoBatchCacheKeywords.Lines;
+            var url = comboBatchCacheUrl.Text.Trim().ToLower().Replace("http://", "");
             url = RequestPlus.GetRootUrl(url);
             // The emptiness test looks at the whole text. A box holding only line breaks passes
             // here but queues nothing, because its empty lines are skipped below; lines holding
             // only spaces are still queued.
-            if (Xw9hxhcaQO.Text == "" || url == "")
+            if (memoBatchCacheKeywords.Text == "" || url == "")
             {
-                ShowToolTip(this.TCGhi7lQFf, "请输入关键词或网址", 5000, "工具提示");
+                ShowToolTip(this.comboBatchCacheUrl, "请输入关键词或网址", 5000, "工具提示");
                 return;
             }
 
             //判断输入的网址格式是否正确
             if (!StringHelper.IsMatch(url, @"\.[0-9-a-z]{1,}", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
-                ShowToolTip(this.TCGhi7lQFf, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
-                a7vda8waoq.Focus();
+                ShowToolTip(this.comboBatchCacheUrl, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
+                comboIndependentUrl.Focus();
                 return;
             }
 
             // Bound data is cleared before the page enters its running state. The mobile choice
-            // for the mission comes from index 1 of hlGhnuaNrB.
+            // for the mission comes from index 1 of comboBatchCacheDevice.
             KYLhhcLx6q.DataSource = null;
 
             this.panelBatchCache.Visible = false;
@@ -586,7 +586,7 @@ namespace SEO.UserControls
             mission.SetKeywordType(KeywordType.独立关键词);
             mission.SetMission("独立关键词");
             mission.Url = url;
-            mission.SetMobile(hlGhnuaNrB.SelectedIndex == 1);
+            mission.SetMobile(comboBatchCacheDevice.SelectedIndex == 1);
             SetMission(mission);
 
 
@@ -820,8 +820,8 @@ namespace SEO.UserControls
 
         private void cboDomain_Leave(object sender, EventArgs e)
         {
-            // Shows the domain-format hint on Ifjh9Mg3Op every time this control loses focus.
-            BaseClientControl.ShowToolTip(Ifjh9Mg3Op, "请输入域名: 例如: www.demo.example.", 5000, "工具提示");
+            // Shows the domain-format hint on comboIndependentUrl every time this control loses focus.
+            BaseClientControl.ShowToolTip(comboIndependentUrl, "请输入域名: 例如: www.demo.example.", 5000, "工具提示");
         }
     }
 }

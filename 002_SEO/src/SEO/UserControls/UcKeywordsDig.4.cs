@@ -340,21 +340,21 @@ namespace SEO.UserControls
             DevExpress.XtraEditors.ComboBoxEdit ddl = null;
             // Each search-type combo is paired with one dependent combo; an unknown sender leaves
             // ddl null and does nothing.
-            if (cbx == EJYhvmENQq)
+            if (cbx == comboFromSiteEngine)
             {
-                ddl = xvchS2VIHi;
+                ddl = comboFromSiteDevice;
             }
-            else if (cbx == tdehoQ2goL)
+            else if (cbx == comboBatchEngine)
             {
-                ddl = NCRhmPWRuA;
+                ddl = comboBatchDevice;
             }
-            else if (cbx == sjbhIXL1j2)
+            else if (cbx == comboFromWebEngine)
             {
-                ddl = QmnherZYV9;
+                ddl = comboFromWebDevice;
             }
-            else if (cbx == X7QhafRpeL)
+            else if (cbx == comboKeywordEngine)
             {
-                ddl = DnDh1De4mQ;
+                ddl = comboKeywordDevice;
             }
 
             if (ddl != null)

@@ -53,17 +53,17 @@ namespace SEO.UserControls
             this.colHiddenLink = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemHyperLinkEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();
             this.panelFromWeb = new System.Windows.Forms.Panel();
-            this.comboEngineRelated = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.comboSiteRelated = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelRelatedTip = new DevExpress.XtraEditors.LabelControl();
-            this.checkRelatedOption1 = new DevExpress.XtraEditors.CheckEdit();
-            this.checkRelatedOption2 = new DevExpress.XtraEditors.CheckEdit();
-            this.btnRelatedStart = new DevExpress.XtraEditors.SimpleButton();
-            this.labelRelatedOption = new DevExpress.XtraEditors.LabelControl();
-            this.labelRelatedKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelRelatedSite = new DevExpress.XtraEditors.LabelControl();
-            this.lookUpRelatedKeyword = new DevExpress.XtraEditors.LookUpEdit();
-            this.bindingSourceKeywordList = new System.Windows.Forms.BindingSource(this.components);
+            this.comboFromWebDevice = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboFromWebEngine = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelFromWebTip = new DevExpress.XtraEditors.LabelControl();
+            this.checkFromWebAizhan = new DevExpress.XtraEditors.CheckEdit();
+            this.checkFromWebChinaz = new DevExpress.XtraEditors.CheckEdit();
+            this.btnFromWebStart = new DevExpress.XtraEditors.SimpleButton();
+            this.labelFromWebSources = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromWebUrl = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromWebEngine = new DevExpress.XtraEditors.LabelControl();
+            this.lookUpFromWebUrl = new DevExpress.XtraEditors.LookUpEdit();
+            this.bindingSourceUrlInfo = new System.Windows.Forms.BindingSource(this.components);
             this.panelFromWebWait = new System.Windows.Forms.Panel();
             this.progressSecond = new DevExpress.XtraEditors.ProgressBarControl();
             this.progressFirst = new DevExpress.XtraEditors.ProgressBarControl();
@@ -72,41 +72,41 @@ namespace SEO.UserControls
             this.labelSecondCaption = new DevExpress.XtraEditors.LabelControl();
             this.labelFirstCaption = new DevExpress.XtraEditors.LabelControl();
             this.panelFromSite = new System.Windows.Forms.Panel();
-            this.comboEngineDig = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelDigHelp = new DevExpress.XtraEditors.LabelControl();
-            this.labelDigWarning = new DevExpress.XtraEditors.LabelControl();
-            this.labelDigTip = new DevExpress.XtraEditors.LabelControl();
-            this.btnDigStart = new DevExpress.XtraEditors.SimpleButton();
-            this.labelDigKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelDigSite = new DevExpress.XtraEditors.LabelControl();
-            this.lookUpDigKeyword = new DevExpress.XtraEditors.LookUpEdit();
-            this.comboSiteDig = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboFromSiteDevice = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelFromSiteHelp = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromSiteWarning = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromSiteTip = new DevExpress.XtraEditors.LabelControl();
+            this.btnFromSiteStart = new DevExpress.XtraEditors.SimpleButton();
+            this.labelFromSiteUrl = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromSiteEngine = new DevExpress.XtraEditors.LabelControl();
+            this.lookUpFromSiteUrl = new DevExpress.XtraEditors.LookUpEdit();
+            this.comboFromSiteEngine = new DevExpress.XtraEditors.ComboBoxEdit();
             this.panelBatch = new System.Windows.Forms.Panel();
-            this.comboEngineBatch = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboBatchDevice = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelBatchNote = new DevExpress.XtraEditors.LabelControl();
             this.labelBatchHelp = new DevExpress.XtraEditors.LabelControl();
             this.memoBatchKeywords = new DevExpress.XtraEditors.MemoEdit();
             this.labelBatchKeywords = new DevExpress.XtraEditors.LabelControl();
-            this.labelBatchKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelBatchSite = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchUrl = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchEngine = new DevExpress.XtraEditors.LabelControl();
             this.btnBatchStart = new DevExpress.XtraEditors.SimpleButton();
-            this.comboBatchKeyword = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.comboSiteBatch = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboBatchUrl = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboBatchEngine = new DevExpress.XtraEditors.ComboBoxEdit();
             this.panelKeyword = new System.Windows.Forms.Panel();
-            this.comboEngineUrl = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.checkUrlOption4 = new DevExpress.XtraEditors.CheckEdit();
-            this.checkUrlOption3 = new DevExpress.XtraEditors.CheckEdit();
-            this.labelUrlTip = new DevExpress.XtraEditors.LabelControl();
-            this.checkUrlOption1 = new DevExpress.XtraEditors.CheckEdit();
-            this.checkUrlOption2 = new DevExpress.XtraEditors.CheckEdit();
-            this.labelUrlKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.btnUrlStart = new DevExpress.XtraEditors.SimpleButton();
-            this.textUrl = new DevExpress.XtraEditors.TextEdit();
-            this.labelUrlOptions = new DevExpress.XtraEditors.LabelControl();
-            this.labelUrl = new DevExpress.XtraEditors.LabelControl();
-            this.labelUrlSite = new DevExpress.XtraEditors.LabelControl();
-            this.lookUpUrlKeyword = new DevExpress.XtraEditors.LookUpEdit();
-            this.comboSiteUrl = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboKeywordDevice = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.checkKeywordChinaz = new DevExpress.XtraEditors.CheckEdit();
+            this.checkKeywordAizhan = new DevExpress.XtraEditors.CheckEdit();
+            this.labelKeywordTip = new DevExpress.XtraEditors.LabelControl();
+            this.checkKeywordSogou = new DevExpress.XtraEditors.CheckEdit();
+            this.checkKeywordBaidu = new DevExpress.XtraEditors.CheckEdit();
+            this.labelKeywordUrl = new DevExpress.XtraEditors.LabelControl();
+            this.btnKeywordStart = new DevExpress.XtraEditors.SimpleButton();
+            this.textKeywordSeed = new DevExpress.XtraEditors.TextEdit();
+            this.labelKeywordSources = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordSeed = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordEngine = new DevExpress.XtraEditors.LabelControl();
+            this.lookUpKeywordUrl = new DevExpress.XtraEditors.LookUpEdit();
+            this.comboKeywordEngine = new DevExpress.XtraEditors.ComboBoxEdit();
             this.panelKeywordWait = new System.Windows.Forms.Panel();
             this.labelBatchProgress4 = new DevExpress.XtraEditors.LabelControl();
             this.labelBatchProgress3 = new DevExpress.XtraEditors.LabelControl();
@@ -142,36 +142,36 @@ namespace SEO.UserControls
             this.labelResultWarning = new DevExpress.XtraEditors.LabelControl();
             this.labelResultTip = new DevExpress.XtraEditors.LabelControl();
             this.panelIndependent = new DevExpress.XtraEditors.PanelControl();
-            this.comboEngineSingle = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.radioSingleSource = new DevExpress.XtraEditors.RadioGroup();
-            this.labelSingleTip = new DevExpress.XtraEditors.LabelControl();
-            this.labelSingleKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelSingleUrl = new DevExpress.XtraEditors.LabelControl();
-            this.labelSingleSite = new DevExpress.XtraEditors.LabelControl();
-            this.btnSingleStart = new DevExpress.XtraEditors.SimpleButton();
-            this.textSingleUrl = new DevExpress.XtraEditors.TextEdit();
-            this.comboSingleKeyword = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.comboIndependentDevice = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.radioIndependentEngine = new DevExpress.XtraEditors.RadioGroup();
+            this.labelIndependentTip = new DevExpress.XtraEditors.LabelControl();
+            this.labelIndependentUrl = new DevExpress.XtraEditors.LabelControl();
+            this.labelIndependentKeyword = new DevExpress.XtraEditors.LabelControl();
+            this.labelIndependentEngine = new DevExpress.XtraEditors.LabelControl();
+            this.btnIndependentStart = new DevExpress.XtraEditors.SimpleButton();
+            this.textIndependentKeyword = new DevExpress.XtraEditors.TextEdit();
+            this.comboIndependentUrl = new DevExpress.XtraEditors.ComboBoxEdit();
             this.panelBatchCache = new DevExpress.XtraEditors.PanelControl();
-            this.comboEngineMulti = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelMultiWarning = new DevExpress.XtraEditors.LabelControl();
-            this.btnMultiStart = new DevExpress.XtraEditors.SimpleButton();
-            this.comboMultiKeyword = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.memoMultiUrls = new DevExpress.XtraEditors.MemoEdit();
-            this.labelMultiUrls = new DevExpress.XtraEditors.LabelControl();
-            this.labelMultiSite = new DevExpress.XtraEditors.LabelControl();
-            this.radioMultiSource = new DevExpress.XtraEditors.RadioGroup();
-            this.labelMultiKeyword = new DevExpress.XtraEditors.LabelControl();
+            this.comboBatchCacheDevice = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelBatchCacheWarning = new DevExpress.XtraEditors.LabelControl();
+            this.btnBatchCacheStart = new DevExpress.XtraEditors.SimpleButton();
+            this.comboBatchCacheUrl = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.memoBatchCacheKeywords = new DevExpress.XtraEditors.MemoEdit();
+            this.labelBatchCacheKeywords = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchCacheEngine = new DevExpress.XtraEditors.LabelControl();
+            this.radioBatchCacheEngine = new DevExpress.XtraEditors.RadioGroup();
+            this.labelBatchCacheUrl = new DevExpress.XtraEditors.LabelControl();
             this.panelBatchCacheImport = new DevExpress.XtraEditors.PanelControl();
-            this.labelFileWarning = new DevExpress.XtraEditors.LabelControl();
-            this.labelFileKeywordTip = new DevExpress.XtraEditors.LabelControl();
-            this.btnFileStart = new DevExpress.XtraEditors.SimpleButton();
-            this.btnBrowseFile = new DevExpress.XtraEditors.SimpleButton();
-            this.textFilePath = new DevExpress.XtraEditors.TextEdit();
-            this.labelFilePath = new DevExpress.XtraEditors.LabelControl();
-            this.labelFileKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelFileSite = new DevExpress.XtraEditors.LabelControl();
-            this.radioFileSource = new DevExpress.XtraEditors.RadioGroup();
-            this.linkFileKeyword = new DevExpress.XtraEditors.HyperLinkEdit();
+            this.labelBatchCacheImportWarning = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchCacheImportFormatTip = new DevExpress.XtraEditors.LabelControl();
+            this.btnBatchCacheImportStart = new DevExpress.XtraEditors.SimpleButton();
+            this.btnBatchCacheImportBrowse = new DevExpress.XtraEditors.SimpleButton();
+            this.textBatchCacheImportPath = new DevExpress.XtraEditors.TextEdit();
+            this.labelBatchCacheImportPath = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchCacheImportFormat = new DevExpress.XtraEditors.LabelControl();
+            this.labelBatchCacheImportEngine = new DevExpress.XtraEditors.LabelControl();
+            this.radioBatchCacheImportEngine = new DevExpress.XtraEditors.RadioGroup();
+            this.linkBatchCacheImportFormat = new DevExpress.XtraEditors.HyperLinkEdit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewDetail)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemCheckEdit1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit1)).BeginInit();
@@ -180,33 +180,33 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.gridViewKeywords)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit2)).BeginInit();
             this.panelFromWeb.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineRelated.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteRelated.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption1.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption2.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpRelatedKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywordList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromWebDevice.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromWebEngine.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkFromWebAizhan.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkFromWebChinaz.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpFromWebUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSourceUrlInfo)).BeginInit();
             this.panelFromWebWait.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).BeginInit();
             this.panelFromSite.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineDig.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpDigKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteDig.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteDevice.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpFromSiteUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteEngine.Properties)).BeginInit();
             this.panelBatch.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineBatch.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchDevice.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoBatchKeywords.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBatchKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteBatch.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchEngine.Properties)).BeginInit();
             this.panelKeyword.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineUrl.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption4.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption3.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption1.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption2.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textUrl.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpUrlKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboKeywordDevice.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordChinaz.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordAizhan.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordSogou.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordBaidu.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textKeywordSeed.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpKeywordUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboKeywordEngine.Properties)).BeginInit();
             this.panelKeywordWait.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch3.Properties)).BeginInit();
@@ -219,21 +219,21 @@ namespace SEO.UserControls
             this.panelResult.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).BeginInit();
             this.panelIndependent.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineSingle.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioSingleSource.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textSingleUrl.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSingleKeyword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboIndependentDevice.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioIndependentEngine.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textIndependentKeyword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboIndependentUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelBatchCache)).BeginInit();
             this.panelBatchCache.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineMulti.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboMultiKeyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.memoMultiUrls.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioMultiSource.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchCacheDevice.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchCacheUrl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoBatchCacheKeywords.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioBatchCacheEngine.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelBatchCacheImport)).BeginInit();
             this.panelBatchCacheImport.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.textFilePath.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioFileSource.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.linkFileKeyword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textBatchCacheImportPath.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioBatchCacheImportEngine.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.linkBatchCacheImportFormat.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // gridViewDetail
@@ -470,123 +470,123 @@ namespace SEO.UserControls
             // 
             // panelFromWeb
             // 
-            this.panelFromWeb.Controls.Add(this.comboEngineRelated);
-            this.panelFromWeb.Controls.Add(this.comboSiteRelated);
-            this.panelFromWeb.Controls.Add(this.labelRelatedTip);
-            this.panelFromWeb.Controls.Add(this.checkRelatedOption1);
-            this.panelFromWeb.Controls.Add(this.checkRelatedOption2);
-            this.panelFromWeb.Controls.Add(this.btnRelatedStart);
-            this.panelFromWeb.Controls.Add(this.labelRelatedOption);
-            this.panelFromWeb.Controls.Add(this.labelRelatedKeyword);
-            this.panelFromWeb.Controls.Add(this.labelRelatedSite);
-            this.panelFromWeb.Controls.Add(this.lookUpRelatedKeyword);
+            this.panelFromWeb.Controls.Add(this.comboFromWebDevice);
+            this.panelFromWeb.Controls.Add(this.comboFromWebEngine);
+            this.panelFromWeb.Controls.Add(this.labelFromWebTip);
+            this.panelFromWeb.Controls.Add(this.checkFromWebAizhan);
+            this.panelFromWeb.Controls.Add(this.checkFromWebChinaz);
+            this.panelFromWeb.Controls.Add(this.btnFromWebStart);
+            this.panelFromWeb.Controls.Add(this.labelFromWebSources);
+            this.panelFromWeb.Controls.Add(this.labelFromWebUrl);
+            this.panelFromWeb.Controls.Add(this.labelFromWebEngine);
+            this.panelFromWeb.Controls.Add(this.lookUpFromWebUrl);
             this.panelFromWeb.Location = new System.Drawing.Point(468, 21);
             this.panelFromWeb.Name = "";
             this.panelFromWeb.Size = new System.Drawing.Size(425, 141);
             this.panelFromWeb.TabIndex = 0;
             // 
-            // comboEngineRelated
+            // comboFromWebDevice
             // 
-            this.comboEngineRelated.EditValue = "";
-            this.comboEngineRelated.Location = new System.Drawing.Point(196, 28);
-            this.comboEngineRelated.Name = "";
-            this.comboEngineRelated.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboFromWebDevice.EditValue = "";
+            this.comboFromWebDevice.Location = new System.Drawing.Point(196, 28);
+            this.comboFromWebDevice.Name = "";
+            this.comboFromWebDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineRelated.Properties.Items.AddRange(new object[] {
+            this.comboFromWebDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineRelated.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineRelated.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineRelated.TabIndex = 107;
+            this.comboFromWebDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboFromWebDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboFromWebDevice.TabIndex = 107;
             // 
-            // comboSiteRelated
+            // comboFromWebEngine
             // 
-            this.comboSiteRelated.Location = new System.Drawing.Point(88, 28);
-            this.comboSiteRelated.Name = "";
-            this.comboSiteRelated.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.comboSiteRelated.Properties.Appearance.Options.UseBackColor = true;
-            this.comboSiteRelated.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboFromWebEngine.Location = new System.Drawing.Point(88, 28);
+            this.comboFromWebEngine.Name = "";
+            this.comboFromWebEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.comboFromWebEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.comboFromWebEngine.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboSiteRelated.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboSiteRelated.Size = new System.Drawing.Size(87, 21);
-            this.comboSiteRelated.TabIndex = 41;
+            this.comboFromWebEngine.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboFromWebEngine.Size = new System.Drawing.Size(87, 21);
+            this.comboFromWebEngine.TabIndex = 41;
             // 
-            // labelRelatedTip
+            // labelFromWebTip
             // 
-            this.labelRelatedTip.Appearance.ForeColor = System.Drawing.Color.Gray;
-            this.labelRelatedTip.Location = new System.Drawing.Point(84, 141);
-            this.labelRelatedTip.Name = "";
-            this.labelRelatedTip.Size = new System.Drawing.Size(420, 70);
-            this.labelRelatedTip.TabIndex = 39;
-            this.labelRelatedTip.Text = "";
+            this.labelFromWebTip.Appearance.ForeColor = System.Drawing.Color.Gray;
+            this.labelFromWebTip.Location = new System.Drawing.Point(84, 141);
+            this.labelFromWebTip.Name = "";
+            this.labelFromWebTip.Size = new System.Drawing.Size(420, 70);
+            this.labelFromWebTip.TabIndex = 39;
+            this.labelFromWebTip.Text = "";
             // 
-            // checkRelatedOption1
+            // checkFromWebAizhan
             // 
-            this.checkRelatedOption1.Location = new System.Drawing.Point(86, 101);
-            this.checkRelatedOption1.Name = "";
-            this.checkRelatedOption1.Properties.Caption = "";
-            this.checkRelatedOption1.Size = new System.Drawing.Size(84, 19);
-            this.checkRelatedOption1.TabIndex = 32;
+            this.checkFromWebAizhan.Location = new System.Drawing.Point(86, 101);
+            this.checkFromWebAizhan.Name = "";
+            this.checkFromWebAizhan.Properties.Caption = "";
+            this.checkFromWebAizhan.Size = new System.Drawing.Size(84, 19);
+            this.checkFromWebAizhan.TabIndex = 32;
             // 
-            // checkRelatedOption2
+            // checkFromWebChinaz
             // 
-            this.checkRelatedOption2.Location = new System.Drawing.Point(182, 101);
-            this.checkRelatedOption2.Name = "";
-            this.checkRelatedOption2.Properties.Caption = "";
-            this.checkRelatedOption2.Size = new System.Drawing.Size(84, 19);
-            this.checkRelatedOption2.TabIndex = 34;
+            this.checkFromWebChinaz.Location = new System.Drawing.Point(182, 101);
+            this.checkFromWebChinaz.Name = "";
+            this.checkFromWebChinaz.Properties.Caption = "";
+            this.checkFromWebChinaz.Size = new System.Drawing.Size(84, 19);
+            this.checkFromWebChinaz.TabIndex = 34;
             // 
-            // btnRelatedStart
+            // btnFromWebStart
             // 
-            this.btnRelatedStart.Location = new System.Drawing.Point(350, 232);
-            this.btnRelatedStart.Name = "";
-            this.btnRelatedStart.Size = new System.Drawing.Size(87, 23);
-            this.btnRelatedStart.TabIndex = 11;
-            this.btnRelatedStart.Text = "";
-            this.btnRelatedStart.Click += new System.EventHandler(this.WebExtract_Click);
+            this.btnFromWebStart.Location = new System.Drawing.Point(350, 232);
+            this.btnFromWebStart.Name = "";
+            this.btnFromWebStart.Size = new System.Drawing.Size(87, 23);
+            this.btnFromWebStart.TabIndex = 11;
+            this.btnFromWebStart.Text = "";
+            this.btnFromWebStart.Click += new System.EventHandler(this.WebExtract_Click);
             // 
-            // labelRelatedOption
+            // labelFromWebSources
             // 
-            this.labelRelatedOption.Location = new System.Drawing.Point(20, 103);
-            this.labelRelatedOption.Name = "";
-            this.labelRelatedOption.Size = new System.Drawing.Size(60, 14);
-            this.labelRelatedOption.TabIndex = 38;
-            this.labelRelatedOption.Text = "";
+            this.labelFromWebSources.Location = new System.Drawing.Point(20, 103);
+            this.labelFromWebSources.Name = "";
+            this.labelFromWebSources.Size = new System.Drawing.Size(60, 14);
+            this.labelFromWebSources.TabIndex = 38;
+            this.labelFromWebSources.Text = "";
             // 
-            // labelRelatedKeyword
+            // labelFromWebUrl
             // 
-            this.labelRelatedKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelRelatedKeyword.Name = "";
-            this.labelRelatedKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelRelatedKeyword.TabIndex = 37;
-            this.labelRelatedKeyword.Text = "";
+            this.labelFromWebUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelFromWebUrl.Name = "";
+            this.labelFromWebUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelFromWebUrl.TabIndex = 37;
+            this.labelFromWebUrl.Text = "";
             // 
-            // labelRelatedSite
+            // labelFromWebEngine
             // 
-            this.labelRelatedSite.Location = new System.Drawing.Point(20, 31);
-            this.labelRelatedSite.Name = "";
-            this.labelRelatedSite.Size = new System.Drawing.Size(60, 14);
-            this.labelRelatedSite.TabIndex = 36;
-            this.labelRelatedSite.Text = "";
+            this.labelFromWebEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelFromWebEngine.Name = "";
+            this.labelFromWebEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelFromWebEngine.TabIndex = 36;
+            this.labelFromWebEngine.Text = "";
             // 
-            // lookUpRelatedKeyword
+            // lookUpFromWebUrl
             // 
-            this.lookUpRelatedKeyword.Location = new System.Drawing.Point(86, 65);
-            this.lookUpRelatedKeyword.Name = "";
-            this.lookUpRelatedKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.lookUpRelatedKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.lookUpFromWebUrl.Location = new System.Drawing.Point(86, 65);
+            this.lookUpFromWebUrl.Name = "";
+            this.lookUpFromWebUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.lookUpFromWebUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.lookUpRelatedKeyword.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            this.lookUpFromWebUrl.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("", "")});
-            this.lookUpRelatedKeyword.Properties.DataSource = this.bindingSourceKeywordList;
-            this.lookUpRelatedKeyword.Properties.DisplayMember = "";
-            this.lookUpRelatedKeyword.Properties.NullText = "";
-            this.lookUpRelatedKeyword.Properties.NullValuePrompt = "";
-            this.lookUpRelatedKeyword.Properties.NullValuePromptShowForEmptyValue = true;
-            this.lookUpRelatedKeyword.Properties.ValueMember = "";
-            this.lookUpRelatedKeyword.Size = new System.Drawing.Size(351, 21);
-            this.lookUpRelatedKeyword.TabIndex = 31;
-            this.lookUpRelatedKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpFromWebUrl.Properties.DataSource = this.bindingSourceUrlInfo;
+            this.lookUpFromWebUrl.Properties.DisplayMember = "";
+            this.lookUpFromWebUrl.Properties.NullText = "";
+            this.lookUpFromWebUrl.Properties.NullValuePrompt = "";
+            this.lookUpFromWebUrl.Properties.NullValuePromptShowForEmptyValue = true;
+            this.lookUpFromWebUrl.Properties.ValueMember = "";
+            this.lookUpFromWebUrl.Size = new System.Drawing.Size(351, 21);
+            this.lookUpFromWebUrl.TabIndex = 31;
+            this.lookUpFromWebUrl.Click += new System.EventHandler(this.keywordEdit_Click);
             // 
             // panelFromWebWait
             // 
@@ -654,150 +654,150 @@ namespace SEO.UserControls
             // panelFromSite
             // 
             this.panelFromSite.BackColor = System.Drawing.Color.Transparent;
-            this.panelFromSite.Controls.Add(this.comboEngineDig);
-            this.panelFromSite.Controls.Add(this.labelDigHelp);
-            this.panelFromSite.Controls.Add(this.labelDigWarning);
-            this.panelFromSite.Controls.Add(this.labelDigTip);
-            this.panelFromSite.Controls.Add(this.btnDigStart);
-            this.panelFromSite.Controls.Add(this.labelDigKeyword);
-            this.panelFromSite.Controls.Add(this.labelDigSite);
-            this.panelFromSite.Controls.Add(this.lookUpDigKeyword);
-            this.panelFromSite.Controls.Add(this.comboSiteDig);
+            this.panelFromSite.Controls.Add(this.comboFromSiteDevice);
+            this.panelFromSite.Controls.Add(this.labelFromSiteHelp);
+            this.panelFromSite.Controls.Add(this.labelFromSiteWarning);
+            this.panelFromSite.Controls.Add(this.labelFromSiteTip);
+            this.panelFromSite.Controls.Add(this.btnFromSiteStart);
+            this.panelFromSite.Controls.Add(this.labelFromSiteUrl);
+            this.panelFromSite.Controls.Add(this.labelFromSiteEngine);
+            this.panelFromSite.Controls.Add(this.lookUpFromSiteUrl);
+            this.panelFromSite.Controls.Add(this.comboFromSiteEngine);
             this.panelFromSite.Location = new System.Drawing.Point(10, 14);
             this.panelFromSite.Name = "";
             this.panelFromSite.Size = new System.Drawing.Size(386, 148);
             this.panelFromSite.TabIndex = 13;
             // 
-            // comboEngineDig
+            // comboFromSiteDevice
             // 
-            this.comboEngineDig.EditValue = "";
-            this.comboEngineDig.Location = new System.Drawing.Point(196, 28);
-            this.comboEngineDig.Name = "";
-            this.comboEngineDig.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboFromSiteDevice.EditValue = "";
+            this.comboFromSiteDevice.Location = new System.Drawing.Point(196, 28);
+            this.comboFromSiteDevice.Name = "";
+            this.comboFromSiteDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineDig.Properties.Items.AddRange(new object[] {
+            this.comboFromSiteDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineDig.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineDig.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineDig.TabIndex = 105;
+            this.comboFromSiteDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboFromSiteDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboFromSiteDevice.TabIndex = 105;
             // 
-            // labelDigHelp
+            // labelFromSiteHelp
             // 
-            this.labelDigHelp.AllowHtmlString = true;
-            this.labelDigHelp.Appearance.ForeColor = System.Drawing.Color.Black;
-            this.labelDigHelp.Location = new System.Drawing.Point(458, 24);
-            this.labelDigHelp.Name = "";
-            this.labelDigHelp.Size = new System.Drawing.Size(484, 390);
-            this.labelDigHelp.TabIndex = 26;
-            this.labelDigHelp.Text = resources.GetString("");
+            this.labelFromSiteHelp.AllowHtmlString = true;
+            this.labelFromSiteHelp.Appearance.ForeColor = System.Drawing.Color.Black;
+            this.labelFromSiteHelp.Location = new System.Drawing.Point(458, 24);
+            this.labelFromSiteHelp.Name = "";
+            this.labelFromSiteHelp.Size = new System.Drawing.Size(484, 390);
+            this.labelFromSiteHelp.TabIndex = 26;
+            this.labelFromSiteHelp.Text = resources.GetString("");
             // 
-            // labelDigWarning
+            // labelFromSiteWarning
             // 
-            this.labelDigWarning.Appearance.ForeColor = System.Drawing.Color.Red;
-            this.labelDigWarning.Location = new System.Drawing.Point(59, 180);
-            this.labelDigWarning.Name = "";
-            this.labelDigWarning.Size = new System.Drawing.Size(240, 14);
-            this.labelDigWarning.TabIndex = 7;
-            this.labelDigWarning.Text = "";
+            this.labelFromSiteWarning.Appearance.ForeColor = System.Drawing.Color.Red;
+            this.labelFromSiteWarning.Location = new System.Drawing.Point(59, 180);
+            this.labelFromSiteWarning.Name = "";
+            this.labelFromSiteWarning.Size = new System.Drawing.Size(240, 14);
+            this.labelFromSiteWarning.TabIndex = 7;
+            this.labelFromSiteWarning.Text = "";
             // 
-            // labelDigTip
+            // labelFromSiteTip
             // 
-            this.labelDigTip.Appearance.ForeColor = System.Drawing.Color.Gray;
-            this.labelDigTip.Location = new System.Drawing.Point(59, 106);
-            this.labelDigTip.Name = "";
-            this.labelDigTip.Size = new System.Drawing.Size(378, 42);
-            this.labelDigTip.TabIndex = 6;
-            this.labelDigTip.Text = "";
+            this.labelFromSiteTip.Appearance.ForeColor = System.Drawing.Color.Gray;
+            this.labelFromSiteTip.Location = new System.Drawing.Point(59, 106);
+            this.labelFromSiteTip.Name = "";
+            this.labelFromSiteTip.Size = new System.Drawing.Size(378, 42);
+            this.labelFromSiteTip.TabIndex = 6;
+            this.labelFromSiteTip.Text = "";
             // 
-            // btnDigStart
+            // btnFromSiteStart
             // 
-            this.btnDigStart.Location = new System.Drawing.Point(350, 235);
-            this.btnDigStart.Name = "";
-            this.btnDigStart.Size = new System.Drawing.Size(87, 23);
-            this.btnDigStart.TabIndex = 13;
-            this.btnDigStart.Text = "";
-            this.btnDigStart.Click += new System.EventHandler(this.IndustryDig_Click);
+            this.btnFromSiteStart.Location = new System.Drawing.Point(350, 235);
+            this.btnFromSiteStart.Name = "";
+            this.btnFromSiteStart.Size = new System.Drawing.Size(87, 23);
+            this.btnFromSiteStart.TabIndex = 13;
+            this.btnFromSiteStart.Text = "";
+            this.btnFromSiteStart.Click += new System.EventHandler(this.IndustryDig_Click);
             // 
-            // labelDigKeyword
+            // labelFromSiteUrl
             // 
-            this.labelDigKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelDigKeyword.Name = "";
-            this.labelDigKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelDigKeyword.TabIndex = 23;
-            this.labelDigKeyword.Text = "";
+            this.labelFromSiteUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelFromSiteUrl.Name = "";
+            this.labelFromSiteUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelFromSiteUrl.TabIndex = 23;
+            this.labelFromSiteUrl.Text = "";
             // 
-            // labelDigSite
+            // labelFromSiteEngine
             // 
-            this.labelDigSite.Location = new System.Drawing.Point(20, 31);
-            this.labelDigSite.Name = "";
-            this.labelDigSite.Size = new System.Drawing.Size(60, 14);
-            this.labelDigSite.TabIndex = 22;
-            this.labelDigSite.Text = "";
+            this.labelFromSiteEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelFromSiteEngine.Name = "";
+            this.labelFromSiteEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelFromSiteEngine.TabIndex = 22;
+            this.labelFromSiteEngine.Text = "";
             // 
-            // lookUpDigKeyword
+            // lookUpFromSiteUrl
             // 
-            this.lookUpDigKeyword.Location = new System.Drawing.Point(86, 65);
-            this.lookUpDigKeyword.Name = "";
-            this.lookUpDigKeyword.Properties.AutoHeight = false;
-            this.lookUpDigKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.lookUpDigKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.lookUpFromSiteUrl.Location = new System.Drawing.Point(86, 65);
+            this.lookUpFromSiteUrl.Name = "";
+            this.lookUpFromSiteUrl.Properties.AutoHeight = false;
+            this.lookUpFromSiteUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.lookUpFromSiteUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.lookUpDigKeyword.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            this.lookUpFromSiteUrl.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("", "")});
-            this.lookUpDigKeyword.Properties.DataSource = this.bindingSourceKeywordList;
-            this.lookUpDigKeyword.Properties.DisplayMember = "";
-            this.lookUpDigKeyword.Properties.NullText = "";
-            this.lookUpDigKeyword.Properties.NullValuePrompt = "";
-            this.lookUpDigKeyword.Properties.NullValuePromptShowForEmptyValue = true;
-            this.lookUpDigKeyword.Properties.ValueMember = "";
-            this.lookUpDigKeyword.Size = new System.Drawing.Size(351, 21);
-            this.lookUpDigKeyword.TabIndex = 25;
-            this.lookUpDigKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpFromSiteUrl.Properties.DataSource = this.bindingSourceUrlInfo;
+            this.lookUpFromSiteUrl.Properties.DisplayMember = "";
+            this.lookUpFromSiteUrl.Properties.NullText = "";
+            this.lookUpFromSiteUrl.Properties.NullValuePrompt = "";
+            this.lookUpFromSiteUrl.Properties.NullValuePromptShowForEmptyValue = true;
+            this.lookUpFromSiteUrl.Properties.ValueMember = "";
+            this.lookUpFromSiteUrl.Size = new System.Drawing.Size(351, 21);
+            this.lookUpFromSiteUrl.TabIndex = 25;
+            this.lookUpFromSiteUrl.Click += new System.EventHandler(this.keywordEdit_Click);
             // 
-            // comboSiteDig
+            // comboFromSiteEngine
             // 
-            this.comboSiteDig.Location = new System.Drawing.Point(88, 28);
-            this.comboSiteDig.Name = "";
-            this.comboSiteDig.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.comboSiteDig.Properties.Appearance.Options.UseBackColor = true;
-            this.comboSiteDig.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboFromSiteEngine.Location = new System.Drawing.Point(88, 28);
+            this.comboFromSiteEngine.Name = "";
+            this.comboFromSiteEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.comboFromSiteEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.comboFromSiteEngine.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboSiteDig.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboSiteDig.Size = new System.Drawing.Size(87, 21);
-            this.comboSiteDig.TabIndex = 11;
+            this.comboFromSiteEngine.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboFromSiteEngine.Size = new System.Drawing.Size(87, 21);
+            this.comboFromSiteEngine.TabIndex = 11;
             // 
             // panelBatch
             // 
             this.panelBatch.BackColor = System.Drawing.Color.Transparent;
-            this.panelBatch.Controls.Add(this.comboEngineBatch);
+            this.panelBatch.Controls.Add(this.comboBatchDevice);
             this.panelBatch.Controls.Add(this.labelBatchNote);
             this.panelBatch.Controls.Add(this.labelBatchHelp);
             this.panelBatch.Controls.Add(this.memoBatchKeywords);
             this.panelBatch.Controls.Add(this.labelBatchKeywords);
-            this.panelBatch.Controls.Add(this.labelBatchKeyword);
-            this.panelBatch.Controls.Add(this.labelBatchSite);
+            this.panelBatch.Controls.Add(this.labelBatchUrl);
+            this.panelBatch.Controls.Add(this.labelBatchEngine);
             this.panelBatch.Controls.Add(this.btnBatchStart);
-            this.panelBatch.Controls.Add(this.comboBatchKeyword);
-            this.panelBatch.Controls.Add(this.comboSiteBatch);
+            this.panelBatch.Controls.Add(this.comboBatchUrl);
+            this.panelBatch.Controls.Add(this.comboBatchEngine);
             this.panelBatch.Location = new System.Drawing.Point(10, 201);
             this.panelBatch.Name = "";
             this.panelBatch.Size = new System.Drawing.Size(500, 134);
             this.panelBatch.TabIndex = 14;
             // 
-            // comboEngineBatch
+            // comboBatchDevice
             // 
-            this.comboEngineBatch.EditValue = "";
-            this.comboEngineBatch.Location = new System.Drawing.Point(196, 28);
-            this.comboEngineBatch.Name = "";
-            this.comboEngineBatch.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBatchDevice.EditValue = "";
+            this.comboBatchDevice.Location = new System.Drawing.Point(196, 28);
+            this.comboBatchDevice.Name = "";
+            this.comboBatchDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineBatch.Properties.Items.AddRange(new object[] {
+            this.comboBatchDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineBatch.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineBatch.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineBatch.TabIndex = 106;
+            this.comboBatchDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboBatchDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboBatchDevice.TabIndex = 106;
             // 
             // labelBatchNote
             // 
@@ -839,21 +839,21 @@ namespace SEO.UserControls
             this.labelBatchKeywords.TabIndex = 101;
             this.labelBatchKeywords.Text = "";
             // 
-            // labelBatchKeyword
+            // labelBatchUrl
             // 
-            this.labelBatchKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelBatchKeyword.Name = "";
-            this.labelBatchKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelBatchKeyword.TabIndex = 26;
-            this.labelBatchKeyword.Text = "";
+            this.labelBatchUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelBatchUrl.Name = "";
+            this.labelBatchUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelBatchUrl.TabIndex = 26;
+            this.labelBatchUrl.Text = "";
             // 
-            // labelBatchSite
+            // labelBatchEngine
             // 
-            this.labelBatchSite.Location = new System.Drawing.Point(20, 31);
-            this.labelBatchSite.Name = "";
-            this.labelBatchSite.Size = new System.Drawing.Size(60, 14);
-            this.labelBatchSite.TabIndex = 25;
-            this.labelBatchSite.Text = "";
+            this.labelBatchEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelBatchEngine.Name = "";
+            this.labelBatchEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelBatchEngine.TabIndex = 25;
+            this.labelBatchEngine.Text = "";
             // 
             // btnBatchStart
             // 
@@ -864,188 +864,188 @@ namespace SEO.UserControls
             this.btnBatchStart.Text = "";
             this.btnBatchStart.Click += new System.EventHandler(this.RegionDig_Click);
             // 
-            // comboBatchKeyword
+            // comboBatchUrl
             // 
-            this.comboBatchKeyword.Location = new System.Drawing.Point(86, 65);
-            this.comboBatchKeyword.Name = "";
-            this.comboBatchKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.comboBatchKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBatchUrl.Location = new System.Drawing.Point(86, 65);
+            this.comboBatchUrl.Name = "";
+            this.comboBatchUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.comboBatchUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboBatchKeyword.Properties.NullValuePrompt = "";
-            this.comboBatchKeyword.Properties.NullValuePromptShowForEmptyValue = true;
-            this.comboBatchKeyword.Size = new System.Drawing.Size(351, 21);
-            this.comboBatchKeyword.TabIndex = 22;
-            this.comboBatchKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboBatchKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
+            this.comboBatchUrl.Properties.NullValuePrompt = "";
+            this.comboBatchUrl.Properties.NullValuePromptShowForEmptyValue = true;
+            this.comboBatchUrl.Size = new System.Drawing.Size(351, 21);
+            this.comboBatchUrl.TabIndex = 22;
+            this.comboBatchUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.comboBatchUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
             // 
-            // comboSiteBatch
+            // comboBatchEngine
             // 
-            this.comboSiteBatch.Location = new System.Drawing.Point(88, 28);
-            this.comboSiteBatch.Name = "";
-            this.comboSiteBatch.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.comboSiteBatch.Properties.Appearance.Options.UseBackColor = true;
-            this.comboSiteBatch.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBatchEngine.Location = new System.Drawing.Point(88, 28);
+            this.comboBatchEngine.Name = "";
+            this.comboBatchEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.comboBatchEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.comboBatchEngine.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboSiteBatch.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboSiteBatch.Size = new System.Drawing.Size(87, 21);
-            this.comboSiteBatch.TabIndex = 21;
+            this.comboBatchEngine.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboBatchEngine.Size = new System.Drawing.Size(87, 21);
+            this.comboBatchEngine.TabIndex = 21;
             // 
             // panelKeyword
             // 
-            this.panelKeyword.Controls.Add(this.comboEngineUrl);
-            this.panelKeyword.Controls.Add(this.checkUrlOption4);
-            this.panelKeyword.Controls.Add(this.checkUrlOption3);
-            this.panelKeyword.Controls.Add(this.labelUrlTip);
-            this.panelKeyword.Controls.Add(this.checkUrlOption1);
-            this.panelKeyword.Controls.Add(this.checkUrlOption2);
-            this.panelKeyword.Controls.Add(this.labelUrlKeyword);
-            this.panelKeyword.Controls.Add(this.btnUrlStart);
-            this.panelKeyword.Controls.Add(this.textUrl);
-            this.panelKeyword.Controls.Add(this.labelUrlOptions);
-            this.panelKeyword.Controls.Add(this.labelUrl);
-            this.panelKeyword.Controls.Add(this.labelUrlSite);
-            this.panelKeyword.Controls.Add(this.lookUpUrlKeyword);
-            this.panelKeyword.Controls.Add(this.comboSiteUrl);
+            this.panelKeyword.Controls.Add(this.comboKeywordDevice);
+            this.panelKeyword.Controls.Add(this.checkKeywordChinaz);
+            this.panelKeyword.Controls.Add(this.checkKeywordAizhan);
+            this.panelKeyword.Controls.Add(this.labelKeywordTip);
+            this.panelKeyword.Controls.Add(this.checkKeywordSogou);
+            this.panelKeyword.Controls.Add(this.checkKeywordBaidu);
+            this.panelKeyword.Controls.Add(this.labelKeywordUrl);
+            this.panelKeyword.Controls.Add(this.btnKeywordStart);
+            this.panelKeyword.Controls.Add(this.textKeywordSeed);
+            this.panelKeyword.Controls.Add(this.labelKeywordSources);
+            this.panelKeyword.Controls.Add(this.labelKeywordSeed);
+            this.panelKeyword.Controls.Add(this.labelKeywordEngine);
+            this.panelKeyword.Controls.Add(this.lookUpKeywordUrl);
+            this.panelKeyword.Controls.Add(this.comboKeywordEngine);
             this.panelKeyword.Location = new System.Drawing.Point(585, 201);
             this.panelKeyword.Name = "";
             this.panelKeyword.Size = new System.Drawing.Size(482, 171);
             this.panelKeyword.TabIndex = 15;
             // 
-            // comboEngineUrl
+            // comboKeywordDevice
             // 
-            this.comboEngineUrl.EditValue = "";
-            this.comboEngineUrl.Location = new System.Drawing.Point(196, 28);
-            this.comboEngineUrl.Name = "";
-            this.comboEngineUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboKeywordDevice.EditValue = "";
+            this.comboKeywordDevice.Location = new System.Drawing.Point(196, 28);
+            this.comboKeywordDevice.Name = "";
+            this.comboKeywordDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineUrl.Properties.Items.AddRange(new object[] {
+            this.comboKeywordDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineUrl.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineUrl.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineUrl.TabIndex = 106;
+            this.comboKeywordDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboKeywordDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboKeywordDevice.TabIndex = 106;
             // 
-            // checkUrlOption4
+            // checkKeywordChinaz
             // 
-            this.checkUrlOption4.Location = new System.Drawing.Point(314, 137);
-            this.checkUrlOption4.Name = "";
-            this.checkUrlOption4.Properties.Caption = "";
-            this.checkUrlOption4.Size = new System.Drawing.Size(84, 19);
-            this.checkUrlOption4.TabIndex = 49;
+            this.checkKeywordChinaz.Location = new System.Drawing.Point(314, 137);
+            this.checkKeywordChinaz.Name = "";
+            this.checkKeywordChinaz.Properties.Caption = "";
+            this.checkKeywordChinaz.Size = new System.Drawing.Size(84, 19);
+            this.checkKeywordChinaz.TabIndex = 49;
             // 
-            // checkUrlOption3
+            // checkKeywordAizhan
             // 
-            this.checkUrlOption3.Location = new System.Drawing.Point(222, 137);
-            this.checkUrlOption3.Name = "";
-            this.checkUrlOption3.Properties.Caption = "";
-            this.checkUrlOption3.Size = new System.Drawing.Size(86, 19);
-            this.checkUrlOption3.TabIndex = 48;
+            this.checkKeywordAizhan.Location = new System.Drawing.Point(222, 137);
+            this.checkKeywordAizhan.Name = "";
+            this.checkKeywordAizhan.Properties.Caption = "";
+            this.checkKeywordAizhan.Size = new System.Drawing.Size(86, 19);
+            this.checkKeywordAizhan.TabIndex = 48;
             // 
-            // labelUrlTip
+            // labelKeywordTip
             // 
-            this.labelUrlTip.Appearance.ForeColor = System.Drawing.Color.Gray;
-            this.labelUrlTip.Location = new System.Drawing.Point(44, 168);
-            this.labelUrlTip.Name = "";
-            this.labelUrlTip.Size = new System.Drawing.Size(444, 42);
-            this.labelUrlTip.TabIndex = 47;
-            this.labelUrlTip.Text = "";
+            this.labelKeywordTip.Appearance.ForeColor = System.Drawing.Color.Gray;
+            this.labelKeywordTip.Location = new System.Drawing.Point(44, 168);
+            this.labelKeywordTip.Name = "";
+            this.labelKeywordTip.Size = new System.Drawing.Size(444, 42);
+            this.labelKeywordTip.TabIndex = 47;
+            this.labelKeywordTip.Text = "";
             // 
-            // checkUrlOption1
+            // checkKeywordSogou
             // 
-            this.checkUrlOption1.EditValue = true;
-            this.checkUrlOption1.Location = new System.Drawing.Point(86, 137);
-            this.checkUrlOption1.Name = "";
-            this.checkUrlOption1.Properties.Caption = "";
-            this.checkUrlOption1.Size = new System.Drawing.Size(56, 19);
-            this.checkUrlOption1.TabIndex = 44;
+            this.checkKeywordSogou.EditValue = true;
+            this.checkKeywordSogou.Location = new System.Drawing.Point(86, 137);
+            this.checkKeywordSogou.Name = "";
+            this.checkKeywordSogou.Properties.Caption = "";
+            this.checkKeywordSogou.Size = new System.Drawing.Size(56, 19);
+            this.checkKeywordSogou.TabIndex = 44;
             // 
-            // checkUrlOption2
+            // checkKeywordBaidu
             // 
-            this.checkUrlOption2.EditValue = true;
-            this.checkUrlOption2.Location = new System.Drawing.Point(159, 137);
-            this.checkUrlOption2.Name = "";
-            this.checkUrlOption2.Properties.Caption = "";
-            this.checkUrlOption2.Size = new System.Drawing.Size(57, 19);
-            this.checkUrlOption2.TabIndex = 45;
+            this.checkKeywordBaidu.EditValue = true;
+            this.checkKeywordBaidu.Location = new System.Drawing.Point(159, 137);
+            this.checkKeywordBaidu.Name = "";
+            this.checkKeywordBaidu.Properties.Caption = "";
+            this.checkKeywordBaidu.Size = new System.Drawing.Size(57, 19);
+            this.checkKeywordBaidu.TabIndex = 45;
             // 
-            // labelUrlKeyword
+            // labelKeywordUrl
             // 
-            this.labelUrlKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelUrlKeyword.Name = "";
-            this.labelUrlKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelUrlKeyword.TabIndex = 46;
-            this.labelUrlKeyword.Text = "";
+            this.labelKeywordUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelKeywordUrl.Name = "";
+            this.labelKeywordUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelKeywordUrl.TabIndex = 46;
+            this.labelKeywordUrl.Text = "";
             // 
-            // btnUrlStart
+            // btnKeywordStart
             // 
-            this.btnUrlStart.Location = new System.Drawing.Point(350, 216);
-            this.btnUrlStart.Name = "";
-            this.btnUrlStart.Size = new System.Drawing.Size(87, 23);
-            this.btnUrlStart.TabIndex = 46;
-            this.btnUrlStart.Text = "";
-            this.btnUrlStart.Click += new System.EventHandler(this.toolBarButton15_Click);
+            this.btnKeywordStart.Location = new System.Drawing.Point(350, 216);
+            this.btnKeywordStart.Name = "";
+            this.btnKeywordStart.Size = new System.Drawing.Size(87, 23);
+            this.btnKeywordStart.TabIndex = 46;
+            this.btnKeywordStart.Text = "";
+            this.btnKeywordStart.Click += new System.EventHandler(this.toolBarButton15_Click);
             // 
-            // textUrl
+            // textKeywordSeed
             // 
-            this.textUrl.Location = new System.Drawing.Point(86, 102);
-            this.textUrl.Name = "";
-            this.textUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.textUrl.Size = new System.Drawing.Size(351, 21);
-            this.textUrl.TabIndex = 43;
+            this.textKeywordSeed.Location = new System.Drawing.Point(86, 102);
+            this.textKeywordSeed.Name = "";
+            this.textKeywordSeed.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.textKeywordSeed.Size = new System.Drawing.Size(351, 21);
+            this.textKeywordSeed.TabIndex = 43;
             // 
-            // labelUrlOptions
+            // labelKeywordSources
             // 
-            this.labelUrlOptions.Location = new System.Drawing.Point(44, 139);
-            this.labelUrlOptions.Name = "";
-            this.labelUrlOptions.Size = new System.Drawing.Size(36, 14);
-            this.labelUrlOptions.TabIndex = 43;
-            this.labelUrlOptions.Text = "";
+            this.labelKeywordSources.Location = new System.Drawing.Point(44, 139);
+            this.labelKeywordSources.Name = "";
+            this.labelKeywordSources.Size = new System.Drawing.Size(36, 14);
+            this.labelKeywordSources.TabIndex = 43;
+            this.labelKeywordSources.Text = "";
             // 
-            // labelUrl
+            // labelKeywordSeed
             // 
-            this.labelUrl.Location = new System.Drawing.Point(32, 103);
-            this.labelUrl.Name = "";
-            this.labelUrl.Size = new System.Drawing.Size(48, 14);
-            this.labelUrl.TabIndex = 42;
-            this.labelUrl.Text = "";
+            this.labelKeywordSeed.Location = new System.Drawing.Point(32, 103);
+            this.labelKeywordSeed.Name = "";
+            this.labelKeywordSeed.Size = new System.Drawing.Size(48, 14);
+            this.labelKeywordSeed.TabIndex = 42;
+            this.labelKeywordSeed.Text = "";
             // 
-            // labelUrlSite
+            // labelKeywordEngine
             // 
-            this.labelUrlSite.Location = new System.Drawing.Point(20, 31);
-            this.labelUrlSite.Name = "";
-            this.labelUrlSite.Size = new System.Drawing.Size(60, 14);
-            this.labelUrlSite.TabIndex = 40;
-            this.labelUrlSite.Text = "";
+            this.labelKeywordEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelKeywordEngine.Name = "";
+            this.labelKeywordEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelKeywordEngine.TabIndex = 40;
+            this.labelKeywordEngine.Text = "";
             // 
-            // lookUpUrlKeyword
+            // lookUpKeywordUrl
             // 
-            this.lookUpUrlKeyword.Location = new System.Drawing.Point(86, 65);
-            this.lookUpUrlKeyword.Name = "";
-            this.lookUpUrlKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.lookUpUrlKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.lookUpKeywordUrl.Location = new System.Drawing.Point(86, 65);
+            this.lookUpKeywordUrl.Name = "";
+            this.lookUpKeywordUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.lookUpKeywordUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.lookUpUrlKeyword.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            this.lookUpKeywordUrl.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("", "")});
-            this.lookUpUrlKeyword.Properties.DataSource = this.bindingSourceKeywordList;
-            this.lookUpUrlKeyword.Properties.DisplayMember = "";
-            this.lookUpUrlKeyword.Properties.NullText = "";
-            this.lookUpUrlKeyword.Properties.PopupSizeable = false;
-            this.lookUpUrlKeyword.Properties.ValueMember = "";
-            this.lookUpUrlKeyword.Size = new System.Drawing.Size(351, 21);
-            this.lookUpUrlKeyword.TabIndex = 42;
-            this.lookUpUrlKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpKeywordUrl.Properties.DataSource = this.bindingSourceUrlInfo;
+            this.lookUpKeywordUrl.Properties.DisplayMember = "";
+            this.lookUpKeywordUrl.Properties.NullText = "";
+            this.lookUpKeywordUrl.Properties.PopupSizeable = false;
+            this.lookUpKeywordUrl.Properties.ValueMember = "";
+            this.lookUpKeywordUrl.Size = new System.Drawing.Size(351, 21);
+            this.lookUpKeywordUrl.TabIndex = 42;
+            this.lookUpKeywordUrl.Click += new System.EventHandler(this.keywordEdit_Click);
             // 
-            // comboSiteUrl
+            // comboKeywordEngine
             // 
-            this.comboSiteUrl.Location = new System.Drawing.Point(88, 28);
-            this.comboSiteUrl.Name = "";
-            this.comboSiteUrl.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.comboSiteUrl.Properties.Appearance.Options.UseBackColor = true;
-            this.comboSiteUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboKeywordEngine.Location = new System.Drawing.Point(88, 28);
+            this.comboKeywordEngine.Name = "";
+            this.comboKeywordEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.comboKeywordEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.comboKeywordEngine.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboSiteUrl.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboSiteUrl.Size = new System.Drawing.Size(87, 21);
-            this.comboSiteUrl.TabIndex = 41;
+            this.comboKeywordEngine.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboKeywordEngine.Size = new System.Drawing.Size(87, 21);
+            this.comboKeywordEngine.TabIndex = 41;
             // 
             // panelKeywordWait
             // 
@@ -1406,332 +1406,332 @@ namespace SEO.UserControls
             // panelIndependent
             // 
             this.panelIndependent.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelIndependent.Controls.Add(this.comboEngineSingle);
-            this.panelIndependent.Controls.Add(this.radioSingleSource);
-            this.panelIndependent.Controls.Add(this.labelSingleTip);
-            this.panelIndependent.Controls.Add(this.labelSingleKeyword);
-            this.panelIndependent.Controls.Add(this.labelSingleUrl);
-            this.panelIndependent.Controls.Add(this.labelSingleSite);
-            this.panelIndependent.Controls.Add(this.btnSingleStart);
-            this.panelIndependent.Controls.Add(this.textSingleUrl);
-            this.panelIndependent.Controls.Add(this.comboSingleKeyword);
+            this.panelIndependent.Controls.Add(this.comboIndependentDevice);
+            this.panelIndependent.Controls.Add(this.radioIndependentEngine);
+            this.panelIndependent.Controls.Add(this.labelIndependentTip);
+            this.panelIndependent.Controls.Add(this.labelIndependentUrl);
+            this.panelIndependent.Controls.Add(this.labelIndependentKeyword);
+            this.panelIndependent.Controls.Add(this.labelIndependentEngine);
+            this.panelIndependent.Controls.Add(this.btnIndependentStart);
+            this.panelIndependent.Controls.Add(this.textIndependentKeyword);
+            this.panelIndependent.Controls.Add(this.comboIndependentUrl);
             this.panelIndependent.Location = new System.Drawing.Point(617, 417);
             this.panelIndependent.Name = "";
             this.panelIndependent.Size = new System.Drawing.Size(488, 264);
             this.panelIndependent.TabIndex = 17;
             // 
-            // comboEngineSingle
+            // comboIndependentDevice
             // 
-            this.comboEngineSingle.EditValue = "";
-            this.comboEngineSingle.Location = new System.Drawing.Point(179, 28);
-            this.comboEngineSingle.Name = "";
-            this.comboEngineSingle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboIndependentDevice.EditValue = "";
+            this.comboIndependentDevice.Location = new System.Drawing.Point(179, 28);
+            this.comboIndependentDevice.Name = "";
+            this.comboIndependentDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineSingle.Properties.Items.AddRange(new object[] {
+            this.comboIndependentDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineSingle.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineSingle.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineSingle.TabIndex = 106;
+            this.comboIndependentDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboIndependentDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboIndependentDevice.TabIndex = 106;
             // 
-            // radioSingleSource
+            // radioIndependentEngine
             // 
-            this.radioSingleSource.EditValue = "";
-            this.radioSingleSource.Location = new System.Drawing.Point(86, 24);
-            this.radioSingleSource.Name = "";
-            this.radioSingleSource.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.radioSingleSource.Properties.Appearance.Options.UseBackColor = true;
-            this.radioSingleSource.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.radioSingleSource.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
+            this.radioIndependentEngine.EditValue = "";
+            this.radioIndependentEngine.Location = new System.Drawing.Point(86, 24);
+            this.radioIndependentEngine.Name = "";
+            this.radioIndependentEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.radioIndependentEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.radioIndependentEngine.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.radioIndependentEngine.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem("", "")});
-            this.radioSingleSource.Size = new System.Drawing.Size(54, 28);
-            this.radioSingleSource.TabIndex = 41;
+            this.radioIndependentEngine.Size = new System.Drawing.Size(54, 28);
+            this.radioIndependentEngine.TabIndex = 41;
             // 
-            // labelSingleTip
+            // labelIndependentTip
             // 
-            this.labelSingleTip.AllowHtmlString = true;
-            this.labelSingleTip.Appearance.ForeColor = System.Drawing.Color.Gray;
-            this.labelSingleTip.Location = new System.Drawing.Point(86, 140);
-            this.labelSingleTip.Name = "";
-            this.labelSingleTip.Size = new System.Drawing.Size(420, 60);
-            this.labelSingleTip.TabIndex = 54;
-            this.labelSingleTip.Text = "";
+            this.labelIndependentTip.AllowHtmlString = true;
+            this.labelIndependentTip.Appearance.ForeColor = System.Drawing.Color.Gray;
+            this.labelIndependentTip.Location = new System.Drawing.Point(86, 140);
+            this.labelIndependentTip.Name = "";
+            this.labelIndependentTip.Size = new System.Drawing.Size(420, 60);
+            this.labelIndependentTip.TabIndex = 54;
+            this.labelIndependentTip.Text = "";
             // 
-            // labelSingleKeyword
+            // labelIndependentUrl
             // 
-            this.labelSingleKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelSingleKeyword.Name = "";
-            this.labelSingleKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelSingleKeyword.TabIndex = 41;
-            this.labelSingleKeyword.Text = "";
+            this.labelIndependentUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelIndependentUrl.Name = "";
+            this.labelIndependentUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelIndependentUrl.TabIndex = 41;
+            this.labelIndependentUrl.Text = "";
             // 
-            // labelSingleUrl
+            // labelIndependentKeyword
             // 
-            this.labelSingleUrl.Location = new System.Drawing.Point(32, 103);
-            this.labelSingleUrl.Name = "";
-            this.labelSingleUrl.Size = new System.Drawing.Size(48, 14);
-            this.labelSingleUrl.TabIndex = 40;
-            this.labelSingleUrl.Text = "";
+            this.labelIndependentKeyword.Location = new System.Drawing.Point(32, 103);
+            this.labelIndependentKeyword.Name = "";
+            this.labelIndependentKeyword.Size = new System.Drawing.Size(48, 14);
+            this.labelIndependentKeyword.TabIndex = 40;
+            this.labelIndependentKeyword.Text = "";
             // 
-            // labelSingleSite
+            // labelIndependentEngine
             // 
-            this.labelSingleSite.Location = new System.Drawing.Point(20, 31);
-            this.labelSingleSite.Name = "";
-            this.labelSingleSite.Size = new System.Drawing.Size(60, 14);
-            this.labelSingleSite.TabIndex = 38;
-            this.labelSingleSite.Text = "";
+            this.labelIndependentEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelIndependentEngine.Name = "";
+            this.labelIndependentEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelIndependentEngine.TabIndex = 38;
+            this.labelIndependentEngine.Text = "";
             // 
-            // btnSingleStart
+            // btnIndependentStart
             // 
-            this.btnSingleStart.Location = new System.Drawing.Point(350, 210);
-            this.btnSingleStart.Name = "";
-            this.btnSingleStart.Size = new System.Drawing.Size(87, 23);
-            this.btnSingleStart.TabIndex = 53;
-            this.btnSingleStart.Text = "";
-            this.btnSingleStart.Click += new System.EventHandler(this.cboDOne_Click);
+            this.btnIndependentStart.Location = new System.Drawing.Point(350, 210);
+            this.btnIndependentStart.Name = "";
+            this.btnIndependentStart.Size = new System.Drawing.Size(87, 23);
+            this.btnIndependentStart.TabIndex = 53;
+            this.btnIndependentStart.Text = "";
+            this.btnIndependentStart.Click += new System.EventHandler(this.cboDOne_Click);
             // 
-            // textSingleUrl
+            // textIndependentKeyword
             // 
-            this.textSingleUrl.Location = new System.Drawing.Point(86, 102);
-            this.textSingleUrl.Name = "";
-            this.textSingleUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.textSingleUrl.Properties.NullValuePrompt = "";
-            this.textSingleUrl.Properties.NullValuePromptShowForEmptyValue = true;
-            this.textSingleUrl.Size = new System.Drawing.Size(351, 21);
-            this.textSingleUrl.TabIndex = 52;
+            this.textIndependentKeyword.Location = new System.Drawing.Point(86, 102);
+            this.textIndependentKeyword.Name = "";
+            this.textIndependentKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.textIndependentKeyword.Properties.NullValuePrompt = "";
+            this.textIndependentKeyword.Properties.NullValuePromptShowForEmptyValue = true;
+            this.textIndependentKeyword.Size = new System.Drawing.Size(351, 21);
+            this.textIndependentKeyword.TabIndex = 52;
             // 
-            // comboSingleKeyword
+            // comboIndependentUrl
             // 
-            this.comboSingleKeyword.Location = new System.Drawing.Point(86, 65);
-            this.comboSingleKeyword.Name = "";
-            this.comboSingleKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.comboSingleKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboIndependentUrl.Location = new System.Drawing.Point(86, 65);
+            this.comboIndependentUrl.Name = "";
+            this.comboIndependentUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.comboIndependentUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboSingleKeyword.Properties.NullValuePrompt = "";
-            this.comboSingleKeyword.Properties.NullValuePromptShowForEmptyValue = true;
-            this.comboSingleKeyword.Properties.PopupSizeable = true;
-            this.comboSingleKeyword.Size = new System.Drawing.Size(351, 21);
-            this.comboSingleKeyword.TabIndex = 51;
-            this.comboSingleKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboSingleKeyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
+            this.comboIndependentUrl.Properties.NullValuePrompt = "";
+            this.comboIndependentUrl.Properties.NullValuePromptShowForEmptyValue = true;
+            this.comboIndependentUrl.Properties.PopupSizeable = true;
+            this.comboIndependentUrl.Size = new System.Drawing.Size(351, 21);
+            this.comboIndependentUrl.TabIndex = 51;
+            this.comboIndependentUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.comboIndependentUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
             // 
             // panelBatchCache
             // 
             this.panelBatchCache.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelBatchCache.Controls.Add(this.comboEngineMulti);
-            this.panelBatchCache.Controls.Add(this.labelMultiWarning);
-            this.panelBatchCache.Controls.Add(this.btnMultiStart);
-            this.panelBatchCache.Controls.Add(this.comboMultiKeyword);
-            this.panelBatchCache.Controls.Add(this.memoMultiUrls);
-            this.panelBatchCache.Controls.Add(this.labelMultiUrls);
-            this.panelBatchCache.Controls.Add(this.labelMultiSite);
-            this.panelBatchCache.Controls.Add(this.radioMultiSource);
-            this.panelBatchCache.Controls.Add(this.labelMultiKeyword);
+            this.panelBatchCache.Controls.Add(this.comboBatchCacheDevice);
+            this.panelBatchCache.Controls.Add(this.labelBatchCacheWarning);
+            this.panelBatchCache.Controls.Add(this.btnBatchCacheStart);
+            this.panelBatchCache.Controls.Add(this.comboBatchCacheUrl);
+            this.panelBatchCache.Controls.Add(this.memoBatchCacheKeywords);
+            this.panelBatchCache.Controls.Add(this.labelBatchCacheKeywords);
+            this.panelBatchCache.Controls.Add(this.labelBatchCacheEngine);
+            this.panelBatchCache.Controls.Add(this.radioBatchCacheEngine);
+            this.panelBatchCache.Controls.Add(this.labelBatchCacheUrl);
             this.panelBatchCache.Location = new System.Drawing.Point(1132, 423);
             this.panelBatchCache.Name = "";
             this.panelBatchCache.Size = new System.Drawing.Size(485, 281);
             this.panelBatchCache.TabIndex = 18;
             // 
-            // comboEngineMulti
+            // comboBatchCacheDevice
             // 
-            this.comboEngineMulti.EditValue = "";
-            this.comboEngineMulti.Location = new System.Drawing.Point(239, 28);
-            this.comboEngineMulti.Name = "";
-            this.comboEngineMulti.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBatchCacheDevice.EditValue = "";
+            this.comboBatchCacheDevice.Location = new System.Drawing.Point(239, 28);
+            this.comboBatchCacheDevice.Name = "";
+            this.comboBatchCacheDevice.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboEngineMulti.Properties.Items.AddRange(new object[] {
+            this.comboBatchCacheDevice.Properties.Items.AddRange(new object[] {
             "",
             ""});
-            this.comboEngineMulti.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboEngineMulti.Size = new System.Drawing.Size(100, 21);
-            this.comboEngineMulti.TabIndex = 106;
+            this.comboBatchCacheDevice.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboBatchCacheDevice.Size = new System.Drawing.Size(100, 21);
+            this.comboBatchCacheDevice.TabIndex = 106;
             // 
-            // labelMultiWarning
+            // labelBatchCacheWarning
             // 
-            this.labelMultiWarning.Appearance.ForeColor = System.Drawing.Color.Red;
-            this.labelMultiWarning.Location = new System.Drawing.Point(86, 205);
-            this.labelMultiWarning.Name = "";
-            this.labelMultiWarning.Size = new System.Drawing.Size(360, 28);
-            this.labelMultiWarning.TabIndex = 58;
-            this.labelMultiWarning.Text = "";
+            this.labelBatchCacheWarning.Appearance.ForeColor = System.Drawing.Color.Red;
+            this.labelBatchCacheWarning.Location = new System.Drawing.Point(86, 205);
+            this.labelBatchCacheWarning.Name = "";
+            this.labelBatchCacheWarning.Size = new System.Drawing.Size(360, 28);
+            this.labelBatchCacheWarning.TabIndex = 58;
+            this.labelBatchCacheWarning.Text = "";
             // 
-            // btnMultiStart
+            // btnBatchCacheStart
             // 
-            this.btnMultiStart.Location = new System.Drawing.Point(362, 239);
-            this.btnMultiStart.Name = "";
-            this.btnMultiStart.Size = new System.Drawing.Size(75, 23);
-            this.btnMultiStart.TabIndex = 53;
-            this.btnMultiStart.Text = "";
-            this.btnMultiStart.Click += new System.EventHandler(this.button4_Click_1);
+            this.btnBatchCacheStart.Location = new System.Drawing.Point(362, 239);
+            this.btnBatchCacheStart.Name = "";
+            this.btnBatchCacheStart.Size = new System.Drawing.Size(75, 23);
+            this.btnBatchCacheStart.TabIndex = 53;
+            this.btnBatchCacheStart.Text = "";
+            this.btnBatchCacheStart.Click += new System.EventHandler(this.button4_Click_1);
             // 
-            // comboMultiKeyword
+            // comboBatchCacheUrl
             // 
-            this.comboMultiKeyword.Location = new System.Drawing.Point(86, 65);
-            this.comboMultiKeyword.Name = "";
-            this.comboMultiKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.comboMultiKeyword.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboBatchCacheUrl.Location = new System.Drawing.Point(86, 65);
+            this.comboBatchCacheUrl.Name = "";
+            this.comboBatchCacheUrl.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.comboBatchCacheUrl.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboMultiKeyword.Properties.PopupSizeable = true;
-            this.comboMultiKeyword.Size = new System.Drawing.Size(351, 21);
-            this.comboMultiKeyword.TabIndex = 52;
-            this.comboMultiKeyword.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.comboBatchCacheUrl.Properties.PopupSizeable = true;
+            this.comboBatchCacheUrl.Size = new System.Drawing.Size(351, 21);
+            this.comboBatchCacheUrl.TabIndex = 52;
+            this.comboBatchCacheUrl.Click += new System.EventHandler(this.keywordEdit_Click);
             // 
-            // memoMultiUrls
+            // memoBatchCacheKeywords
             // 
-            this.memoMultiUrls.Location = new System.Drawing.Point(86, 102);
-            this.memoMultiUrls.Name = "";
-            this.memoMultiUrls.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.memoMultiUrls.Size = new System.Drawing.Size(351, 96);
-            this.memoMultiUrls.TabIndex = 44;
+            this.memoBatchCacheKeywords.Location = new System.Drawing.Point(86, 102);
+            this.memoBatchCacheKeywords.Name = "";
+            this.memoBatchCacheKeywords.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.memoBatchCacheKeywords.Size = new System.Drawing.Size(351, 96);
+            this.memoBatchCacheKeywords.TabIndex = 44;
             // 
-            // labelMultiUrls
+            // labelBatchCacheKeywords
             // 
-            this.labelMultiUrls.Location = new System.Drawing.Point(32, 103);
-            this.labelMultiUrls.Name = "";
-            this.labelMultiUrls.Size = new System.Drawing.Size(48, 14);
-            this.labelMultiUrls.TabIndex = 43;
-            this.labelMultiUrls.Text = "";
+            this.labelBatchCacheKeywords.Location = new System.Drawing.Point(32, 103);
+            this.labelBatchCacheKeywords.Name = "";
+            this.labelBatchCacheKeywords.Size = new System.Drawing.Size(48, 14);
+            this.labelBatchCacheKeywords.TabIndex = 43;
+            this.labelBatchCacheKeywords.Text = "";
             // 
-            // labelMultiSite
+            // labelBatchCacheEngine
             // 
-            this.labelMultiSite.Location = new System.Drawing.Point(20, 31);
-            this.labelMultiSite.Name = "";
-            this.labelMultiSite.Size = new System.Drawing.Size(60, 14);
-            this.labelMultiSite.TabIndex = 42;
-            this.labelMultiSite.Text = "";
+            this.labelBatchCacheEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelBatchCacheEngine.Name = "";
+            this.labelBatchCacheEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelBatchCacheEngine.TabIndex = 42;
+            this.labelBatchCacheEngine.Text = "";
             // 
-            // radioMultiSource
+            // radioBatchCacheEngine
             // 
-            this.radioMultiSource.EditValue = "";
-            this.radioMultiSource.Location = new System.Drawing.Point(86, 25);
-            this.radioMultiSource.Name = "";
-            this.radioMultiSource.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.radioMultiSource.Properties.Appearance.Options.UseBackColor = true;
-            this.radioMultiSource.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.radioMultiSource.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
+            this.radioBatchCacheEngine.EditValue = "";
+            this.radioBatchCacheEngine.Location = new System.Drawing.Point(86, 25);
+            this.radioBatchCacheEngine.Name = "";
+            this.radioBatchCacheEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.radioBatchCacheEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.radioBatchCacheEngine.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.radioBatchCacheEngine.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem("", "")});
-            this.radioMultiSource.Size = new System.Drawing.Size(54, 28);
-            this.radioMultiSource.TabIndex = 41;
+            this.radioBatchCacheEngine.Size = new System.Drawing.Size(54, 28);
+            this.radioBatchCacheEngine.TabIndex = 41;
             // 
-            // labelMultiKeyword
+            // labelBatchCacheUrl
             // 
-            this.labelMultiKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelMultiKeyword.Name = "";
-            this.labelMultiKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelMultiKeyword.TabIndex = 1;
-            this.labelMultiKeyword.Text = "";
+            this.labelBatchCacheUrl.Location = new System.Drawing.Point(44, 67);
+            this.labelBatchCacheUrl.Name = "";
+            this.labelBatchCacheUrl.Size = new System.Drawing.Size(36, 14);
+            this.labelBatchCacheUrl.TabIndex = 1;
+            this.labelBatchCacheUrl.Text = "";
             // 
             // panelBatchCacheImport
             // 
             this.panelBatchCacheImport.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.panelBatchCacheImport.Controls.Add(this.labelFileWarning);
-            this.panelBatchCacheImport.Controls.Add(this.labelFileKeywordTip);
-            this.panelBatchCacheImport.Controls.Add(this.btnFileStart);
-            this.panelBatchCacheImport.Controls.Add(this.btnBrowseFile);
-            this.panelBatchCacheImport.Controls.Add(this.textFilePath);
-            this.panelBatchCacheImport.Controls.Add(this.labelFilePath);
-            this.panelBatchCacheImport.Controls.Add(this.labelFileKeyword);
-            this.panelBatchCacheImport.Controls.Add(this.labelFileSite);
-            this.panelBatchCacheImport.Controls.Add(this.radioFileSource);
-            this.panelBatchCacheImport.Controls.Add(this.linkFileKeyword);
+            this.panelBatchCacheImport.Controls.Add(this.labelBatchCacheImportWarning);
+            this.panelBatchCacheImport.Controls.Add(this.labelBatchCacheImportFormatTip);
+            this.panelBatchCacheImport.Controls.Add(this.btnBatchCacheImportStart);
+            this.panelBatchCacheImport.Controls.Add(this.btnBatchCacheImportBrowse);
+            this.panelBatchCacheImport.Controls.Add(this.textBatchCacheImportPath);
+            this.panelBatchCacheImport.Controls.Add(this.labelBatchCacheImportPath);
+            this.panelBatchCacheImport.Controls.Add(this.labelBatchCacheImportFormat);
+            this.panelBatchCacheImport.Controls.Add(this.labelBatchCacheImportEngine);
+            this.panelBatchCacheImport.Controls.Add(this.radioBatchCacheImportEngine);
+            this.panelBatchCacheImport.Controls.Add(this.linkBatchCacheImportFormat);
             this.panelBatchCacheImport.Location = new System.Drawing.Point(1688, 430);
             this.panelBatchCacheImport.Name = "";
             this.panelBatchCacheImport.Size = new System.Drawing.Size(498, 293);
             this.panelBatchCacheImport.TabIndex = 19;
             // 
-            // labelFileWarning
+            // labelBatchCacheImportWarning
             // 
-            this.labelFileWarning.Appearance.ForeColor = System.Drawing.Color.Red;
-            this.labelFileWarning.Location = new System.Drawing.Point(86, 140);
-            this.labelFileWarning.Name = "";
-            this.labelFileWarning.Size = new System.Drawing.Size(372, 28);
-            this.labelFileWarning.TabIndex = 57;
-            this.labelFileWarning.Text = "";
+            this.labelBatchCacheImportWarning.Appearance.ForeColor = System.Drawing.Color.Red;
+            this.labelBatchCacheImportWarning.Location = new System.Drawing.Point(86, 140);
+            this.labelBatchCacheImportWarning.Name = "";
+            this.labelBatchCacheImportWarning.Size = new System.Drawing.Size(372, 28);
+            this.labelBatchCacheImportWarning.TabIndex = 57;
+            this.labelBatchCacheImportWarning.Text = "";
             // 
-            // labelFileKeywordTip
+            // labelBatchCacheImportFormatTip
             // 
-            this.labelFileKeywordTip.Appearance.ForeColor = System.Drawing.Color.Red;
-            this.labelFileKeywordTip.Location = new System.Drawing.Point(181, 67);
-            this.labelFileKeywordTip.Name = "";
-            this.labelFileKeywordTip.Size = new System.Drawing.Size(276, 14);
-            this.labelFileKeywordTip.TabIndex = 56;
-            this.labelFileKeywordTip.Text = "";
+            this.labelBatchCacheImportFormatTip.Appearance.ForeColor = System.Drawing.Color.Red;
+            this.labelBatchCacheImportFormatTip.Location = new System.Drawing.Point(181, 67);
+            this.labelBatchCacheImportFormatTip.Name = "";
+            this.labelBatchCacheImportFormatTip.Size = new System.Drawing.Size(276, 14);
+            this.labelBatchCacheImportFormatTip.TabIndex = 56;
+            this.labelBatchCacheImportFormatTip.Text = "";
             // 
-            // btnFileStart
+            // btnBatchCacheImportStart
             // 
-            this.btnFileStart.Location = new System.Drawing.Point(401, 250);
-            this.btnFileStart.Name = "";
-            this.btnFileStart.Size = new System.Drawing.Size(75, 23);
-            this.btnFileStart.TabIndex = 55;
-            this.btnFileStart.Text = "";
-            this.btnFileStart.Click += new System.EventHandler(this.button4_Click);
+            this.btnBatchCacheImportStart.Location = new System.Drawing.Point(401, 250);
+            this.btnBatchCacheImportStart.Name = "";
+            this.btnBatchCacheImportStart.Size = new System.Drawing.Size(75, 23);
+            this.btnBatchCacheImportStart.TabIndex = 55;
+            this.btnBatchCacheImportStart.Text = "";
+            this.btnBatchCacheImportStart.Click += new System.EventHandler(this.button4_Click);
             // 
-            // btnBrowseFile
+            // btnBatchCacheImportBrowse
             // 
-            this.btnBrowseFile.Location = new System.Drawing.Point(382, 100);
-            this.btnBrowseFile.Name = "";
-            this.btnBrowseFile.Size = new System.Drawing.Size(75, 23);
-            this.btnBrowseFile.TabIndex = 54;
-            this.btnBrowseFile.Text = "";
-            this.btnBrowseFile.Click += new System.EventHandler(this.buttonEdit1_Click);
+            this.btnBatchCacheImportBrowse.Location = new System.Drawing.Point(382, 100);
+            this.btnBatchCacheImportBrowse.Name = "";
+            this.btnBatchCacheImportBrowse.Size = new System.Drawing.Size(75, 23);
+            this.btnBatchCacheImportBrowse.TabIndex = 54;
+            this.btnBatchCacheImportBrowse.Text = "";
+            this.btnBatchCacheImportBrowse.Click += new System.EventHandler(this.buttonEdit1_Click);
             // 
-            // textFilePath
+            // textBatchCacheImportPath
             // 
-            this.textFilePath.Enabled = false;
-            this.textFilePath.Location = new System.Drawing.Point(86, 102);
-            this.textFilePath.Name = "";
-            this.textFilePath.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.textFilePath.Size = new System.Drawing.Size(290, 21);
-            this.textFilePath.TabIndex = 53;
+            this.textBatchCacheImportPath.Enabled = false;
+            this.textBatchCacheImportPath.Location = new System.Drawing.Point(86, 102);
+            this.textBatchCacheImportPath.Name = "";
+            this.textBatchCacheImportPath.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.textBatchCacheImportPath.Size = new System.Drawing.Size(290, 21);
+            this.textBatchCacheImportPath.TabIndex = 53;
             // 
-            // labelFilePath
+            // labelBatchCacheImportPath
             // 
-            this.labelFilePath.Location = new System.Drawing.Point(20, 103);
-            this.labelFilePath.Name = "";
-            this.labelFilePath.Size = new System.Drawing.Size(60, 14);
-            this.labelFilePath.TabIndex = 45;
-            this.labelFilePath.Text = "";
+            this.labelBatchCacheImportPath.Location = new System.Drawing.Point(20, 103);
+            this.labelBatchCacheImportPath.Name = "";
+            this.labelBatchCacheImportPath.Size = new System.Drawing.Size(60, 14);
+            this.labelBatchCacheImportPath.TabIndex = 45;
+            this.labelBatchCacheImportPath.Text = "";
             // 
-            // labelFileKeyword
+            // labelBatchCacheImportFormat
             // 
-            this.labelFileKeyword.Location = new System.Drawing.Point(44, 67);
-            this.labelFileKeyword.Name = "";
-            this.labelFileKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelFileKeyword.TabIndex = 44;
-            this.labelFileKeyword.Text = "";
+            this.labelBatchCacheImportFormat.Location = new System.Drawing.Point(44, 67);
+            this.labelBatchCacheImportFormat.Name = "";
+            this.labelBatchCacheImportFormat.Size = new System.Drawing.Size(36, 14);
+            this.labelBatchCacheImportFormat.TabIndex = 44;
+            this.labelBatchCacheImportFormat.Text = "";
             // 
-            // labelFileSite
+            // labelBatchCacheImportEngine
             // 
-            this.labelFileSite.Location = new System.Drawing.Point(20, 31);
-            this.labelFileSite.Name = "";
-            this.labelFileSite.Size = new System.Drawing.Size(60, 14);
-            this.labelFileSite.TabIndex = 43;
-            this.labelFileSite.Text = "";
+            this.labelBatchCacheImportEngine.Location = new System.Drawing.Point(20, 31);
+            this.labelBatchCacheImportEngine.Name = "";
+            this.labelBatchCacheImportEngine.Size = new System.Drawing.Size(60, 14);
+            this.labelBatchCacheImportEngine.TabIndex = 43;
+            this.labelBatchCacheImportEngine.Text = "";
             // 
-            // radioFileSource
+            // radioBatchCacheImportEngine
             // 
-            this.radioFileSource.EditValue = "";
-            this.radioFileSource.Location = new System.Drawing.Point(86, 24);
-            this.radioFileSource.Name = "";
-            this.radioFileSource.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.radioFileSource.Properties.Appearance.Options.UseBackColor = true;
-            this.radioFileSource.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.radioFileSource.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
+            this.radioBatchCacheImportEngine.EditValue = "";
+            this.radioBatchCacheImportEngine.Location = new System.Drawing.Point(86, 24);
+            this.radioBatchCacheImportEngine.Name = "";
+            this.radioBatchCacheImportEngine.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.radioBatchCacheImportEngine.Properties.Appearance.Options.UseBackColor = true;
+            this.radioBatchCacheImportEngine.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.radioBatchCacheImportEngine.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem("", "")});
-            this.radioFileSource.Size = new System.Drawing.Size(54, 28);
-            this.radioFileSource.TabIndex = 42;
+            this.radioBatchCacheImportEngine.Size = new System.Drawing.Size(54, 28);
+            this.radioBatchCacheImportEngine.TabIndex = 42;
             // 
-            // linkFileKeyword
+            // linkBatchCacheImportFormat
             // 
-            this.linkFileKeyword.EditValue = "";
-            this.linkFileKeyword.Location = new System.Drawing.Point(86, 65);
-            this.linkFileKeyword.Name = "";
-            this.linkFileKeyword.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.linkFileKeyword.Properties.Appearance.Options.UseBackColor = true;
-            this.linkFileKeyword.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.linkFileKeyword.Size = new System.Drawing.Size(54, 19);
-            this.linkFileKeyword.TabIndex = 0;
-            this.linkFileKeyword.Click += new System.EventHandler(this.linkFileKeyword_Click);
+            this.linkBatchCacheImportFormat.EditValue = "";
+            this.linkBatchCacheImportFormat.Location = new System.Drawing.Point(86, 65);
+            this.linkBatchCacheImportFormat.Name = "";
+            this.linkBatchCacheImportFormat.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.linkBatchCacheImportFormat.Properties.Appearance.Options.UseBackColor = true;
+            this.linkBatchCacheImportFormat.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.linkBatchCacheImportFormat.Size = new System.Drawing.Size(54, 19);
+            this.linkBatchCacheImportFormat.TabIndex = 0;
+            this.linkBatchCacheImportFormat.Click += new System.EventHandler(this.linkBatchCacheImportFormat_Click);
             // 
             // UcKeywordsDig
             // 
@@ -1758,37 +1758,37 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemHyperLinkEdit2)).EndInit();
             this.panelFromWeb.ResumeLayout(false);
             this.panelFromWeb.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineRelated.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteRelated.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption1.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkRelatedOption2.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpRelatedKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bindingSourceKeywordList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromWebDevice.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromWebEngine.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkFromWebAizhan.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkFromWebChinaz.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpFromWebUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSourceUrlInfo)).EndInit();
             this.panelFromWebWait.ResumeLayout(false);
             this.panelFromWebWait.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).EndInit();
             this.panelFromSite.ResumeLayout(false);
             this.panelFromSite.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineDig.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpDigKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteDig.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteDevice.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpFromSiteUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteEngine.Properties)).EndInit();
             this.panelBatch.ResumeLayout(false);
             this.panelBatch.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineBatch.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchDevice.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.memoBatchKeywords.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboBatchKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteBatch.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchEngine.Properties)).EndInit();
             this.panelKeyword.ResumeLayout(false);
             this.panelKeyword.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineUrl.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption4.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption3.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption1.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.checkUrlOption2.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textUrl.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lookUpUrlKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSiteUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboKeywordDevice.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordChinaz.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordAizhan.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordSogou.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkKeywordBaidu.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textKeywordSeed.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lookUpKeywordUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboKeywordEngine.Properties)).EndInit();
             this.panelKeywordWait.ResumeLayout(false);
             this.panelKeywordWait.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).EndInit();
@@ -1804,23 +1804,23 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).EndInit();
             this.panelIndependent.ResumeLayout(false);
             this.panelIndependent.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineSingle.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioSingleSource.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textSingleUrl.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboSingleKeyword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboIndependentDevice.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioIndependentEngine.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textIndependentKeyword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboIndependentUrl.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelBatchCache)).EndInit();
             this.panelBatchCache.ResumeLayout(false);
             this.panelBatchCache.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.comboEngineMulti.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboMultiKeyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.memoMultiUrls.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioMultiSource.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchCacheDevice.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboBatchCacheUrl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoBatchCacheKeywords.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioBatchCacheEngine.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelBatchCacheImport)).EndInit();
             this.panelBatchCacheImport.ResumeLayout(false);
             this.panelBatchCacheImport.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.textFilePath.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.radioFileSource.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.linkFileKeyword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textBatchCacheImportPath.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.radioBatchCacheImportEngine.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.linkBatchCacheImportFormat.Properties)).EndInit();
             this.ResumeLayout(false);
         }
     }

@@ -33,19 +33,19 @@ namespace SEO.UserControls
         /// </summary>
         private void AddUrlToSiteLists(UrlInfo urlInfo)
         {
-            this.TNpdKcNUft.Properties.Items.Add(urlInfo.Url);
-            this.tQfdDXLLKS.Properties.Items.Add(urlInfo.Url);
-            this.TCGhi7lQFf.Properties.Items.Add(urlInfo.Url);
+            this.comboIndependentUrl.Properties.Items.Add(urlInfo.Url);
+            this.comboBatchUrl.Properties.Items.Add(urlInfo.Url);
+            this.comboBatchCacheUrl.Properties.Items.Add(urlInfo.Url);
         }
 
         /// <summary>
         /// True only when the URL string exactly equals what RequestPlus.GetRootUrl returns for the
-        /// current text of tQfdDXLLKS. String == in C# is ordinal and case-sensitive, so a
+        /// current text of comboBatchUrl. String == in C# is ordinal and case-sensitive, so a
         /// difference in letter case gives false.
         /// </summary>
         private bool IsSelectedRootUrl(UrlInfo urlInfo)
         {
-            return (urlInfo.Url == RequestPlus.GetRootUrl(this.tQfdDXLLKS.Text));
+            return (urlInfo.Url == RequestPlus.GetRootUrl(this.comboBatchUrl.Text));
         }
 
         /// <summary>

@@ -80,17 +80,17 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn colHiddenLink;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit2;
         private System.Windows.Forms.Panel panelFromWeb;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineRelated;
-        private DevExpress.XtraEditors.ComboBoxEdit comboSiteRelated;
-        private DevExpress.XtraEditors.LabelControl labelRelatedTip;
-        private DevExpress.XtraEditors.CheckEdit checkRelatedOption1;
-        private DevExpress.XtraEditors.CheckEdit checkRelatedOption2;
-        private DevExpress.XtraEditors.SimpleButton btnRelatedStart;
-        private DevExpress.XtraEditors.LabelControl labelRelatedOption;
-        private DevExpress.XtraEditors.LabelControl labelRelatedKeyword;
-        private DevExpress.XtraEditors.LabelControl labelRelatedSite;
-        private DevExpress.XtraEditors.LookUpEdit lookUpRelatedKeyword;
-        private System.Windows.Forms.BindingSource bindingSourceKeywordList;
+        private DevExpress.XtraEditors.ComboBoxEdit comboFromWebDevice;
+        private DevExpress.XtraEditors.ComboBoxEdit comboFromWebEngine;
+        private DevExpress.XtraEditors.LabelControl labelFromWebTip;
+        private DevExpress.XtraEditors.CheckEdit checkFromWebAizhan;
+        private DevExpress.XtraEditors.CheckEdit checkFromWebChinaz;
+        private DevExpress.XtraEditors.SimpleButton btnFromWebStart;
+        private DevExpress.XtraEditors.LabelControl labelFromWebSources;
+        private DevExpress.XtraEditors.LabelControl labelFromWebUrl;
+        private DevExpress.XtraEditors.LabelControl labelFromWebEngine;
+        private DevExpress.XtraEditors.LookUpEdit lookUpFromWebUrl;
+        private System.Windows.Forms.BindingSource bindingSourceUrlInfo;
         private System.Windows.Forms.Panel panelFromWebWait;
         private DevExpress.XtraEditors.ProgressBarControl progressSecond;
         private DevExpress.XtraEditors.ProgressBarControl progressFirst;
@@ -99,41 +99,41 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelSecondCaption;
         private DevExpress.XtraEditors.LabelControl labelFirstCaption;
         private System.Windows.Forms.Panel panelFromSite;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineDig;
-        private DevExpress.XtraEditors.LabelControl labelDigHelp;
-        private DevExpress.XtraEditors.LabelControl labelDigWarning;
-        private DevExpress.XtraEditors.LabelControl labelDigTip;
-        private DevExpress.XtraEditors.SimpleButton btnDigStart;
-        private DevExpress.XtraEditors.LabelControl labelDigKeyword;
-        private DevExpress.XtraEditors.LabelControl labelDigSite;
-        private DevExpress.XtraEditors.LookUpEdit lookUpDigKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit comboSiteDig;
+        private DevExpress.XtraEditors.ComboBoxEdit comboFromSiteDevice;
+        private DevExpress.XtraEditors.LabelControl labelFromSiteHelp;
+        private DevExpress.XtraEditors.LabelControl labelFromSiteWarning;
+        private DevExpress.XtraEditors.LabelControl labelFromSiteTip;
+        private DevExpress.XtraEditors.SimpleButton btnFromSiteStart;
+        private DevExpress.XtraEditors.LabelControl labelFromSiteUrl;
+        private DevExpress.XtraEditors.LabelControl labelFromSiteEngine;
+        private DevExpress.XtraEditors.LookUpEdit lookUpFromSiteUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit comboFromSiteEngine;
         private System.Windows.Forms.Panel panelBatch;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchDevice;
         private DevExpress.XtraEditors.LabelControl labelBatchNote;
         private DevExpress.XtraEditors.LabelControl labelBatchHelp;
         private DevExpress.XtraEditors.MemoEdit memoBatchKeywords;
         private DevExpress.XtraEditors.LabelControl labelBatchKeywords;
-        private DevExpress.XtraEditors.LabelControl labelBatchKeyword;
-        private DevExpress.XtraEditors.LabelControl labelBatchSite;
+        private DevExpress.XtraEditors.LabelControl labelBatchUrl;
+        private DevExpress.XtraEditors.LabelControl labelBatchEngine;
         private DevExpress.XtraEditors.SimpleButton btnBatchStart;
-        private DevExpress.XtraEditors.ComboBoxEdit comboBatchKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit comboSiteBatch;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchEngine;
         private System.Windows.Forms.Panel panelKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineUrl;
-        private DevExpress.XtraEditors.CheckEdit checkUrlOption4;
-        private DevExpress.XtraEditors.CheckEdit checkUrlOption3;
-        private DevExpress.XtraEditors.LabelControl labelUrlTip;
-        private DevExpress.XtraEditors.CheckEdit checkUrlOption1;
-        private DevExpress.XtraEditors.CheckEdit checkUrlOption2;
-        private DevExpress.XtraEditors.LabelControl labelUrlKeyword;
-        private DevExpress.XtraEditors.SimpleButton btnUrlStart;
-        private DevExpress.XtraEditors.TextEdit textUrl;
-        private DevExpress.XtraEditors.LabelControl labelUrlOptions;
-        private DevExpress.XtraEditors.LabelControl labelUrl;
-        private DevExpress.XtraEditors.LabelControl labelUrlSite;
-        private DevExpress.XtraEditors.LookUpEdit lookUpUrlKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit comboSiteUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit comboKeywordDevice;
+        private DevExpress.XtraEditors.CheckEdit checkKeywordChinaz;
+        private DevExpress.XtraEditors.CheckEdit checkKeywordAizhan;
+        private DevExpress.XtraEditors.LabelControl labelKeywordTip;
+        private DevExpress.XtraEditors.CheckEdit checkKeywordSogou;
+        private DevExpress.XtraEditors.CheckEdit checkKeywordBaidu;
+        private DevExpress.XtraEditors.LabelControl labelKeywordUrl;
+        private DevExpress.XtraEditors.SimpleButton btnKeywordStart;
+        private DevExpress.XtraEditors.TextEdit textKeywordSeed;
+        private DevExpress.XtraEditors.LabelControl labelKeywordSources;
+        private DevExpress.XtraEditors.LabelControl labelKeywordSeed;
+        private DevExpress.XtraEditors.LabelControl labelKeywordEngine;
+        private DevExpress.XtraEditors.LookUpEdit lookUpKeywordUrl;
+        private DevExpress.XtraEditors.ComboBoxEdit comboKeywordEngine;
         private System.Windows.Forms.Panel panelKeywordWait;
         private DevExpress.XtraEditors.LabelControl labelBatchProgress4;
         private DevExpress.XtraEditors.LabelControl labelBatchProgress3;
@@ -169,74 +169,44 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelResultWarning;
         private DevExpress.XtraEditors.LabelControl labelResultTip;
         private DevExpress.XtraEditors.PanelControl panelIndependent;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineSingle;
-        private DevExpress.XtraEditors.RadioGroup radioSingleSource;
-        private DevExpress.XtraEditors.LabelControl labelSingleTip;
-        private DevExpress.XtraEditors.LabelControl labelSingleKeyword;
-        private DevExpress.XtraEditors.LabelControl labelSingleUrl;
-        private DevExpress.XtraEditors.LabelControl labelSingleSite;
-        private DevExpress.XtraEditors.SimpleButton btnSingleStart;
-        private DevExpress.XtraEditors.TextEdit textSingleUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit comboSingleKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboIndependentDevice;
+        private DevExpress.XtraEditors.RadioGroup radioIndependentEngine;
+        private DevExpress.XtraEditors.LabelControl labelIndependentTip;
+        private DevExpress.XtraEditors.LabelControl labelIndependentUrl;
+        private DevExpress.XtraEditors.LabelControl labelIndependentKeyword;
+        private DevExpress.XtraEditors.LabelControl labelIndependentEngine;
+        private DevExpress.XtraEditors.SimpleButton btnIndependentStart;
+        private DevExpress.XtraEditors.TextEdit textIndependentKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboIndependentUrl;
         private DevExpress.XtraEditors.PanelControl panelBatchCache;
-        private DevExpress.XtraEditors.ComboBoxEdit comboEngineMulti;
-        private DevExpress.XtraEditors.LabelControl labelMultiWarning;
-        private DevExpress.XtraEditors.SimpleButton btnMultiStart;
-        private DevExpress.XtraEditors.ComboBoxEdit comboMultiKeyword;
-        private DevExpress.XtraEditors.MemoEdit memoMultiUrls;
-        private DevExpress.XtraEditors.LabelControl labelMultiUrls;
-        private DevExpress.XtraEditors.LabelControl labelMultiSite;
-        private DevExpress.XtraEditors.RadioGroup radioMultiSource;
-        private DevExpress.XtraEditors.LabelControl labelMultiKeyword;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchCacheDevice;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheWarning;
+        private DevExpress.XtraEditors.SimpleButton btnBatchCacheStart;
+        private DevExpress.XtraEditors.ComboBoxEdit comboBatchCacheUrl;
+        private DevExpress.XtraEditors.MemoEdit memoBatchCacheKeywords;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheKeywords;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheEngine;
+        private DevExpress.XtraEditors.RadioGroup radioBatchCacheEngine;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheUrl;
         private DevExpress.XtraEditors.PanelControl panelBatchCacheImport;
-        private DevExpress.XtraEditors.LabelControl labelFileWarning;
-        private DevExpress.XtraEditors.LabelControl labelFileKeywordTip;
-        private DevExpress.XtraEditors.SimpleButton btnFileStart;
-        private DevExpress.XtraEditors.SimpleButton btnBrowseFile;
-        private DevExpress.XtraEditors.TextEdit textFilePath;
-        private DevExpress.XtraEditors.LabelControl labelFilePath;
-        private DevExpress.XtraEditors.LabelControl labelFileKeyword;
-        private DevExpress.XtraEditors.LabelControl labelFileSite;
-        private DevExpress.XtraEditors.RadioGroup radioFileSource;
-        private DevExpress.XtraEditors.HyperLinkEdit linkFileKeyword;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheImportWarning;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheImportFormatTip;
+        private DevExpress.XtraEditors.SimpleButton btnBatchCacheImportStart;
+        private DevExpress.XtraEditors.SimpleButton btnBatchCacheImportBrowse;
+        private DevExpress.XtraEditors.TextEdit textBatchCacheImportPath;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheImportPath;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheImportFormat;
+        private DevExpress.XtraEditors.LabelControl labelBatchCacheImportEngine;
+        private DevExpress.XtraEditors.RadioGroup radioBatchCacheImportEngine;
+        private DevExpress.XtraEditors.HyperLinkEdit linkBatchCacheImportFormat;
 
         // The names the other pieces give these controls (.2 is another layout's, .3/.4/.6 the obfuscated ones).
-        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryEngine => comboSiteDig;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbIndustryMode => comboEngineDig;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionEngine => comboSiteBatch;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionMode => comboEngineBatch;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine3 => comboSiteRelated;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbEngine4 => comboSiteUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode1 => comboEngineSingle;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbImportMode2 => comboEngineMulti;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbSiteUrl => comboSingleKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbRegionSiteUrl => comboBatchKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit cmbCacheSiteUrl => comboMultiKeyword;
-        private DevExpress.XtraEditors.LookUpEdit lueIndustryKeyword => lookUpDigKeyword;
-        private DevExpress.XtraEditors.LookUpEdit lueWebUrl => lookUpRelatedKeyword;
-        private DevExpress.XtraEditors.MemoEdit memoRegionKeywords => memoBatchKeywords;
-        private DevExpress.XtraEditors.CheckEdit chkSource1 => checkRelatedOption1;
-        private DevExpress.XtraEditors.CheckEdit chkSource2 => checkRelatedOption2;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl1 => progressFirst;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl2 => progressSecond;
         private DevExpress.XtraEditors.LabelControl lblDigTarget => labelResultKeywordValue;
-        private System.Windows.Forms.BindingSource urlInfoBindingSource => bindingSourceKeywordList;
         private DevExpress.XtraEditors.SimpleButton btnAdmin => btnResultBottom2;
-        private DevExpress.XtraEditors.LookUpEdit txtAutoDigSite => lookUpRelatedKeyword;
-        private DevExpress.XtraEditors.CheckEdit checkBox4 => checkRelatedOption1;
-        private DevExpress.XtraEditors.CheckEdit checkBox5 => checkRelatedOption2;
-        private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteTitle => comboSiteRelated;
-        private DevExpress.XtraEditors.ComboBoxEdit cboFromSiteDevice => comboEngineRelated;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl3 => progressFirst;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl4 => progressSecond;
-        private DevExpress.XtraEditors.LookUpEdit txtKeywordSite => lookUpUrlKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit cboKeywordSite => comboSiteUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit cboSearchEngine2 => comboEngineUrl;
-        private DevExpress.XtraEditors.TextEdit txtKeyword => textUrl;
-        private DevExpress.XtraEditors.CheckEdit chkKeywordSogou => checkUrlOption1;
-        private DevExpress.XtraEditors.CheckEdit chkKeywordBaidu => checkUrlOption2;
-        private DevExpress.XtraEditors.CheckEdit chkKeywordAizhan => checkUrlOption3;
-        private DevExpress.XtraEditors.CheckEdit chkKeywordChinaz => checkUrlOption4;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl5 => progressBatch1;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl6 => progressBatch3;
         private DevExpress.XtraEditors.ProgressBarControl progressBarControl7 => progressBatch4;
@@ -255,24 +225,6 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn qTmhZApQRQ => colSecondValue;
         private DevExpress.XtraGrid.Columns.GridColumn dyhd9tpaxj => colFirstValue;
         private DevExpress.XtraGrid.Columns.GridColumn EvTdGEYkJX => colCount;
-        private DevExpress.XtraEditors.ComboBoxEdit TNpdKcNUft => comboSingleKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit a7vda8waoq => comboSingleKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit Ifjh9Mg3Op => comboSingleKeyword;
-        private DevExpress.XtraEditors.TextEdit NJGd4iAmVc => textSingleUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit jDwh4tcPOh => comboEngineSingle;
-        private DevExpress.XtraEditors.ComboBoxEdit tQfdDXLLKS => comboBatchKeyword;
-        private DevExpress.XtraEditors.ComboBoxEdit TCGhi7lQFf => comboMultiKeyword;
-        private DevExpress.XtraEditors.MemoEdit Xw9hxhcaQO => memoMultiUrls;
-        private DevExpress.XtraEditors.ComboBoxEdit hlGhnuaNrB => comboEngineMulti;
-        private DevExpress.XtraEditors.TextEdit hLWhJZGXer => textFilePath;
-        private DevExpress.XtraEditors.ComboBoxEdit EJYhvmENQq => comboSiteDig;
-        private DevExpress.XtraEditors.ComboBoxEdit xvchS2VIHi => comboEngineDig;
-        private DevExpress.XtraEditors.ComboBoxEdit tdehoQ2goL => comboSiteBatch;
-        private DevExpress.XtraEditors.ComboBoxEdit NCRhmPWRuA => comboEngineBatch;
-        private DevExpress.XtraEditors.ComboBoxEdit sjbhIXL1j2 => comboSiteRelated;
-        private DevExpress.XtraEditors.ComboBoxEdit QmnherZYV9 => comboEngineRelated;
-        private DevExpress.XtraEditors.ComboBoxEdit X7QhafRpeL => comboSiteUrl;
-        private DevExpress.XtraEditors.ComboBoxEdit DnDh1De4mQ => comboEngineUrl;
         private DevExpress.XtraEditors.ProgressBarControl H6dFC8ARxG => progressFirst;
         private DevExpress.XtraEditors.ProgressBarControl EbWF5NOVUT => progressSecond;
         private DevExpress.XtraEditors.ProgressBarControl fKqdOkp94W => progressBatch1;
@@ -344,29 +296,29 @@ namespace SEO.UserControls
             // the same engine in each box.
             foreach (var item in BaseConfig.SearchEngineList)
             {
-                cmbIndustryEngine.Properties.Items.Add(item.Text);
-                cmbRegionEngine.Properties.Items.Add(item.Text);
-                cmbEngine3.Properties.Items.Add(item.Text);
-                cmbEngine4.Properties.Items.Add(item.Text);
+                comboFromSiteEngine.Properties.Items.Add(item.Text);
+                comboBatchEngine.Properties.Items.Add(item.Text);
+                comboFromWebEngine.Properties.Items.Add(item.Text);
+                comboKeywordEngine.Properties.Items.Add(item.Text);
             }
             // The handlers are attached before the SelectedIndex = 0 assignment below, so the
             // initial selection is raised through cbxSearchType_SelectedIndexChanged just like a
             // user choice.
-            cmbIndustryEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            cmbRegionEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            cmbEngine3.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            cmbEngine4.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            comboFromSiteEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            comboBatchEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            comboFromWebEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            comboKeywordEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
 
             // The import-mode handlers are attached only for free users; for other levels,
-            // changing cmbImportMode1 or cmbImportMode2 triggers nothing from this control.
+            // changing comboIndependentDevice or comboBatchCacheDevice triggers nothing from this control.
             if (BaseConfig.UserInfo.UserLevel == Common.UserLevel.免费用户)
             {
-                cmbImportMode1.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
-                cmbImportMode2.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                comboIndependentDevice.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                comboBatchCacheDevice.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
             }
             // Chained assignment: all four engine boxes start on the first engine in
             // BaseConfig.SearchEngineList.
-            cmbIndustryEngine.SelectedIndex = cmbRegionEngine.SelectedIndex = cmbEngine3.SelectedIndex = cmbEngine4.SelectedIndex = 0;
+            comboFromSiteEngine.SelectedIndex = comboBatchEngine.SelectedIndex = comboFromWebEngine.SelectedIndex = comboKeywordEngine.SelectedIndex = 0;
 
             //所有面板铺满
             panelBatchCacheImport.Dock = DockStyle.Fill;
@@ -379,7 +331,7 @@ namespace SEO.UserControls
 
             // The binding source and the three site combo boxes both draw on BaseConfig.UrlList.
             // SetUrlBox fills the combos and then refreshes the binding.
-            urlInfoBindingSource.DataSource = BaseConfig.UrlList;
+            bindingSourceUrlInfo.DataSource = BaseConfig.UrlList;
             SetUrlBox();
 
             //如果urllist不为空则设置默认选项
@@ -387,7 +339,7 @@ namespace SEO.UserControls
             {
                 // Guarded by the count check, because selecting index 0 of an empty item list
                 // would point at no entry.
-                cmbSiteUrl.SelectedIndex = cmbRegionSiteUrl.SelectedIndex = cmbCacheSiteUrl.SelectedIndex = 0;
+                comboIndependentUrl.SelectedIndex = comboBatchUrl.SelectedIndex = comboBatchCacheUrl.SelectedIndex = 0;
             }
 
             //显示当前选择面板
@@ -438,24 +390,24 @@ namespace SEO.UserControls
         /// </summary>
         private void SetUrlBox()
         {
-            // Only the counts are compared. If cmbSiteUrl already holds as many items as
+            // Only the counts are compared. If comboIndependentUrl already holds as many items as
             // BaseConfig.UrlList, the boxes are left as they are, even if the entries differ.
-            if (cmbSiteUrl.Properties.Items.Count != BaseConfig.UrlList.Count)
+            if (comboIndependentUrl.Properties.Items.Count != BaseConfig.UrlList.Count)
             {
                 // All three boxes are cleared and refilled together from the same list, so they
                 // stay in step item for item.
-                cmbSiteUrl.Properties.Items.Clear();
-                cmbRegionSiteUrl.Properties.Items.Clear();
-                cmbCacheSiteUrl.Properties.Items.Clear();
+                comboIndependentUrl.Properties.Items.Clear();
+                comboBatchUrl.Properties.Items.Clear();
+                comboBatchCacheUrl.Properties.Items.Clear();
                 BaseConfig.UrlList.ForEach(it =>
                 {
-                    cmbSiteUrl.Properties.Items.Add(it.Url);
-                    cmbRegionSiteUrl.Properties.Items.Add(it.Url);
-                    cmbCacheSiteUrl.Properties.Items.Add(it.Url);
+                    comboIndependentUrl.Properties.Items.Add(it.Url);
+                    comboBatchUrl.Properties.Items.Add(it.Url);
+                    comboBatchCacheUrl.Properties.Items.Add(it.Url);
                 });
                 // The argument false means only the items changed, not the data shape, so bound
                 // controls re-read the values.
-                urlInfoBindingSource.ResetBindings(false);
+                bindingSourceUrlInfo.ResetBindings(false);
             }
         }
 
@@ -481,27 +433,27 @@ namespace SEO.UserControls
         {
             // A SelectedIndex below zero means no engine is selected, which can happen if the user
             // clears the box.
-            if (cmbIndustryEngine.SelectedIndex < 0)
+            if (comboFromSiteEngine.SelectedIndex < 0)
             {
-                ShowToolTip(cmbIndustryEngine, "请选择挖掘的搜索引擎", 5000, "友情提示");
+                ShowToolTip(comboFromSiteEngine, "请选择挖掘的搜索引擎", 5000, "友情提示");
                 return;
             }
 
             // A keyword made only of spaces counts as empty after Trim.
-            if (string.IsNullOrEmpty(lueIndustryKeyword.Text.Trim()))
+            if (string.IsNullOrEmpty(lookUpFromSiteUrl.Text.Trim()))
             {
-                ShowToolTip(lueIndustryKeyword, "关键词不能为空", 5000, "友情提示");
-                lueIndustryKeyword.Focus();
+                ShowToolTip(lookUpFromSiteUrl, "关键词不能为空", 5000, "友情提示");
+                lookUpFromSiteUrl.Focus();
                 return;
             }
-            string keyword = lueIndustryKeyword.Text.Trim();
+            string keyword = lookUpFromSiteUrl.Text.Trim();
 
             // The trimmed keyword must match RegularStr.RegUrl, ignoring case. If it does not
             // match, the tooltip is shown and no mining starts.
             if (!StringHelper.IsMatch(keyword, RegularStr.RegUrl, RegexOptions.IgnoreCase))
             {
-                ShowToolTip(lueIndustryKeyword, "关键词不支持空格、标点符号符号等无效字符", 5000, "友情提示");
-                lueIndustryKeyword.Focus();
+                ShowToolTip(lookUpFromSiteUrl, "关键词不支持空格、标点符号符号等无效字符", 5000, "友情提示");
+                lookUpFromSiteUrl.Focus();
                 return;
             }
 
@@ -509,12 +461,12 @@ namespace SEO.UserControls
             // lblDigTarget echoes the trimmed keyword.
             panelFromSite.Visible = false;
             panelResult.Visible = true;
-            lblDigTarget.Text = lueIndustryKeyword.Text.Trim();
+            lblDigTarget.Text = lookUpFromSiteUrl.Text.Trim();
 
             // The mode box maps to a flag: index 1 gives true, and any other index, including
             // none, gives false. No keyword list is passed (null) because the single keyword is
             // the target itself.
-            SearchKeywords(cmbIndustryEngine.Text, keyword, null, cmbIndustryMode.SelectedIndex == 1, KeywordType.普通关键词);
+            SearchKeywords(comboFromSiteEngine.Text, keyword, null, comboFromSiteDevice.SelectedIndex == 1, KeywordType.普通关键词);
         }
         #endregion
 
@@ -528,48 +480,48 @@ namespace SEO.UserControls
         {
             // The checks run in order (engine, site address, keyword list, address format, site
             // count, free-user safety); the first failure shows its message and returns.
-            if (cmbRegionEngine.SelectedIndex < 0)
+            if (comboBatchEngine.SelectedIndex < 0)
             {
-                ShowToolTip(cmbRegionEngine, "请选择挖掘的搜索引擎", 5000, "友情提示");
+                ShowToolTip(comboBatchEngine, "请选择挖掘的搜索引擎", 5000, "友情提示");
                 return;
             }
-            if (string.IsNullOrEmpty(cmbRegionSiteUrl.Text.Trim()))
+            if (string.IsNullOrEmpty(comboBatchUrl.Text.Trim()))
             {
-                ShowToolTip(cmbRegionSiteUrl, "请输入或选择网站地址", 5000, "友情提示");
-                cmbRegionSiteUrl.Focus();
+                ShowToolTip(comboBatchUrl, "请输入或选择网站地址", 5000, "友情提示");
+                comboBatchUrl.Focus();
                 return;
             }
             // Text containing the placeholder hint 每行输入一个 counts as empty. The hint is wiped and
             // the font reset to black so that the user's own typing is not shown in the hint
             // colour.
-            if (string.IsNullOrEmpty(memoRegionKeywords.Text.Trim()) || memoRegionKeywords.Text.Contains("每行输入一个"))
+            if (string.IsNullOrEmpty(memoBatchKeywords.Text.Trim()) || memoBatchKeywords.Text.Contains("每行输入一个"))
             {
-                ShowToolTip(cmbRegionSiteUrl, "请输入关键词", 5000, "友情提示");
-                memoRegionKeywords.Text = "";
-                memoRegionKeywords.ForeColor = Color.Black;
-                memoRegionKeywords.Focus();
+                ShowToolTip(comboBatchUrl, "请输入关键词", 5000, "友情提示");
+                memoBatchKeywords.Text = "";
+                memoBatchKeywords.ForeColor = Color.Black;
+                memoBatchKeywords.Focus();
                 return;
             }
 
             // The box text is replaced with the result of RequestPlus.GetDryUrl before validation,
             // so the regex, the site-count lookup, the safety checks and SearchKeywords all see
             // that same form.
-            cmbRegionSiteUrl.Text = RequestPlus.GetDryUrl(cmbRegionSiteUrl.Text);
+            comboBatchUrl.Text = RequestPlus.GetDryUrl(comboBatchUrl.Text);
 
-            if (!StringHelper.IsMatch(cmbRegionSiteUrl.Text.Trim(), RegularStr.RegUrl, RegexOptions.IgnoreCase))
+            if (!StringHelper.IsMatch(comboBatchUrl.Text.Trim(), RegularStr.RegUrl, RegexOptions.IgnoreCase))
             {
-                ShowToolTip(cmbRegionSiteUrl, "网站的地址格式不正确", 5000, "友情提示");
-                cmbRegionSiteUrl.Focus();
+                ShowToolTip(comboBatchUrl, "网站的地址格式不正确", 5000, "友情提示");
+                comboBatchUrl.Focus();
                 return;
             }
 
             // This blocks only free users who already have more than 10 bound sites and enter an
             // address that is not among them. For example, with 11 bound sites a new address is
             // refused, while an address already in the list still passes.
-            if (BaseConfig.UrlList.Count > 10 && BaseConfig.UserInfo.UserLevel == Common.UserLevel.免费用户 && BaseConfig.UrlList.FindAll(it => it.Url.ToString() == cmbRegionSiteUrl.Text.Trim()).Count == 0)
+            if (BaseConfig.UrlList.Count > 10 && BaseConfig.UserInfo.UserLevel == Common.UserLevel.免费用户 && BaseConfig.UrlList.FindAll(it => it.Url.ToString() == comboBatchUrl.Text.Trim()).Count == 0)
             {
-                ShowToolTip(cmbRegionSiteUrl, "免费用户最多只能绑定10个站点，升级为无限站点用户才能绑定超过10个以上的站点。", 5000, "友情提示");
-                cmbRegionSiteUrl.Focus();
+                ShowToolTip(comboBatchUrl, "免费用户最多只能绑定10个站点，升级为无限站点用户才能绑定超过10个以上的站点。", 5000, "友情提示");
+                comboBatchUrl.Focus();
                 return;
             }
 
@@ -579,13 +531,13 @@ namespace SEO.UserControls
             {
                 try
                 {
-                    if (BLL.SiteSafe.IsPhish(cmbRegionSiteUrl.Text.Trim(), BLL.SiteSafe.TimeStamp))
+                    if (BLL.SiteSafe.IsPhish(comboBatchUrl.Text.Trim(), BLL.SiteSafe.TimeStamp))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("免费用户挖掘功能不允许输入黑名单域名。", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
 
-                    if (!BLL.SiteSafe.IsSafe(cmbRegionSiteUrl.Text.Trim()))
+                    if (!BLL.SiteSafe.IsSafe(comboBatchUrl.Text.Trim()))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("免费用户挖掘功能只允许输入带有备案信息的域名。", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -602,11 +554,11 @@ namespace SEO.UserControls
 
             // Only panelBatch is hidden here, and lblDigTarget takes the normalized address.
             panelBatch.Visible = false;
-            lblDigTarget.Text = cmbRegionSiteUrl.Text.Trim();
+            lblDigTarget.Text = comboBatchUrl.Text.Trim();
 
-            // Each line of the memo becomes one keyword, in order, and index 1 of cmbRegionMode
+            // Each line of the memo becomes one keyword, in order, and index 1 of comboBatchDevice
             // selects the alternate mode, as in the industry search.
-            SearchKeywords(cmbRegionEngine.Text, cmbRegionSiteUrl.Text, memoRegionKeywords.Lines, cmbRegionMode.SelectedIndex == 1, KeywordType.普通关键词);
+            SearchKeywords(comboBatchEngine.Text, comboBatchUrl.Text, memoBatchKeywords.Lines, comboBatchDevice.SelectedIndex == 1, KeywordType.普通关键词);
         }
 
         #endregion
@@ -619,24 +571,24 @@ namespace SEO.UserControls
         /// </summary>
         private void WebExtract_Click(object sender, EventArgs e)
         {
-            string url = lueWebUrl.Text.Trim().ToLower().Replace("http://", "");
+            string url = lookUpFromWebUrl.Text.Trim().ToLower().Replace("http://", "");
             if (url.Length < 3)
             {
-                ShowToolTip(lueWebUrl, "请输入网址", 5000, "友情提示");
+                ShowToolTip(lookUpFromWebUrl, "请输入网址", 5000, "友情提示");
                 return;
             }
 
             // At least one of the two source checkboxes must be ticked; their values are not read
             // here.
-            if (!chkSource1.Checked && !chkSource2.Checked)
+            if (!checkFromWebAizhan.Checked && !checkFromWebChinaz.Checked)
             {
-                ShowToolTip(chkSource1, "请至少选择一种关键词来源", 5000, "友情提示");
+                ShowToolTip(checkFromWebAizhan, "请至少选择一种关键词来源", 5000, "友情提示");
                 return;
             }
 
             if (!StringHelper.IsMatch(url, RegularStr.RegUrl, RegexOptions.IgnoreCase))
             {
-                ShowToolTip(lueWebUrl, "网站的地址格式不正确", 5000, "友情提示");
+                ShowToolTip(lookUpFromWebUrl, "网站的地址格式不正确", 5000, "友情提示");
                 return;
             }
 
@@ -714,8 +666,8 @@ namespace SEO.UserControls
         /// <summary>Puts the web-extraction panel's engine and mode back on their first entries.</summary>
         private void ResetKeywordEngine()
         {
-            cmbEngine3.SelectedIndex = 0;
-            cboFromSiteDevice.SelectedIndex = 0;
+            comboFromWebEngine.SelectedIndex = 0;
+            comboFromWebDevice.SelectedIndex = 0;
         }
 
         /// <summary>A click in a site box opens its list.</summary>
@@ -727,17 +679,17 @@ namespace SEO.UserControls
         /// <summary>A click in the keyword list clears the hint, as the batch start does.</summary>
         private void memoBatchKeywords_Click(object sender, EventArgs e)
         {
-            if (memoRegionKeywords.Text.Contains("每行输入一个"))
+            if (memoBatchKeywords.Text.Contains("每行输入一个"))
             {
-                memoRegionKeywords.Text = "";
-                memoRegionKeywords.ForeColor = Color.Black;
+                memoBatchKeywords.Text = "";
+                memoBatchKeywords.ForeColor = Color.Black;
             }
         }
 
         /// <summary>Shows the format the file import (button4_Click) reads.</summary>
-        private void linkFileKeyword_Click(object sender, EventArgs e)
+        private void linkBatchCacheImportFormat_Click(object sender, EventArgs e)
         {
-            ShowToolTip(linkFileKeyword, "文本文件(*.txt)，每行一个“关键词,网址”，逗号或Tab分隔", 5000, "工具提示");
+            ShowToolTip(linkBatchCacheImportFormat, "文本文件(*.txt)，每行一个“关键词,网址”，逗号或Tab分隔", 5000, "工具提示");
         }
 
         #endregion
