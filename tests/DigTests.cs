@@ -160,7 +160,7 @@ namespace Tests
             Finish();
             Assert.True(Rows.Count > 1);
             Assert.NotEmpty(Ranked(Rows));
-            foreach (string bar in new[] { "progressBatch1", "progressBatch2" })
+            foreach (string bar in new[] { "progressKeywordBaidu", "progressKeywordSogou" })
                 Assert.True(Get<ProgressBarControl>(bar).Value == Get<ProgressBarControl>(bar).Properties.Maximum && Get<ProgressBarControl>(bar).Properties.Maximum > 2);
         }
 

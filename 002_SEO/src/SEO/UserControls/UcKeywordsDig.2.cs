@@ -55,11 +55,11 @@ namespace SEO.UserControls
                     // The maximum counts the first page plus each further page. For example, 4
                     // further pages give a maximum of 5, and each later page advances the bar one
                     // step.
-                    this.progressBarControl3.Invoke(new MethodInvoker(delegate () { this.progressBarControl3.Maximum = pagelist.Count + 1; }));
+                    this.progressFromWebAizhan.Invoke(new MethodInvoker(delegate () { this.progressFromWebAizhan.Maximum = pagelist.Count + 1; }));
                     for (int i = 0; i < pagelist.Count; i++)
                     {
                         keyList.AddRange(BLL.Client.Keywords.GetHtmlKeywords(pagelist[i], BLL.Client.Keywords.WebType.Aizhan));
-                        this.progressBarControl3.Invoke(new MethodInvoker(delegate () { this.progressBarControl3.PerformStep(); }));
+                        this.progressFromWebAizhan.Invoke(new MethodInvoker(delegate () { this.progressFromWebAizhan.PerformStep(); }));
                         // Pauses one second between page requests, so N further pages add about N
                         // seconds to the run.
                         Thread.Sleep(1000);
@@ -89,11 +89,11 @@ namespace SEO.UserControls
                     string htmls = HttpUtility.UrlDecode(new HttpClient(newURL).GetString(), Encoding.UTF8);
                     List<string> keyList = BLL.Client.Keywords.GetHtmlKeywords(newURL, BLL.Client.Keywords.WebType.Chinaz);
                     List<string> pagelist = BLL.Client.Keywords.GetUrlList(htmls, BLL.Client.Keywords.WebType.Chinaz);
-                    this.progressBarControl4.Invoke(new MethodInvoker(delegate () { this.progressBarControl4.Maximum = pagelist.Count + 1; }));
+                    this.progressFromWebChinaz.Invoke(new MethodInvoker(delegate () { this.progressFromWebChinaz.Maximum = pagelist.Count + 1; }));
                     for (int i = 0; i < pagelist.Count; i++)
                     {
                         keyList.AddRange(BLL.Client.Keywords.GetHtmlKeywords(pagelist[i], BLL.Client.Keywords.WebType.Chinaz));
-                        this.progressBarControl4.Invoke(new MethodInvoker(delegate () { this.progressBarControl4.PerformStep(); }));
+                        this.progressFromWebChinaz.Invoke(new MethodInvoker(delegate () { this.progressFromWebChinaz.PerformStep(); }));
                         Thread.Sleep(1000);
                     }
                     for (int i = 0; i < keyList.Count; i++)
@@ -129,10 +129,10 @@ namespace SEO.UserControls
         /// </summary>
         private void CleanUC()
         {
-            progressBarControl5.EditValue = 0;
-            EO9dMOBq5j.EditValue = 0;
-            progressBarControl6.EditValue = 0;
-            progressBarControl7.EditValue = 0;
+            progressKeywordBaidu.EditValue = 0;
+            progressKeywordSogou.EditValue = 0;
+            progressKeywordAizhan.EditValue = 0;
+            progressKeywordChinaz.EditValue = 0;
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace SEO.UserControls
                         Logs.Error("搜狗、百度获取关键词出错", ex);
                     }
                     tmpkeylist2.AddRange(tmpkeylist1);
-                    ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressBarControl5 : EO9dMOBq5j;
+                    ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressKeywordBaidu : progressKeywordSogou;
                     bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
                 }
                 else
@@ -237,9 +237,9 @@ namespace SEO.UserControls
                     }
 
                     if (st == BLL.Client.Keywords.SearchType.爱站)
-                        progressBarControl6.Invoke(new MethodInvoker(delegate { progressBarControl6.PerformStep(); }));
+                        progressKeywordAizhan.Invoke(new MethodInvoker(delegate { progressKeywordAizhan.PerformStep(); }));
                     else
-                        progressBarControl7.Invoke(new MethodInvoker(delegate { progressBarControl7.PerformStep(); }));
+                        progressKeywordChinaz.Invoke(new MethodInvoker(delegate { progressKeywordChinaz.PerformStep(); }));
                 }
                 // tmpkeylist2 is never cleared between sources, so this loop walks every keyword
                 // gathered so far. For example, if 搜狗 returned 12 and 百度 then returned 8, the 百度
@@ -259,27 +259,27 @@ namespace SEO.UserControls
                     switch (type)
                     {
                         case BLL.Client.Keywords.SearchType.百度:
-                            progressBarControl5.Invoke(new MethodInvoker(delegate
+                            progressKeywordBaidu.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl5.EditValue = tmp;
+                                progressKeywordBaidu.EditValue = tmp;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.搜狗:
-                            EO9dMOBq5j.Invoke(new MethodInvoker(delegate
+                            progressKeywordSogou.Invoke(new MethodInvoker(delegate
                             {
-                                EO9dMOBq5j.EditValue = tmp;
+                                progressKeywordSogou.EditValue = tmp;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.爱站:
-                            progressBarControl6.Invoke(new MethodInvoker(delegate
+                            progressKeywordAizhan.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl6.EditValue = tmp;
+                                progressKeywordAizhan.EditValue = tmp;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.站长:
-                            progressBarControl7.Invoke(new MethodInvoker(delegate
+                            progressKeywordChinaz.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl7.EditValue = tmp;
+                                progressKeywordChinaz.EditValue = tmp;
                             }));
                             break;
                     }
@@ -566,8 +566,8 @@ namespace SEO.UserControls
             KYLhhcLx6q.DataSource = null;
             tmpkeylist.Clear();
 
-            progressBarControl6.EditValue = 0;
-            progressBarControl7.EditValue = 0;
+            progressKeywordAizhan.EditValue = 0;
+            progressKeywordChinaz.EditValue = 0;
 
             switch (keywordsDigType)
             {

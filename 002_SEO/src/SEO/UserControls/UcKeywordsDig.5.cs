@@ -65,12 +65,12 @@ namespace SEO.UserControls
             this.lookUpFromWebUrl = new DevExpress.XtraEditors.LookUpEdit();
             this.bindingSourceUrlInfo = new System.Windows.Forms.BindingSource(this.components);
             this.panelFromWebWait = new System.Windows.Forms.Panel();
-            this.progressSecond = new DevExpress.XtraEditors.ProgressBarControl();
-            this.progressFirst = new DevExpress.XtraEditors.ProgressBarControl();
-            this.labelSecondProgress = new DevExpress.XtraEditors.LabelControl();
-            this.labelFirstProgress = new DevExpress.XtraEditors.LabelControl();
-            this.labelSecondCaption = new DevExpress.XtraEditors.LabelControl();
-            this.labelFirstCaption = new DevExpress.XtraEditors.LabelControl();
+            this.progressFromWebChinaz = new DevExpress.XtraEditors.ProgressBarControl();
+            this.progressFromWebAizhan = new DevExpress.XtraEditors.ProgressBarControl();
+            this.labelFromWebChinazProgress = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromWebAizhanProgress = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromWebChinaz = new DevExpress.XtraEditors.LabelControl();
+            this.labelFromWebAizhan = new DevExpress.XtraEditors.LabelControl();
             this.panelFromSite = new System.Windows.Forms.Panel();
             this.comboFromSiteDevice = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelFromSiteHelp = new DevExpress.XtraEditors.LabelControl();
@@ -108,16 +108,16 @@ namespace SEO.UserControls
             this.lookUpKeywordUrl = new DevExpress.XtraEditors.LookUpEdit();
             this.comboKeywordEngine = new DevExpress.XtraEditors.ComboBoxEdit();
             this.panelKeywordWait = new System.Windows.Forms.Panel();
-            this.labelBatchProgress4 = new DevExpress.XtraEditors.LabelControl();
-            this.labelBatchProgress3 = new DevExpress.XtraEditors.LabelControl();
-            this.progressBatch4 = new DevExpress.XtraEditors.ProgressBarControl();
-            this.progressBatch3 = new DevExpress.XtraEditors.ProgressBarControl();
-            this.labelBatchProgressValue2 = new DevExpress.XtraEditors.LabelControl();
-            this.labelBatchProgressValue1 = new DevExpress.XtraEditors.LabelControl();
-            this.progressBatch2 = new DevExpress.XtraEditors.ProgressBarControl();
-            this.progressBatch1 = new DevExpress.XtraEditors.ProgressBarControl();
-            this.labelBatchProgress2 = new DevExpress.XtraEditors.LabelControl();
-            this.labelBatchProgress1 = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordChinaz = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordAizhan = new DevExpress.XtraEditors.LabelControl();
+            this.progressKeywordChinaz = new DevExpress.XtraEditors.ProgressBarControl();
+            this.progressKeywordAizhan = new DevExpress.XtraEditors.ProgressBarControl();
+            this.labelKeywordSogouProgress = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordBaiduProgress = new DevExpress.XtraEditors.LabelControl();
+            this.progressKeywordSogou = new DevExpress.XtraEditors.ProgressBarControl();
+            this.progressKeywordBaidu = new DevExpress.XtraEditors.ProgressBarControl();
+            this.labelKeywordSogou = new DevExpress.XtraEditors.LabelControl();
+            this.labelKeywordBaidu = new DevExpress.XtraEditors.LabelControl();
             this.dataGridViewLinkColumnKeyword = new System.Windows.Forms.DataGridViewLinkColumn();
             this.dataGridViewTextBoxColumnCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.labelStatus = new System.Windows.Forms.Label();
@@ -187,8 +187,8 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.lookUpFromWebUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceUrlInfo)).BeginInit();
             this.panelFromWebWait.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressFromWebChinaz.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressFromWebAizhan.Properties)).BeginInit();
             this.panelFromSite.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteDevice.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lookUpFromSiteUrl.Properties)).BeginInit();
@@ -208,10 +208,10 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.lookUpKeywordUrl.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboKeywordEngine.Properties)).BeginInit();
             this.panelKeywordWait.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch3.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch2.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordChinaz.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordAizhan.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordSogou.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordBaidu.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressResult.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkSelectAll.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboPage.Properties)).BeginInit();
@@ -590,66 +590,66 @@ namespace SEO.UserControls
             // 
             // panelFromWebWait
             // 
-            this.panelFromWebWait.Controls.Add(this.progressSecond);
-            this.panelFromWebWait.Controls.Add(this.progressFirst);
-            this.panelFromWebWait.Controls.Add(this.labelSecondProgress);
-            this.panelFromWebWait.Controls.Add(this.labelFirstProgress);
-            this.panelFromWebWait.Controls.Add(this.labelSecondCaption);
-            this.panelFromWebWait.Controls.Add(this.labelFirstCaption);
+            this.panelFromWebWait.Controls.Add(this.progressFromWebChinaz);
+            this.panelFromWebWait.Controls.Add(this.progressFromWebAizhan);
+            this.panelFromWebWait.Controls.Add(this.labelFromWebChinazProgress);
+            this.panelFromWebWait.Controls.Add(this.labelFromWebAizhanProgress);
+            this.panelFromWebWait.Controls.Add(this.labelFromWebChinaz);
+            this.panelFromWebWait.Controls.Add(this.labelFromWebAizhan);
             this.panelFromWebWait.Location = new System.Drawing.Point(940, 16);
             this.panelFromWebWait.Name = "";
             this.panelFromWebWait.Size = new System.Drawing.Size(534, 140);
             this.panelFromWebWait.TabIndex = 1;
             // 
-            // progressSecond
+            // progressFromWebChinaz
             // 
-            this.progressSecond.Location = new System.Drawing.Point(92, 69);
-            this.progressSecond.Name = "";
-            this.progressSecond.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressSecond.Properties.Step = 1;
-            this.progressSecond.Size = new System.Drawing.Size(280, 27);
-            this.progressSecond.TabIndex = 41;
+            this.progressFromWebChinaz.Location = new System.Drawing.Point(92, 69);
+            this.progressFromWebChinaz.Name = "";
+            this.progressFromWebChinaz.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressFromWebChinaz.Properties.Step = 1;
+            this.progressFromWebChinaz.Size = new System.Drawing.Size(280, 27);
+            this.progressFromWebChinaz.TabIndex = 41;
             // 
-            // progressFirst
+            // progressFromWebAizhan
             // 
-            this.progressFirst.Location = new System.Drawing.Point(91, 25);
-            this.progressFirst.Name = "";
-            this.progressFirst.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressFirst.Properties.Step = 1;
-            this.progressFirst.Size = new System.Drawing.Size(280, 27);
-            this.progressFirst.TabIndex = 40;
+            this.progressFromWebAizhan.Location = new System.Drawing.Point(91, 25);
+            this.progressFromWebAizhan.Name = "";
+            this.progressFromWebAizhan.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressFromWebAizhan.Properties.Step = 1;
+            this.progressFromWebAizhan.Size = new System.Drawing.Size(280, 27);
+            this.progressFromWebAizhan.TabIndex = 40;
             // 
-            // labelSecondProgress
+            // labelFromWebChinazProgress
             // 
-            this.labelSecondProgress.Location = new System.Drawing.Point(408, 75);
-            this.labelSecondProgress.Name = "";
-            this.labelSecondProgress.Size = new System.Drawing.Size(108, 14);
-            this.labelSecondProgress.TabIndex = 39;
-            this.labelSecondProgress.Text = "";
+            this.labelFromWebChinazProgress.Location = new System.Drawing.Point(408, 75);
+            this.labelFromWebChinazProgress.Name = "";
+            this.labelFromWebChinazProgress.Size = new System.Drawing.Size(108, 14);
+            this.labelFromWebChinazProgress.TabIndex = 39;
+            this.labelFromWebChinazProgress.Text = "";
             // 
-            // labelFirstProgress
+            // labelFromWebAizhanProgress
             // 
-            this.labelFirstProgress.Location = new System.Drawing.Point(408, 31);
-            this.labelFirstProgress.Name = "";
-            this.labelFirstProgress.Size = new System.Drawing.Size(72, 14);
-            this.labelFirstProgress.TabIndex = 38;
-            this.labelFirstProgress.Text = "";
+            this.labelFromWebAizhanProgress.Location = new System.Drawing.Point(408, 31);
+            this.labelFromWebAizhanProgress.Name = "";
+            this.labelFromWebAizhanProgress.Size = new System.Drawing.Size(72, 14);
+            this.labelFromWebAizhanProgress.TabIndex = 38;
+            this.labelFromWebAizhanProgress.Text = "";
             // 
-            // labelSecondCaption
+            // labelFromWebChinaz
             // 
-            this.labelSecondCaption.Location = new System.Drawing.Point(20, 75);
-            this.labelSecondCaption.Name = "";
-            this.labelSecondCaption.Size = new System.Drawing.Size(67, 14);
-            this.labelSecondCaption.TabIndex = 37;
-            this.labelSecondCaption.Text = "";
+            this.labelFromWebChinaz.Location = new System.Drawing.Point(20, 75);
+            this.labelFromWebChinaz.Name = "";
+            this.labelFromWebChinaz.Size = new System.Drawing.Size(67, 14);
+            this.labelFromWebChinaz.TabIndex = 37;
+            this.labelFromWebChinaz.Text = "";
             // 
-            // labelFirstCaption
+            // labelFromWebAizhan
             // 
-            this.labelFirstCaption.Location = new System.Drawing.Point(20, 31);
-            this.labelFirstCaption.Name = "";
-            this.labelFirstCaption.Size = new System.Drawing.Size(68, 14);
-            this.labelFirstCaption.TabIndex = 36;
-            this.labelFirstCaption.Text = "";
+            this.labelFromWebAizhan.Location = new System.Drawing.Point(20, 31);
+            this.labelFromWebAizhan.Name = "";
+            this.labelFromWebAizhan.Size = new System.Drawing.Size(68, 14);
+            this.labelFromWebAizhan.TabIndex = 36;
+            this.labelFromWebAizhan.Text = "";
             // 
             // panelFromSite
             // 
@@ -1049,104 +1049,104 @@ namespace SEO.UserControls
             // 
             // panelKeywordWait
             // 
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgress4);
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgress3);
-            this.panelKeywordWait.Controls.Add(this.progressBatch4);
-            this.panelKeywordWait.Controls.Add(this.progressBatch3);
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgressValue2);
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgressValue1);
-            this.panelKeywordWait.Controls.Add(this.progressBatch2);
-            this.panelKeywordWait.Controls.Add(this.progressBatch1);
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgress2);
-            this.panelKeywordWait.Controls.Add(this.labelBatchProgress1);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordChinaz);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordAizhan);
+            this.panelKeywordWait.Controls.Add(this.progressKeywordChinaz);
+            this.panelKeywordWait.Controls.Add(this.progressKeywordAizhan);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordSogouProgress);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordBaiduProgress);
+            this.panelKeywordWait.Controls.Add(this.progressKeywordSogou);
+            this.panelKeywordWait.Controls.Add(this.progressKeywordBaidu);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordSogou);
+            this.panelKeywordWait.Controls.Add(this.labelKeywordBaidu);
             this.panelKeywordWait.Location = new System.Drawing.Point(1122, 194);
             this.panelKeywordWait.Name = "";
             this.panelKeywordWait.Size = new System.Drawing.Size(510, 213);
             this.panelKeywordWait.TabIndex = 16;
             // 
-            // labelBatchProgress4
+            // labelKeywordChinaz
             // 
-            this.labelBatchProgress4.Location = new System.Drawing.Point(27, 139);
-            this.labelBatchProgress4.Name = "";
-            this.labelBatchProgress4.Size = new System.Drawing.Size(32, 14);
-            this.labelBatchProgress4.TabIndex = 45;
-            this.labelBatchProgress4.Text = "";
+            this.labelKeywordChinaz.Location = new System.Drawing.Point(27, 139);
+            this.labelKeywordChinaz.Name = "";
+            this.labelKeywordChinaz.Size = new System.Drawing.Size(32, 14);
+            this.labelKeywordChinaz.TabIndex = 45;
+            this.labelKeywordChinaz.Text = "";
             // 
-            // labelBatchProgress3
+            // labelKeywordAizhan
             // 
-            this.labelBatchProgress3.Location = new System.Drawing.Point(28, 103);
-            this.labelBatchProgress3.Name = "";
-            this.labelBatchProgress3.Size = new System.Drawing.Size(31, 14);
-            this.labelBatchProgress3.TabIndex = 44;
-            this.labelBatchProgress3.Text = "";
+            this.labelKeywordAizhan.Location = new System.Drawing.Point(28, 103);
+            this.labelKeywordAizhan.Name = "";
+            this.labelKeywordAizhan.Size = new System.Drawing.Size(31, 14);
+            this.labelKeywordAizhan.TabIndex = 44;
+            this.labelKeywordAizhan.Text = "";
             // 
-            // progressBatch4
+            // progressKeywordChinaz
             // 
-            this.progressBatch4.Location = new System.Drawing.Point(72, 137);
-            this.progressBatch4.Name = "";
-            this.progressBatch4.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressBatch4.Size = new System.Drawing.Size(280, 22);
-            this.progressBatch4.TabIndex = 43;
+            this.progressKeywordChinaz.Location = new System.Drawing.Point(72, 137);
+            this.progressKeywordChinaz.Name = "";
+            this.progressKeywordChinaz.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressKeywordChinaz.Size = new System.Drawing.Size(280, 22);
+            this.progressKeywordChinaz.TabIndex = 43;
             // 
-            // progressBatch3
+            // progressKeywordAizhan
             // 
-            this.progressBatch3.Location = new System.Drawing.Point(72, 101);
-            this.progressBatch3.Name = "";
-            this.progressBatch3.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressBatch3.Size = new System.Drawing.Size(280, 22);
-            this.progressBatch3.TabIndex = 42;
+            this.progressKeywordAizhan.Location = new System.Drawing.Point(72, 101);
+            this.progressKeywordAizhan.Name = "";
+            this.progressKeywordAizhan.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressKeywordAizhan.Size = new System.Drawing.Size(280, 22);
+            this.progressKeywordAizhan.TabIndex = 42;
             // 
-            // labelBatchProgressValue2
+            // labelKeywordSogouProgress
             // 
-            this.labelBatchProgressValue2.Location = new System.Drawing.Point(371, 68);
-            this.labelBatchProgressValue2.Name = "";
-            this.labelBatchProgressValue2.Size = new System.Drawing.Size(84, 14);
-            this.labelBatchProgressValue2.TabIndex = 41;
-            this.labelBatchProgressValue2.Text = "";
+            this.labelKeywordSogouProgress.Location = new System.Drawing.Point(371, 68);
+            this.labelKeywordSogouProgress.Name = "";
+            this.labelKeywordSogouProgress.Size = new System.Drawing.Size(84, 14);
+            this.labelKeywordSogouProgress.TabIndex = 41;
+            this.labelKeywordSogouProgress.Text = "";
             // 
-            // labelBatchProgressValue1
+            // labelKeywordBaiduProgress
             // 
-            this.labelBatchProgressValue1.Location = new System.Drawing.Point(371, 29);
-            this.labelBatchProgressValue1.Name = "";
-            this.labelBatchProgressValue1.Size = new System.Drawing.Size(84, 14);
-            this.labelBatchProgressValue1.TabIndex = 40;
-            this.labelBatchProgressValue1.Text = "";
+            this.labelKeywordBaiduProgress.Location = new System.Drawing.Point(371, 29);
+            this.labelKeywordBaiduProgress.Name = "";
+            this.labelKeywordBaiduProgress.Size = new System.Drawing.Size(84, 14);
+            this.labelKeywordBaiduProgress.TabIndex = 40;
+            this.labelKeywordBaiduProgress.Text = "";
             // 
-            // progressBatch2
+            // progressKeywordSogou
             // 
-            this.progressBatch2.Location = new System.Drawing.Point(72, 65);
-            this.progressBatch2.Name = "";
-            this.progressBatch2.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressBatch2.Properties.Maximum = 2;
-            this.progressBatch2.Properties.Step = 1;
-            this.progressBatch2.Size = new System.Drawing.Size(280, 22);
-            this.progressBatch2.TabIndex = 39;
+            this.progressKeywordSogou.Location = new System.Drawing.Point(72, 65);
+            this.progressKeywordSogou.Name = "";
+            this.progressKeywordSogou.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressKeywordSogou.Properties.Maximum = 2;
+            this.progressKeywordSogou.Properties.Step = 1;
+            this.progressKeywordSogou.Size = new System.Drawing.Size(280, 22);
+            this.progressKeywordSogou.TabIndex = 39;
             // 
-            // progressBatch1
+            // progressKeywordBaidu
             // 
-            this.progressBatch1.Location = new System.Drawing.Point(72, 29);
-            this.progressBatch1.Name = "";
-            this.progressBatch1.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.progressBatch1.Properties.Maximum = 2;
-            this.progressBatch1.Properties.Step = 1;
-            this.progressBatch1.Size = new System.Drawing.Size(280, 22);
-            this.progressBatch1.TabIndex = 38;
+            this.progressKeywordBaidu.Location = new System.Drawing.Point(72, 29);
+            this.progressKeywordBaidu.Name = "";
+            this.progressKeywordBaidu.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.progressKeywordBaidu.Properties.Maximum = 2;
+            this.progressKeywordBaidu.Properties.Step = 1;
+            this.progressKeywordBaidu.Size = new System.Drawing.Size(280, 22);
+            this.progressKeywordBaidu.TabIndex = 38;
             // 
-            // labelBatchProgress2
+            // labelKeywordSogou
             // 
-            this.labelBatchProgress2.Location = new System.Drawing.Point(23, 68);
-            this.labelBatchProgress2.Name = "";
-            this.labelBatchProgress2.Size = new System.Drawing.Size(36, 14);
-            this.labelBatchProgress2.TabIndex = 37;
-            this.labelBatchProgress2.Text = "";
+            this.labelKeywordSogou.Location = new System.Drawing.Point(23, 68);
+            this.labelKeywordSogou.Name = "";
+            this.labelKeywordSogou.Size = new System.Drawing.Size(36, 14);
+            this.labelKeywordSogou.TabIndex = 37;
+            this.labelKeywordSogou.Text = "";
             // 
-            // labelBatchProgress1
+            // labelKeywordBaidu
             // 
-            this.labelBatchProgress1.Location = new System.Drawing.Point(23, 33);
-            this.labelBatchProgress1.Name = "";
-            this.labelBatchProgress1.Size = new System.Drawing.Size(36, 14);
-            this.labelBatchProgress1.TabIndex = 36;
-            this.labelBatchProgress1.Text = "";
+            this.labelKeywordBaidu.Location = new System.Drawing.Point(23, 33);
+            this.labelKeywordBaidu.Name = "";
+            this.labelKeywordBaidu.Size = new System.Drawing.Size(36, 14);
+            this.labelKeywordBaidu.TabIndex = 36;
+            this.labelKeywordBaidu.Text = "";
             // 
             // dataGridViewLinkColumnKeyword
             // 
@@ -1766,8 +1766,8 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.bindingSourceUrlInfo)).EndInit();
             this.panelFromWebWait.ResumeLayout(false);
             this.panelFromWebWait.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.progressSecond.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressFirst.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressFromWebChinaz.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressFromWebAizhan.Properties)).EndInit();
             this.panelFromSite.ResumeLayout(false);
             this.panelFromSite.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboFromSiteDevice.Properties)).EndInit();
@@ -1791,10 +1791,10 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.comboKeywordEngine.Properties)).EndInit();
             this.panelKeywordWait.ResumeLayout(false);
             this.panelKeywordWait.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch4.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch3.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch2.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.progressBatch1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordChinaz.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordAizhan.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordSogou.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.progressKeywordBaidu.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressResult.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkSelectAll.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboPage.Properties)).EndInit();

@@ -49,22 +49,22 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Advances H6dFC8ARxG by its Step, which AizhanProgressInit sets to 1. That initializer
+        /// Advances progressFromWebAizhan by its Step, which AizhanProgressInit sets to 1. That initializer
         /// already performs one step, so with 4 pages the bar starts at 1 and three more calls here
         /// reach the Maximum of 4.
         /// </summary>
         private void StepAizhanProgress()
         {
-            this.H6dFC8ARxG.PerformStep();
+            this.progressFromWebAizhan.PerformStep();
         }
 
         /// <summary>
-        /// Advances EbWF5NOVUT by the Step of 1 set in ChinazProgressInit, which also makes the
+        /// Advances progressFromWebChinaz by the Step of 1 set in ChinazProgressInit, which also makes the
         /// first step itself.
         /// </summary>
         private void StepChinazProgress()
         {
-            this.EbWF5NOVUT.PerformStep();
+            this.progressFromWebChinaz.PerformStep();
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace SEO.UserControls
 
         
         /// <summary>
-        /// Sizes H6dFC8ARxG to the number of pages, zeroes it, sets a step of 1 and steps once
+        /// Sizes progressFromWebAizhan to the number of pages, zeroes it, sets a step of 1 and steps once
         /// immediately. aizhanPagelist and owner must be set before InitProgress. An empty list
         /// gives a Maximum of 0.
         /// </summary>
@@ -281,15 +281,15 @@ namespace SEO.UserControls
 
             public void InitProgress()
             {
-                this.owner.H6dFC8ARxG.Properties.Maximum = this.aizhanPagelist.Count;
-                this.owner.H6dFC8ARxG.EditValue = 0;
-                this.owner.H6dFC8ARxG.Properties.Step = 1;
-                this.owner.H6dFC8ARxG.PerformStep();
+                this.owner.progressFromWebAizhan.Properties.Maximum = this.aizhanPagelist.Count;
+                this.owner.progressFromWebAizhan.EditValue = 0;
+                this.owner.progressFromWebAizhan.Properties.Step = 1;
+                this.owner.progressFromWebAizhan.PerformStep();
             }
         }
 
         /// <summary>
-        /// Same setup as AizhanProgressInit, applied to EbWF5NOVUT and chinazPagelist;
+        /// Same setup as AizhanProgressInit, applied to progressFromWebChinaz and chinazPagelist;
         /// chinazPagelist and owner must be set before InitProgress.
         /// </summary>
         private sealed class ChinazProgressInit
@@ -303,16 +303,16 @@ namespace SEO.UserControls
 
             public void InitProgress()
             {
-                this.owner.EbWF5NOVUT.Properties.Maximum = this.chinazPagelist.Count;
-                this.owner.EbWF5NOVUT.EditValue = 0;
-                this.owner.EbWF5NOVUT.Properties.Step = 1;
-                this.owner.EbWF5NOVUT.PerformStep();
+                this.owner.progressFromWebChinaz.Properties.Maximum = this.chinazPagelist.Count;
+                this.owner.progressFromWebChinaz.EditValue = 0;
+                this.owner.progressFromWebChinaz.Properties.Step = 1;
+                this.owner.progressFromWebChinaz.PerformStep();
             }
         }
 
         /// <summary>
         /// Unlike the Aizhan and Chinaz initializers, these set no Step and make no first step.
-        /// They only size Pb8dCF4ZLC or lsndTK8DyX to tmpkeylist.Count and zero it, so later values
+        /// They only size progressKeywordAizhan or progressKeywordChinaz to tmpkeylist.Count and zero it, so later values
         /// are written directly through ProgressValueSetter.
         /// </summary>
         private sealed class KeyListProgressInit
@@ -326,14 +326,14 @@ namespace SEO.UserControls
 
             public void InitThirdProgress()
             {
-                this.owner.Pb8dCF4ZLC.Properties.Maximum = this.tmpkeylist.Count;
-                this.owner.Pb8dCF4ZLC.EditValue = 0;
+                this.owner.progressKeywordAizhan.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.progressKeywordAizhan.EditValue = 0;
             }
 
             public void InitFourthProgress()
             {
-                this.owner.lsndTK8DyX.Properties.Maximum = this.tmpkeylist.Count;
-                this.owner.lsndTK8DyX.EditValue = 0;
+                this.owner.progressKeywordChinaz.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.progressKeywordChinaz.EditValue = 0;
             }
         }
 
@@ -353,22 +353,22 @@ namespace SEO.UserControls
 
             public void SetFirstProgressValue()
             {
-                this.keyList.owner.fKqdOkp94W.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordBaidu.EditValue = this.tmp;
             }
 
             public void SetSecondProgressValue()
             {
-                this.keyList.owner.EO9dMOBq5j.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordSogou.EditValue = this.tmp;
             }
 
             public void SetThirdProgressValue()
             {
-                this.keyList.owner.Pb8dCF4ZLC.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordAizhan.EditValue = this.tmp;
             }
 
             public void SetFourthProgressValue()
             {
-                this.keyList.owner.lsndTK8DyX.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordChinaz.EditValue = this.tmp;
             }
         }
 

@@ -92,12 +92,12 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LookUpEdit lookUpFromWebUrl;
         private System.Windows.Forms.BindingSource bindingSourceUrlInfo;
         private System.Windows.Forms.Panel panelFromWebWait;
-        private DevExpress.XtraEditors.ProgressBarControl progressSecond;
-        private DevExpress.XtraEditors.ProgressBarControl progressFirst;
-        private DevExpress.XtraEditors.LabelControl labelSecondProgress;
-        private DevExpress.XtraEditors.LabelControl labelFirstProgress;
-        private DevExpress.XtraEditors.LabelControl labelSecondCaption;
-        private DevExpress.XtraEditors.LabelControl labelFirstCaption;
+        private DevExpress.XtraEditors.ProgressBarControl progressFromWebChinaz;
+        private DevExpress.XtraEditors.ProgressBarControl progressFromWebAizhan;
+        private DevExpress.XtraEditors.LabelControl labelFromWebChinazProgress;
+        private DevExpress.XtraEditors.LabelControl labelFromWebAizhanProgress;
+        private DevExpress.XtraEditors.LabelControl labelFromWebChinaz;
+        private DevExpress.XtraEditors.LabelControl labelFromWebAizhan;
         private System.Windows.Forms.Panel panelFromSite;
         private DevExpress.XtraEditors.ComboBoxEdit comboFromSiteDevice;
         private DevExpress.XtraEditors.LabelControl labelFromSiteHelp;
@@ -135,16 +135,16 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LookUpEdit lookUpKeywordUrl;
         private DevExpress.XtraEditors.ComboBoxEdit comboKeywordEngine;
         private System.Windows.Forms.Panel panelKeywordWait;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgress4;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgress3;
-        private DevExpress.XtraEditors.ProgressBarControl progressBatch4;
-        private DevExpress.XtraEditors.ProgressBarControl progressBatch3;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgressValue2;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgressValue1;
-        private DevExpress.XtraEditors.ProgressBarControl progressBatch2;
-        private DevExpress.XtraEditors.ProgressBarControl progressBatch1;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgress2;
-        private DevExpress.XtraEditors.LabelControl labelBatchProgress1;
+        private DevExpress.XtraEditors.LabelControl labelKeywordChinaz;
+        private DevExpress.XtraEditors.LabelControl labelKeywordAizhan;
+        private DevExpress.XtraEditors.ProgressBarControl progressKeywordChinaz;
+        private DevExpress.XtraEditors.ProgressBarControl progressKeywordAizhan;
+        private DevExpress.XtraEditors.LabelControl labelKeywordSogouProgress;
+        private DevExpress.XtraEditors.LabelControl labelKeywordBaiduProgress;
+        private DevExpress.XtraEditors.ProgressBarControl progressKeywordSogou;
+        private DevExpress.XtraEditors.ProgressBarControl progressKeywordBaidu;
+        private DevExpress.XtraEditors.LabelControl labelKeywordSogou;
+        private DevExpress.XtraEditors.LabelControl labelKeywordBaidu;
         private System.Windows.Forms.DataGridViewLinkColumn dataGridViewLinkColumnKeyword;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumnCount;
         private System.Windows.Forms.Label labelStatus;
@@ -201,15 +201,8 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.HyperLinkEdit linkBatchCacheImportFormat;
 
         // The names the other pieces give these controls (.2 is another layout's, .3/.4/.6 the obfuscated ones).
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl1 => progressFirst;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl2 => progressSecond;
         private DevExpress.XtraEditors.LabelControl lblDigTarget => labelResultKeywordValue;
         private DevExpress.XtraEditors.SimpleButton btnAdmin => btnResultBottom2;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl3 => progressFirst;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl4 => progressSecond;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl5 => progressBatch1;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl6 => progressBatch3;
-        private DevExpress.XtraEditors.ProgressBarControl progressBarControl7 => progressBatch4;
         private DevExpress.XtraEditors.CheckEdit checkBox1 => checkSelectAll;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumnDevice => colFirstValue;
         private System.Windows.Forms.Label lbtotal => labelStatus;
@@ -225,12 +218,6 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn qTmhZApQRQ => colSecondValue;
         private DevExpress.XtraGrid.Columns.GridColumn dyhd9tpaxj => colFirstValue;
         private DevExpress.XtraGrid.Columns.GridColumn EvTdGEYkJX => colCount;
-        private DevExpress.XtraEditors.ProgressBarControl H6dFC8ARxG => progressFirst;
-        private DevExpress.XtraEditors.ProgressBarControl EbWF5NOVUT => progressSecond;
-        private DevExpress.XtraEditors.ProgressBarControl fKqdOkp94W => progressBatch1;
-        private DevExpress.XtraEditors.ProgressBarControl EO9dMOBq5j => progressBatch2;
-        private DevExpress.XtraEditors.ProgressBarControl Pb8dCF4ZLC => progressBatch3;
-        private DevExpress.XtraEditors.ProgressBarControl lsndTK8DyX => progressBatch4;
         private DevExpress.XtraEditors.LabelControl oGsdXa6XcE => labelResultKeywordValue;
         private DevExpress.XtraEditors.LabelControl QxldiwO181 => labelResultCount;
         private DevExpress.XtraEditors.LabelControl KhPdpa58Vp => labelResultSummary;
@@ -416,9 +403,9 @@ namespace SEO.UserControls
         /// </summary>
         void ResetProgress()
         {
-            // Only bars 1 and 2 are zeroed; the other progress bars keep their last values.
-            progressBarControl1.EditValue = 0;
-            progressBarControl2.EditValue = 0;
+            // Only the web-extraction bars are zeroed; the other progress bars keep their last values.
+            progressFromWebAizhan.EditValue = 0;
+            progressFromWebChinaz.EditValue = 0;
 
         }
         #endregion
@@ -592,7 +579,7 @@ namespace SEO.UserControls
                 return;
             }
 
-            // The progress panel replaces the input panel, and bars 1 and 2 are zeroed before the
+            // The progress panel replaces the input panel, and its two bars are zeroed before the
             // worker starts, so a previous run's values are not shown.
             panelFromWeb.Visible = false;
             panelFromWebWait.Visible = true;
