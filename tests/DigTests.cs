@@ -86,7 +86,7 @@ namespace Tests
         /// <summary>Waits until the run ended: the result panel is shown and its buttons are usable again.</summary>
         void Finish()
         {
-            Assert.True(Ui.Pump(() => Get<Control>("panelResult").Visible && Get<Control>("btnResultTop1").Enabled, 60));
+            Assert.True(Ui.Pump(() => Get<Control>("panelResult").Visible && Get<Control>("btnAddKeywords").Enabled, 60));
         }
 
         bool Hint(string text) { return Ui.Pump(() => Ui.Hints().Contains(text), 5); }
@@ -107,7 +107,7 @@ namespace Tests
             Assert.All(Rows, r => Assert.Equal(new object[] { "百度", Site, false }, new object[] { r.SearchEngine, r.Url, r.IsMobile }));
             Assert.All(Rows, r => Assert.StartsWith("检测完毕", r.Status));
             Assert.NotEmpty(Ranked(Rows));
-            Assert.Equal(Site, Get<Control>("labelResultKeywordValue").Text);
+            Assert.Equal(Site, Get<Control>("labelResultTarget").Text);
         }
 
         [Fact]
@@ -246,17 +246,17 @@ namespace Tests
         public void TickingCostsPointsPerDayTimesRankedRowsDaysAndDepthAndFreeUsersCantTickPast50OrRuleWords()
         {
             Dig();
-            Assert.Equal(new[] { "", "" }, new[] { Get<Control>("textPageSize").Text, Get<Control>("comboPage").Text });
+            Assert.Equal(new[] { "", "" }, new[] { Get<Control>("textDays").Text, Get<Control>("comboDepth").Text });
             Rows[0].Ranking = 51;
             Rows.Add(new Row { Keywords = "网络赌博", Ranking = 3 });
             Rows.Add(new Row { Keywords = "未排名", Ranking = 0 });
             Get<CheckEdit>("checkSelectAll").Checked = true;
             Assert.All(Rows, r => Assert.Equal(r.Ranking > 0 && r.Ranking <= 50 && r.Keywords != "网络赌博", r.IsChecked));
 
-            Get<ComboBoxEdit>("comboPage").SelectedIndex = 2;
-            Set("textPageSize", "10");
+            Get<ComboBoxEdit>("comboDepth").SelectedIndex = 2;
+            Set("textDays", "10");
             int ticked = Rows.Count(r => r.IsChecked);
-            Assert.Equal((Config.ScoreUsedPerDay * ticked * 10 * 3).ToString(), Get<Label>("labelPageSeparator").Text);
+            Assert.Equal((Config.ScoreUsedPerDay * ticked * 10 * 3).ToString(), Get<Label>("labelCost").Text);
 
             MethodInfo changed = typeof(UcKeywordsDig).GetMethod("testDataOra_ColumnChanged", BindingFlags.NonPublic | BindingFlags.Instance);
             var check = Get<DevExpress.XtraGrid.Columns.GridColumn>("colCheck");
@@ -266,7 +266,7 @@ namespace Tests
             Config.UserInfo.UserLevel = UserLevel.企业用户;
             changed.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(0, check, true) });
             Assert.True(Rows[0].IsChecked);
-            Assert.Equal((Config.ScoreUsedPerDay * (ticked + 1) * 10 * 3).ToString(), Get<Label>("labelPageSeparator").Text);
+            Assert.Equal((Config.ScoreUsedPerDay * (ticked + 1) * 10 * 3).ToString(), Get<Label>("labelCost").Text);
         }
 
         /// <summary>Pumps with message boxes answered OK (noting their texts) until the condition holds.</summary>
@@ -295,9 +295,9 @@ namespace Tests
             new SEO.Dal.Keywords().AddTaskKeyWord(Config.UserInfo, new List<Row> { new Row { Keywords = "北京旅游", Ranking = 1 } }, 0, Site, "百度", 0);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
-            Get<ComboBoxEdit>("comboPage").SelectedIndex = 1;
-            Set("textPageSize", "7");
-            Assert.True(PumpAnsweringOk(() => { Get<SimpleButton>("btnResultTop1").PerformClick(); return true; }));
+            Get<ComboBoxEdit>("comboDepth").SelectedIndex = 1;
+            Set("textDays", "7");
+            Assert.True(PumpAnsweringOk(() => { Get<SimpleButton>("btnAddKeywords").PerformClick(); return true; }));
             Assert.True(PumpAnsweringOk(() => Ui.Said.Contains("关键词已添加到本地挖掘工具中！")));
             Assert.Contains("开始检测" + ranked + "个「独立关键词」关键词\r\n引擎：百度\r\n域名：" + Site + "\r\n数据源：「Independent」\r\n检测类型：PC端", Ui.Said);
             var keys = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList;
@@ -310,9 +310,9 @@ namespace Tests
         public void PopularityFillsEachRowsIndexAndGivesTheButtonBack()
         {
             Dig();
-            Press("btnResultBottom1");
-            Assert.False(Get<Control>("btnResultBottom1").Enabled);
-            Assert.True(Ui.Pump(() => Get<Control>("btnResultBottom1").Enabled, 30));
+            Press("btnPopularity");
+            Assert.False(Get<Control>("btnPopularity").Enabled);
+            Assert.True(Ui.Pump(() => Get<Control>("btnPopularity").Enabled, 30));
             Assert.All(Rows, r => Assert.True(int.Parse(r.Index) > 0));
         }
 
@@ -320,7 +320,7 @@ namespace Tests
         public void ExportWritesTheShownRowsAndItsButtonIsHiddenBelowTheServiceRole()
         {
             Dig();
-            Assert.False(Get<Control>("btnResultBottom2").Visible);
+            Assert.False(Get<Control>("btnExport").Visible);
             string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".xls");
             using (Panel.SaveAs("选择文件保存位置", "关键词", file)) Ui.Click(dig, "btnExport_Click");
             Assert.Contains("导出成功", Ui.Said);
@@ -334,7 +334,7 @@ namespace Tests
         public void StartingOverClearsTheResultAndShowsTheInputPanelAgain()
         {
             Dig();
-            Press("btnResultTop2");
+            Press("btnClear");
             Assert.Null(Rows);
             Assert.False(Get<Control>("panelResult").Visible);
             Assert.True(Get<Control>("panelIndependent").Visible);
@@ -346,7 +346,7 @@ namespace Tests
         {
             Dig();
             MethodInfo click = typeof(UcKeywordsDig).GetMethod("gvKeywordsList_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (string column in new[] { "colFirstValue", "colSecondValue" })
+            foreach (string column in new[] { "colRank", "colMobileRank" })
                 click.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(MouseButtons.Left, 1, 0, 0, 0, Get<DevExpress.XtraGrid.Columns.GridColumn>(column), null) });
             Form page = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<UcSeeRank>().Any());
             Assert.Contains("wd=" + StringHelper.UrlEncode("北京旅游", System.Text.Encoding.UTF8), page.Text, StringComparison.OrdinalIgnoreCase);

@@ -322,7 +322,7 @@ namespace SEO.UserControls
             mission.SetSearchEngineName(Title);
             SetMission(mission);
             ResetDigView();
-            checkBox1.Checked = false;
+            checkSelectAll.Checked = false;
             KeywordChecker = new KeywordCheckerInfo();
             KeywordChecker.Title = Title;
             KeywordChecker.KeywordEngineType = Title;
@@ -339,7 +339,7 @@ namespace SEO.UserControls
                     this.KeywordChecker.YourKeywordList.Add(keywordlist[i].Trim());
                 }
             }
-            gridColumnDevice.Caption = isMobile ? "移动端" : "电脑端";
+            colRank.Caption = isMobile ? "移动端" : "电脑端";
             System.Threading.Thread.Sleep(100);
             Common.ParallelProcessor<Model> processor = new Common.ParallelProcessor<Model>(100);
             processor.Started += processor_Started;
@@ -387,7 +387,7 @@ namespace SEO.UserControls
 
             // New rows are appended to the grid's list only when the grid is bound to a
             // List<Model>. The processor queue receives them either way.
-            List<Model> desList = KYLhhcLx6q.DataSource as List<Model>;
+            List<Model> desList = bindingSourceKeywords.DataSource as List<Model>;
 
             foreach (string keywordStr in this.KeywordChecker.YourKeywordList)
             {
@@ -418,7 +418,7 @@ namespace SEO.UserControls
                     this.stepAllAmount++;
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        this.lbtotal.Text = "正在检测（" + this.stepAllAmount + "）";
+                        this.labelStatus.Text = "正在检测（" + this.stepAllAmount + "）";
                     }));
                 }
             }
@@ -563,7 +563,7 @@ namespace SEO.UserControls
             successAmount = 0;
             stepAmount = 0;
 
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
             tmpkeylist.Clear();
 
             progressKeywordAizhan.EditValue = 0;
@@ -607,7 +607,7 @@ namespace SEO.UserControls
         /// </summary>
         private void btnautostart_Click(object sender, EventArgs e)
         {
-            List<Model> models = KYLhhcLx6q.DataSource as List<Model>;
+            List<Model> models = bindingSourceKeywords.DataSource as List<Model>;
 
             if (models != null)
             {
@@ -618,7 +618,7 @@ namespace SEO.UserControls
                     return;
                 }
                 DialogResult dialogResult = XtraMessageBox.Show(string.Format("开始检测{0}个「{1}」关键词\r\n引擎：{2}\r\n域名：{3}\r\n数据源：「{4}」\r\n检测类型：{5}"
-                   , num, Engines().GetSiteName(), Engines().GetSearchEngineName(), oGsdXa6XcE.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
+                   , num, Engines().GetSiteName(), Engines().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
                    MessageBoxButtons.OKCancel);
                 if (dialogResult == DialogResult.Cancel)
                 {

@@ -85,14 +85,14 @@ namespace SEO.UserControls
                     {
                         invoker = delegate
                                       {
-                                          // The mission's engine and oGsdXa6XcE.Text are read when this
+                                          // The mission's engine and labelResultTarget.Text are read when this
                                           // call runs; they are also what AddTaskKeyWord received.
-                                          keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
+                                          keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), labelResultTarget.Text);
                                       };
                         Invoke(invoker);
                     }
                     else
-                        keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
+                        keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), labelResultTarget.Text);
                 }
             }
             ReLogin(false);
@@ -110,7 +110,7 @@ namespace SEO.UserControls
             
             var localResult = new List<DataType.Send_Keywords.Model>();
 
-            var bindData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var bindData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             if (bindData != null)
             {
                 foreach (var item in bindData)
@@ -123,11 +123,11 @@ namespace SEO.UserControls
             }
             try
             {
-                // Days come from fDZdhy93Li and depth from Pd6dqfiRC8's chosen place (its item texts
+                // Days come from textDays and depth from comboDepth's chosen place (its item texts
                 // are hidden). Days are parsed inside the try, so a non-numeric value throws into the
                 // catch, leaves e.Result null and ends in the data-error message of the completed
                 // handler. An empty localResult is still sent.
-                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(fDZdhy93Li.EditValue.ToString()), oGsdXa6XcE.Text, Engines().GetSearchEngineName(), Pd6dqfiRC8.SelectedIndex + 1);
+                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, Engines().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
                e.Result = data;
             }
             catch (Exception ex)
@@ -189,7 +189,7 @@ namespace SEO.UserControls
             this.panelIndependent.Visible = false;
             SetDoStarting(false);
             //清空所有绑定的数据
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
 
 
             // The mission records the standalone keyword type, the site and whether index 1 of
@@ -202,9 +202,9 @@ namespace SEO.UserControls
             mission.SetMobile(comboIndependentDevice.SelectedIndex == 1);
             SetMission(mission);
 
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                var view = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new SingleUrlGridPreparer { owner = this, url = url }.PrepareGrid();
             }));
 
@@ -232,7 +232,7 @@ namespace SEO.UserControls
                     // becomes an unchecked row appended to the bound list under the searched
                     // keyword, with Url set to the root of the result address and RalateUrl to its
                     // GetDryUrl form.
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
                     if (Engines().IsMobile())
                     {
                         // Mobile rows take their address from item.Site and carry IncludeNum 0 and
@@ -434,14 +434,14 @@ namespace SEO.UserControls
 
             this.panelResult.Visible = true;
             //清空所有绑定的数据
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
             SetDoStarting(false);
 
 
             #region 界面显示
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var viewgrid = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                var viewgrid = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new FailedKeywordsGridPreparer { owner = this, list = keys }.PrepareGrid();
             }));
             #endregion
@@ -465,7 +465,7 @@ namespace SEO.UserControls
                 {
                     // Same row-building handler as the single lookup, but here it may run on up to
                     // three workers, so each adds its rows to the shared list under its lock.
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
                     if (Engines().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
@@ -574,7 +574,7 @@ namespace SEO.UserControls
 
             // Bound data is cleared before the page enters its running state. The mobile choice
             // for the mission comes from index 1 of comboBatchCacheDevice.
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
 
             this.panelBatchCache.Visible = false;
             this.panelResult.Visible = true;
@@ -591,9 +591,9 @@ namespace SEO.UserControls
 
 
             //界面显示
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
+                var view = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new UrlKeysGridPreparer { owner = this, keys = keysData, url = url }.PrepareGrid();
             }));
 
@@ -613,7 +613,7 @@ namespace SEO.UserControls
             {
                 try
                 {
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
 
                     if (Engines().IsMobile())
                     {
@@ -690,31 +690,31 @@ namespace SEO.UserControls
         /// </summary>
         private void txtDays_Leave()
         {
-            // Recomputes the point cost shown in v3udJE5eHW as ScoreUsedPerDay × checked ranked
+            // Recomputes the point cost shown in labelCost as ScoreUsedPerDay × checked ranked
             // rows × days × depth. Days stays 0 when the box is empty or non-numeric, which makes
             // the cost 0. A number of 0 or less, or of 999 and above, shows a warning and
             // refocuses the box.
             var days = 0;
-            if (this.fDZdhy93Li.Text.Trim() != "")
+            if (this.textDays.Text.Trim() != "")
             {
-                if (PageValidate.IsNumber(this.fDZdhy93Li.Text.Trim()))
+                if (PageValidate.IsNumber(this.textDays.Text.Trim()))
                 {
-                    days = int.Parse(this.fDZdhy93Li.Text);
+                    days = int.Parse(this.textDays.Text);
                     if (days <= 0 || days >= 999)
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("天数由1到999！", "挖词通提示");
-                        this.fDZdhy93Li.SelectAll();
-                        this.fDZdhy93Li.Focus();
+                        this.textDays.SelectAll();
+                        this.textDays.Focus();
                     }
                 }
                 else
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("天数由1到999！", "挖词通提示");
-                    this.fDZdhy93Li.SelectAll();
-                    this.fDZdhy93Li.Focus();
+                    this.textDays.SelectAll();
+                    this.textDays.Focus();
                 }
             }
-            var data = this.KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var data = this.bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             var chkCoun = 0;
             if (data != null)
             {
@@ -730,13 +730,13 @@ namespace SEO.UserControls
                 }
             }
             var spen = BaseConfig.ScoreUsedPerDay;
-            // Depth is Pd6dqfiRC8's chosen place (1 for the first entry; its item texts are hidden),
+            // Depth is comboDepth's chosen place (1 for the first entry; its item texts are hidden),
             // as in the submission.
-            var depth = this.Pd6dqfiRC8.SelectedIndex + 1;
+            var depth = this.comboDepth.SelectedIndex + 1;
             // Example: with ScoreUsedPerDay at 2, three checked ranked rows, 10 days and depth 5,
             // the cost is 2 × 3 × 10 × 5 = 300.
             var count = spen * chkCoun * days * depth;
-            this.v3udJE5eHW.Text = count.ToString();
+            this.labelCost.Text = count.ToString();
         }
 
         /// <summary>
@@ -746,9 +746,9 @@ namespace SEO.UserControls
         {
             // An empty days box is reset to 1 before the cost is recomputed. Whitespace-only text
             // is not treated as empty.
-            if (string.IsNullOrEmpty(fDZdhy93Li.Text))
+            if (string.IsNullOrEmpty(textDays.Text))
             {
-                fDZdhy93Li.Text = @"1";
+                textDays.Text = @"1";
             }
             txtDays_Leave();
         }
@@ -761,7 +761,7 @@ namespace SEO.UserControls
             // The cost is recomputed first, and then a depth hint is shown on every selection
             // change.
             txtDays_Leave();
-            BaseClientControl.ShowToolTip(Pd6dqfiRC8, "查词深度说明：深度挖掘数越大，获得用词越多", 5000, "工具提示");
+            BaseClientControl.ShowToolTip(comboDepth, "查词深度说明：深度挖掘数越大，获得用词越多", 5000, "工具提示");
 
         }
 
@@ -785,15 +785,15 @@ namespace SEO.UserControls
         /// </summary>
         private void chkIsCheckedAll_CheckedChanged(object sender, EventArgs e)
         {
-            // Applies the state of ODXdcELjpy to every row with a rank above 0; unranked rows keep
+            // Applies the state of checkSelectAll to every row with a rank above 0; unranked rows keep
             // their current check. For the 免费用户 level, rows ranked beyond 50, or whose keyword
             // matches CheckRuleKeyword, are forced unchecked even when selecting all.
-            if (this.KYLhhcLx6q.DataSource == null)
+            if (this.bindingSourceKeywords.DataSource == null)
             {
                 BaseClientControl.ShowToolTip("请开始挖掘后再进行挖词结果选择。", 5000);
                 return;
             }
-            var keywordsData = this.KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var keywordsData = this.bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             if (keywordsData == null)
                 return;
             foreach (var item in keywordsData)
@@ -807,13 +807,13 @@ namespace SEO.UserControls
                         if (XmlConfig.Instance().CheckRuleKeyword(item.Keywords) && BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
                             item.IsChecked = false;
                         else
-                            item.IsChecked = bool.Parse(ODXdcELjpy.EditValue.ToString());
+                            item.IsChecked = bool.Parse(checkSelectAll.EditValue.ToString());
                     }
                 }
             }
             // ResetBindings(false) refreshes the grid from the changed items, and then the cost is
             // recomputed for the new selection.
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             txtDays_Leave();
         }
 

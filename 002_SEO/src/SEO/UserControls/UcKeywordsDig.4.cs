@@ -3,7 +3,7 @@
  * or start a background thread that looks up one keyword's mobile rank. Check-box edits are
  * filtered by rank and user level before they are kept. A button starts a worker thread that reads
  * each keyword's popularity. Worker threads write into the shared row models, then ask the UI
- * thread to refresh gYxd8PZp9B. While the popularity pass runs, WS9h8oRMbL stays disabled until
+ * thread to refresh gridControlKeywords. While the popularity pass runs, btnPopularity stays disabled until
  * the worker turns it back on.
  */
 using System;
@@ -36,7 +36,7 @@ namespace SEO.UserControls
                 return;
             }
 
-            DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
+            DataType.Send_Keywords.Model data = gridControlKeywords.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
             if (data == null)
             {
                 return;
@@ -49,7 +49,7 @@ namespace SEO.UserControls
             {
                 // Either of these two columns opens a rank view; mobile rows and PC rows take
                 // different paths.
-                if (e.Column == kl4dlX6iMu || e.Column == jK8d6cufGs)
+                if (e.Column == colRank || e.Column == colDetailRank)
                 {
                     //点击Url跳转
                     if (data.IsMobile)
@@ -74,7 +74,7 @@ namespace SEO.UserControls
                         UcSeeRank.Init(searchWordUrl, oldRank, data.Url, "");
                     }
                 }
-                else if (e.Column == uArdvQTX9b)
+                else if (e.Column == colLinkUrl)
                 {
                     //获取Url
                     string loadUrl = data.LinkUrl;
@@ -86,7 +86,7 @@ namespace SEO.UserControls
 
                     UcSeeRank.Init(url, 0, data.Url, "");
                 }
-                else if (e.Column == odhh3HO5oQ)
+                else if (e.Column == colKeyword)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -103,7 +103,7 @@ namespace SEO.UserControls
                         UcSeeRank.Init("http://index.baidu.com/", 0, "", "连接到节点: " + data.Keywords);
                     }
                 }
-                else if (e.Column == qTmhZApQRQ)
+                else if (e.Column == colMobileRank)
                 {
                     // The mobile rank lookup runs on its own thread so the grid stays responsive;
                     // each click starts a new thread.
@@ -114,9 +114,9 @@ namespace SEO.UserControls
                         data.RankM = "正在分析";
                         // Invoke is only called when a window handle exists; without one the
                         // refresh is skipped and the thread carries on.
-                        if (this.gYxd8PZp9B.IsHandleCreated)
+                        if (this.gridControlKeywords.IsHandleCreated)
                         {
-                            this.gYxd8PZp9B.Invoke((MethodInvoker)(() => { gYxd8PZp9B.RefreshDataSource(); }));
+                            this.gridControlKeywords.Invoke((MethodInvoker)(() => { gridControlKeywords.RefreshDataSource(); }));
                         }
 
                         var mbaidu = new BLL.Mbaidu();
@@ -124,9 +124,9 @@ namespace SEO.UserControls
 
                         // A null model, or a result without the site, leaves the cell reading 未知 instead of a number.
                         data.RankM = model != null && model.Current != null ? model.Current.Rank.ToString() : "未知";
-                        if (this.gYxd8PZp9B.IsHandleCreated)
+                        if (this.gridControlKeywords.IsHandleCreated)
                         {
-                            this.gYxd8PZp9B.Invoke((MethodInvoker)(() => { gYxd8PZp9B.RefreshDataSource(); }));
+                            this.gridControlKeywords.Invoke((MethodInvoker)(() => { gridControlKeywords.RefreshDataSource(); }));
                         }
                     };
 
@@ -153,12 +153,12 @@ namespace SEO.UserControls
         /// </summary>
         private void testDataOra_ColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            if (e.RowHandle < 0 || gYxd8PZp9B.MainView == null)
+            if (e.RowHandle < 0 || gridControlKeywords.MainView == null)
             {
                 return;
             }
 
-            DataType.Send_Keywords.Model data = gYxd8PZp9B.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
+            DataType.Send_Keywords.Model data = gridControlKeywords.MainView.GetRow(e.RowHandle) as DataType.Send_Keywords.Model;
             if (data == null)
             {
                 return;
@@ -166,7 +166,7 @@ namespace SEO.UserControls
 
             // Only the two check-box columns are filtered; other cell edits pass through
             // untouched.
-            if (e.Column == uWadQIgoOy || e.Column == L8adBZvaD4)
+            if (e.Column == colCheck || e.Column == colDetailCheck)
             {
                 // A rank of zero or less is never kept checked, whatever the user level.
                 if (data.Ranking > 0)//已放大至50名
@@ -196,9 +196,9 @@ namespace SEO.UserControls
                 }
                 // Resetting the bindings pushes a forced false back into the grid so the cell does
                 // not keep the user's tick.
-                KYLhhcLx6q.ResetBindings(true);
+                bindingSourceKeywords.ResetBindings(true);
 
-                gYxd8PZp9B.MainView.PostEditor();
+                gridControlKeywords.MainView.PostEditor();
                 // The count runs last so it sees the final IsChecked values.
                 txtDays_Leave();
             }
@@ -212,11 +212,11 @@ namespace SEO.UserControls
         {
             // The first value sets the bar's maximum and the second its position, so 20 and 7 show
             // the bar at 7 of 20.
-            KhPdpa58Vp.Text = String.Format("共查询{0}个关键词，已完成{1}个，其中有效排名{2}个", BIOFYEXGcy, iuZFlwkODR, nUUFGy81NN);
-            ykqduAKpJ9.Properties.Maximum = BIOFYEXGcy;
-            ykqduAKpJ9.Properties.Minimum = 0;
-            ykqduAKpJ9.Properties.Step = 1;
-            ykqduAKpJ9.EditValue = iuZFlwkODR;
+            labelResultSummary.Text = String.Format("共查询{0}个关键词，已完成{1}个，其中有效排名{2}个", BIOFYEXGcy, iuZFlwkODR, nUUFGy81NN);
+            progressResult.Properties.Maximum = BIOFYEXGcy;
+            progressResult.Properties.Minimum = 0;
+            progressResult.Properties.Step = 1;
+            progressResult.EditValue = iuZFlwkODR;
         }
 
         #endregion
@@ -246,7 +246,7 @@ namespace SEO.UserControls
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            UcKeywordsManage.ExportDataGridViewToExcel(gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
+            UcKeywordsManage.ExportDataGridViewToExcel(gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
         }
 
         /// <summary>
@@ -256,17 +256,17 @@ namespace SEO.UserControls
         {
             // Any data source that is not this list type gives null and shows the error hint
             // instead of starting work.
-            List<DataType.Send_Keywords.Model> list = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            List<DataType.Send_Keywords.Model> list = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             if (list == null)
             {
-                BaseClientControl.ShowToolTip(WS9h8oRMbL, "关键词添加有误", 5 * 1000, "操作帮助");
+                BaseClientControl.ShowToolTip(btnPopularity, "关键词添加有误", 5 * 1000, "操作帮助");
             }
             else
             {
-                BaseClientControl.ShowToolTip(WS9h8oRMbL, "百度流量指数需要一些时间", 5 * 1000, "操作帮助");
+                BaseClientControl.ShowToolTip(btnPopularity, "百度流量指数需要一些时间", 5 * 1000, "操作帮助");
                 // The button stays disabled until StartAddWordByBaiduTool turns it back on when
                 // the pass ends.
-                this.WS9h8oRMbL.Enabled = false;
+                this.btnPopularity.Enabled = false;
                 ThreadStart threadStart = () =>
                 {
                     StartAddWordByBaiduTool(list);//百度流量碎片
@@ -299,7 +299,7 @@ namespace SEO.UserControls
                         if (start == null)
                         {
                             // The refresh delegate is built once and reused for every keyword.
-                            start = () => gYxd8PZp9B.RefreshDataSource();
+                            start = () => gridControlKeywords.RefreshDataSource();
                         }
                         base.BeginInvoke(start);
                     }
@@ -319,7 +319,7 @@ namespace SEO.UserControls
             {
                 base.BeginInvoke((ThreadStart)(() =>
                 {
-                    this.WS9h8oRMbL.Enabled = true;
+                    this.btnPopularity.Enabled = true;
                 }));
 
             }
@@ -396,10 +396,10 @@ namespace SEO.UserControls
 
         protected override void Dispose(bool disposing)
         {
-            // aT0FqyXK78 is released only on explicit disposal, before the base class cleans up.
-            if (disposing && aT0FqyXK78 != null)
+            // components is released only on explicit disposal, before the base class cleans up.
+            if (disposing && components != null)
             {
-                aT0FqyXK78.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -38,7 +38,7 @@ namespace SEO.UserControls
             this.colDetailKeyword = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemHyperLinkEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();
             this.colDetailCount = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colDetailValue = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colDetailRank = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colDetailLink = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridControlKeywords = new DevExpress.XtraGrid.GridControl();
             this.bindingSourceKeywords = new System.Windows.Forms.BindingSource(this.components);
@@ -47,9 +47,9 @@ namespace SEO.UserControls
             this.colKeyword = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colCount = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colExtra = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colLinkValue = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colFirstValue = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.colSecondValue = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colLinkUrl = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colRank = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.colMobileRank = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colHiddenLink = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemHyperLinkEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit();
             this.panelFromWeb = new System.Windows.Forms.Panel();
@@ -121,23 +121,23 @@ namespace SEO.UserControls
             this.dataGridViewLinkColumnKeyword = new System.Windows.Forms.DataGridViewLinkColumn();
             this.dataGridViewTextBoxColumnCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.labelStatus = new System.Windows.Forms.Label();
-            this.labelPageSeparator = new System.Windows.Forms.Label();
-            this.labelResultKeyword = new DevExpress.XtraEditors.LabelControl();
-            this.labelResultKeywordValue = new DevExpress.XtraEditors.LabelControl();
+            this.labelCost = new System.Windows.Forms.Label();
+            this.labelResultTargetCaption = new DevExpress.XtraEditors.LabelControl();
+            this.labelResultTarget = new DevExpress.XtraEditors.LabelControl();
             this.labelResultSummary = new DevExpress.XtraEditors.LabelControl();
             this.progressResult = new DevExpress.XtraEditors.ProgressBarControl();
             this.labelResultHelp = new DevExpress.XtraEditors.LabelControl();
-            this.labelPageSize = new DevExpress.XtraEditors.LabelControl();
+            this.labelDays = new DevExpress.XtraEditors.LabelControl();
             this.checkSelectAll = new DevExpress.XtraEditors.CheckEdit();
-            this.btnResultTop1 = new DevExpress.XtraEditors.SimpleButton();
-            this.btnResultTop2 = new DevExpress.XtraEditors.SimpleButton();
-            this.labelPageCount = new DevExpress.XtraEditors.LabelControl();
-            this.comboPage = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.labelPage = new DevExpress.XtraEditors.LabelControl();
-            this.btnResultBottom2 = new DevExpress.XtraEditors.SimpleButton();
-            this.btnResultBottom1 = new DevExpress.XtraEditors.SimpleButton();
-            this.textPageSize = new DevExpress.XtraEditors.TextEdit();
-            this.labelResultCount = new DevExpress.XtraEditors.LabelControl();
+            this.btnAddKeywords = new DevExpress.XtraEditors.SimpleButton();
+            this.btnClear = new DevExpress.XtraEditors.SimpleButton();
+            this.labelCostCaption = new DevExpress.XtraEditors.LabelControl();
+            this.comboDepth = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelDepth = new DevExpress.XtraEditors.LabelControl();
+            this.btnExport = new DevExpress.XtraEditors.SimpleButton();
+            this.btnPopularity = new DevExpress.XtraEditors.SimpleButton();
+            this.textDays = new DevExpress.XtraEditors.TextEdit();
+            this.labelResultMission = new DevExpress.XtraEditors.LabelControl();
             this.panelResult = new System.Windows.Forms.Panel();
             this.labelResultWarning = new DevExpress.XtraEditors.LabelControl();
             this.labelResultTip = new DevExpress.XtraEditors.LabelControl();
@@ -214,8 +214,8 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.progressKeywordBaidu.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressResult.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkSelectAll.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboPage.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textPageSize.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboDepth.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textDays.Properties)).BeginInit();
             this.panelResult.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).BeginInit();
             this.panelIndependent.SuspendLayout();
@@ -242,7 +242,7 @@ namespace SEO.UserControls
             this.colDetailCheck,
             this.colDetailKeyword,
             this.colDetailCount,
-            this.colDetailValue,
+            this.colDetailRank,
             this.colDetailLink});
             this.gridViewDetail.GridControl = this.gridControlKeywords;
             this.gridViewDetail.IndicatorWidth = 40;
@@ -306,15 +306,15 @@ namespace SEO.UserControls
             this.colDetailCount.VisibleIndex = 2;
             this.colDetailCount.Width = 69;
             // 
-            // colDetailValue
+            // colDetailRank
             // 
-            this.colDetailValue.Caption = "";
-            this.colDetailValue.FieldName = "";
-            this.colDetailValue.Name = "";
-            this.colDetailValue.OptionsColumn.AllowEdit = false;
-            this.colDetailValue.Visible = true;
-            this.colDetailValue.VisibleIndex = 3;
-            this.colDetailValue.Width = 150;
+            this.colDetailRank.Caption = "";
+            this.colDetailRank.FieldName = "";
+            this.colDetailRank.Name = "";
+            this.colDetailRank.OptionsColumn.AllowEdit = false;
+            this.colDetailRank.Visible = true;
+            this.colDetailRank.VisibleIndex = 3;
+            this.colDetailRank.Width = 150;
             // 
             // colDetailLink
             // 
@@ -352,9 +352,9 @@ namespace SEO.UserControls
             this.colKeyword,
             this.colCount,
             this.colExtra,
-            this.colLinkValue,
-            this.colFirstValue,
-            this.colSecondValue,
+            this.colLinkUrl,
+            this.colRank,
+            this.colMobileRank,
             this.colHiddenLink});
             this.gridViewKeywords.CustomizationFormBounds = new System.Drawing.Rectangle(404, 511, 216, 187);
             this.gridViewKeywords.GridControl = this.gridControlKeywords;
@@ -422,36 +422,36 @@ namespace SEO.UserControls
             this.colExtra.VisibleIndex = 6;
             this.colExtra.Width = 86;
             // 
-            // colLinkValue
+            // colLinkUrl
             // 
-            this.colLinkValue.Caption = "";
-            this.colLinkValue.ColumnEdit = this.repositoryItemHyperLinkEdit1;
-            this.colLinkValue.FieldName = "";
-            this.colLinkValue.Name = "";
-            this.colLinkValue.OptionsColumn.AllowEdit = false;
-            this.colLinkValue.Visible = true;
-            this.colLinkValue.VisibleIndex = 5;
-            this.colLinkValue.Width = 42;
+            this.colLinkUrl.Caption = "";
+            this.colLinkUrl.ColumnEdit = this.repositoryItemHyperLinkEdit1;
+            this.colLinkUrl.FieldName = "";
+            this.colLinkUrl.Name = "";
+            this.colLinkUrl.OptionsColumn.AllowEdit = false;
+            this.colLinkUrl.Visible = true;
+            this.colLinkUrl.VisibleIndex = 5;
+            this.colLinkUrl.Width = 42;
             // 
-            // colFirstValue
+            // colRank
             // 
-            this.colFirstValue.Caption = "";
-            this.colFirstValue.FieldName = "";
-            this.colFirstValue.Name = "";
-            this.colFirstValue.OptionsColumn.AllowEdit = false;
-            this.colFirstValue.Visible = true;
-            this.colFirstValue.VisibleIndex = 3;
-            this.colFirstValue.Width = 53;
+            this.colRank.Caption = "";
+            this.colRank.FieldName = "";
+            this.colRank.Name = "";
+            this.colRank.OptionsColumn.AllowEdit = false;
+            this.colRank.Visible = true;
+            this.colRank.VisibleIndex = 3;
+            this.colRank.Width = 53;
             // 
-            // colSecondValue
+            // colMobileRank
             // 
-            this.colSecondValue.Caption = "";
-            this.colSecondValue.FieldName = "";
-            this.colSecondValue.Name = "";
-            this.colSecondValue.OptionsColumn.AllowEdit = false;
-            this.colSecondValue.Visible = true;
-            this.colSecondValue.VisibleIndex = 4;
-            this.colSecondValue.Width = 41;
+            this.colMobileRank.Caption = "";
+            this.colMobileRank.FieldName = "";
+            this.colMobileRank.Name = "";
+            this.colMobileRank.OptionsColumn.AllowEdit = false;
+            this.colMobileRank.Visible = true;
+            this.colMobileRank.VisibleIndex = 4;
+            this.colMobileRank.Width = 41;
             // 
             // colHiddenLink
             // 
@@ -1176,31 +1176,31 @@ namespace SEO.UserControls
             this.labelStatus.TabIndex = 10;
             this.labelStatus.Text = "";
             // 
-            // labelPageSeparator
+            // labelCost
             // 
-            this.labelPageSeparator.AutoSize = true;
-            this.labelPageSeparator.Font = new System.Drawing.Font("", 9F);
-            this.labelPageSeparator.Location = new System.Drawing.Point(229, 410);
-            this.labelPageSeparator.Name = "";
-            this.labelPageSeparator.Size = new System.Drawing.Size(14, 14);
-            this.labelPageSeparator.TabIndex = 23;
-            this.labelPageSeparator.Text = "";
+            this.labelCost.AutoSize = true;
+            this.labelCost.Font = new System.Drawing.Font("", 9F);
+            this.labelCost.Location = new System.Drawing.Point(229, 410);
+            this.labelCost.Name = "";
+            this.labelCost.Size = new System.Drawing.Size(14, 14);
+            this.labelCost.TabIndex = 23;
+            this.labelCost.Text = "";
             // 
-            // labelResultKeyword
+            // labelResultTargetCaption
             // 
-            this.labelResultKeyword.Location = new System.Drawing.Point(32, 5);
-            this.labelResultKeyword.Name = "";
-            this.labelResultKeyword.Size = new System.Drawing.Size(36, 14);
-            this.labelResultKeyword.TabIndex = 41;
-            this.labelResultKeyword.Text = "";
+            this.labelResultTargetCaption.Location = new System.Drawing.Point(32, 5);
+            this.labelResultTargetCaption.Name = "";
+            this.labelResultTargetCaption.Size = new System.Drawing.Size(36, 14);
+            this.labelResultTargetCaption.TabIndex = 41;
+            this.labelResultTargetCaption.Text = "";
             // 
-            // labelResultKeywordValue
+            // labelResultTarget
             // 
-            this.labelResultKeywordValue.Location = new System.Drawing.Point(88, 6);
-            this.labelResultKeywordValue.Name = "";
-            this.labelResultKeywordValue.Size = new System.Drawing.Size(85, 14);
-            this.labelResultKeywordValue.TabIndex = 42;
-            this.labelResultKeywordValue.Text = "";
+            this.labelResultTarget.Location = new System.Drawing.Point(88, 6);
+            this.labelResultTarget.Name = "";
+            this.labelResultTarget.Size = new System.Drawing.Size(85, 14);
+            this.labelResultTarget.TabIndex = 42;
+            this.labelResultTarget.Text = "";
             // 
             // labelResultSummary
             // 
@@ -1228,13 +1228,13 @@ namespace SEO.UserControls
             this.labelResultHelp.TabIndex = 68;
             this.labelResultHelp.Text = resources.GetString("");
             // 
-            // labelPageSize
+            // labelDays
             // 
-            this.labelPageSize.Location = new System.Drawing.Point(32, 375);
-            this.labelPageSize.Name = "";
-            this.labelPageSize.Size = new System.Drawing.Size(60, 14);
-            this.labelPageSize.TabIndex = 49;
-            this.labelPageSize.Text = "";
+            this.labelDays.Location = new System.Drawing.Point(32, 375);
+            this.labelDays.Name = "";
+            this.labelDays.Size = new System.Drawing.Size(60, 14);
+            this.labelDays.TabIndex = 49;
+            this.labelDays.Text = "";
             // 
             // checkSelectAll
             // 
@@ -1245,42 +1245,42 @@ namespace SEO.UserControls
             this.checkSelectAll.TabIndex = 64;
             this.checkSelectAll.CheckedChanged += new System.EventHandler(this.chkIsCheckedAll_CheckedChanged);
             // 
-            // btnResultTop1
+            // btnAddKeywords
             // 
-            this.btnResultTop1.Location = new System.Drawing.Point(447, 370);
-            this.btnResultTop1.Name = "";
-            this.btnResultTop1.Size = new System.Drawing.Size(87, 23);
-            this.btnResultTop1.TabIndex = 67;
-            this.btnResultTop1.Text = "";
-            this.btnResultTop1.Click += new System.EventHandler(this.btnautostart_Click);
+            this.btnAddKeywords.Location = new System.Drawing.Point(447, 370);
+            this.btnAddKeywords.Name = "";
+            this.btnAddKeywords.Size = new System.Drawing.Size(87, 23);
+            this.btnAddKeywords.TabIndex = 67;
+            this.btnAddKeywords.Text = "";
+            this.btnAddKeywords.Click += new System.EventHandler(this.btnautostart_Click);
             // 
-            // btnResultTop2
+            // btnClear
             // 
-            this.btnResultTop2.Location = new System.Drawing.Point(540, 370);
-            this.btnResultTop2.Name = "";
-            this.btnResultTop2.Size = new System.Drawing.Size(87, 23);
-            this.btnResultTop2.TabIndex = 65;
-            this.btnResultTop2.Text = "";
-            this.btnResultTop2.Click += new System.EventHandler(this.btnautoclear_Click);
+            this.btnClear.Location = new System.Drawing.Point(540, 370);
+            this.btnClear.Name = "";
+            this.btnClear.Size = new System.Drawing.Size(87, 23);
+            this.btnClear.TabIndex = 65;
+            this.btnClear.Text = "";
+            this.btnClear.Click += new System.EventHandler(this.btnautoclear_Click);
             // 
-            // labelPageCount
+            // labelCostCaption
             // 
-            this.labelPageCount.Location = new System.Drawing.Point(163, 410);
-            this.labelPageCount.Name = "";
-            this.labelPageCount.Size = new System.Drawing.Size(60, 14);
-            this.labelPageCount.TabIndex = 50;
-            this.labelPageCount.Text = "";
+            this.labelCostCaption.Location = new System.Drawing.Point(163, 410);
+            this.labelCostCaption.Name = "";
+            this.labelCostCaption.Size = new System.Drawing.Size(60, 14);
+            this.labelCostCaption.TabIndex = 50;
+            this.labelCostCaption.Text = "";
             // 
-            // comboPage
+            // comboDepth
             // 
-            this.comboPage.EditValue = "";
-            this.comboPage.Enabled = false;
-            this.comboPage.Location = new System.Drawing.Point(98, 407);
-            this.comboPage.Name = "";
-            this.comboPage.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.comboPage.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboDepth.EditValue = "";
+            this.comboDepth.Enabled = false;
+            this.comboDepth.Location = new System.Drawing.Point(98, 407);
+            this.comboDepth.Name = "";
+            this.comboDepth.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.comboDepth.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.comboPage.Properties.Items.AddRange(new object[] {
+            this.comboDepth.Properties.Items.AddRange(new object[] {
             "",
             "",
             "",
@@ -1297,63 +1297,63 @@ namespace SEO.UserControls
             "",
             "",
             ""});
-            this.comboPage.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
-            this.comboPage.Size = new System.Drawing.Size(48, 21);
-            this.comboPage.TabIndex = 62;
-            this.comboPage.EditValueChanged += new System.EventHandler(this.cboDigDepths_SelectedIndexChanged);
+            this.comboDepth.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
+            this.comboDepth.Size = new System.Drawing.Size(48, 21);
+            this.comboDepth.TabIndex = 62;
+            this.comboDepth.EditValueChanged += new System.EventHandler(this.cboDigDepths_SelectedIndexChanged);
             // 
-            // labelPage
+            // labelDepth
             // 
-            this.labelPage.Location = new System.Drawing.Point(32, 410);
-            this.labelPage.Name = "";
-            this.labelPage.Size = new System.Drawing.Size(60, 14);
-            this.labelPage.TabIndex = 51;
-            this.labelPage.Text = "";
+            this.labelDepth.Location = new System.Drawing.Point(32, 410);
+            this.labelDepth.Name = "";
+            this.labelDepth.Size = new System.Drawing.Size(60, 14);
+            this.labelDepth.TabIndex = 51;
+            this.labelDepth.Text = "";
             // 
-            // btnResultBottom2
+            // btnExport
             // 
-            this.btnResultBottom2.Location = new System.Drawing.Point(540, 407);
-            this.btnResultBottom2.Name = "";
-            this.btnResultBottom2.Size = new System.Drawing.Size(87, 23);
-            this.btnResultBottom2.TabIndex = 63;
-            this.btnResultBottom2.Text = "";
-            this.btnResultBottom2.Click += new System.EventHandler(this.btnExport_Click);
+            this.btnExport.Location = new System.Drawing.Point(540, 407);
+            this.btnExport.Name = "";
+            this.btnExport.Size = new System.Drawing.Size(87, 23);
+            this.btnExport.TabIndex = 63;
+            this.btnExport.Text = "";
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             // 
-            // btnResultBottom1
+            // btnPopularity
             // 
-            this.btnResultBottom1.Location = new System.Drawing.Point(447, 407);
-            this.btnResultBottom1.Name = "";
-            this.btnResultBottom1.Size = new System.Drawing.Size(87, 23);
-            this.btnResultBottom1.TabIndex = 57;
-            this.btnResultBottom1.Text = "";
-            this.btnResultBottom1.Click += new System.EventHandler(this.btnAnalysis_Click);
+            this.btnPopularity.Location = new System.Drawing.Point(447, 407);
+            this.btnPopularity.Name = "";
+            this.btnPopularity.Size = new System.Drawing.Size(87, 23);
+            this.btnPopularity.TabIndex = 57;
+            this.btnPopularity.Text = "";
+            this.btnPopularity.Click += new System.EventHandler(this.btnAnalysis_Click);
             // 
-            // textPageSize
+            // textDays
             // 
-            this.textPageSize.EditValue = "";
-            this.textPageSize.Enabled = false;
-            this.textPageSize.Location = new System.Drawing.Point(98, 372);
-            this.textPageSize.Name = "";
-            this.textPageSize.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
-            this.textPageSize.Properties.Mask.BeepOnError = true;
-            this.textPageSize.Properties.Mask.EditMask = "";
-            this.textPageSize.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            this.textPageSize.Properties.NullText = "";
-            this.textPageSize.Size = new System.Drawing.Size(48, 21);
-            this.textPageSize.TabIndex = 61;
-            this.textPageSize.EditValueChanged += new System.EventHandler(this.cboDigDepths_Leave);
-            this.textPageSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyWebSite_KeyPress);
+            this.textDays.EditValue = "";
+            this.textDays.Enabled = false;
+            this.textDays.Location = new System.Drawing.Point(98, 372);
+            this.textDays.Name = "";
+            this.textDays.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.textDays.Properties.Mask.BeepOnError = true;
+            this.textDays.Properties.Mask.EditMask = "";
+            this.textDays.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+            this.textDays.Properties.NullText = "";
+            this.textDays.Size = new System.Drawing.Size(48, 21);
+            this.textDays.TabIndex = 61;
+            this.textDays.EditValueChanged += new System.EventHandler(this.cboDigDepths_Leave);
+            this.textDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyWebSite_KeyPress);
             // 
-            // labelResultCount
+            // labelResultMission
             // 
-            this.labelResultCount.AllowHtmlString = true;
-            this.labelResultCount.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.labelResultCount.Appearance.ForeColor = System.Drawing.Color.Black;
-            this.labelResultCount.Location = new System.Drawing.Point(320, 28);
-            this.labelResultCount.Name = "";
-            this.labelResultCount.Size = new System.Drawing.Size(96, 15);
-            this.labelResultCount.TabIndex = 56;
-            this.labelResultCount.Text = "";
+            this.labelResultMission.AllowHtmlString = true;
+            this.labelResultMission.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.labelResultMission.Appearance.ForeColor = System.Drawing.Color.Black;
+            this.labelResultMission.Location = new System.Drawing.Point(320, 28);
+            this.labelResultMission.Name = "";
+            this.labelResultMission.Size = new System.Drawing.Size(96, 15);
+            this.labelResultMission.TabIndex = 56;
+            this.labelResultMission.Text = "";
             // 
             // panelResult
             // 
@@ -1363,22 +1363,22 @@ namespace SEO.UserControls
             this.panelResult.Controls.Add(this.gridControlKeywords);
             this.panelResult.Controls.Add(this.labelResultTip);
             this.panelResult.Controls.Add(this.labelResultHelp);
-            this.panelResult.Controls.Add(this.labelResultCount);
-            this.panelResult.Controls.Add(this.labelPageSize);
+            this.panelResult.Controls.Add(this.labelResultMission);
+            this.panelResult.Controls.Add(this.labelDays);
             this.panelResult.Controls.Add(this.progressResult);
-            this.panelResult.Controls.Add(this.btnResultTop1);
+            this.panelResult.Controls.Add(this.btnAddKeywords);
             this.panelResult.Controls.Add(this.labelStatus);
-            this.panelResult.Controls.Add(this.labelPageSeparator);
-            this.panelResult.Controls.Add(this.labelResultKeyword);
-            this.panelResult.Controls.Add(this.btnResultTop2);
+            this.panelResult.Controls.Add(this.labelCost);
+            this.panelResult.Controls.Add(this.labelResultTargetCaption);
+            this.panelResult.Controls.Add(this.btnClear);
             this.panelResult.Controls.Add(this.labelResultSummary);
-            this.panelResult.Controls.Add(this.labelPageCount);
-            this.panelResult.Controls.Add(this.labelResultKeywordValue);
-            this.panelResult.Controls.Add(this.comboPage);
-            this.panelResult.Controls.Add(this.textPageSize);
-            this.panelResult.Controls.Add(this.labelPage);
-            this.panelResult.Controls.Add(this.btnResultBottom1);
-            this.panelResult.Controls.Add(this.btnResultBottom2);
+            this.panelResult.Controls.Add(this.labelCostCaption);
+            this.panelResult.Controls.Add(this.labelResultTarget);
+            this.panelResult.Controls.Add(this.comboDepth);
+            this.panelResult.Controls.Add(this.textDays);
+            this.panelResult.Controls.Add(this.labelDepth);
+            this.panelResult.Controls.Add(this.btnPopularity);
+            this.panelResult.Controls.Add(this.btnExport);
             this.panelResult.Location = new System.Drawing.Point(10, 369);
             this.panelResult.Name = "";
             this.panelResult.Size = new System.Drawing.Size(569, 450);
@@ -1797,8 +1797,8 @@ namespace SEO.UserControls
             ((System.ComponentModel.ISupportInitialize)(this.progressKeywordBaidu.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.progressResult.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkSelectAll.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.comboPage.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.textPageSize.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboDepth.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textDays.Properties)).EndInit();
             this.panelResult.ResumeLayout(false);
             this.panelResult.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.panelIndependent)).EndInit();

@@ -68,27 +68,27 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Calls SetDoStarting(false) first, then zeroes ykqduAKpJ9. Engines() is called twice to
+        /// Calls SetDoStarting(false) first, then zeroes progressResult. Engines() is called twice to
         /// fill the URL and site-name labels, so it must not return null here.
         /// </summary>
         private void ResetDigView()
         {
             this.SetDoStarting(false);
-            this.ykqduAKpJ9.EditValue = 0;
-            this.oGsdXa6XcE.Text = this.Engines().Url;
+            this.progressResult.EditValue = 0;
+            this.labelResultTarget.Text = this.Engines().Url;
             this.panelResult.Visible = true;
-            this.QxldiwO181.Text = this.Engines().GetSiteName();
-            this.rQ2dPZmVvC.Text = "点击查词按钮开始挖词~~";
+            this.labelResultMission.Text = this.Engines().GetSiteName();
+            this.labelResultTip.Text = "点击查词按钮开始挖词~~";
             // Assigns a new empty list rather than clearing the old one, then rebinds with
             // metadataChanged false, so values refresh while the column schema is treated as
             // unchanged.
-            this.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindings()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         /// <summary>
@@ -97,20 +97,20 @@ namespace SEO.UserControls
         /// </summary>
         private void RefreshKeywordBindingsAndState()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             this.txtDays_Leave();
         }
 
         /// <summary>
-        /// Sets both EvTdGEYkJX and dyhd9tpaxj to descending, so larger values sort first in each
+        /// Sets both colCount and colRank to descending, so larger values sort first in each
         /// column. It then calls SetDoStarting with true, the opposite argument to the one
         /// ResetDigView passes.
         /// </summary>
         private void OnDigCompleted()
         {
-            ShowToolTip(this.ykqduAKpJ9, "挖词完成", 0x1388, "提示");
-            this.EvTdGEYkJX.SortOrder = ColumnSortOrder.Descending;
-            this.dyhd9tpaxj.SortOrder = ColumnSortOrder.Descending;
+            ShowToolTip(this.progressResult, "挖词完成", 0x1388, "提示");
+            this.colCount.SortOrder = ColumnSortOrder.Descending;
+            this.colRank.SortOrder = ColumnSortOrder.Descending;
             this.SetDoStarting(true);
         }
 
@@ -125,7 +125,7 @@ namespace SEO.UserControls
 
         private void RefreshKeywordBindingsAndStateAfterLoad()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             this.txtDays_Leave();
         }
 
@@ -134,27 +134,27 @@ namespace SEO.UserControls
         /// </summary>
         private void RefreshKeywordBindingsAfterQuery()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindingsAfterSelect()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindingsAfterRanking()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         /// <summary>
-        /// Shows the tooltip on WS9h8oRMbL and re-enables it; ButtonStateApplier also sets this
+        /// Shows the tooltip on btnPopularity and re-enables it; ButtonStateApplier also sets this
         /// button's Enabled from its status.
         /// </summary>
         private void OnCancelCompleted()
         {
-            ShowToolTip(this.WS9h8oRMbL, "取消成功", 0x1388, "提示");
-            this.WS9h8oRMbL.Enabled = true;
+            ShowToolTip(this.btnPopularity, "取消成功", 0x1388, "提示");
+            this.btnPopularity.Enabled = true;
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Passes the current text of QxldiwO181 and oGsdXa6XcE to SelectedLoadingKeywords;
+        /// Passes the current text of labelResultMission and labelResultTarget to SelectedLoadingKeywords;
         /// ResetDigView fills these from the site name and URL. tabSelector and its owner must be
         /// set before LoadSelectedKeywords.
         /// </summary>
@@ -407,13 +407,13 @@ namespace SEO.UserControls
 
             public void LoadSelectedKeywords()
             {
-                this.keywordsManager.SelectedLoadingKeywords(this.tabSelector.owner.QxldiwO181.Text, this.tabSelector.owner.oGsdXa6XcE.Text);
+                this.keywordsManager.SelectedLoadingKeywords(this.tabSelector.owner.labelResultMission.Text, this.tabSelector.owner.labelResultTarget.Text);
             }
         }
 
         /// <summary>
-        /// Swaps in an empty list, makes TlEdZhwyOI the MainView of gYxd8PZp9B, writes url to
-        /// oGsdXa6XcE and sets BIOFYEXGcy to 1. The caption of dyhd9tpaxj is then chosen by
+        /// Swaps in an empty list, makes gridViewKeywords the MainView of gridControlKeywords, writes url to
+        /// labelResultTarget and sets BIOFYEXGcy to 1. The caption of colRank is then chosen by
         /// Engines().IsPcRanking().
         /// </summary>
         private sealed class SingleUrlGridPreparer
@@ -427,18 +427,18 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
-                this.owner.oGsdXa6XcE.Text = this.url;
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
+                this.owner.gridControlKeywords.MainView = main_View;
+                this.owner.labelResultTarget.Text = this.url;
                 this.owner.BIOFYEXGcy = 1;
                 if (this.owner.Engines().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
             }
         }
@@ -459,17 +459,17 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
-                this.owner.oGsdXa6XcE.Text = "删除失败关键词";
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
+                this.owner.gridControlKeywords.MainView = main_View;
+                this.owner.labelResultTarget.Text = "删除失败关键词";
                 if (this.owner.Engines().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
                 this.owner.BIOFYEXGcy = this.list.Count;
             }
@@ -492,24 +492,24 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
+                this.owner.gridControlKeywords.MainView = main_View;
                 if (this.owner.Engines().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
-                this.owner.oGsdXa6XcE.Text = this.url;
+                this.owner.labelResultTarget.Text = this.url;
                 this.owner.BIOFYEXGcy = this.keys.Length;
             }
         }
 
         /// <summary>
-        /// Gives the days box, the depth box and the four result buttons the same Enabled value. The hint in rQ2dPZmVvC changes only when status is true, and
+        /// Gives the days box, the depth box and the four result buttons the same Enabled value. The hint in labelResultTip changes only when status is true, and
         /// depends on whether the main view has any rows. Passing false leaves the previous hint in
         /// place.
         /// </summary>
@@ -524,21 +524,21 @@ namespace SEO.UserControls
 
             public void Apply()
             {
-                this.owner.fDZdhy93Li.Enabled = this.status;
-                this.owner.Pd6dqfiRC8.Enabled = this.status;
-                this.owner.KCtdkNPUfS.Enabled = this.status;
-                this.owner.xhEdHCdMdk.Enabled = this.status;
-                this.owner.cY7dRINZMg.Enabled = this.status;
-                this.owner.WS9h8oRMbL.Enabled = this.status;
+                this.owner.textDays.Enabled = this.status;
+                this.owner.comboDepth.Enabled = this.status;
+                this.owner.btnAddKeywords.Enabled = this.status;
+                this.owner.btnClear.Enabled = this.status;
+                this.owner.btnExport.Enabled = this.status;
+                this.owner.btnPopularity.Enabled = this.status;
                 if (this.status)
                 {
-                    if (this.owner.gYxd8PZp9B.MainView.RowCount > 0)
+                    if (this.owner.gridControlKeywords.MainView.RowCount > 0)
                     {
-                        this.owner.rQ2dPZmVvC.Text = "查看关键词按钮进行添加跳转关键词或者进入对比监控，默认跳转关键词是排名在200-300名的关键词，你可以通过挖词设置页面进行设置跳转关键词";
+                        this.owner.labelResultTip.Text = "查看关键词按钮进行添加跳转关键词或者进入对比监控，默认跳转关键词是排名在200-300名的关键词，你可以通过挖词设置页面进行设置跳转关键词";
                     }
                     else
                     {
-                        this.owner.rQ2dPZmVvC.Text = "把词库导入系统后才能查看关键词";
+                        this.owner.labelResultTip.Text = "把词库导入系统后才能查看关键词";
                     }
                 }
             }

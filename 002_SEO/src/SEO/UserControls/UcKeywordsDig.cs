@@ -65,7 +65,7 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn colDetailKeyword;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit1;
         private DevExpress.XtraGrid.Columns.GridColumn colDetailCount;
-        private DevExpress.XtraGrid.Columns.GridColumn colDetailValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colDetailRank;
         private DevExpress.XtraGrid.Columns.GridColumn colDetailLink;
         private DevExpress.XtraGrid.GridControl gridControlKeywords;
         private System.Windows.Forms.BindingSource bindingSourceKeywords;
@@ -74,9 +74,9 @@ namespace SEO.UserControls
         private DevExpress.XtraGrid.Columns.GridColumn colKeyword;
         private DevExpress.XtraGrid.Columns.GridColumn colCount;
         private DevExpress.XtraGrid.Columns.GridColumn colExtra;
-        private DevExpress.XtraGrid.Columns.GridColumn colLinkValue;
-        private DevExpress.XtraGrid.Columns.GridColumn colFirstValue;
-        private DevExpress.XtraGrid.Columns.GridColumn colSecondValue;
+        private DevExpress.XtraGrid.Columns.GridColumn colLinkUrl;
+        private DevExpress.XtraGrid.Columns.GridColumn colRank;
+        private DevExpress.XtraGrid.Columns.GridColumn colMobileRank;
         private DevExpress.XtraGrid.Columns.GridColumn colHiddenLink;
         private DevExpress.XtraEditors.Repository.RepositoryItemHyperLinkEdit repositoryItemHyperLinkEdit2;
         private System.Windows.Forms.Panel panelFromWeb;
@@ -148,23 +148,23 @@ namespace SEO.UserControls
         private System.Windows.Forms.DataGridViewLinkColumn dataGridViewLinkColumnKeyword;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumnCount;
         private System.Windows.Forms.Label labelStatus;
-        private System.Windows.Forms.Label labelPageSeparator;
-        private DevExpress.XtraEditors.LabelControl labelResultKeyword;
-        private DevExpress.XtraEditors.LabelControl labelResultKeywordValue;
+        private System.Windows.Forms.Label labelCost;
+        private DevExpress.XtraEditors.LabelControl labelResultTargetCaption;
+        private DevExpress.XtraEditors.LabelControl labelResultTarget;
         private DevExpress.XtraEditors.LabelControl labelResultSummary;
         private DevExpress.XtraEditors.ProgressBarControl progressResult;
         private DevExpress.XtraEditors.LabelControl labelResultHelp;
-        private DevExpress.XtraEditors.LabelControl labelPageSize;
+        private DevExpress.XtraEditors.LabelControl labelDays;
         private DevExpress.XtraEditors.CheckEdit checkSelectAll;
-        private DevExpress.XtraEditors.SimpleButton btnResultTop1;
-        private DevExpress.XtraEditors.SimpleButton btnResultTop2;
-        private DevExpress.XtraEditors.LabelControl labelPageCount;
-        private DevExpress.XtraEditors.ComboBoxEdit comboPage;
-        private DevExpress.XtraEditors.LabelControl labelPage;
-        private DevExpress.XtraEditors.SimpleButton btnResultBottom2;
-        private DevExpress.XtraEditors.SimpleButton btnResultBottom1;
-        private DevExpress.XtraEditors.TextEdit textPageSize;
-        private DevExpress.XtraEditors.LabelControl labelResultCount;
+        private DevExpress.XtraEditors.SimpleButton btnAddKeywords;
+        private DevExpress.XtraEditors.SimpleButton btnClear;
+        private DevExpress.XtraEditors.LabelControl labelCostCaption;
+        private DevExpress.XtraEditors.ComboBoxEdit comboDepth;
+        private DevExpress.XtraEditors.LabelControl labelDepth;
+        private DevExpress.XtraEditors.SimpleButton btnExport;
+        private DevExpress.XtraEditors.SimpleButton btnPopularity;
+        private DevExpress.XtraEditors.TextEdit textDays;
+        private DevExpress.XtraEditors.LabelControl labelResultMission;
         private System.Windows.Forms.Panel panelResult;
         private DevExpress.XtraEditors.LabelControl labelResultWarning;
         private DevExpress.XtraEditors.LabelControl labelResultTip;
@@ -199,39 +199,6 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl labelBatchCacheImportEngine;
         private DevExpress.XtraEditors.RadioGroup radioBatchCacheImportEngine;
         private DevExpress.XtraEditors.HyperLinkEdit linkBatchCacheImportFormat;
-
-        // The names the other pieces give these controls (.2 is another layout's, .3/.4/.6 the obfuscated ones).
-        private DevExpress.XtraEditors.LabelControl lblDigTarget => labelResultKeywordValue;
-        private DevExpress.XtraEditors.SimpleButton btnAdmin => btnResultBottom2;
-        private DevExpress.XtraEditors.CheckEdit checkBox1 => checkSelectAll;
-        private DevExpress.XtraGrid.Columns.GridColumn gridColumnDevice => colFirstValue;
-        private System.Windows.Forms.Label lbtotal => labelStatus;
-        private DevExpress.XtraGrid.GridControl gYxd8PZp9B => gridControlKeywords;
-        private System.Windows.Forms.BindingSource KYLhhcLx6q => bindingSourceKeywords;
-        private DevExpress.XtraGrid.Views.Grid.GridView TlEdZhwyOI => gridViewKeywords;
-        private DevExpress.XtraGrid.Columns.GridColumn uWadQIgoOy => colCheck;
-        private DevExpress.XtraGrid.Columns.GridColumn L8adBZvaD4 => colDetailCheck;
-        private DevExpress.XtraGrid.Columns.GridColumn odhh3HO5oQ => colKeyword;
-        private DevExpress.XtraGrid.Columns.GridColumn uArdvQTX9b => colLinkValue;
-        private DevExpress.XtraGrid.Columns.GridColumn kl4dlX6iMu => colFirstValue;
-        private DevExpress.XtraGrid.Columns.GridColumn jK8d6cufGs => colDetailValue;
-        private DevExpress.XtraGrid.Columns.GridColumn qTmhZApQRQ => colSecondValue;
-        private DevExpress.XtraGrid.Columns.GridColumn dyhd9tpaxj => colFirstValue;
-        private DevExpress.XtraGrid.Columns.GridColumn EvTdGEYkJX => colCount;
-        private DevExpress.XtraEditors.LabelControl oGsdXa6XcE => labelResultKeywordValue;
-        private DevExpress.XtraEditors.LabelControl QxldiwO181 => labelResultCount;
-        private DevExpress.XtraEditors.LabelControl KhPdpa58Vp => labelResultSummary;
-        private DevExpress.XtraEditors.LabelControl rQ2dPZmVvC => labelResultTip;
-        private System.Windows.Forms.Label v3udJE5eHW => labelPageSeparator;
-        private DevExpress.XtraEditors.ProgressBarControl ykqduAKpJ9 => progressResult;
-        private DevExpress.XtraEditors.CheckEdit ODXdcELjpy => checkSelectAll;
-        private DevExpress.XtraEditors.TextEdit fDZdhy93Li => textPageSize;
-        private DevExpress.XtraEditors.ComboBoxEdit Pd6dqfiRC8 => comboPage;
-        private DevExpress.XtraEditors.SimpleButton KCtdkNPUfS => btnResultTop1;
-        private DevExpress.XtraEditors.SimpleButton xhEdHCdMdk => btnResultTop2;
-        private DevExpress.XtraEditors.SimpleButton cY7dRINZMg => btnResultBottom2;
-        private DevExpress.XtraEditors.SimpleButton WS9h8oRMbL => btnResultBottom1;
-        private System.ComponentModel.IContainer aT0FqyXK78 => components;
 
         // The run's state: the total, finished and ranked counts (.2 calls them stepAllAmount,
         // stepAmount and successAmount), the keywords gathered for a run, and the current mission.
@@ -364,7 +331,7 @@ namespace SEO.UserControls
             // the admin button; 3 and above keep it.
             if ((int)BaseConfig.UserInfo.Role < 3)
             {
-                btnAdmin.Visible = false;
+                btnExport.Visible = false;
             }
         }
 
@@ -445,10 +412,10 @@ namespace SEO.UserControls
             }
 
             // The entry panel is swapped for the result panel before the search starts, and
-            // lblDigTarget echoes the trimmed keyword.
+            // labelResultTarget echoes the trimmed keyword.
             panelFromSite.Visible = false;
             panelResult.Visible = true;
-            lblDigTarget.Text = lookUpFromSiteUrl.Text.Trim();
+            labelResultTarget.Text = lookUpFromSiteUrl.Text.Trim();
 
             // The mode box maps to a flag: index 1 gives true, and any other index, including
             // none, gives false. No keyword list is passed (null) because the single keyword is
@@ -539,9 +506,9 @@ namespace SEO.UserControls
                 }
             }
 
-            // Only panelBatch is hidden here, and lblDigTarget takes the normalized address.
+            // Only panelBatch is hidden here, and labelResultTarget takes the normalized address.
             panelBatch.Visible = false;
-            lblDigTarget.Text = comboBatchUrl.Text.Trim();
+            labelResultTarget.Text = comboBatchUrl.Text.Trim();
 
             // Each line of the memo becomes one keyword, in order, and index 1 of comboBatchDevice
             // selects the alternate mode, as in the industry search.
@@ -636,7 +603,7 @@ namespace SEO.UserControls
         /// <summary>After each finished query: counts the ranked rows, shows the new rows and the progress.</summary>
         private void ShowResult()
         {
-            var rows = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var rows = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             nUUFGy81NN = rows == null ? 0 : rows.FindAll(it => it.Ranking > 0).Count;
             RefreshKeywordBindings();
             ShowProgress();
