@@ -287,7 +287,7 @@ namespace SEO.UserControls
                     // worker threads. It counts finished queries, not rows.
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     // ShowResult works on controls, so it is marshalled to the UI thread with a
                     // blocking Invoke; the worker waits until the update has run.
@@ -517,7 +517,7 @@ namespace SEO.UserControls
 
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     MethodInvoker mi = delegate
                     {
@@ -663,7 +663,7 @@ namespace SEO.UserControls
 
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     MethodInvoker mi = delegate
                     {

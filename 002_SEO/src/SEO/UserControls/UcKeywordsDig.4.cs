@@ -212,11 +212,11 @@ namespace SEO.UserControls
         {
             // The first value sets the bar's maximum and the second its position, so 20 and 7 show
             // the bar at 7 of 20.
-            labelResultSummary.Text = String.Format("共查询{0}个关键词，已完成{1}个，其中有效排名{2}个", BIOFYEXGcy, iuZFlwkODR, nUUFGy81NN);
-            progressResult.Properties.Maximum = BIOFYEXGcy;
+            labelResultSummary.Text = String.Format("共查询{0}个关键词，已完成{1}个，其中有效排名{2}个", stepAllAmount, stepAmount, successAmount);
+            progressResult.Properties.Maximum = stepAllAmount;
             progressResult.Properties.Minimum = 0;
             progressResult.Properties.Step = 1;
-            progressResult.EditValue = iuZFlwkODR;
+            progressResult.EditValue = stepAmount;
         }
 
         #endregion

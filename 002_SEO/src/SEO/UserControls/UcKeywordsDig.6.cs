@@ -413,7 +413,7 @@ namespace SEO.UserControls
 
         /// <summary>
         /// Swaps in an empty list, makes gridViewKeywords the MainView of gridControlKeywords, writes url to
-        /// labelResultTarget and sets BIOFYEXGcy to 1. The caption of colRank is then chosen by
+        /// labelResultTarget and sets stepAllAmount to 1. The caption of colRank is then chosen by
         /// Engines().IsPcRanking().
         /// </summary>
         private sealed class SingleUrlGridPreparer
@@ -431,7 +431,7 @@ namespace SEO.UserControls
                 DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
                 this.owner.gridControlKeywords.MainView = main_View;
                 this.owner.labelResultTarget.Text = this.url;
-                this.owner.BIOFYEXGcy = 1;
+                this.owner.stepAllAmount = 1;
                 if (this.owner.Engines().IsPcRanking())
                 {
                     this.owner.colRank.Caption = "网站常规排名";
@@ -444,7 +444,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Prepares the grid the same way but sets BIOFYEXGcy to list.Count, for example 7 entries
+        /// Prepares the grid the same way but sets stepAllAmount to list.Count, for example 7 entries
         /// give 7. Because the count is read last, a null list throws only after the view and
         /// captions have already changed.
         /// </summary>
@@ -471,12 +471,12 @@ namespace SEO.UserControls
                 {
                     this.owner.colRank.Caption = "手机网站排名";
                 }
-                this.owner.BIOFYEXGcy = this.list.Count;
+                this.owner.stepAllAmount = this.list.Count;
             }
         }
 
         /// <summary>
-        /// Sets BIOFYEXGcy to keys.Length, so three keys give 3. It picks the caption before
+        /// Sets stepAllAmount to keys.Length, so three keys give 3. It picks the caption before
         /// writing the URL label, but ends in the same state as the other preparers apart from the
         /// count.
         /// </summary>
@@ -504,7 +504,7 @@ namespace SEO.UserControls
                     this.owner.colRank.Caption = "手机网站排名";
                 }
                 this.owner.labelResultTarget.Text = this.url;
-                this.owner.BIOFYEXGcy = this.keys.Length;
+                this.owner.stepAllAmount = this.keys.Length;
             }
         }
 

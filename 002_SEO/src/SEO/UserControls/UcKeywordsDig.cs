@@ -200,14 +200,11 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.RadioGroup radioBatchCacheImportEngine;
         private DevExpress.XtraEditors.HyperLinkEdit linkBatchCacheImportFormat;
 
-        // The run's state: the total, finished and ranked counts (.2 calls them stepAllAmount,
-        // stepAmount and successAmount), the keywords gathered for a run, and the current mission.
-        private int BIOFYEXGcy;
-        private int iuZFlwkODR;
-        private int nUUFGy81NN;
-        private int stepAllAmount { get => BIOFYEXGcy; set => BIOFYEXGcy = value; }
-        private int stepAmount { get => iuZFlwkODR; set => iuZFlwkODR = value; }
-        private int successAmount { get => nUUFGy81NN; set => nUUFGy81NN = value; }
+        // The run's state: the total, finished and ranked counts, the keywords gathered for a run,
+        // and the current mission.
+        private int stepAllAmount;
+        private int stepAmount;
+        private int successAmount;
         private List<string> tmpkeylist = new List<string>();
         private Mission mission;
 
@@ -604,7 +601,7 @@ namespace SEO.UserControls
         private void ShowResult()
         {
             var rows = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
-            nUUFGy81NN = rows == null ? 0 : rows.FindAll(it => it.Ranking > 0).Count;
+            successAmount = rows == null ? 0 : rows.FindAll(it => it.Ranking > 0).Count;
             RefreshKeywordBindings();
             ShowProgress();
         }
