@@ -255,8 +255,7 @@ namespace SEO.UserControls
                     // this step's value rather than reading the shared loop variable.
                     int tmp = i + 1;
 
-                    BLL.Client.Keywords.SearchType type = st;
-                    switch (type)
+                    switch (st)
                     {
                         case BLL.Client.Keywords.SearchType.百度:
                             progressKeywordBaidu.Invoke(new MethodInvoker(delegate

@@ -127,8 +127,7 @@ namespace SEO.UserControls
                 // are hidden). Days are parsed inside the try, so a non-numeric value throws into the
                 // catch, leaves e.Result null and ends in the data-error message of the completed
                 // handler. An empty localResult is still sent.
-                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, Engines().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
-               e.Result = data;
+                e.Result = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, Engines().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
             }
             catch (Exception ex)
             {
@@ -204,7 +203,6 @@ namespace SEO.UserControls
 
             this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new SingleUrlGridPreparer { owner = this, url = url }.PrepareGrid();
             }));
 
@@ -441,7 +439,6 @@ namespace SEO.UserControls
             #region 界面显示
             this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var viewgrid = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new FailedKeywordsGridPreparer { owner = this, list = keys }.PrepareGrid();
             }));
             #endregion
@@ -593,7 +590,6 @@ namespace SEO.UserControls
             //界面显示
             this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new UrlKeysGridPreparer { owner = this, keys = keysData, url = url }.PrepareGrid();
             }));
 

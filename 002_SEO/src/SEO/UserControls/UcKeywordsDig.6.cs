@@ -428,8 +428,7 @@ namespace SEO.UserControls
             public void PrepareGrid()
             {
                 this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
-                this.owner.gridControlKeywords.MainView = main_View;
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
                 this.owner.labelResultTarget.Text = this.url;
                 this.owner.stepAllAmount = 1;
                 if (this.owner.Engines().IsPcRanking())
@@ -460,8 +459,7 @@ namespace SEO.UserControls
             public void PrepareGrid()
             {
                 this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
-                this.owner.gridControlKeywords.MainView = main_View;
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
                 this.owner.labelResultTarget.Text = "删除失败关键词";
                 if (this.owner.Engines().IsPcRanking())
                 {
@@ -493,8 +491,7 @@ namespace SEO.UserControls
             public void PrepareGrid()
             {
                 this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.gridViewKeywords;
-                this.owner.gridControlKeywords.MainView = main_View;
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
                 if (this.owner.Engines().IsPcRanking())
                 {
                     this.owner.colRank.Caption = "网站常规排名";
