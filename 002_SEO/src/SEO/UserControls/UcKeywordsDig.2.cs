@@ -73,9 +73,9 @@ namespace SEO.UserControls
                         }
                     }
                 }
-                catch (Exception ee)
+                catch (Exception ex)
                 {
-                    Logs.Error("爱站关键词获取出错", ee);
+                    Logs.Error("爱站关键词获取出错", ex);
                 }
             }
 
@@ -105,9 +105,9 @@ namespace SEO.UserControls
                         }
                     }
                 }
-                catch (Exception ee)
+                catch (Exception ex)
                 {
-                    Logs.Error("站长关键词获取出错", ee);
+                    Logs.Error("站长关键词获取出错", ex);
                 }
             }
         }
@@ -179,46 +179,46 @@ namespace SEO.UserControls
 
         /// <summary>
         /// Gathers related keywords from every checked source in the order 搜狗, 百度, 爱站, 站长. Results
-        /// accumulate in tmpkeylist2 and are de-duplicated into tmpkeylist, which is a fresh list
+        /// accumulate in gatheredKeywords and are de-duplicated into tmpkeylist, which is a fresh list
         /// so that threadProgress_OnCompleted sees only this run's keywords.
         /// </summary>
         private void AddKeywordThreadWorker(Common.ThreadProgress progress)
         {
-            string keyvalue = textKeywordSeed.Text.Trim();
-            List<BLL.Client.Keywords.SearchType> SearchTypes = new List<BLL.Client.Keywords.SearchType>();
+            string seed = textKeywordSeed.Text.Trim();
+            List<BLL.Client.Keywords.SearchType> searchTypes = new List<BLL.Client.Keywords.SearchType>();
             if (checkKeywordSogou.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.搜狗);
+                searchTypes.Add(BLL.Client.Keywords.SearchType.搜狗);
             if (checkKeywordBaidu.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.百度);
+                searchTypes.Add(BLL.Client.Keywords.SearchType.百度);
             if (checkKeywordAizhan.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.爱站);
+                searchTypes.Add(BLL.Client.Keywords.SearchType.爱站);
             if (checkKeywordChinaz.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.站长);
+                searchTypes.Add(BLL.Client.Keywords.SearchType.站长);
             tmpkeylist = new List<string>();
-            List<string> tmpkeylist2 = new List<string>();
-            foreach (BLL.Client.Keywords.SearchType st in SearchTypes)
+            List<string> gatheredKeywords = new List<string>();
+            foreach (BLL.Client.Keywords.SearchType searchType in searchTypes)
             {
-                if (st == BLL.Client.Keywords.SearchType.搜狗 || st == BLL.Client.Keywords.SearchType.百度)
+                if (searchType == BLL.Client.Keywords.SearchType.搜狗 || searchType == BLL.Client.Keywords.SearchType.百度)
                 {
                     // For 搜狗 and 百度 there are two passes: suggestions for the seed keyword, then
                     // suggestions for one randomly chosen result, appended to the same list. With
                     // 10 first-pass results the index is drawn from 0 to 9. An empty first pass
                     // skips the second. A failing lookup is logged and keeps what was gathered
                     // before it, so the other sources still run and progress.End is reached.
-                    List<string> tmpkeylist1 = new List<string>();
+                    List<string> sourceKeywords = new List<string>();
                     try
                     {
-                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(keyvalue, st));
-                        if (tmpkeylist1.Count > 0)
-                            tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                        sourceKeywords.AddRange(BLL.Client.Keywords.GetRelatedKey(seed, searchType));
+                        if (sourceKeywords.Count > 0)
+                            sourceKeywords.AddRange(BLL.Client.Keywords.GetRelatedKey(sourceKeywords[new Random().Next(0, sourceKeywords.Count)], searchType));
                     }
                     catch (Exception ex)
                     {
                         Logs.Error("搜狗、百度获取关键词出错", ex);
                     }
-                    tmpkeylist2.AddRange(tmpkeylist1);
-                    ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressKeywordBaidu : progressKeywordSogou;
-                    bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
+                    gatheredKeywords.AddRange(sourceKeywords);
+                    ProgressBarControl bar = searchType == BLL.Client.Keywords.SearchType.百度 ? progressKeywordBaidu : progressKeywordSogou;
+                    bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = gatheredKeywords.Count; }));
                 }
                 else
                 {
@@ -227,58 +227,58 @@ namespace SEO.UserControls
                     // succeeded.
                     try
                     {
-                        List<string> tmpkeylist1 = BLL.Client.Keywords.GetRelatedKeyAizhanChinaz(keyvalue, st);
-                        if (tmpkeylist1.Count > 0)
-                            tmpkeylist2.AddRange(tmpkeylist1);
+                        List<string> sourceKeywords = BLL.Client.Keywords.GetRelatedKeyAizhanChinaz(seed, searchType);
+                        if (sourceKeywords.Count > 0)
+                            gatheredKeywords.AddRange(sourceKeywords);
                     }
                     catch (Exception ex)
                     {
                         Logs.Error("爱站、站长获取关键词出错", ex);
                     }
 
-                    if (st == BLL.Client.Keywords.SearchType.爱站)
+                    if (searchType == BLL.Client.Keywords.SearchType.爱站)
                         progressKeywordAizhan.Invoke(new MethodInvoker(delegate { progressKeywordAizhan.PerformStep(); }));
                     else
                         progressKeywordChinaz.Invoke(new MethodInvoker(delegate { progressKeywordChinaz.PerformStep(); }));
                 }
-                // tmpkeylist2 is never cleared between sources, so this loop walks every keyword
+                // gatheredKeywords is never cleared between sources, so this loop walks every keyword
                 // gathered so far. For example, if 搜狗 returned 12 and 百度 then returned 8, the 百度
                 // bar is set up to 20.
-                for (int i = 0; i < tmpkeylist2.Count; i++)
+                for (int i = 0; i < gatheredKeywords.Count; i++)
                 {
-                    if (!tmpkeylist.Contains(tmpkeylist2[i]))
+                    if (!tmpkeylist.Contains(gatheredKeywords[i]))
                     {
-                        tmpkeylist.Add(tmpkeylist2[i]);
+                        tmpkeylist.Add(gatheredKeywords[i]);
                     }
 
                     // The position is copied into a local, so the delegate passed to Invoke shows
                     // this step's value rather than reading the shared loop variable.
-                    int tmp = i + 1;
+                    int position = i + 1;
 
-                    switch (st)
+                    switch (searchType)
                     {
                         case BLL.Client.Keywords.SearchType.百度:
                             progressKeywordBaidu.Invoke(new MethodInvoker(delegate
                             {
-                                progressKeywordBaidu.EditValue = tmp;
+                                progressKeywordBaidu.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.搜狗:
                             progressKeywordSogou.Invoke(new MethodInvoker(delegate
                             {
-                                progressKeywordSogou.EditValue = tmp;
+                                progressKeywordSogou.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.爱站:
                             progressKeywordAizhan.Invoke(new MethodInvoker(delegate
                             {
-                                progressKeywordAizhan.EditValue = tmp;
+                                progressKeywordAizhan.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.站长:
                             progressKeywordChinaz.Invoke(new MethodInvoker(delegate
                             {
-                                progressKeywordChinaz.EditValue = tmp;
+                                progressKeywordChinaz.EditValue = position;
                             }));
                             break;
                     }
@@ -307,35 +307,35 @@ namespace SEO.UserControls
         #region 关键词排名检测
 
         /// <summary>
-        /// Keywords are trimmed and null or empty entries are dropped. A null keywordlist leaves
+        /// Keywords are trimmed and null or empty entries are dropped. A null keyword list leaves
         /// YourKeywordList null, and processor_Started then loads keywords for the URL itself.
         /// Concurrency is 3 by default and 1 when exactly one keyword is given.
         /// </summary>
-        private void SendSiteStart(string Title, string url, string[] keywordlist, bool isMobile, KeywordType keywordType = KeywordType.普通关键词)
+        private void SendSiteStart(string engine, string url, string[] keywords, bool isMobile, KeywordType keywordType = KeywordType.普通关键词)
         {
             var mission = new Mission();
             mission.SetKeywordType(keywordType);
             mission.SetMission(keywordType.ToString());
             mission.Url = url;
             mission.SetMobile(isMobile);
-            mission.SetSearchEngineName(Title);
+            mission.SetSearchEngineName(engine);
             SetMission(mission);
             ResetDigView();
             checkSelectAll.Checked = false;
             KeywordChecker = new KeywordCheckerInfo();
-            KeywordChecker.Title = Title;
-            KeywordChecker.KeywordEngineType = Title;
+            KeywordChecker.Title = engine;
+            KeywordChecker.KeywordEngineType = engine;
             KeywordChecker.Url = url;
             KeywordChecker.KeywordType = keywordType;
             KeywordChecker.IsMobile = isMobile;
-            if (keywordlist != null)
+            if (keywords != null)
             {
                 this.KeywordChecker.YourKeywordList = new List<string>();
-                for (int i = 0; i < keywordlist.Length; i++)
+                for (int i = 0; i < keywords.Length; i++)
                 {
-                    if (string.IsNullOrEmpty(keywordlist[i]))
+                    if (string.IsNullOrEmpty(keywords[i]))
                         continue;
-                    this.KeywordChecker.YourKeywordList.Add(keywordlist[i].Trim());
+                    this.KeywordChecker.YourKeywordList.Add(keywords[i].Trim());
                 }
             }
             colRank.Caption = isMobile ? "移动端" : "电脑端";
@@ -386,7 +386,7 @@ namespace SEO.UserControls
 
             // New rows are appended to the grid's list only when the grid is bound to a
             // List<Model>. The processor queue receives them either way.
-            List<Model> desList = bindingSourceKeywords.DataSource as List<Model>;
+            List<Model> rows = bindingSourceKeywords.DataSource as List<Model>;
 
             foreach (string keywordStr in this.KeywordChecker.YourKeywordList)
             {
@@ -407,8 +407,8 @@ namespace SEO.UserControls
                     Status = "等待检测",
                     Index = "添加到队列"
                 };
-                if (desList != null)
-                    desList.Add(model);
+                if (rows != null)
+                    rows.Add(model);
                 sender.Enqueue(model);
                 // The total counter and its label change only when this handler runs off the UI
                 // thread, and the label text is set through Invoke.
@@ -433,42 +433,42 @@ namespace SEO.UserControls
         /// Called for each queued row, possibly on several threads at once (ConcurrencyLevel up to
         /// 3). It writes the result straight into the row object the grid holds. Rows with an empty
         /// root URL and rows whose check throws get rank -1. An engine other than "百度" or "神马"
-        /// leaves model null, which gives the status "检测失败".
+        /// leaves rankInfo null, which gives the status "检测失败".
         /// </summary>
-        void processor_Process(Common.ParallelProcessor<Model> sender, Model worker)
+        void processor_Process(Common.ParallelProcessor<Model> sender, Model row)
         {
             try
             {
                 DateTime start = DateTime.Now;
-                string wwwUrl = Common.RequestPlus.GetRootUrl(worker.Url);
+                string wwwUrl = Common.RequestPlus.GetRootUrl(row.Url);
                 if (string.IsNullOrEmpty(wwwUrl))
                 {
-                    worker.Status = "网址有误";
-                    worker.Ranking = -1;
+                    row.Status = "网址有误";
+                    row.Ranking = -1;
                 }
                 else
                 {
-                    KeywordRankInfo model = null;
-                    switch (worker.SearchEngine)
+                    KeywordRankInfo rankInfo = null;
+                    switch (row.SearchEngine)
                     {
                         case "百度":
-                            model = new KeywordRankInfo();
-                            if (!worker.IsMobile)
+                            rankInfo = new KeywordRankInfo();
+                            if (!row.IsMobile)
                             {
                                 // Desktop check: the row's PageTitle is passed only for
                                 // non-ordinary keyword types. Rank is set to 0 first, so a search
                                 // that does not find the site still yields a result with rank 0.
-                                BaiduResult baidu = new BLL.NewBaidu().GetRank(worker.Keywords, wwwUrl, worker.KeywordType != KeywordType.普通关键词 ? worker.PageTitle : "", true, 10, false, false);
-                                model.Rank = 0;
+                                BaiduResult baidu = new BLL.NewBaidu().GetRank(row.Keywords, wwwUrl, row.KeywordType != KeywordType.普通关键词 ? row.PageTitle : "", true, 10, false, false);
+                                rankInfo.Rank = 0;
                                 if (baidu.Current != null)
                                 {
-                                    model.Keyword = worker.Keywords;
-                                    model.E = baidu.E;
-                                    model.KeywordTitle = baidu.Current.Title;
-                                    model.LinkUrl = baidu.Current.BaiduUrl;
-                                    model.Rank = baidu.Current.Rank;
-                                    model.Competitor = baidu.ItemList.Count;
-                                    model.IncludeNum = baidu.Nums;
+                                    rankInfo.Keyword = row.Keywords;
+                                    rankInfo.E = baidu.E;
+                                    rankInfo.KeywordTitle = baidu.Current.Title;
+                                    rankInfo.LinkUrl = baidu.Current.BaiduUrl;
+                                    rankInfo.Rank = baidu.Current.Rank;
+                                    rankInfo.Competitor = baidu.ItemList.Count;
+                                    rankInfo.IncludeNum = baidu.Nums;
                                 }
                             }
                             else
@@ -476,20 +476,20 @@ namespace SEO.UserControls
                                 // Mobile check: uses the full row URL rather than the root URL.
                                 // Link, competitor count and index count are set to fixed empty or
                                 // zero values.
-                                MbaiduResult baidu = new BLL.Mbaidu().GetBaiduModelRank(worker.Keywords, worker.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
+                                MbaiduResult baidu = new BLL.Mbaidu().GetBaiduModelRank(row.Keywords, row.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                                 if (baidu.Current != null)
                                 {
-                                    model.Keyword = worker.Keywords;
-                                    model.KeywordTitle = baidu.Current.Title;
-                                    model.LinkUrl = "";
-                                    model.Rank = baidu.Current.Rank;
-                                    model.Competitor = 0;
-                                    model.IncludeNum = 0;
+                                    rankInfo.Keyword = row.Keywords;
+                                    rankInfo.KeywordTitle = baidu.Current.Title;
+                                    rankInfo.LinkUrl = "";
+                                    rankInfo.Rank = baidu.Current.Rank;
+                                    rankInfo.Competitor = 0;
+                                    rankInfo.IncludeNum = 0;
                                 }
                             }
                             break;
                         case "神马":
-                            model = new BLL.So().GetRankInfo(worker.Keywords, wwwUrl, KeywordType.普通关键词, "", 0);
+                            rankInfo = new BLL.So().GetRankInfo(row.Keywords, wwwUrl, KeywordType.普通关键词, "", 0);
                             break;
                     }
                     TimeSpan timeSpan = DateTime.Now - start;
@@ -498,23 +498,23 @@ namespace SEO.UserControls
                     lock (this)
                     {
                         this.stepAmount++;
-                        if (model != null)
+                        if (rankInfo != null)
                         {
-                            if (model.Rank > 0)
+                            if (rankInfo.Rank > 0)
                             {
                                 successAmount++;
                             }
-                            worker.Ranking = model.Rank;
-                            worker.PageTitle = model.KeywordTitle;
-                            worker.E = model.E;
-                            worker.Competitor = model.Competitor;
+                            row.Ranking = rankInfo.Rank;
+                            row.PageTitle = rankInfo.KeywordTitle;
+                            row.E = rankInfo.E;
+                            row.Competitor = rankInfo.Competitor;
                             // Elapsed time is rounded to two decimals. For example, 3.456 seconds
                             // shows as "检测完毕(3.46s)".
-                            worker.Status = string.Format("检测完毕({0}s)", Math.Round(timeSpan.TotalSeconds, 2));
+                            row.Status = string.Format("检测完毕({0}s)", Math.Round(timeSpan.TotalSeconds, 2));
                         }
                         else
                         {
-                            worker.Status = "检测失败";
+                            row.Status = "检测失败";
                         }
                     }
                 }
@@ -528,8 +528,8 @@ namespace SEO.UserControls
             {
                 // Any exception marks just this row as failed with rank -1 and logs it. The other
                 // queued rows keep being processed.
-                worker.Ranking = -1;
-                worker.Status = "过程出错";
+                row.Ranking = -1;
+                row.Status = "过程出错";
                 Logs.Error("获取关键词排名出错咯(TopKeyword)：", ex);
             }
         }
@@ -610,14 +610,14 @@ namespace SEO.UserControls
 
             if (models != null)
             {
-                int num = models.FindAll(p => p.IsChecked == true).Count;
-                if (num == 0)
+                int checkedCount = models.FindAll(p => p.IsChecked == true).Count;
+                if (checkedCount == 0)
                 {
                     XtraMessageBox.Show("请勾选要检测的关键词！", "提示");
                     return;
                 }
                 DialogResult dialogResult = XtraMessageBox.Show(string.Format("开始检测{0}个「{1}」关键词\r\n引擎：{2}\r\n域名：{3}\r\n数据源：「{4}」\r\n检测类型：{5}"
-                   , num, Engines().GetSiteName(), Engines().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
+                   , checkedCount, Engines().GetSiteName(), Engines().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
                    MessageBoxButtons.OKCancel);
                 if (dialogResult == DialogResult.Cancel)
                 {
@@ -628,10 +628,10 @@ namespace SEO.UserControls
             // Clears the seed keyword, then runs backgroundLoading on a new BackgroundWorker, with
             // backgroundWorker1_RunWorkerCompleted called when it finishes.
             textKeywordSeed.Text = "";
-            BackgroundWorker bw = new BackgroundWorker();
-            bw.DoWork += backgroundLoading;
-            bw.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;
-            bw.RunWorkerAsync();
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += backgroundLoading;
+            worker.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;
+            worker.RunWorkerAsync();
         }
     }
 }

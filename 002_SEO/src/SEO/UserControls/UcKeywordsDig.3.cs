@@ -58,8 +58,8 @@ namespace SEO.UserControls
             // Runs for every non-null result, whether the add was accepted or not, so listeners
             // and the page switch below also follow a rejected add.
             OnAddCompleted(null, e);
-            var keyword = this.FindControl(typeof(UcKeywords), "") as UcKeywords;
-            if (keyword != null)
+            var keywordsPage = this.FindControl(typeof(UcKeywords), "") as UcKeywords;
+            if (keywordsPage != null)
             {
                 // The Invoke branch covers running off the thread that owns the control.
                 // BackgroundWorker normally raises RunWorkerCompleted on the context it was
@@ -67,15 +67,15 @@ namespace SEO.UserControls
                 MethodInvoker invoker;
                 if (this.InvokeRequired)
                 {
-                    invoker = delegate { keyword.SelectTabIndex(0); };
+                    invoker = delegate { keywordsPage.SelectTabIndex(0); };
                     Invoke(invoker);
                 }
                 else
-                    keyword.SelectTabIndex(0);
+                    keywordsPage.SelectTabIndex(0);
                 
                 
                 //添加完毕后，切换到关键词管理页选中
-                var keywordsManager = keyword.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage") as UcKeywordsManage;
+                var keywordsManager = keywordsPage.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage") as UcKeywordsManage;
                 if (keywordsManager != null)
                 {
                     // Waits 3000 ms through UIPlus.Delay after the tab switch and before asking
@@ -104,9 +104,9 @@ namespace SEO.UserControls
             // the rows to submit, calls AddTaskKeyWord and stores the reply in e.Result for the
             // completed handler. The overlay is hidden after the try/catch, so it closes on both
             // the success and the failure path.
-            var lding = new Loading();
-            lding.ShowLoading(this.ParentForm);
-            lding.SetText("正在添加到本地挖掘工具...");
+            var loading = new Loading();
+            loading.ShowLoading(this.ParentForm);
+            loading.SetText("正在添加到本地挖掘工具...");
             
             var localResult = new List<DataType.Send_Keywords.Model>();
 
@@ -136,7 +136,7 @@ namespace SEO.UserControls
                 // completed handler.
                 DevExpress.XtraEditors.XtraMessageBox.Show("与服务器通讯出现错误！");
             }
-            lding.HideLoading(this.ParentForm);
+            loading.HideLoading(this.ParentForm);
         }
 
 
@@ -149,10 +149,10 @@ namespace SEO.UserControls
             // Single lookup: validates the keyword and site, applies site checks for the 免费用户
             // level, puts the page into its running state, sets the mission, then queues exactly
             // one keyword/site pair.
-            var keywords = textIndependentKeyword.Text.Trim();
+            var keyword = textIndependentKeyword.Text.Trim();
             var url = comboIndependentUrl.Text.Trim();
             //判断关键词是否为空
-            if (keywords == "" || url == "")
+            if (keyword == "" || url == "")
             {
                 ShowToolTip(comboIndependentUrl, "请输入关键词或网址", 5000, "工具提示");
                 return;
@@ -209,18 +209,18 @@ namespace SEO.UserControls
 
             // One pair is queued with concurrency 1, so the Process handler runs once for this
             // lookup.
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
 
-            pp.Enqueue(new KeyValuePair<string, string>(keywords, url));
-            pp.ConcurrencyLevel = 1;
+            processor.Enqueue(new KeyValuePair<string, string>(keyword, url));
+            processor.ConcurrencyLevel = 1;
             // Raised when the processor stops. It re-enables the start controls and sets the
             // engine's mission back to the standalone keyword name.
-            pp.Stoped += (p) =>
+            processor.Stoped += (p) =>
             {
                 this.SetDoStarting(true);
                 Engines().SetMission("独立关键词");
             };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 // Any failure in the query or in building rows is logged here. That pair then
                 // adds no rows, does not raise the counter and does not call ShowResult.
@@ -303,8 +303,8 @@ namespace SEO.UserControls
             };
             // All pairs are queued before Start, and SetAllDataEnqueued is called after Start to
             // mark that no more pairs will follow.
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
         }
 
 
@@ -389,27 +389,27 @@ namespace SEO.UserControls
                 return;
             }
             //解析文件..
-            var strs = System.IO.File.ReadAllLines(this.textBatchCacheImportPath.Text, System.Text.Encoding.Default);
+            var lines = System.IO.File.ReadAllLines(this.textBatchCacheImportPath.Text, System.Text.Encoding.Default);
             //检查文件格式..
             var keys = new List<Model.KeysView>();
             #region 检查格式
-            foreach (var item in strs)
+            foreach (var item in lines)
             {
                 // Each line is split on commas and tabs with empty pieces dropped, and only lines
                 // with exactly two pieces are used. 'shoes,demo.com' and 'shoes,,demo.com' both
                 // give keyword 'shoes' with site 'demo.com', while 'a,b,c' or a line with no
                 // separator is skipped.
-                var result = item.Split(new[] { ',', '	' }, StringSplitOptions.RemoveEmptyEntries);
-                if (result.Length == 2)
+                var parts = item.Split(new[] { ',', '	' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 2)
                 {
                     try
                     {
-                        if (!RequestPlus.IsUrl(result[1]))
+                        if (!RequestPlus.IsUrl(parts[1]))
                             continue;
                         var key = new Model.KeysView
                                       {
-                                          Keyword = result[0],
-                                          Url = result[1].Trim().ToLower().Replace("http://", "")
+                                          Keyword = parts[0],
+                                          Url = parts[1].Trim().ToLower().Replace("http://", "")
                                       };
                         if (!keys.Contains(key))
                             keys.Add(key);
@@ -443,20 +443,20 @@ namespace SEO.UserControls
             }));
             #endregion
             #region 多线程查询
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
             foreach (var item in keys)
             {
-                pp.Enqueue(new KeyValuePair<string, string>(item.Keyword, item.Url));
+                processor.Enqueue(new KeyValuePair<string, string>(item.Keyword, item.Url));
             }
             // Set after all pairs are enqueued because it reads QueueCount. More than ten pairs
             // run on three workers, otherwise one: 25 pairs give 3, and exactly 10 give 1.
-            pp.ConcurrencyLevel = pp.QueueCount > 10 ? 3 : 1;
-            pp.Stoped += (p) =>
+            processor.ConcurrencyLevel = processor.QueueCount > 10 ? 3 : 1;
+            processor.Stoped += (p) =>
             {
                 SetDoStarting(true);
                 Engines().SetMission("独立关键词");
             };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 try
                 {
@@ -529,8 +529,8 @@ namespace SEO.UserControls
 
                 }
             };
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
 
             #endregion
 
@@ -594,18 +594,18 @@ namespace SEO.UserControls
             }));
 
             //多线程查询
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
             foreach (var item in keysData)
             {
                 if (!string.IsNullOrEmpty(item))
                 {
-                    pp.Enqueue(new KeyValuePair<string, string>(item, url));
+                    processor.Enqueue(new KeyValuePair<string, string>(item, url));
                 }
             }
             // Batch queries always run one at a time, however many lines are queued.
-            pp.ConcurrencyLevel = 1;
-            pp.Stoped += (p) => { this.SetDoStarting(true); Engines().SetMission("独立关键词"); };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.ConcurrencyLevel = 1;
+            processor.Stoped += (p) => { this.SetDoStarting(true); Engines().SetMission("独立关键词"); };
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 try
                 {
@@ -674,8 +674,8 @@ namespace SEO.UserControls
 
                 }
             };
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
         }
 
 

@@ -332,46 +332,46 @@ namespace SEO.UserControls
         /// </summary>
         private void cbxSearchType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DevExpress.XtraEditors.ComboBoxEdit cbx = sender as DevExpress.XtraEditors.ComboBoxEdit;
-            if (cbx == null)
+            DevExpress.XtraEditors.ComboBoxEdit engineCombo = sender as DevExpress.XtraEditors.ComboBoxEdit;
+            if (engineCombo == null)
             {
                 return;
             }
-            DevExpress.XtraEditors.ComboBoxEdit ddl = null;
+            DevExpress.XtraEditors.ComboBoxEdit deviceCombo = null;
             // Each search-type combo is paired with one dependent combo; an unknown sender leaves
-            // ddl null and does nothing.
-            if (cbx == comboFromSiteEngine)
+            // deviceCombo null and does nothing.
+            if (engineCombo == comboFromSiteEngine)
             {
-                ddl = comboFromSiteDevice;
+                deviceCombo = comboFromSiteDevice;
             }
-            else if (cbx == comboBatchEngine)
+            else if (engineCombo == comboBatchEngine)
             {
-                ddl = comboBatchDevice;
+                deviceCombo = comboBatchDevice;
             }
-            else if (cbx == comboFromWebEngine)
+            else if (engineCombo == comboFromWebEngine)
             {
-                ddl = comboFromWebDevice;
+                deviceCombo = comboFromWebDevice;
             }
-            else if (cbx == comboKeywordEngine)
+            else if (engineCombo == comboKeywordEngine)
             {
-                ddl = comboKeywordDevice;
+                deviceCombo = comboKeywordDevice;
             }
 
-            if (ddl != null)
+            if (deviceCombo != null)
             {
                 // The dependent combo is usable only while the first search type is chosen, and
                 // otherwise is reset to index 0.
-                ddl.Enabled = (cbx.SelectedIndex == 0);
-                if (!ddl.Enabled)
+                deviceCombo.Enabled = (engineCombo.SelectedIndex == 0);
+                if (!deviceCombo.Enabled)
                 {
-                    ddl.SelectedIndex = 0;
+                    deviceCombo.SelectedIndex = 0;
                 }
                 if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
                 {
                     // Removing the handler before adding it keeps exactly one subscription,
                     // however often the search type changes.
-                    ddl.SelectedIndexChanged -= ddlSearchCity_SelectedIndexChanged;
-                    ddl.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                    deviceCombo.SelectedIndexChanged -= ddlSearchCity_SelectedIndexChanged;
+                    deviceCombo.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
                 }
             }
         }

@@ -339,13 +339,13 @@ namespace SEO.UserControls
 
         /// <summary>
         /// Reaches the control through keyList.owner, so keyList and its owner must be assigned
-        /// before any setter runs. Each setter writes tmp as an absolute value rather than adding
+        /// before any setter runs. Each setter writes value as an absolute position rather than adding
         /// to it, and no clamping to the bar's Maximum happens in this code.
         /// </summary>
         private sealed class ProgressValueSetter
         {
             public UcKeywordsDig.KeyListProgressInit keyList;
-            public int tmp;
+            public int value;
 
             public ProgressValueSetter()
             {
@@ -353,22 +353,22 @@ namespace SEO.UserControls
 
             public void SetFirstProgressValue()
             {
-                this.keyList.owner.progressKeywordBaidu.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordBaidu.EditValue = this.value;
             }
 
             public void SetSecondProgressValue()
             {
-                this.keyList.owner.progressKeywordSogou.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordSogou.EditValue = this.value;
             }
 
             public void SetThirdProgressValue()
             {
-                this.keyList.owner.progressKeywordAizhan.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordAizhan.EditValue = this.value;
             }
 
             public void SetFourthProgressValue()
             {
-                this.keyList.owner.progressKeywordChinaz.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordChinaz.EditValue = this.value;
             }
         }
 

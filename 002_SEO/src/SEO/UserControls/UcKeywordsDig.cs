@@ -390,18 +390,18 @@ namespace SEO.UserControls
                 return;
             }
 
-            // A keyword made only of spaces counts as empty after Trim.
+            // An address made only of spaces counts as empty after Trim.
             if (string.IsNullOrEmpty(lookUpFromSiteUrl.Text.Trim()))
             {
                 ShowToolTip(lookUpFromSiteUrl, "关键词不能为空", 5000, "友情提示");
                 lookUpFromSiteUrl.Focus();
                 return;
             }
-            string keyword = lookUpFromSiteUrl.Text.Trim();
+            string site = lookUpFromSiteUrl.Text.Trim();
 
-            // The trimmed keyword must match RegularStr.RegUrl, ignoring case. If it does not
+            // The trimmed address must match RegularStr.RegUrl, ignoring case. If it does not
             // match, the tooltip is shown and no mining starts.
-            if (!StringHelper.IsMatch(keyword, RegularStr.RegUrl, RegexOptions.IgnoreCase))
+            if (!StringHelper.IsMatch(site, RegularStr.RegUrl, RegexOptions.IgnoreCase))
             {
                 ShowToolTip(lookUpFromSiteUrl, "关键词不支持空格、标点符号符号等无效字符", 5000, "友情提示");
                 lookUpFromSiteUrl.Focus();
@@ -409,15 +409,15 @@ namespace SEO.UserControls
             }
 
             // The entry panel is swapped for the result panel before the search starts, and
-            // labelResultTarget echoes the trimmed keyword.
+            // labelResultTarget echoes the trimmed address.
             panelFromSite.Visible = false;
             panelResult.Visible = true;
             labelResultTarget.Text = lookUpFromSiteUrl.Text.Trim();
 
-            // The mode box maps to a flag: index 1 gives true, and any other index, including
-            // none, gives false. No keyword list is passed (null) because the single keyword is
-            // the target itself.
-            SearchKeywords(comboFromSiteEngine.Text, keyword, null, comboFromSiteDevice.SelectedIndex == 1, KeywordType.普通关键词);
+            // The device box maps to a flag: index 1 gives true, and any other index, including
+            // none, gives false. No keyword list is passed (null): the site is the target, and its
+            // own keywords are ranked.
+            SearchKeywords(comboFromSiteEngine.Text, site, null, comboFromSiteDevice.SelectedIndex == 1, KeywordType.普通关键词);
         }
         #endregion
 
