@@ -258,7 +258,7 @@ namespace Tests
             int ticked = Rows.Count(r => r.IsChecked);
             Assert.Equal((Config.ScoreUsedPerDay * ticked * 10 * 3).ToString(), Get<Label>("labelCost").Text);
 
-            MethodInfo changed = typeof(UcKeywordsDig).GetMethod("testDataOra_ColumnChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo changed = typeof(UcKeywordsDig).GetMethod("gridView_CellValueChanged", BindingFlags.NonPublic | BindingFlags.Instance);
             var check = Get<DevExpress.XtraGrid.Columns.GridColumn>("colCheck");
             changed.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(0, check, true) });
             Assert.False(Rows[0].IsChecked);
@@ -345,7 +345,7 @@ namespace Tests
         public void TheRankCellOpensTheResultPageAndTheMobileRankCellSaysUnknownWhenTheSiteIsMissing()
         {
             Dig();
-            MethodInfo click = typeof(UcKeywordsDig).GetMethod("gvKeywordsList_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo click = typeof(UcKeywordsDig).GetMethod("gridView_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (string column in new[] { "colRank", "colMobileRank" })
                 click.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(MouseButtons.Left, 1, 0, 0, 0, Get<DevExpress.XtraGrid.Columns.GridColumn>(column), null) });
             Form page = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<UcSeeRank>().Any());

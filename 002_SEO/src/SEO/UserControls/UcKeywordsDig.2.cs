@@ -127,7 +127,7 @@ namespace SEO.UserControls
         /// Zeroes the four progress bars that AddKeywordThreadWorker drives. It is used when the
         /// keyword-suggestion panel is shown again.
         /// </summary>
-        private void CleanUC()
+        private void ResetKeywordProgress()
         {
             progressKeywordBaidu.EditValue = 0;
             progressKeywordSogou.EditValue = 0;
@@ -140,7 +140,7 @@ namespace SEO.UserControls
         /// then does it switch to the wait panel and start AddKeywordThreadWorker on a
         /// ThreadProgress, whose OnCompleted handler continues the flow.
         /// </summary>
-        private void toolBarButton15_Click(object sender, EventArgs e)
+        private void btnKeywordStart_Click(object sender, EventArgs e)
         {
             string url = lookUpKeywordUrl.Text.Trim().ToLower().Replace("http://", "");
             if (comboKeywordEngine.SelectedIndex < 0)
@@ -284,7 +284,7 @@ namespace SEO.UserControls
                     }
                 }
             }
-            // Ends the ThreadProgress run started in toolBarButton15_Click, whose OnCompleted
+            // Ends the ThreadProgress run started in btnKeywordStart_Click, whose OnCompleted
             // handler was registered there to hand tmpkeylist on to SendSiteStart.
             progress.End(this.ParentForm, null);
         }
@@ -553,9 +553,9 @@ namespace SEO.UserControls
         /// <summary>
         /// Resets the counters, input defaults, grid data and keyword list. It then shows again the
         /// input panel for the current dig type; FromWeb also resets the engine choice, and Keyword
-        /// also zeroes its progress bars through CleanUC.
+        /// also zeroes its progress bars through ResetKeywordProgress.
         /// </summary>
-        private void btnautoclear_Click(object sender, EventArgs e)
+        private void btnClear_Click(object sender, EventArgs e)
         {
             panelResult.Visible = false;
             stepAllAmount = 0;
@@ -583,7 +583,7 @@ namespace SEO.UserControls
                     this.panelFromWeb.Visible = true;
                     break;
                 case Common.KeywordsDigType.Keyword:
-                    CleanUC();
+                    ResetKeywordProgress();
                     this.panelKeyword.Visible = true;
                     break;
                 case Common.KeywordsDigType.Independent:
@@ -604,7 +604,7 @@ namespace SEO.UserControls
         /// on a run having set one. When the grid is not bound to such a list,
         /// the run starts with no prompt.
         /// </summary>
-        private void btnautostart_Click(object sender, EventArgs e)
+        private void btnAddKeywords_Click(object sender, EventArgs e)
         {
             List<Model> models = bindingSourceKeywords.DataSource as List<Model>;
 
@@ -617,7 +617,7 @@ namespace SEO.UserControls
                     return;
                 }
                 DialogResult dialogResult = XtraMessageBox.Show(string.Format("开始检测{0}个「{1}」关键词\r\n引擎：{2}\r\n域名：{3}\r\n数据源：「{4}」\r\n检测类型：{5}"
-                   , checkedCount, Engines().GetSiteName(), Engines().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
+                   , checkedCount, GetMission().GetSiteName(), GetMission().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (GetMission().IsMobile() ? "移动端" : "PC端")), "提示",
                    MessageBoxButtons.OKCancel);
                 if (dialogResult == DialogResult.Cancel)
                 {
@@ -625,12 +625,12 @@ namespace SEO.UserControls
                 }
             }
 
-            // Clears the seed keyword, then runs backgroundLoading on a new BackgroundWorker, with
-            // backgroundWorker1_RunWorkerCompleted called when it finishes.
+            // Clears the seed keyword, then runs AddKeywords_DoWork on a new BackgroundWorker, with
+            // AddKeywords_RunWorkerCompleted called when it finishes.
             textKeywordSeed.Text = "";
             BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += backgroundLoading;
-            worker.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;
+            worker.DoWork += AddKeywords_DoWork;
+            worker.RunWorkerCompleted += AddKeywords_RunWorkerCompleted;
             worker.RunWorkerAsync();
         }
     }

@@ -23,9 +23,9 @@ namespace SEO.UserControls
         /// <summary>
         /// 添加完成后提示结果，并切换到关键词管理页。
         /// </summary>
-        private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void AddKeywords_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // e.Result is set only when the add call returns. If the call threw, backgroundLoading
+            // e.Result is set only when the add call returns. If the call threw, AddKeywords_DoWork
             // logged it and left the result null, so control takes the branch below and skips the
             // page switch and ReLogin.
             var data = e.Result as DataType.Send_Keywords.Get;
@@ -87,18 +87,18 @@ namespace SEO.UserControls
                                       {
                                           // The mission's engine and labelResultTarget.Text are read when this
                                           // call runs; they are also what AddTaskKeyWord received.
-                                          keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), labelResultTarget.Text);
+                                          keywordsManager.SelectedLoadingKeywords(GetMission().GetSearchEngineName(), labelResultTarget.Text);
                                       };
                         Invoke(invoker);
                     }
                     else
-                        keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), labelResultTarget.Text);
+                        keywordsManager.SelectedLoadingKeywords(GetMission().GetSearchEngineName(), labelResultTarget.Text);
                 }
             }
             ReLogin(false);
         }
 
-        private void backgroundLoading(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void AddKeywords_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // Runs as the worker's DoWork. It shows a loading overlay on the parent form, collects
             // the rows to submit, calls AddTaskKeyWord and stores the reply in e.Result for the
@@ -127,7 +127,7 @@ namespace SEO.UserControls
                 // are hidden). Days are parsed inside the try, so a non-numeric value throws into the
                 // catch, leaves e.Result null and ends in the data-error message of the completed
                 // handler. An empty localResult is still sent.
-                e.Result = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, Engines().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
+                e.Result = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, GetMission().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
             }
             catch (Exception ex)
             {
@@ -144,7 +144,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 挖掘单个网址的关键词
         /// </summary>
-        private void cboDOne_Click(object sender, EventArgs e)
+        private void btnIndependentStart_Click(object sender, EventArgs e)
         {
             // Single lookup: validates the keyword and site, applies site checks for the 免费用户
             // level, puts the page into its running state, sets the mission, then queues exactly
@@ -218,7 +218,7 @@ namespace SEO.UserControls
             processor.Stoped += (p) =>
             {
                 this.SetDoStarting(true);
-                Engines().SetMission("独立关键词");
+                GetMission().SetMission("独立关键词");
             };
             processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
@@ -226,12 +226,12 @@ namespace SEO.UserControls
                 // adds no rows, does not raise the counter and does not call ShowResult.
                 try
                 {
-                    // Chooses mobile or desktop through Engines().IsMobile(). Every result item
+                    // Chooses mobile or desktop through GetMission().IsMobile(). Every result item
                     // becomes an unchecked row appended to the bound list under the searched
                     // keyword, with Url set to the root of the result address and RalateUrl to its
                     // GetDryUrl form.
                     var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
-                    if (Engines().IsMobile())
+                    if (GetMission().IsMobile())
                     {
                         // Mobile rows take their address from item.Site and carry IncludeNum 0 and
                         // IsMobile true.
@@ -247,7 +247,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -272,7 +272,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -353,10 +353,10 @@ namespace SEO.UserControls
         /// <summary>
         /// 选择文件
         /// </summary>
-        private void buttonEdit1_Click(object sender, EventArgs e)
+        private void btnBatchCacheImportBrowse_Click(object sender, EventArgs e)
         {
             // Only fills textBatchCacheImportPath with the chosen path. The file is read later, by
-            // button4_Click.
+            // btnBatchCacheImportStart_Click.
             var fileDialog = new System.Windows.Forms.OpenFileDialog();
             fileDialog.Filter = "文本文件(*.txt)|*.txt";
             fileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
@@ -370,7 +370,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 导入文本
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void btnBatchCacheImportStart_Click(object sender, EventArgs e)
         {
             // File import is refused for the 免费用户 level. Otherwise the chosen file is read in the
             // system default encoding, and its valid lines become keyword/site pairs.
@@ -454,7 +454,7 @@ namespace SEO.UserControls
             processor.Stoped += (p) =>
             {
                 SetDoStarting(true);
-                Engines().SetMission("独立关键词");
+                GetMission().SetMission("独立关键词");
             };
             processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
@@ -463,7 +463,7 @@ namespace SEO.UserControls
                     // Same row-building handler as the single lookup, but here it may run on up to
                     // three workers, so each adds its rows to the shared list under its lock.
                     var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
-                    if (Engines().IsMobile())
+                    if (GetMission().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                         lock (keywordsData)
@@ -478,7 +478,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -502,7 +502,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -540,7 +540,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 批量挖掘一个网址的关键词
         /// </summary>
-        private void button4_Click_1(object sender, EventArgs e)
+        private void btnBatchCacheStart_Click(object sender, EventArgs e)
         {
             // Batch lookup for one site, refused for the 免費用户 level. Each non-empty line of
             // memoBatchCacheKeywords becomes a query against the same site.
@@ -604,14 +604,14 @@ namespace SEO.UserControls
             }
             // Batch queries always run one at a time, however many lines are queued.
             processor.ConcurrencyLevel = 1;
-            processor.Stoped += (p) => { this.SetDoStarting(true); Engines().SetMission("独立关键词"); };
+            processor.Stoped += (p) => { this.SetDoStarting(true); GetMission().SetMission("独立关键词"); };
             processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 try
                 {
                     var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
 
-                    if (Engines().IsMobile())
+                    if (GetMission().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                         foreach (var item in mobileResult.ItemList)
@@ -625,7 +625,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -648,7 +648,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -738,7 +738,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 当文本框失去焦点时计算
         /// </summary>
-        private void cboDigDepths_Leave(object sender, EventArgs e)
+        private void textDays_EditValueChanged(object sender, EventArgs e)
         {
             // An empty days box is reset to 1 before the cost is recomputed. Whitespace-only text
             // is not treated as empty.
@@ -752,7 +752,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 当下拉菜单选择改变时,计算
         /// </summary>
-        private void cboDigDepths_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboDepth_EditValueChanged(object sender, EventArgs e)
         {
             // The cost is recomputed first, and then a depth hint is shown on every selection
             // change.
@@ -765,7 +765,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 自动计数
         /// </summary>
-        void gridView1_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
+        void gridView_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
         {
             // Row indicators show 1-based numbers, so handle 0 shows 1. Negative handles are left
             // unchanged.
@@ -779,7 +779,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 全选
         /// </summary>
-        private void chkIsCheckedAll_CheckedChanged(object sender, EventArgs e)
+        private void checkSelectAll_CheckedChanged(object sender, EventArgs e)
         {
             // Applies the state of checkSelectAll to every row with a rank above 0; unranked rows keep
             // their current check. For the 免费用户 level, rows ranked beyond 50, or whose keyword

@@ -27,7 +27,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 单击表格单元格
         /// </summary>
-        private void gvKeywordsList_RowCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
+        private void gridView_RowCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
         {
             // Negative handles are not data rows, so there is no model to read and the click is
             // ignored.
@@ -151,7 +151,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 改变选中状态
         /// </summary>
-        private void testDataOra_ColumnChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
+        private void gridView_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             if (e.RowHandle < 0 || gridControlKeywords.MainView == null)
             {
@@ -225,7 +225,7 @@ namespace SEO.UserControls
 
         #endregion
 
-        private void txtMyKeyword_KeyPress(object sender, KeyPressEventArgs e)
+        private void siteUrl_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Replacing KeyChar here changes the character the text box receives, so full-width
             // input is stored in half-width form.
@@ -233,7 +233,7 @@ namespace SEO.UserControls
             base.OnKeyPress(e);
         }
 
-        private void txtMyWebSite_KeyPress(object sender, KeyPressEventArgs e)
+        private void textDays_KeyPress(object sender, KeyPressEventArgs e)
         {
             e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
             base.OnKeyPress(e);
@@ -252,7 +252,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 开始分析
         /// </summary>
-        private void btnAnalysis_Click(object sender, EventArgs e)
+        private void btnPopularity_Click(object sender, EventArgs e)
         {
             // Any data source that is not this list type gives null and shows the error hint
             // instead of starting work.
@@ -330,7 +330,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 切换搜索类型
         /// </summary>
-        private void cbxSearchType_SelectedIndexChanged(object sender, EventArgs e)
+        private void engineCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             DevExpress.XtraEditors.ComboBoxEdit engineCombo = sender as DevExpress.XtraEditors.ComboBoxEdit;
             if (engineCombo == null)
@@ -370,8 +370,8 @@ namespace SEO.UserControls
                 {
                     // Removing the handler before adding it keeps exactly one subscription,
                     // however often the search type changes.
-                    deviceCombo.SelectedIndexChanged -= ddlSearchCity_SelectedIndexChanged;
-                    deviceCombo.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                    deviceCombo.SelectedIndexChanged -= deviceCombo_SelectedIndexChanged;
+                    deviceCombo.SelectedIndexChanged += deviceCombo_SelectedIndexChanged;
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 免费用户禁止切换地区
         /// </summary>
-        private void ddlSearchCity_SelectedIndexChanged(object sender, EventArgs e)
+        private void deviceCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             DevExpress.XtraEditors.ComboBoxEdit comboBox = sender as DevExpress.XtraEditors.ComboBoxEdit;
             if (comboBox != null)

@@ -255,9 +255,9 @@ namespace SEO.UserControls
             this.gridViewDetail.OptionsView.EnableAppearanceEvenRow = true;
             this.gridViewDetail.OptionsView.EnableAppearanceOddRow = true;
             this.gridViewDetail.OptionsView.ShowGroupPanel = false;
-            this.gridViewDetail.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gvKeywordsList_RowCellClick);
-            this.gridViewDetail.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_CustomDrawRowIndicator);
-            this.gridViewDetail.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
+            this.gridViewDetail.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gridView_RowCellClick);
+            this.gridViewDetail.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView_CustomDrawRowIndicator);
+            this.gridViewDetail.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
             // 
             // colDetailCheck
             // 
@@ -368,9 +368,9 @@ namespace SEO.UserControls
             this.gridViewKeywords.OptionsView.EnableAppearanceEvenRow = true;
             this.gridViewKeywords.OptionsView.EnableAppearanceOddRow = true;
             this.gridViewKeywords.OptionsView.ShowGroupPanel = false;
-            this.gridViewKeywords.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gvKeywordsList_RowCellClick);
-            this.gridViewKeywords.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_CustomDrawRowIndicator);
-            this.gridViewKeywords.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.testDataOra_ColumnChanged);
+            this.gridViewKeywords.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.gridView_RowCellClick);
+            this.gridViewKeywords.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView_CustomDrawRowIndicator);
+            this.gridViewKeywords.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
             // 
             // colCheck
             // 
@@ -543,7 +543,7 @@ namespace SEO.UserControls
             this.btnFromWebStart.Size = new System.Drawing.Size(87, 23);
             this.btnFromWebStart.TabIndex = 11;
             this.btnFromWebStart.Text = "";
-            this.btnFromWebStart.Click += new System.EventHandler(this.WebExtract_Click);
+            this.btnFromWebStart.Click += new System.EventHandler(this.btnFromWebStart_Click);
             // 
             // labelFromWebSources
             // 
@@ -586,7 +586,7 @@ namespace SEO.UserControls
             this.lookUpFromWebUrl.Properties.ValueMember = "";
             this.lookUpFromWebUrl.Size = new System.Drawing.Size(351, 21);
             this.lookUpFromWebUrl.TabIndex = 31;
-            this.lookUpFromWebUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpFromWebUrl.Click += new System.EventHandler(this.siteUrl_Click);
             // 
             // panelFromWebWait
             // 
@@ -717,7 +717,7 @@ namespace SEO.UserControls
             this.btnFromSiteStart.Size = new System.Drawing.Size(87, 23);
             this.btnFromSiteStart.TabIndex = 13;
             this.btnFromSiteStart.Text = "";
-            this.btnFromSiteStart.Click += new System.EventHandler(this.IndustryDig_Click);
+            this.btnFromSiteStart.Click += new System.EventHandler(this.btnFromSiteStart_Click);
             // 
             // labelFromSiteUrl
             // 
@@ -753,7 +753,7 @@ namespace SEO.UserControls
             this.lookUpFromSiteUrl.Properties.ValueMember = "";
             this.lookUpFromSiteUrl.Size = new System.Drawing.Size(351, 21);
             this.lookUpFromSiteUrl.TabIndex = 25;
-            this.lookUpFromSiteUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpFromSiteUrl.Click += new System.EventHandler(this.siteUrl_Click);
             // 
             // comboFromSiteEngine
             // 
@@ -862,7 +862,7 @@ namespace SEO.UserControls
             this.btnBatchStart.Size = new System.Drawing.Size(87, 23);
             this.btnBatchStart.TabIndex = 24;
             this.btnBatchStart.Text = "";
-            this.btnBatchStart.Click += new System.EventHandler(this.RegionDig_Click);
+            this.btnBatchStart.Click += new System.EventHandler(this.btnBatchStart_Click);
             // 
             // comboBatchUrl
             // 
@@ -875,8 +875,8 @@ namespace SEO.UserControls
             this.comboBatchUrl.Properties.NullValuePromptShowForEmptyValue = true;
             this.comboBatchUrl.Size = new System.Drawing.Size(351, 21);
             this.comboBatchUrl.TabIndex = 22;
-            this.comboBatchUrl.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboBatchUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
+            this.comboBatchUrl.Click += new System.EventHandler(this.siteUrl_Click);
+            this.comboBatchUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.siteUrl_KeyPress);
             // 
             // comboBatchEngine
             // 
@@ -983,7 +983,7 @@ namespace SEO.UserControls
             this.btnKeywordStart.Size = new System.Drawing.Size(87, 23);
             this.btnKeywordStart.TabIndex = 46;
             this.btnKeywordStart.Text = "";
-            this.btnKeywordStart.Click += new System.EventHandler(this.toolBarButton15_Click);
+            this.btnKeywordStart.Click += new System.EventHandler(this.btnKeywordStart_Click);
             // 
             // textKeywordSeed
             // 
@@ -1033,7 +1033,7 @@ namespace SEO.UserControls
             this.lookUpKeywordUrl.Properties.ValueMember = "";
             this.lookUpKeywordUrl.Size = new System.Drawing.Size(351, 21);
             this.lookUpKeywordUrl.TabIndex = 42;
-            this.lookUpKeywordUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.lookUpKeywordUrl.Click += new System.EventHandler(this.siteUrl_Click);
             // 
             // comboKeywordEngine
             // 
@@ -1243,7 +1243,7 @@ namespace SEO.UserControls
             this.checkSelectAll.Properties.Caption = "";
             this.checkSelectAll.Size = new System.Drawing.Size(18, 19);
             this.checkSelectAll.TabIndex = 64;
-            this.checkSelectAll.CheckedChanged += new System.EventHandler(this.chkIsCheckedAll_CheckedChanged);
+            this.checkSelectAll.CheckedChanged += new System.EventHandler(this.checkSelectAll_CheckedChanged);
             // 
             // btnAddKeywords
             // 
@@ -1252,7 +1252,7 @@ namespace SEO.UserControls
             this.btnAddKeywords.Size = new System.Drawing.Size(87, 23);
             this.btnAddKeywords.TabIndex = 67;
             this.btnAddKeywords.Text = "";
-            this.btnAddKeywords.Click += new System.EventHandler(this.btnautostart_Click);
+            this.btnAddKeywords.Click += new System.EventHandler(this.btnAddKeywords_Click);
             // 
             // btnClear
             // 
@@ -1261,7 +1261,7 @@ namespace SEO.UserControls
             this.btnClear.Size = new System.Drawing.Size(87, 23);
             this.btnClear.TabIndex = 65;
             this.btnClear.Text = "";
-            this.btnClear.Click += new System.EventHandler(this.btnautoclear_Click);
+            this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
             // 
             // labelCostCaption
             // 
@@ -1300,7 +1300,7 @@ namespace SEO.UserControls
             this.comboDepth.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.comboDepth.Size = new System.Drawing.Size(48, 21);
             this.comboDepth.TabIndex = 62;
-            this.comboDepth.EditValueChanged += new System.EventHandler(this.cboDigDepths_SelectedIndexChanged);
+            this.comboDepth.EditValueChanged += new System.EventHandler(this.comboDepth_EditValueChanged);
             // 
             // labelDepth
             // 
@@ -1326,7 +1326,7 @@ namespace SEO.UserControls
             this.btnPopularity.Size = new System.Drawing.Size(87, 23);
             this.btnPopularity.TabIndex = 57;
             this.btnPopularity.Text = "";
-            this.btnPopularity.Click += new System.EventHandler(this.btnAnalysis_Click);
+            this.btnPopularity.Click += new System.EventHandler(this.btnPopularity_Click);
             // 
             // textDays
             // 
@@ -1341,8 +1341,8 @@ namespace SEO.UserControls
             this.textDays.Properties.NullText = "";
             this.textDays.Size = new System.Drawing.Size(48, 21);
             this.textDays.TabIndex = 61;
-            this.textDays.EditValueChanged += new System.EventHandler(this.cboDigDepths_Leave);
-            this.textDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyWebSite_KeyPress);
+            this.textDays.EditValueChanged += new System.EventHandler(this.textDays_EditValueChanged);
+            this.textDays.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textDays_KeyPress);
             // 
             // labelResultMission
             // 
@@ -1488,7 +1488,7 @@ namespace SEO.UserControls
             this.btnIndependentStart.Size = new System.Drawing.Size(87, 23);
             this.btnIndependentStart.TabIndex = 53;
             this.btnIndependentStart.Text = "";
-            this.btnIndependentStart.Click += new System.EventHandler(this.cboDOne_Click);
+            this.btnIndependentStart.Click += new System.EventHandler(this.btnIndependentStart_Click);
             // 
             // textIndependentKeyword
             // 
@@ -1512,8 +1512,8 @@ namespace SEO.UserControls
             this.comboIndependentUrl.Properties.PopupSizeable = true;
             this.comboIndependentUrl.Size = new System.Drawing.Size(351, 21);
             this.comboIndependentUrl.TabIndex = 51;
-            this.comboIndependentUrl.Click += new System.EventHandler(this.keywordEdit_Click);
-            this.comboIndependentUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMyKeyword_KeyPress);
+            this.comboIndependentUrl.Click += new System.EventHandler(this.siteUrl_Click);
+            this.comboIndependentUrl.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.siteUrl_KeyPress);
             // 
             // panelBatchCache
             // 
@@ -1562,7 +1562,7 @@ namespace SEO.UserControls
             this.btnBatchCacheStart.Size = new System.Drawing.Size(75, 23);
             this.btnBatchCacheStart.TabIndex = 53;
             this.btnBatchCacheStart.Text = "";
-            this.btnBatchCacheStart.Click += new System.EventHandler(this.button4_Click_1);
+            this.btnBatchCacheStart.Click += new System.EventHandler(this.btnBatchCacheStart_Click);
             // 
             // comboBatchCacheUrl
             // 
@@ -1574,7 +1574,7 @@ namespace SEO.UserControls
             this.comboBatchCacheUrl.Properties.PopupSizeable = true;
             this.comboBatchCacheUrl.Size = new System.Drawing.Size(351, 21);
             this.comboBatchCacheUrl.TabIndex = 52;
-            this.comboBatchCacheUrl.Click += new System.EventHandler(this.keywordEdit_Click);
+            this.comboBatchCacheUrl.Click += new System.EventHandler(this.siteUrl_Click);
             // 
             // memoBatchCacheKeywords
             // 
@@ -1664,7 +1664,7 @@ namespace SEO.UserControls
             this.btnBatchCacheImportStart.Size = new System.Drawing.Size(75, 23);
             this.btnBatchCacheImportStart.TabIndex = 55;
             this.btnBatchCacheImportStart.Text = "";
-            this.btnBatchCacheImportStart.Click += new System.EventHandler(this.button4_Click);
+            this.btnBatchCacheImportStart.Click += new System.EventHandler(this.btnBatchCacheImportStart_Click);
             // 
             // btnBatchCacheImportBrowse
             // 
@@ -1673,7 +1673,7 @@ namespace SEO.UserControls
             this.btnBatchCacheImportBrowse.Size = new System.Drawing.Size(75, 23);
             this.btnBatchCacheImportBrowse.TabIndex = 54;
             this.btnBatchCacheImportBrowse.Text = "";
-            this.btnBatchCacheImportBrowse.Click += new System.EventHandler(this.buttonEdit1_Click);
+            this.btnBatchCacheImportBrowse.Click += new System.EventHandler(this.btnBatchCacheImportBrowse_Click);
             // 
             // textBatchCacheImportPath
             // 

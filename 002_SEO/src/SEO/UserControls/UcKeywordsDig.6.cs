@@ -68,16 +68,16 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Calls SetDoStarting(false) first, then zeroes progressResult. Engines() is called twice to
+        /// Calls SetDoStarting(false) first, then zeroes progressResult. GetMission() is called twice to
         /// fill the URL and site-name labels, so it must not return null here.
         /// </summary>
         private void ResetDigView()
         {
             this.SetDoStarting(false);
             this.progressResult.EditValue = 0;
-            this.labelResultTarget.Text = this.Engines().Url;
+            this.labelResultTarget.Text = this.GetMission().Url;
             this.panelResult.Visible = true;
-            this.labelResultMission.Text = this.Engines().GetSiteName();
+            this.labelResultMission.Text = this.GetMission().GetSiteName();
             this.labelResultTip.Text = "点击查词按钮开始挖词~~";
             // Assigns a new empty list rather than clearing the old one, then rebinds with
             // metadataChanged false, so values refresh while the column schema is treated as
@@ -414,7 +414,7 @@ namespace SEO.UserControls
         /// <summary>
         /// Swaps in an empty list, makes gridViewKeywords the MainView of gridControlKeywords, writes url to
         /// labelResultTarget and sets stepAllAmount to 1. The caption of colRank is then chosen by
-        /// Engines().IsPcRanking().
+        /// GetMission().IsPcRanking().
         /// </summary>
         private sealed class SingleUrlGridPreparer
         {
@@ -431,7 +431,7 @@ namespace SEO.UserControls
                 this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
                 this.owner.labelResultTarget.Text = this.url;
                 this.owner.stepAllAmount = 1;
-                if (this.owner.Engines().IsPcRanking())
+                if (this.owner.GetMission().IsPcRanking())
                 {
                     this.owner.colRank.Caption = "网站常规排名";
                 }
@@ -461,7 +461,7 @@ namespace SEO.UserControls
                 this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
                 this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
                 this.owner.labelResultTarget.Text = "删除失败关键词";
-                if (this.owner.Engines().IsPcRanking())
+                if (this.owner.GetMission().IsPcRanking())
                 {
                     this.owner.colRank.Caption = "网站常规排名";
                 }
@@ -492,7 +492,7 @@ namespace SEO.UserControls
             {
                 this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
                 this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
-                if (this.owner.Engines().IsPcRanking())
+                if (this.owner.GetMission().IsPcRanking())
                 {
                     this.owner.colRank.Caption = "网站常规排名";
                 }

@@ -253,19 +253,19 @@ namespace SEO.UserControls
                 comboKeywordEngine.Properties.Items.Add(item.Text);
             }
             // The handlers are attached before the SelectedIndex = 0 assignment below, so the
-            // initial selection is raised through cbxSearchType_SelectedIndexChanged just like a
+            // initial selection is raised through engineCombo_SelectedIndexChanged just like a
             // user choice.
-            comboFromSiteEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            comboBatchEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            comboFromWebEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
-            comboKeywordEngine.SelectedIndexChanged += cbxSearchType_SelectedIndexChanged;
+            comboFromSiteEngine.SelectedIndexChanged += engineCombo_SelectedIndexChanged;
+            comboBatchEngine.SelectedIndexChanged += engineCombo_SelectedIndexChanged;
+            comboFromWebEngine.SelectedIndexChanged += engineCombo_SelectedIndexChanged;
+            comboKeywordEngine.SelectedIndexChanged += engineCombo_SelectedIndexChanged;
 
             // The import-mode handlers are attached only for free users; for other levels,
             // changing comboIndependentDevice or comboBatchCacheDevice triggers nothing from this control.
             if (BaseConfig.UserInfo.UserLevel == Common.UserLevel.免费用户)
             {
-                comboIndependentDevice.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
-                comboBatchCacheDevice.SelectedIndexChanged += ddlSearchCity_SelectedIndexChanged;
+                comboIndependentDevice.SelectedIndexChanged += deviceCombo_SelectedIndexChanged;
+                comboBatchCacheDevice.SelectedIndexChanged += deviceCombo_SelectedIndexChanged;
             }
             // Chained assignment: all four engine boxes start on the first engine in
             // BaseConfig.SearchEngineList.
@@ -380,7 +380,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 行业挖词
         /// </summary>
-        private void IndustryDig_Click(object sender, EventArgs e)
+        private void btnFromSiteStart_Click(object sender, EventArgs e)
         {
             // A SelectedIndex below zero means no engine is selected, which can happen if the user
             // clears the box.
@@ -427,7 +427,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 地区挖词
         /// </summary>
-        private void RegionDig_Click(object sender, EventArgs e)
+        private void btnBatchStart_Click(object sender, EventArgs e)
         {
             // The checks run in order (engine, site address, keyword list, address format, site
             // count, free-user safety); the first failure shows its message and returns.
@@ -508,7 +508,7 @@ namespace SEO.UserControls
             labelResultTarget.Text = comboBatchUrl.Text.Trim();
 
             // Each line of the memo becomes one keyword, in order, and index 1 of comboBatchDevice
-            // selects the alternate mode, as in the industry search.
+            // selects the alternate mode, as in the From-site search.
             SearchKeywords(comboBatchEngine.Text, comboBatchUrl.Text, memoBatchKeywords.Lines, comboBatchDevice.SelectedIndex == 1, KeywordType.普通关键词);
         }
 
@@ -520,7 +520,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 从网页提取词
         /// </summary>
-        private void WebExtract_Click(object sender, EventArgs e)
+        private void btnFromWebStart_Click(object sender, EventArgs e)
         {
             string url = lookUpFromWebUrl.Text.Trim().ToLower().Replace("http://", "");
             if (url.Length < 3)
@@ -574,7 +574,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>The current mission (site, engine, mode and keyword type of the run).</summary>
-        private Mission Engines()
+        private Mission GetMission()
         {
             return mission;
         }
@@ -622,7 +622,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>A click in a site box opens its list.</summary>
-        private void keywordEdit_Click(object sender, EventArgs e)
+        private void siteUrl_Click(object sender, EventArgs e)
         {
             (sender as PopupBaseEdit)?.ShowPopup();
         }
@@ -637,7 +637,7 @@ namespace SEO.UserControls
             }
         }
 
-        /// <summary>Shows the format the file import (button4_Click) reads.</summary>
+        /// <summary>Shows the format the file import (btnBatchCacheImportStart_Click) reads.</summary>
         private void linkBatchCacheImportFormat_Click(object sender, EventArgs e)
         {
             ShowToolTip(linkBatchCacheImportFormat, "文本文件(*.txt)，每行一个“关键词,网址”，逗号或Tab分隔", 5000, "工具提示");
