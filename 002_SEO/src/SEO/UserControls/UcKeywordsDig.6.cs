@@ -225,7 +225,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// The current dig (.3's name for DigSiteInfo): its site name is the mission's name, mobile is
+        /// The current dig, a DigSiteInfo: its site name is the mission's name, mobile is
         /// the opposite of PC ranking, and it carries the engine the rows are checked on. A new
         /// mission is a PC check on 百度.
         /// </summary>
