@@ -86,7 +86,7 @@ namespace Tests
         /// <summary>Waits until the run ended: the result panel is shown and its buttons are usable again.</summary>
         void Finish()
         {
-            Assert.True(Ui.Pump(() => Get<Control>("panelResult").Visible && Get<Control>("btnResultTop1").Enabled, 60));
+            Assert.True(Ui.Pump(() => Get<Control>("panelResult").Visible && Get<Control>("btnAddKeywords").Enabled, 60));
         }
 
         bool Hint(string text) { return Ui.Pump(() => Ui.Hints().Contains(text), 5); }
@@ -97,24 +97,24 @@ namespace Tests
         public void FromSiteRanksTheSitesOwnKeywordsOnTheChosenEngine()
         {
             Open(KeywordsDigType.FromSite);
-            Press("btnDigStart");
+            Press("btnFromSiteStart");
             Assert.True(Hint("关键词不能为空"));
 
-            Set("lookUpDigKeyword", Site);
-            Press("btnDigStart");
+            Set("lookUpFromSiteUrl", Site);
+            Press("btnFromSiteStart");
             Finish();
             Assert.NotEmpty(Rows);
             Assert.All(Rows, r => Assert.Equal(new object[] { "百度", Site, false }, new object[] { r.SearchEngine, r.Url, r.IsMobile }));
             Assert.All(Rows, r => Assert.StartsWith("检测完毕", r.Status));
             Assert.NotEmpty(Ranked(Rows));
-            Assert.Equal(Site, Get<Control>("labelResultKeywordValue").Text);
+            Assert.Equal(Site, Get<Control>("labelResultTarget").Text);
         }
 
         [Fact]
         public void BatchRanksEachLineAndAFreeUserMayNotAddAnEleventhSite()
         {
             Open(KeywordsDigType.Batch);
-            Set("comboBatchKeyword", Site);
+            Set("comboBatchUrl", Site);
             Set("memoBatchKeywords", "北京旅游\r\n故宫门票\r\n特价机票");
             var sites = Config.UrlList;
             Config.UrlList = Enumerable.Range(0, 11).Select(i => new Model.Client.UrlInfo { Url = "www.site" + i + ".example" }).ToList();
@@ -133,14 +133,14 @@ namespace Tests
         public void FromWebTakesTheKeywordsTheRankingSitesListAndRanksThem()
         {
             Open(KeywordsDigType.FromWeb);
-            Set("lookUpRelatedKeyword", Site);
-            Press("btnRelatedStart");
+            Set("lookUpFromWebUrl", Site);
+            Press("btnFromWebStart");
             Assert.True(Hint("请至少选择一种关键词来源"));
 
-            Get<CheckEdit>("checkRelatedOption1").Checked = true;
-            Get<CheckEdit>("checkRelatedOption2").Checked = true;
-            Press("btnRelatedStart");
-            Assert.True(Get<Control>("panelProgress").Visible);
+            Get<CheckEdit>("checkFromWebAizhan").Checked = true;
+            Get<CheckEdit>("checkFromWebChinaz").Checked = true;
+            Press("btnFromWebStart");
+            Assert.True(Get<Control>("panelFromWebWait").Visible);
             Finish();
             Assert.Equal(Rows.Count, Rows.Select(r => r.Keywords).Distinct().Count());
             Assert.Contains("故宫门票", Rows.Select(r => r.Keywords));
@@ -151,16 +151,16 @@ namespace Tests
         public void KeywordExpandsTheSeedThroughTheCheckedSourcesAndRanksTheSite()
         {
             Open(KeywordsDigType.Keyword);
-            Set("lookUpUrlKeyword", Site);
-            Press("btnUrlStart");
+            Set("lookUpKeywordUrl", Site);
+            Press("btnKeywordStart");
             Assert.True(Hint("请填写关键词"));
 
-            Set("textUrl", "北京旅游");
-            Press("btnUrlStart");
+            Set("textKeywordSeed", "北京旅游");
+            Press("btnKeywordStart");
             Finish();
             Assert.True(Rows.Count > 1);
             Assert.NotEmpty(Ranked(Rows));
-            foreach (string bar in new[] { "progressBatch1", "progressBatch2" })
+            foreach (string bar in new[] { "progressKeywordBaidu", "progressKeywordSogou" })
                 Assert.True(Get<ProgressBarControl>(bar).Value == Get<ProgressBarControl>(bar).Properties.Maximum && Get<ProgressBarControl>(bar).Properties.Maximum > 2);
         }
 
@@ -168,13 +168,13 @@ namespace Tests
         public void KeywordStillEndsItsRunWhenTheEnginesRelatedLookupFails()
         {
             Open(KeywordsDigType.Keyword);
-            Set("lookUpUrlKeyword", Site);
-            Set("textUrl", "北京旅游");
+            Set("lookUpKeywordUrl", Site);
+            Set("textKeywordSeed", "北京旅游");
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StandIn.FreePort());
             try
             {
-                Press("btnUrlStart");
-                Assert.True(Ui.Pump(() => !Get<Control>("panelBatchProgress").Visible, 20));
+                Press("btnKeywordStart");
+                Assert.True(Ui.Pump(() => !Get<Control>("panelKeywordWait").Visible, 20));
             }
             finally { WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + standIn.Port); }
             Finish();
@@ -185,12 +185,12 @@ namespace Tests
         public void IndependentListsEveryResultOfTheSiteUncheckedAndRefusesEmptyInput()
         {
             Open(KeywordsDigType.Independent);
-            Press("btnSingleStart");
+            Press("btnIndependentStart");
             Assert.True(Hint("请输入关键词或网址"));
 
-            Set("comboSingleKeyword", Site);
-            Set("textSingleUrl", "北京旅游");
-            Press("btnSingleStart");
+            Set("comboIndependentUrl", Site);
+            Set("textIndependentKeyword", "北京旅游");
+            Press("btnIndependentStart");
             Finish();
             int[] ranks = Rows.Select(r => r.Ranking).ToArray();
             Assert.True(ranks.Length > 1 && ranks.All(r => r > 0) && ranks.SequenceEqual(ranks.OrderBy(r => r)));
@@ -202,14 +202,14 @@ namespace Tests
         public void BatchCacheIsRefusedToFreeUsersAndRanksEveryLineForPaidOnes()
         {
             Open(KeywordsDigType.BatchCache);
-            Set("comboMultiKeyword", Site);
-            Set("memoMultiUrls", "北京旅游\r\n故宫门票");
-            Press("btnMultiStart");
+            Set("comboBatchCacheUrl", Site);
+            Set("memoBatchCacheKeywords", "北京旅游\r\n故宫门票");
+            Press("btnBatchCacheStart");
             Assert.True(Hint("免费版暂不支持批量挖掘功能，请购买专业版！"));
             Assert.Null(Rows);
 
             Config.UserInfo.UserLevel = UserLevel.企业用户;
-            Press("btnMultiStart");
+            Press("btnBatchCacheStart");
             Finish();
             Assert.Equal(new[] { "北京旅游", "故宫门票" }, Rows.Select(r => r.Keywords).Distinct());
             Assert.All(Rows, r => Assert.True(r.Ranking > 0));
@@ -221,12 +221,12 @@ namespace Tests
             string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "北京旅游," + Site + "\n酒店预订\twww.hotel-jd.com\n没有网址\n特价机票,www.jipiao-go.com,多余\n");
             Open(KeywordsDigType.BatchCacheImport);
-            Set("textFilePath", file);
-            Press("btnFileStart");
+            Set("textBatchCacheImportPath", file);
+            Press("btnBatchCacheImportStart");
             Assert.True(Hint("免费版暂不支持文件导入功能，请购买专业版！"));
 
             Config.UserInfo.UserLevel = UserLevel.企业用户;
-            Press("btnFileStart");
+            Press("btnBatchCacheImportStart");
             Finish();
             Assert.Equal(new[] { "北京旅游|" + Site, "酒店预订|www.hotel-jd.com" }, Rows.Select(r => r.Keywords + "|" + r.Url).Distinct().OrderBy(s => s));
             File.Delete(file);
@@ -236,9 +236,9 @@ namespace Tests
         void Dig(bool inMain = false)
         {
             if (inMain) OpenInMain(KeywordsDigType.Independent); else Open(KeywordsDigType.Independent);
-            Set("comboSingleKeyword", Site);
-            Set("textSingleUrl", "北京旅游");
-            Press("btnSingleStart");
+            Set("comboIndependentUrl", Site);
+            Set("textIndependentKeyword", "北京旅游");
+            Press("btnIndependentStart");
             Finish();
         }
 
@@ -246,19 +246,19 @@ namespace Tests
         public void TickingCostsPointsPerDayTimesRankedRowsDaysAndDepthAndFreeUsersCantTickPast50OrRuleWords()
         {
             Dig();
-            Assert.Equal(new[] { "", "" }, new[] { Get<Control>("textPageSize").Text, Get<Control>("comboPage").Text });
+            Assert.Equal(new[] { "", "" }, new[] { Get<Control>("textDays").Text, Get<Control>("comboDepth").Text });
             Rows[0].Ranking = 51;
             Rows.Add(new Row { Keywords = "网络赌博", Ranking = 3 });
             Rows.Add(new Row { Keywords = "未排名", Ranking = 0 });
             Get<CheckEdit>("checkSelectAll").Checked = true;
             Assert.All(Rows, r => Assert.Equal(r.Ranking > 0 && r.Ranking <= 50 && r.Keywords != "网络赌博", r.IsChecked));
 
-            Get<ComboBoxEdit>("comboPage").SelectedIndex = 2;
-            Set("textPageSize", "10");
+            Get<ComboBoxEdit>("comboDepth").SelectedIndex = 2;
+            Set("textDays", "10");
             int ticked = Rows.Count(r => r.IsChecked);
-            Assert.Equal((Config.ScoreUsedPerDay * ticked * 10 * 3).ToString(), Get<Label>("labelPageSeparator").Text);
+            Assert.Equal((Config.ScoreUsedPerDay * ticked * 10 * 3).ToString(), Get<Label>("labelCost").Text);
 
-            MethodInfo changed = typeof(UcKeywordsDig).GetMethod("testDataOra_ColumnChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo changed = typeof(UcKeywordsDig).GetMethod("gridView_CellValueChanged", BindingFlags.NonPublic | BindingFlags.Instance);
             var check = Get<DevExpress.XtraGrid.Columns.GridColumn>("colCheck");
             changed.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(0, check, true) });
             Assert.False(Rows[0].IsChecked);
@@ -266,7 +266,7 @@ namespace Tests
             Config.UserInfo.UserLevel = UserLevel.企业用户;
             changed.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(0, check, true) });
             Assert.True(Rows[0].IsChecked);
-            Assert.Equal((Config.ScoreUsedPerDay * (ticked + 1) * 10 * 3).ToString(), Get<Label>("labelPageSeparator").Text);
+            Assert.Equal((Config.ScoreUsedPerDay * (ticked + 1) * 10 * 3).ToString(), Get<Label>("labelCost").Text);
         }
 
         /// <summary>Pumps with message boxes answered OK (noting their texts) until the condition holds.</summary>
@@ -295,9 +295,9 @@ namespace Tests
             new SEO.Dal.Keywords().AddTaskKeyWord(Config.UserInfo, new List<Row> { new Row { Keywords = "北京旅游", Ranking = 1 } }, 0, Site, "百度", 0);
             int ranked = Ranked(Rows).Length;
             Get<CheckEdit>("checkSelectAll").Checked = true;
-            Get<ComboBoxEdit>("comboPage").SelectedIndex = 1;
-            Set("textPageSize", "7");
-            Assert.True(PumpAnsweringOk(() => { Get<SimpleButton>("btnResultTop1").PerformClick(); return true; }));
+            Get<ComboBoxEdit>("comboDepth").SelectedIndex = 1;
+            Set("textDays", "7");
+            Assert.True(PumpAnsweringOk(() => { Get<SimpleButton>("btnAddKeywords").PerformClick(); return true; }));
             Assert.True(PumpAnsweringOk(() => Ui.Said.Contains("关键词已添加到本地挖掘工具中！")));
             Assert.Contains("开始检测" + ranked + "个「独立关键词」关键词\r\n引擎：百度\r\n域名：" + Site + "\r\n数据源：「Independent」\r\n检测类型：PC端", Ui.Said);
             var keys = new SEO.Dal.Keywords().GetKeywords(Site, "百度", Config.UserInfo, GetKeywordsType.GetKeywords, KeywordsType.全部状态).ModelList;
@@ -310,9 +310,9 @@ namespace Tests
         public void PopularityFillsEachRowsIndexAndGivesTheButtonBack()
         {
             Dig();
-            Press("btnResultBottom1");
-            Assert.False(Get<Control>("btnResultBottom1").Enabled);
-            Assert.True(Ui.Pump(() => Get<Control>("btnResultBottom1").Enabled, 30));
+            Press("btnPopularity");
+            Assert.False(Get<Control>("btnPopularity").Enabled);
+            Assert.True(Ui.Pump(() => Get<Control>("btnPopularity").Enabled, 30));
             Assert.All(Rows, r => Assert.True(int.Parse(r.Index) > 0));
         }
 
@@ -320,7 +320,7 @@ namespace Tests
         public void ExportWritesTheShownRowsAndItsButtonIsHiddenBelowTheServiceRole()
         {
             Dig();
-            Assert.False(Get<Control>("btnResultBottom2").Visible);
+            Assert.False(Get<Control>("btnExport").Visible);
             string file = Path.Combine(Path.GetTempPath(), "dig-" + Guid.NewGuid().ToString("N") + ".xls");
             using (Panel.SaveAs("选择文件保存位置", "关键词", file)) Ui.Click(dig, "btnExport_Click");
             Assert.Contains("导出成功", Ui.Said);
@@ -334,19 +334,19 @@ namespace Tests
         public void StartingOverClearsTheResultAndShowsTheInputPanelAgain()
         {
             Dig();
-            Press("btnResultTop2");
+            Press("btnClear");
             Assert.Null(Rows);
             Assert.False(Get<Control>("panelResult").Visible);
-            Assert.True(Get<Control>("panelControlSingle").Visible);
-            Assert.Equal("北京旅游", Get<Control>("textSingleUrl").Text);
+            Assert.True(Get<Control>("panelIndependent").Visible);
+            Assert.Equal("北京旅游", Get<Control>("textIndependentKeyword").Text);
         }
 
         [Fact]
         public void TheRankCellOpensTheResultPageAndTheMobileRankCellSaysUnknownWhenTheSiteIsMissing()
         {
             Dig();
-            MethodInfo click = typeof(UcKeywordsDig).GetMethod("gvKeywordsList_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (string column in new[] { "colFirstValue", "colSecondValue" })
+            MethodInfo click = typeof(UcKeywordsDig).GetMethod("gridView_RowCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (string column in new[] { "colRank", "colMobileRank" })
                 click.Invoke(dig, new object[] { null, new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(MouseButtons.Left, 1, 0, 0, 0, Get<DevExpress.XtraGrid.Columns.GridColumn>(column), null) });
             Form page = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<UcSeeRank>().Any());
             Assert.Contains("wd=" + StringHelper.UrlEncode("北京旅游", System.Text.Encoding.UTF8), page.Text, StringComparison.OrdinalIgnoreCase);
@@ -358,7 +358,7 @@ namespace Tests
         public void OnlyTheFirstEngineHasAModeAndFreeUsersStayOnTheFirstMode()
         {
             Open(KeywordsDigType.FromSite);
-            ComboBoxEdit engine = Get<ComboBoxEdit>("comboSiteDig"), mode = Get<ComboBoxEdit>("comboEngineDig");
+            ComboBoxEdit engine = Get<ComboBoxEdit>("comboFromSiteEngine"), mode = Get<ComboBoxEdit>("comboFromSiteDevice");
             Assert.Equal(Config.SearchEngineList.Select(s => s.Text), engine.Items.Cast<string>());
             mode.SelectedIndex = 1;
             Assert.Equal(0, mode.SelectedIndex);

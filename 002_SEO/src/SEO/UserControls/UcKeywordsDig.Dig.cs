@@ -34,12 +34,12 @@ namespace SEO.UserControls
         /// </summary>
         private void WebKeywords_DoWork(object sender, DoWorkEventArgs e)
         {
-            string url = Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim());
+            string url = Common.RequestPlus.GetDryUrl(lookUpFromWebUrl.Text.Trim());
 
             // Both sources merge into this one list, so a keyword found by both appears once, kept
             // in first-seen order.
             tmpkeylist.Clear();
-            if (checkBox4.Checked)
+            if (checkFromWebAizhan.Checked)
             {
                 // Each source has its own try block, so a failure in one is logged and the other
                 // still runs. Keywords from a failing source are merged only after all its pages
@@ -55,11 +55,11 @@ namespace SEO.UserControls
                     // The maximum counts the first page plus each further page. For example, 4
                     // further pages give a maximum of 5, and each later page advances the bar one
                     // step.
-                    this.progressBarControl3.Invoke(new MethodInvoker(delegate () { this.progressBarControl3.Maximum = pagelist.Count + 1; }));
+                    this.progressFromWebAizhan.Invoke(new MethodInvoker(delegate () { this.progressFromWebAizhan.Maximum = pagelist.Count + 1; }));
                     for (int i = 0; i < pagelist.Count; i++)
                     {
                         keyList.AddRange(BLL.Client.Keywords.GetHtmlKeywords(pagelist[i], BLL.Client.Keywords.WebType.Aizhan));
-                        this.progressBarControl3.Invoke(new MethodInvoker(delegate () { this.progressBarControl3.PerformStep(); }));
+                        this.progressFromWebAizhan.Invoke(new MethodInvoker(delegate () { this.progressFromWebAizhan.PerformStep(); }));
                         // Pauses one second between page requests, so N further pages add about N
                         // seconds to the run.
                         Thread.Sleep(1000);
@@ -73,13 +73,13 @@ namespace SEO.UserControls
                         }
                     }
                 }
-                catch (Exception ee)
+                catch (Exception ex)
                 {
-                    Logs.Error("爱站关键词获取出错", ee);
+                    Logs.Error("爱站关键词获取出错", ex);
                 }
             }
 
-            if (checkBox5.Checked)
+            if (checkFromWebChinaz.Checked)
             {
                 try
                 {
@@ -89,11 +89,11 @@ namespace SEO.UserControls
                     string htmls = HttpUtility.UrlDecode(new HttpClient(newURL).GetString(), Encoding.UTF8);
                     List<string> keyList = BLL.Client.Keywords.GetHtmlKeywords(newURL, BLL.Client.Keywords.WebType.Chinaz);
                     List<string> pagelist = BLL.Client.Keywords.GetUrlList(htmls, BLL.Client.Keywords.WebType.Chinaz);
-                    this.progressBarControl4.Invoke(new MethodInvoker(delegate () { this.progressBarControl4.Maximum = pagelist.Count + 1; }));
+                    this.progressFromWebChinaz.Invoke(new MethodInvoker(delegate () { this.progressFromWebChinaz.Maximum = pagelist.Count + 1; }));
                     for (int i = 0; i < pagelist.Count; i++)
                     {
                         keyList.AddRange(BLL.Client.Keywords.GetHtmlKeywords(pagelist[i], BLL.Client.Keywords.WebType.Chinaz));
-                        this.progressBarControl4.Invoke(new MethodInvoker(delegate () { this.progressBarControl4.PerformStep(); }));
+                        this.progressFromWebChinaz.Invoke(new MethodInvoker(delegate () { this.progressFromWebChinaz.PerformStep(); }));
                         Thread.Sleep(1000);
                     }
                     for (int i = 0; i < keyList.Count; i++)
@@ -105,9 +105,9 @@ namespace SEO.UserControls
                         }
                     }
                 }
-                catch (Exception ee)
+                catch (Exception ex)
                 {
-                    Logs.Error("站长关键词获取出错", ee);
+                    Logs.Error("站长关键词获取出错", ex);
                 }
             }
         }
@@ -119,20 +119,20 @@ namespace SEO.UserControls
         /// </summary>
         private void WebKeywords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            pnlWait.Visible = false;
-            SendSiteStart(this.cboFromSiteTitle.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(txtAutoDigSite.Text.Trim()), tmpkeylist.ToArray(), cboFromSiteDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
+            panelFromWebWait.Visible = false;
+            SendSiteStart(this.comboFromWebEngine.SelectedItem.ToString(), Common.RequestPlus.GetDryUrl(lookUpFromWebUrl.Text.Trim()), tmpkeylist.ToArray(), comboFromWebDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
         /// <summary>
         /// Zeroes the four progress bars that AddKeywordThreadWorker drives. It is used when the
         /// keyword-suggestion panel is shown again.
         /// </summary>
-        private void CleanUC()
+        private void ResetKeywordProgress()
         {
-            progressBarControl5.EditValue = 0;
-            EO9dMOBq5j.EditValue = 0;
-            progressBarControl6.EditValue = 0;
-            progressBarControl7.EditValue = 0;
+            progressKeywordBaidu.EditValue = 0;
+            progressKeywordSogou.EditValue = 0;
+            progressKeywordAizhan.EditValue = 0;
+            progressKeywordChinaz.EditValue = 0;
         }
 
         /// <summary>
@@ -140,38 +140,38 @@ namespace SEO.UserControls
         /// then does it switch to the wait panel and start AddKeywordThreadWorker on a
         /// ThreadProgress, whose OnCompleted handler continues the flow.
         /// </summary>
-        private void toolBarButton15_Click(object sender, EventArgs e)
+        private void btnKeywordStart_Click(object sender, EventArgs e)
         {
-            string url = txtKeywordSite.Text.Trim().ToLower().Replace("http://", "");
-            if (cboKeywordSite.SelectedIndex < 0)
+            string url = lookUpKeywordUrl.Text.Trim().ToLower().Replace("http://", "");
+            if (comboKeywordEngine.SelectedIndex < 0)
             {
-                ShowToolTip(cboKeywordSite, "请选择网站", 5000, "提示");
+                ShowToolTip(comboKeywordEngine, "请选择网站", 5000, "提示");
                 return;
             }
             if (url.Length < 4)
             {
-                ShowToolTip(txtKeywordSite, "请填写网址", 5000, "提示");
+                ShowToolTip(lookUpKeywordUrl, "请填写网址", 5000, "提示");
                 return;
             }
-            if (txtKeyword.Text.Trim().Length < 1)
+            if (textKeywordSeed.Text.Trim().Length < 1)
             {
-                ShowToolTip(txtKeyword, "请填写关键词", 5000, "提示");
+                ShowToolTip(textKeywordSeed, "请填写关键词", 5000, "提示");
                 return;
             }
-            if (!chkKeywordSogou.Checked && !chkKeywordBaidu.Checked && !chkKeywordAizhan.Checked && !chkKeywordChinaz.Checked)
+            if (!checkKeywordSogou.Checked && !checkKeywordBaidu.Checked && !checkKeywordAizhan.Checked && !checkKeywordChinaz.Checked)
             {
-                ShowToolTip(chkKeywordSogou, "请选择数据源", 5000, "提示");
+                ShowToolTip(checkKeywordSogou, "请选择数据源", 5000, "提示");
                 return;
             }
             // The pattern is anchored only at the start, so anything after a host like "abc.com"
             // is accepted. For example, "abc.com/page" passes and "abc" fails.
             if (!Common.StringHelper.IsMatch(url, @"^[a-z0-9\-\.]+\.[a-z]{2,}", RegexOptions.IgnoreCase))
             {
-                ShowToolTip(txtKeywordSite, "网址格式不正确", 5000, "提示");
+                ShowToolTip(lookUpKeywordUrl, "网址格式不正确", 5000, "提示");
                 return;
             }
-            panel32.Visible = false;
-            pnlKeywordWait.Visible = true;
+            panelKeyword.Visible = false;
+            panelKeywordWait.Visible = true;
             Common.ThreadProgress threadProgress = new Common.ThreadProgress();
             threadProgress.OnCompleted += new Common.ThreadProgress.CompletedDelegate(threadProgress_OnCompleted);
             threadProgress.Progress(new Common.ThreadProgress.Function(delegate { AddKeywordThreadWorker(threadProgress); }));
@@ -179,46 +179,46 @@ namespace SEO.UserControls
 
         /// <summary>
         /// Gathers related keywords from every checked source in the order 搜狗, 百度, 爱站, 站长. Results
-        /// accumulate in tmpkeylist2 and are de-duplicated into tmpkeylist, which is a fresh list
+        /// accumulate in gatheredKeywords and are de-duplicated into tmpkeylist, which is a fresh list
         /// so that threadProgress_OnCompleted sees only this run's keywords.
         /// </summary>
         private void AddKeywordThreadWorker(Common.ThreadProgress progress)
         {
-            string keyvalue = txtKeyword.Text.Trim();
-            List<BLL.Client.Keywords.SearchType> SearchTypes = new List<BLL.Client.Keywords.SearchType>();
-            if (chkKeywordSogou.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.搜狗);
-            if (chkKeywordBaidu.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.百度);
-            if (chkKeywordAizhan.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.爱站);
-            if (chkKeywordChinaz.Checked)
-                SearchTypes.Add(BLL.Client.Keywords.SearchType.站长);
+            string seed = textKeywordSeed.Text.Trim();
+            List<BLL.Client.Keywords.SearchType> searchTypes = new List<BLL.Client.Keywords.SearchType>();
+            if (checkKeywordSogou.Checked)
+                searchTypes.Add(BLL.Client.Keywords.SearchType.搜狗);
+            if (checkKeywordBaidu.Checked)
+                searchTypes.Add(BLL.Client.Keywords.SearchType.百度);
+            if (checkKeywordAizhan.Checked)
+                searchTypes.Add(BLL.Client.Keywords.SearchType.爱站);
+            if (checkKeywordChinaz.Checked)
+                searchTypes.Add(BLL.Client.Keywords.SearchType.站长);
             tmpkeylist = new List<string>();
-            List<string> tmpkeylist2 = new List<string>();
-            foreach (BLL.Client.Keywords.SearchType st in SearchTypes)
+            List<string> gatheredKeywords = new List<string>();
+            foreach (BLL.Client.Keywords.SearchType searchType in searchTypes)
             {
-                if (st == BLL.Client.Keywords.SearchType.搜狗 || st == BLL.Client.Keywords.SearchType.百度)
+                if (searchType == BLL.Client.Keywords.SearchType.搜狗 || searchType == BLL.Client.Keywords.SearchType.百度)
                 {
                     // For 搜狗 and 百度 there are two passes: suggestions for the seed keyword, then
                     // suggestions for one randomly chosen result, appended to the same list. With
                     // 10 first-pass results the index is drawn from 0 to 9. An empty first pass
                     // skips the second. A failing lookup is logged and keeps what was gathered
                     // before it, so the other sources still run and progress.End is reached.
-                    List<string> tmpkeylist1 = new List<string>();
+                    List<string> sourceKeywords = new List<string>();
                     try
                     {
-                        tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(keyvalue, st));
-                        if (tmpkeylist1.Count > 0)
-                            tmpkeylist1.AddRange(BLL.Client.Keywords.GetRelatedKey(tmpkeylist1[new Random().Next(0, tmpkeylist1.Count)], st));
+                        sourceKeywords.AddRange(BLL.Client.Keywords.GetRelatedKey(seed, searchType));
+                        if (sourceKeywords.Count > 0)
+                            sourceKeywords.AddRange(BLL.Client.Keywords.GetRelatedKey(sourceKeywords[new Random().Next(0, sourceKeywords.Count)], searchType));
                     }
                     catch (Exception ex)
                     {
                         Logs.Error("搜狗、百度获取关键词出错", ex);
                     }
-                    tmpkeylist2.AddRange(tmpkeylist1);
-                    ProgressBarControl bar = st == BLL.Client.Keywords.SearchType.百度 ? progressBarControl5 : EO9dMOBq5j;
-                    bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = tmpkeylist2.Count; }));
+                    gatheredKeywords.AddRange(sourceKeywords);
+                    ProgressBarControl bar = searchType == BLL.Client.Keywords.SearchType.百度 ? progressKeywordBaidu : progressKeywordSogou;
+                    bar.Invoke(new MethodInvoker(delegate { bar.Properties.Maximum = gatheredKeywords.Count; }));
                 }
                 else
                 {
@@ -227,65 +227,64 @@ namespace SEO.UserControls
                     // succeeded.
                     try
                     {
-                        List<string> tmpkeylist1 = BLL.Client.Keywords.GetRelatedKeyAizhanChinaz(keyvalue, st);
-                        if (tmpkeylist1.Count > 0)
-                            tmpkeylist2.AddRange(tmpkeylist1);
+                        List<string> sourceKeywords = BLL.Client.Keywords.GetRelatedKeyAizhanChinaz(seed, searchType);
+                        if (sourceKeywords.Count > 0)
+                            gatheredKeywords.AddRange(sourceKeywords);
                     }
                     catch (Exception ex)
                     {
                         Logs.Error("爱站、站长获取关键词出错", ex);
                     }
 
-                    if (st == BLL.Client.Keywords.SearchType.爱站)
-                        progressBarControl6.Invoke(new MethodInvoker(delegate { progressBarControl6.PerformStep(); }));
+                    if (searchType == BLL.Client.Keywords.SearchType.爱站)
+                        progressKeywordAizhan.Invoke(new MethodInvoker(delegate { progressKeywordAizhan.PerformStep(); }));
                     else
-                        progressBarControl7.Invoke(new MethodInvoker(delegate { progressBarControl7.PerformStep(); }));
+                        progressKeywordChinaz.Invoke(new MethodInvoker(delegate { progressKeywordChinaz.PerformStep(); }));
                 }
-                // tmpkeylist2 is never cleared between sources, so this loop walks every keyword
+                // gatheredKeywords is never cleared between sources, so this loop walks every keyword
                 // gathered so far. For example, if 搜狗 returned 12 and 百度 then returned 8, the 百度
                 // bar is set up to 20.
-                for (int i = 0; i < tmpkeylist2.Count; i++)
+                for (int i = 0; i < gatheredKeywords.Count; i++)
                 {
-                    if (!tmpkeylist.Contains(tmpkeylist2[i]))
+                    if (!tmpkeylist.Contains(gatheredKeywords[i]))
                     {
-                        tmpkeylist.Add(tmpkeylist2[i]);
+                        tmpkeylist.Add(gatheredKeywords[i]);
                     }
 
                     // The position is copied into a local, so the delegate passed to Invoke shows
                     // this step's value rather than reading the shared loop variable.
-                    int tmp = i + 1;
+                    int position = i + 1;
 
-                    BLL.Client.Keywords.SearchType type = st;
-                    switch (type)
+                    switch (searchType)
                     {
                         case BLL.Client.Keywords.SearchType.百度:
-                            progressBarControl5.Invoke(new MethodInvoker(delegate
+                            progressKeywordBaidu.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl5.EditValue = tmp;
+                                progressKeywordBaidu.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.搜狗:
-                            EO9dMOBq5j.Invoke(new MethodInvoker(delegate
+                            progressKeywordSogou.Invoke(new MethodInvoker(delegate
                             {
-                                EO9dMOBq5j.EditValue = tmp;
+                                progressKeywordSogou.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.爱站:
-                            progressBarControl6.Invoke(new MethodInvoker(delegate
+                            progressKeywordAizhan.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl6.EditValue = tmp;
+                                progressKeywordAizhan.EditValue = position;
                             }));
                             break;
                         case BLL.Client.Keywords.SearchType.站长:
-                            progressBarControl7.Invoke(new MethodInvoker(delegate
+                            progressKeywordChinaz.Invoke(new MethodInvoker(delegate
                             {
-                                progressBarControl7.EditValue = tmp;
+                                progressKeywordChinaz.EditValue = position;
                             }));
                             break;
                     }
                 }
             }
-            // Ends the ThreadProgress run started in toolBarButton15_Click, whose OnCompleted
+            // Ends the ThreadProgress run started in btnKeywordStart_Click, whose OnCompleted
             // handler was registered there to hand tmpkeylist on to SendSiteStart.
             progress.End(this.ParentForm, null);
         }
@@ -295,8 +294,8 @@ namespace SEO.UserControls
         /// </summary>
         private void threadProgress_OnCompleted(object sender, EventArgs e)
         {
-            pnlKeywordWait.Visible = false;
-            SendSiteStart(this.cboKeywordSite.EditValue.ToString(), Common.RequestPlus.GetDryUrl(txtKeywordSite.Text.Trim()), tmpkeylist.ToArray(), cboSearchEngine2.SelectedIndex == 1, Common.KeywordType.普通关键词);
+            panelKeywordWait.Visible = false;
+            SendSiteStart(this.comboKeywordEngine.EditValue.ToString(), Common.RequestPlus.GetDryUrl(lookUpKeywordUrl.Text.Trim()), tmpkeylist.ToArray(), comboKeywordDevice.SelectedIndex == 1, Common.KeywordType.普通关键词);
         }
 
         /// <summary>
@@ -308,38 +307,38 @@ namespace SEO.UserControls
         #region 关键词排名检测
 
         /// <summary>
-        /// Keywords are trimmed and null or empty entries are dropped. A null keywordlist leaves
+        /// Keywords are trimmed and null or empty entries are dropped. A null keyword list leaves
         /// YourKeywordList null, and processor_Started then loads keywords for the URL itself.
         /// Concurrency is 3 by default and 1 when exactly one keyword is given.
         /// </summary>
-        private void SendSiteStart(string Title, string url, string[] keywordlist, bool isMobile, KeywordType keywordType = KeywordType.普通关键词)
+        private void SendSiteStart(string engine, string url, string[] keywords, bool isMobile, KeywordType keywordType = KeywordType.普通关键词)
         {
             var mission = new Mission();
             mission.SetKeywordType(keywordType);
             mission.SetMission(keywordType.ToString());
             mission.Url = url;
             mission.SetMobile(isMobile);
-            mission.SetSearchEngineName(Title);
+            mission.SetSearchEngineName(engine);
             SetMission(mission);
             ResetDigView();
-            checkBox1.Checked = false;
+            checkSelectAll.Checked = false;
             KeywordChecker = new KeywordCheckerInfo();
-            KeywordChecker.Title = Title;
-            KeywordChecker.KeywordEngineType = Title;
+            KeywordChecker.Title = engine;
+            KeywordChecker.KeywordEngineType = engine;
             KeywordChecker.Url = url;
             KeywordChecker.KeywordType = keywordType;
             KeywordChecker.IsMobile = isMobile;
-            if (keywordlist != null)
+            if (keywords != null)
             {
                 this.KeywordChecker.YourKeywordList = new List<string>();
-                for (int i = 0; i < keywordlist.Length; i++)
+                for (int i = 0; i < keywords.Length; i++)
                 {
-                    if (string.IsNullOrEmpty(keywordlist[i]))
+                    if (string.IsNullOrEmpty(keywords[i]))
                         continue;
-                    this.KeywordChecker.YourKeywordList.Add(keywordlist[i].Trim());
+                    this.KeywordChecker.YourKeywordList.Add(keywords[i].Trim());
                 }
             }
-            gridColumnDevice.Caption = isMobile ? "移动端" : "电脑端";
+            colRank.Caption = isMobile ? "移动端" : "电脑端";
             System.Threading.Thread.Sleep(100);
             Common.ParallelProcessor<Model> processor = new Common.ParallelProcessor<Model>(100);
             processor.Started += processor_Started;
@@ -387,7 +386,7 @@ namespace SEO.UserControls
 
             // New rows are appended to the grid's list only when the grid is bound to a
             // List<Model>. The processor queue receives them either way.
-            List<Model> desList = KYLhhcLx6q.DataSource as List<Model>;
+            List<Model> rows = bindingSourceKeywords.DataSource as List<Model>;
 
             foreach (string keywordStr in this.KeywordChecker.YourKeywordList)
             {
@@ -408,8 +407,8 @@ namespace SEO.UserControls
                     Status = "等待检测",
                     Index = "添加到队列"
                 };
-                if (desList != null)
-                    desList.Add(model);
+                if (rows != null)
+                    rows.Add(model);
                 sender.Enqueue(model);
                 // The total counter and its label change only when this handler runs off the UI
                 // thread, and the label text is set through Invoke.
@@ -418,7 +417,7 @@ namespace SEO.UserControls
                     this.stepAllAmount++;
                     this.Invoke(new MethodInvoker(delegate ()
                     {
-                        this.lbtotal.Text = "正在检测（" + this.stepAllAmount + "）";
+                        this.labelStatus.Text = "正在检测（" + this.stepAllAmount + "）";
                     }));
                 }
             }
@@ -434,42 +433,42 @@ namespace SEO.UserControls
         /// Called for each queued row, possibly on several threads at once (ConcurrencyLevel up to
         /// 3). It writes the result straight into the row object the grid holds. Rows with an empty
         /// root URL and rows whose check throws get rank -1. An engine other than "百度" or "神马"
-        /// leaves model null, which gives the status "检测失败".
+        /// leaves rankInfo null, which gives the status "检测失败".
         /// </summary>
-        void processor_Process(Common.ParallelProcessor<Model> sender, Model worker)
+        void processor_Process(Common.ParallelProcessor<Model> sender, Model row)
         {
             try
             {
                 DateTime start = DateTime.Now;
-                string wwwUrl = Common.RequestPlus.GetRootUrl(worker.Url);
+                string wwwUrl = Common.RequestPlus.GetRootUrl(row.Url);
                 if (string.IsNullOrEmpty(wwwUrl))
                 {
-                    worker.Status = "网址有误";
-                    worker.Ranking = -1;
+                    row.Status = "网址有误";
+                    row.Ranking = -1;
                 }
                 else
                 {
-                    KeywordRankInfo model = null;
-                    switch (worker.SearchEngine)
+                    KeywordRankInfo rankInfo = null;
+                    switch (row.SearchEngine)
                     {
                         case "百度":
-                            model = new KeywordRankInfo();
-                            if (!worker.IsMobile)
+                            rankInfo = new KeywordRankInfo();
+                            if (!row.IsMobile)
                             {
                                 // Desktop check: the row's PageTitle is passed only for
                                 // non-ordinary keyword types. Rank is set to 0 first, so a search
                                 // that does not find the site still yields a result with rank 0.
-                                BaiduResult baidu = new BLL.NewBaidu().GetRank(worker.Keywords, wwwUrl, worker.KeywordType != KeywordType.普通关键词 ? worker.PageTitle : "", true, 10, false, false);
-                                model.Rank = 0;
+                                BaiduResult baidu = new BLL.NewBaidu().GetRank(row.Keywords, wwwUrl, row.KeywordType != KeywordType.普通关键词 ? row.PageTitle : "", true, 10, false, false);
+                                rankInfo.Rank = 0;
                                 if (baidu.Current != null)
                                 {
-                                    model.Keyword = worker.Keywords;
-                                    model.E = baidu.E;
-                                    model.KeywordTitle = baidu.Current.Title;
-                                    model.LinkUrl = baidu.Current.BaiduUrl;
-                                    model.Rank = baidu.Current.Rank;
-                                    model.Competitor = baidu.ItemList.Count;
-                                    model.IncludeNum = baidu.Nums;
+                                    rankInfo.Keyword = row.Keywords;
+                                    rankInfo.E = baidu.E;
+                                    rankInfo.KeywordTitle = baidu.Current.Title;
+                                    rankInfo.LinkUrl = baidu.Current.BaiduUrl;
+                                    rankInfo.Rank = baidu.Current.Rank;
+                                    rankInfo.Competitor = baidu.ItemList.Count;
+                                    rankInfo.IncludeNum = baidu.Nums;
                                 }
                             }
                             else
@@ -477,20 +476,20 @@ namespace SEO.UserControls
                                 // Mobile check: uses the full row URL rather than the root URL.
                                 // Link, competitor count and index count are set to fixed empty or
                                 // zero values.
-                                MbaiduResult baidu = new BLL.Mbaidu().GetBaiduModelRank(worker.Keywords, worker.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
+                                MbaiduResult baidu = new BLL.Mbaidu().GetBaiduModelRank(row.Keywords, row.Url, "", false, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                                 if (baidu.Current != null)
                                 {
-                                    model.Keyword = worker.Keywords;
-                                    model.KeywordTitle = baidu.Current.Title;
-                                    model.LinkUrl = "";
-                                    model.Rank = baidu.Current.Rank;
-                                    model.Competitor = 0;
-                                    model.IncludeNum = 0;
+                                    rankInfo.Keyword = row.Keywords;
+                                    rankInfo.KeywordTitle = baidu.Current.Title;
+                                    rankInfo.LinkUrl = "";
+                                    rankInfo.Rank = baidu.Current.Rank;
+                                    rankInfo.Competitor = 0;
+                                    rankInfo.IncludeNum = 0;
                                 }
                             }
                             break;
                         case "神马":
-                            model = new BLL.So().GetRankInfo(worker.Keywords, wwwUrl, KeywordType.普通关键词, "", 0);
+                            rankInfo = new BLL.So().GetRankInfo(row.Keywords, wwwUrl, KeywordType.普通关键词, "", 0);
                             break;
                     }
                     TimeSpan timeSpan = DateTime.Now - start;
@@ -499,23 +498,23 @@ namespace SEO.UserControls
                     lock (this)
                     {
                         this.stepAmount++;
-                        if (model != null)
+                        if (rankInfo != null)
                         {
-                            if (model.Rank > 0)
+                            if (rankInfo.Rank > 0)
                             {
                                 successAmount++;
                             }
-                            worker.Ranking = model.Rank;
-                            worker.PageTitle = model.KeywordTitle;
-                            worker.E = model.E;
-                            worker.Competitor = model.Competitor;
+                            row.Ranking = rankInfo.Rank;
+                            row.PageTitle = rankInfo.KeywordTitle;
+                            row.E = rankInfo.E;
+                            row.Competitor = rankInfo.Competitor;
                             // Elapsed time is rounded to two decimals. For example, 3.456 seconds
                             // shows as "检测完毕(3.46s)".
-                            worker.Status = string.Format("检测完毕({0}s)", Math.Round(timeSpan.TotalSeconds, 2));
+                            row.Status = string.Format("检测完毕({0}s)", Math.Round(timeSpan.TotalSeconds, 2));
                         }
                         else
                         {
-                            worker.Status = "检测失败";
+                            row.Status = "检测失败";
                         }
                     }
                 }
@@ -529,8 +528,8 @@ namespace SEO.UserControls
             {
                 // Any exception marks just this row as failed with rank -1 and logs it. The other
                 // queued rows keep being processed.
-                worker.Ranking = -1;
-                worker.Status = "过程出错";
+                row.Ranking = -1;
+                row.Status = "过程出错";
                 Logs.Error("获取关键词排名出错咯(TopKeyword)：", ex);
             }
         }
@@ -554,47 +553,47 @@ namespace SEO.UserControls
         /// <summary>
         /// Resets the counters, input defaults, grid data and keyword list. It then shows again the
         /// input panel for the current dig type; FromWeb also resets the engine choice, and Keyword
-        /// also zeroes its progress bars through CleanUC.
+        /// also zeroes its progress bars through ResetKeywordProgress.
         /// </summary>
-        private void btnautoclear_Click(object sender, EventArgs e)
+        private void btnClear_Click(object sender, EventArgs e)
         {
-            panelControl50.Visible = false;
+            panelResult.Visible = false;
             stepAllAmount = 0;
             successAmount = 0;
             stepAmount = 0;
 
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
             tmpkeylist.Clear();
 
-            progressBarControl6.EditValue = 0;
-            progressBarControl7.EditValue = 0;
+            progressKeywordAizhan.EditValue = 0;
+            progressKeywordChinaz.EditValue = 0;
 
             switch (keywordsDigType)
             {
                 default:
                     break;
                 case Common.KeywordsDigType.FromSite:
-                    this.panel2.Visible = true;
+                    this.panelFromSite.Visible = true;
                     break;
                 case Common.KeywordsDigType.Batch:
-                    this.panel9.Visible = true;
+                    this.panelBatch.Visible = true;
                     break;
                 case Common.KeywordsDigType.FromWeb:
                     ResetKeywordEngine();
-                    this.panelweb.Visible = true;
+                    this.panelFromWeb.Visible = true;
                     break;
                 case Common.KeywordsDigType.Keyword:
-                    CleanUC();
-                    this.panel32.Visible = true;
+                    ResetKeywordProgress();
+                    this.panelKeyword.Visible = true;
                     break;
                 case Common.KeywordsDigType.Independent:
-                    this.panel46.Visible = true;
+                    this.panelIndependent.Visible = true;
                     break;
                 case Common.KeywordsDigType.BatchCache:
-                    this.panel63.Visible = true;
+                    this.panelBatchCache.Visible = true;
                     break;
                 case Common.KeywordsDigType.BatchCacheImport:
-                    this.panel64.Visible = true;
+                    this.panelBatchCacheImport.Visible = true;
                     break;
             }
         }
@@ -605,20 +604,20 @@ namespace SEO.UserControls
         /// on a run having set one. When the grid is not bound to such a list,
         /// the run starts with no prompt.
         /// </summary>
-        private void btnautostart_Click(object sender, EventArgs e)
+        private void btnAddKeywords_Click(object sender, EventArgs e)
         {
-            List<Model> models = KYLhhcLx6q.DataSource as List<Model>;
+            List<Model> models = bindingSourceKeywords.DataSource as List<Model>;
 
             if (models != null)
             {
-                int num = models.FindAll(p => p.IsChecked == true).Count;
-                if (num == 0)
+                int checkedCount = models.FindAll(p => p.IsChecked == true).Count;
+                if (checkedCount == 0)
                 {
                     XtraMessageBox.Show("请勾选要检测的关键词！", "提示");
                     return;
                 }
                 DialogResult dialogResult = XtraMessageBox.Show(string.Format("开始检测{0}个「{1}」关键词\r\n引擎：{2}\r\n域名：{3}\r\n数据源：「{4}」\r\n检测类型：{5}"
-                   , num, Engines().GetSiteName(), Engines().GetSearchEngineName(), oGsdXa6XcE.Text, keywordsDigType, (Engines().IsMobile() ? "移动端" : "PC端")), "提示",
+                   , checkedCount, GetMission().GetSiteName(), GetMission().GetSearchEngineName(), labelResultTarget.Text, keywordsDigType, (GetMission().IsMobile() ? "移动端" : "PC端")), "提示",
                    MessageBoxButtons.OKCancel);
                 if (dialogResult == DialogResult.Cancel)
                 {
@@ -626,13 +625,13 @@ namespace SEO.UserControls
                 }
             }
 
-            // Clears the seed keyword, then runs backgroundLoading on a new BackgroundWorker, with
-            // backgroundWorker1_RunWorkerCompleted called when it finishes.
-            txtKeyword.Text = "";
-            BackgroundWorker bw = new BackgroundWorker();
-            bw.DoWork += backgroundLoading;
-            bw.RunWorkerCompleted += backgroundWorker1_RunWorkerCompleted;
-            bw.RunWorkerAsync();
+            // Clears the seed keyword, then runs AddKeywords_DoWork on a new BackgroundWorker, with
+            // AddKeywords_RunWorkerCompleted called when it finishes.
+            textKeywordSeed.Text = "";
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += AddKeywords_DoWork;
+            worker.RunWorkerCompleted += AddKeywords_RunWorkerCompleted;
+            worker.RunWorkerAsync();
         }
     }
 }

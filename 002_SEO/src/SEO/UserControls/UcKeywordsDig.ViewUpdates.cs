@@ -33,62 +33,62 @@ namespace SEO.UserControls
         /// </summary>
         private void AddUrlToSiteLists(UrlInfo urlInfo)
         {
-            this.TNpdKcNUft.Properties.Items.Add(urlInfo.Url);
-            this.tQfdDXLLKS.Properties.Items.Add(urlInfo.Url);
-            this.TCGhi7lQFf.Properties.Items.Add(urlInfo.Url);
+            this.comboIndependentUrl.Properties.Items.Add(urlInfo.Url);
+            this.comboBatchUrl.Properties.Items.Add(urlInfo.Url);
+            this.comboBatchCacheUrl.Properties.Items.Add(urlInfo.Url);
         }
 
         /// <summary>
         /// True only when the URL string exactly equals what RequestPlus.GetRootUrl returns for the
-        /// current text of tQfdDXLLKS. String == in C# is ordinal and case-sensitive, so a
+        /// current text of comboBatchUrl. String == in C# is ordinal and case-sensitive, so a
         /// difference in letter case gives false.
         /// </summary>
         private bool IsSelectedRootUrl(UrlInfo urlInfo)
         {
-            return (urlInfo.Url == RequestPlus.GetRootUrl(this.tQfdDXLLKS.Text));
+            return (urlInfo.Url == RequestPlus.GetRootUrl(this.comboBatchUrl.Text));
         }
 
         /// <summary>
-        /// Advances H6dFC8ARxG by its Step, which AizhanProgressInit sets to 1. That initializer
+        /// Advances progressFromWebAizhan by its Step, which AizhanProgressInit sets to 1. That initializer
         /// already performs one step, so with 4 pages the bar starts at 1 and three more calls here
         /// reach the Maximum of 4.
         /// </summary>
         private void StepAizhanProgress()
         {
-            this.H6dFC8ARxG.PerformStep();
+            this.progressFromWebAizhan.PerformStep();
         }
 
         /// <summary>
-        /// Advances EbWF5NOVUT by the Step of 1 set in ChinazProgressInit, which also makes the
+        /// Advances progressFromWebChinaz by the Step of 1 set in ChinazProgressInit, which also makes the
         /// first step itself.
         /// </summary>
         private void StepChinazProgress()
         {
-            this.EbWF5NOVUT.PerformStep();
+            this.progressFromWebChinaz.PerformStep();
         }
 
         /// <summary>
-        /// Calls SetDoStarting(false) first, then zeroes ykqduAKpJ9. Engines() is called twice to
+        /// Calls SetDoStarting(false) first, then zeroes progressResult. GetMission() is called twice to
         /// fill the URL and site-name labels, so it must not return null here.
         /// </summary>
         private void ResetDigView()
         {
             this.SetDoStarting(false);
-            this.ykqduAKpJ9.EditValue = 0;
-            this.oGsdXa6XcE.Text = this.Engines().Url;
-            this.nl6d3Vys3F.Visible = true;
-            this.QxldiwO181.Text = this.Engines().GetSiteName();
-            this.rQ2dPZmVvC.Text = "点击查词按钮开始挖词~~";
+            this.progressResult.EditValue = 0;
+            this.labelResultTarget.Text = this.GetMission().Url;
+            this.panelResult.Visible = true;
+            this.labelResultMission.Text = this.GetMission().GetSiteName();
+            this.labelResultTip.Text = "点击查词按钮开始挖词~~";
             // Assigns a new empty list rather than clearing the old one, then rebinds with
             // metadataChanged false, so values refresh while the column schema is treated as
             // unchanged.
-            this.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindings()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         /// <summary>
@@ -97,20 +97,20 @@ namespace SEO.UserControls
         /// </summary>
         private void RefreshKeywordBindingsAndState()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             this.txtDays_Leave();
         }
 
         /// <summary>
-        /// Sets both EvTdGEYkJX and dyhd9tpaxj to descending, so larger values sort first in each
+        /// Sets both colCount and colRank to descending, so larger values sort first in each
         /// column. It then calls SetDoStarting with true, the opposite argument to the one
         /// ResetDigView passes.
         /// </summary>
         private void OnDigCompleted()
         {
-            ShowToolTip(this.ykqduAKpJ9, "挖词完成", 0x1388, "提示");
-            this.EvTdGEYkJX.SortOrder = ColumnSortOrder.Descending;
-            this.dyhd9tpaxj.SortOrder = ColumnSortOrder.Descending;
+            ShowToolTip(this.progressResult, "挖词完成", 0x1388, "提示");
+            this.colCount.SortOrder = ColumnSortOrder.Descending;
+            this.colRank.SortOrder = ColumnSortOrder.Descending;
             this.SetDoStarting(true);
         }
 
@@ -125,7 +125,7 @@ namespace SEO.UserControls
 
         private void RefreshKeywordBindingsAndStateAfterLoad()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             this.txtDays_Leave();
         }
 
@@ -134,27 +134,27 @@ namespace SEO.UserControls
         /// </summary>
         private void RefreshKeywordBindingsAfterQuery()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindingsAfterSelect()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         private void RefreshKeywordBindingsAfterRanking()
         {
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
         }
 
         /// <summary>
-        /// Shows the tooltip on WS9h8oRMbL and re-enables it; ButtonStateApplier also sets this
+        /// Shows the tooltip on btnPopularity and re-enables it; ButtonStateApplier also sets this
         /// button's Enabled from its status.
         /// </summary>
         private void OnCancelCompleted()
         {
-            ShowToolTip(this.WS9h8oRMbL, "取消成功", 0x1388, "提示");
-            this.WS9h8oRMbL.Enabled = true;
+            ShowToolTip(this.btnPopularity, "取消成功", 0x1388, "提示");
+            this.btnPopularity.Enabled = true;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// The current dig (.3's name for DigSiteInfo): its site name is the mission's name, mobile is
+        /// The current dig, a DigSiteInfo: its site name is the mission's name, mobile is
         /// the opposite of PC ranking, and it carries the engine the rows are checked on. A new
         /// mission is a PC check on 百度.
         /// </summary>
@@ -266,7 +266,7 @@ namespace SEO.UserControls
 
         
         /// <summary>
-        /// Sizes H6dFC8ARxG to the number of pages, zeroes it, sets a step of 1 and steps once
+        /// Sizes progressFromWebAizhan to the number of pages, zeroes it, sets a step of 1 and steps once
         /// immediately. aizhanPagelist and owner must be set before InitProgress. An empty list
         /// gives a Maximum of 0.
         /// </summary>
@@ -281,15 +281,15 @@ namespace SEO.UserControls
 
             public void InitProgress()
             {
-                this.owner.H6dFC8ARxG.Properties.Maximum = this.aizhanPagelist.Count;
-                this.owner.H6dFC8ARxG.EditValue = 0;
-                this.owner.H6dFC8ARxG.Properties.Step = 1;
-                this.owner.H6dFC8ARxG.PerformStep();
+                this.owner.progressFromWebAizhan.Properties.Maximum = this.aizhanPagelist.Count;
+                this.owner.progressFromWebAizhan.EditValue = 0;
+                this.owner.progressFromWebAizhan.Properties.Step = 1;
+                this.owner.progressFromWebAizhan.PerformStep();
             }
         }
 
         /// <summary>
-        /// Same setup as AizhanProgressInit, applied to EbWF5NOVUT and chinazPagelist;
+        /// Same setup as AizhanProgressInit, applied to progressFromWebChinaz and chinazPagelist;
         /// chinazPagelist and owner must be set before InitProgress.
         /// </summary>
         private sealed class ChinazProgressInit
@@ -303,16 +303,16 @@ namespace SEO.UserControls
 
             public void InitProgress()
             {
-                this.owner.EbWF5NOVUT.Properties.Maximum = this.chinazPagelist.Count;
-                this.owner.EbWF5NOVUT.EditValue = 0;
-                this.owner.EbWF5NOVUT.Properties.Step = 1;
-                this.owner.EbWF5NOVUT.PerformStep();
+                this.owner.progressFromWebChinaz.Properties.Maximum = this.chinazPagelist.Count;
+                this.owner.progressFromWebChinaz.EditValue = 0;
+                this.owner.progressFromWebChinaz.Properties.Step = 1;
+                this.owner.progressFromWebChinaz.PerformStep();
             }
         }
 
         /// <summary>
         /// Unlike the Aizhan and Chinaz initializers, these set no Step and make no first step.
-        /// They only size Pb8dCF4ZLC or lsndTK8DyX to tmpkeylist.Count and zero it, so later values
+        /// They only size progressKeywordAizhan or progressKeywordChinaz to tmpkeylist.Count and zero it, so later values
         /// are written directly through ProgressValueSetter.
         /// </summary>
         private sealed class KeyListProgressInit
@@ -326,26 +326,26 @@ namespace SEO.UserControls
 
             public void InitThirdProgress()
             {
-                this.owner.Pb8dCF4ZLC.Properties.Maximum = this.tmpkeylist.Count;
-                this.owner.Pb8dCF4ZLC.EditValue = 0;
+                this.owner.progressKeywordAizhan.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.progressKeywordAizhan.EditValue = 0;
             }
 
             public void InitFourthProgress()
             {
-                this.owner.lsndTK8DyX.Properties.Maximum = this.tmpkeylist.Count;
-                this.owner.lsndTK8DyX.EditValue = 0;
+                this.owner.progressKeywordChinaz.Properties.Maximum = this.tmpkeylist.Count;
+                this.owner.progressKeywordChinaz.EditValue = 0;
             }
         }
 
         /// <summary>
         /// Reaches the control through keyList.owner, so keyList and its owner must be assigned
-        /// before any setter runs. Each setter writes tmp as an absolute value rather than adding
+        /// before any setter runs. Each setter writes value as an absolute position rather than adding
         /// to it, and no clamping to the bar's Maximum happens in this code.
         /// </summary>
         private sealed class ProgressValueSetter
         {
             public UcKeywordsDig.KeyListProgressInit keyList;
-            public int tmp;
+            public int value;
 
             public ProgressValueSetter()
             {
@@ -353,22 +353,22 @@ namespace SEO.UserControls
 
             public void SetFirstProgressValue()
             {
-                this.keyList.owner.fKqdOkp94W.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordBaidu.EditValue = this.value;
             }
 
             public void SetSecondProgressValue()
             {
-                this.keyList.owner.EO9dMOBq5j.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordSogou.EditValue = this.value;
             }
 
             public void SetThirdProgressValue()
             {
-                this.keyList.owner.Pb8dCF4ZLC.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordAizhan.EditValue = this.value;
             }
 
             public void SetFourthProgressValue()
             {
-                this.keyList.owner.lsndTK8DyX.EditValue = this.tmp;
+                this.keyList.owner.progressKeywordChinaz.EditValue = this.value;
             }
         }
 
@@ -392,7 +392,7 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Passes the current text of QxldiwO181 and oGsdXa6XcE to SelectedLoadingKeywords;
+        /// Passes the current text of labelResultMission and labelResultTarget to SelectedLoadingKeywords;
         /// ResetDigView fills these from the site name and URL. tabSelector and its owner must be
         /// set before LoadSelectedKeywords.
         /// </summary>
@@ -407,14 +407,14 @@ namespace SEO.UserControls
 
             public void LoadSelectedKeywords()
             {
-                this.keywordsManager.SelectedLoadingKeywords(this.tabSelector.owner.QxldiwO181.Text, this.tabSelector.owner.oGsdXa6XcE.Text);
+                this.keywordsManager.SelectedLoadingKeywords(this.tabSelector.owner.labelResultMission.Text, this.tabSelector.owner.labelResultTarget.Text);
             }
         }
 
         /// <summary>
-        /// Swaps in an empty list, makes TlEdZhwyOI the MainView of gYxd8PZp9B, writes url to
-        /// oGsdXa6XcE and sets BIOFYEXGcy to 1. The caption of dyhd9tpaxj is then chosen by
-        /// Engines().IsPcRanking().
+        /// Swaps in an empty list, makes gridViewKeywords the MainView of gridControlKeywords, writes url to
+        /// labelResultTarget and sets stepAllAmount to 1. The caption of colRank is then chosen by
+        /// GetMission().IsPcRanking().
         /// </summary>
         private sealed class SingleUrlGridPreparer
         {
@@ -427,24 +427,23 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
-                this.owner.oGsdXa6XcE.Text = this.url;
-                this.owner.BIOFYEXGcy = 1;
-                if (this.owner.Engines().IsPcRanking())
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
+                this.owner.labelResultTarget.Text = this.url;
+                this.owner.stepAllAmount = 1;
+                if (this.owner.GetMission().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
             }
         }
 
         /// <summary>
-        /// Prepares the grid the same way but sets BIOFYEXGcy to list.Count, for example 7 entries
+        /// Prepares the grid the same way but sets stepAllAmount to list.Count, for example 7 entries
         /// give 7. Because the count is read last, a null list throws only after the view and
         /// captions have already changed.
         /// </summary>
@@ -459,24 +458,23 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
-                this.owner.oGsdXa6XcE.Text = "删除失败关键词";
-                if (this.owner.Engines().IsPcRanking())
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
+                this.owner.labelResultTarget.Text = "删除失败关键词";
+                if (this.owner.GetMission().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
-                this.owner.BIOFYEXGcy = this.list.Count;
+                this.owner.stepAllAmount = this.list.Count;
             }
         }
 
         /// <summary>
-        /// Sets BIOFYEXGcy to keys.Length, so three keys give 3. It picks the caption before
+        /// Sets stepAllAmount to keys.Length, so three keys give 3. It picks the caption before
         /// writing the URL label, but ends in the same state as the other preparers apart from the
         /// count.
         /// </summary>
@@ -492,24 +490,23 @@ namespace SEO.UserControls
 
             public void PrepareGrid()
             {
-                this.owner.KYLhhcLx6q.DataSource = new List<DataType.Send_Keywords.Model>();
-                DevExpress.XtraGrid.Views.Base.BaseView main_View = this.owner.TlEdZhwyOI;
-                this.owner.gYxd8PZp9B.MainView = main_View;
-                if (this.owner.Engines().IsPcRanking())
+                this.owner.bindingSourceKeywords.DataSource = new List<DataType.Send_Keywords.Model>();
+                this.owner.gridControlKeywords.MainView = this.owner.gridViewKeywords;
+                if (this.owner.GetMission().IsPcRanking())
                 {
-                    this.owner.dyhd9tpaxj.Caption = "网站常规排名";
+                    this.owner.colRank.Caption = "网站常规排名";
                 }
                 else
                 {
-                    this.owner.dyhd9tpaxj.Caption = "手机网站排名";
+                    this.owner.colRank.Caption = "手机网站排名";
                 }
-                this.owner.oGsdXa6XcE.Text = this.url;
-                this.owner.BIOFYEXGcy = this.keys.Length;
+                this.owner.labelResultTarget.Text = this.url;
+                this.owner.stepAllAmount = this.keys.Length;
             }
         }
 
         /// <summary>
-        /// Gives the days box, the depth box and the four result buttons the same Enabled value. The hint in rQ2dPZmVvC changes only when status is true, and
+        /// Gives the days box, the depth box and the four result buttons the same Enabled value. The hint in labelResultTip changes only when status is true, and
         /// depends on whether the main view has any rows. Passing false leaves the previous hint in
         /// place.
         /// </summary>
@@ -524,21 +521,21 @@ namespace SEO.UserControls
 
             public void Apply()
             {
-                this.owner.fDZdhy93Li.Enabled = this.status;
-                this.owner.Pd6dqfiRC8.Enabled = this.status;
-                this.owner.KCtdkNPUfS.Enabled = this.status;
-                this.owner.xhEdHCdMdk.Enabled = this.status;
-                this.owner.cY7dRINZMg.Enabled = this.status;
-                this.owner.WS9h8oRMbL.Enabled = this.status;
+                this.owner.textDays.Enabled = this.status;
+                this.owner.comboDepth.Enabled = this.status;
+                this.owner.btnAddKeywords.Enabled = this.status;
+                this.owner.btnClear.Enabled = this.status;
+                this.owner.btnExport.Enabled = this.status;
+                this.owner.btnPopularity.Enabled = this.status;
                 if (this.status)
                 {
-                    if (this.owner.gYxd8PZp9B.MainView.RowCount > 0)
+                    if (this.owner.gridControlKeywords.MainView.RowCount > 0)
                     {
-                        this.owner.rQ2dPZmVvC.Text = "查看关键词按钮进行添加跳转关键词或者进入对比监控，默认跳转关键词是排名在200-300名的关键词，你可以通过挖词设置页面进行设置跳转关键词";
+                        this.owner.labelResultTip.Text = "查看关键词按钮进行添加跳转关键词或者进入对比监控，默认跳转关键词是排名在200-300名的关键词，你可以通过挖词设置页面进行设置跳转关键词";
                     }
                     else
                     {
-                        this.owner.rQ2dPZmVvC.Text = "把词库导入系统后才能查看关键词";
+                        this.owner.labelResultTip.Text = "把词库导入系统后才能查看关键词";
                     }
                 }
             }

@@ -23,9 +23,9 @@ namespace SEO.UserControls
         /// <summary>
         /// 添加完成后提示结果，并切换到关键词管理页。
         /// </summary>
-        private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void AddKeywords_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            // e.Result is set only when the add call returns. If the call threw, backgroundLoading
+            // e.Result is set only when the add call returns. If the call threw, AddKeywords_DoWork
             // logged it and left the result null, so control takes the branch below and skips the
             // page switch and ReLogin.
             var data = e.Result as DataType.Send_Keywords.Get;
@@ -58,8 +58,8 @@ namespace SEO.UserControls
             // Runs for every non-null result, whether the add was accepted or not, so listeners
             // and the page switch below also follow a rejected add.
             OnAddCompleted(null, e);
-            var keyword = this.FindControl(typeof(UcKeywords), "") as UcKeywords;
-            if (keyword != null)
+            var keywordsPage = this.FindControl(typeof(UcKeywords), "") as UcKeywords;
+            if (keywordsPage != null)
             {
                 // The Invoke branch covers running off the thread that owns the control.
                 // BackgroundWorker normally raises RunWorkerCompleted on the context it was
@@ -67,15 +67,15 @@ namespace SEO.UserControls
                 MethodInvoker invoker;
                 if (this.InvokeRequired)
                 {
-                    invoker = delegate { keyword.SelectTabIndex(0); };
+                    invoker = delegate { keywordsPage.SelectTabIndex(0); };
                     Invoke(invoker);
                 }
                 else
-                    keyword.SelectTabIndex(0);
+                    keywordsPage.SelectTabIndex(0);
                 
                 
                 //添加完毕后，切换到关键词管理页选中
-                var keywordsManager = keyword.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage") as UcKeywordsManage;
+                var keywordsManager = keywordsPage.FindControl(typeof(UcKeywordsManage), "UcKeywordsManage") as UcKeywordsManage;
                 if (keywordsManager != null)
                 {
                     // Waits 3000 ms through UIPlus.Delay after the tab switch and before asking
@@ -85,32 +85,32 @@ namespace SEO.UserControls
                     {
                         invoker = delegate
                                       {
-                                          // The mission's engine and oGsdXa6XcE.Text are read when this
+                                          // The mission's engine and labelResultTarget.Text are read when this
                                           // call runs; they are also what AddTaskKeyWord received.
-                                          keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
+                                          keywordsManager.SelectedLoadingKeywords(GetMission().GetSearchEngineName(), labelResultTarget.Text);
                                       };
                         Invoke(invoker);
                     }
                     else
-                        keywordsManager.SelectedLoadingKeywords(Engines().GetSearchEngineName(), oGsdXa6XcE.Text);
+                        keywordsManager.SelectedLoadingKeywords(GetMission().GetSearchEngineName(), labelResultTarget.Text);
                 }
             }
             ReLogin(false);
         }
 
-        private void backgroundLoading(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void AddKeywords_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // Runs as the worker's DoWork. It shows a loading overlay on the parent form, collects
             // the rows to submit, calls AddTaskKeyWord and stores the reply in e.Result for the
             // completed handler. The overlay is hidden after the try/catch, so it closes on both
             // the success and the failure path.
-            var lding = new Loading();
-            lding.ShowLoading(this.ParentForm);
-            lding.SetText("正在添加到本地挖掘工具...");
+            var loading = new Loading();
+            loading.ShowLoading(this.ParentForm);
+            loading.SetText("正在添加到本地挖掘工具...");
             
             var localResult = new List<DataType.Send_Keywords.Model>();
 
-            var bindData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var bindData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             if (bindData != null)
             {
                 foreach (var item in bindData)
@@ -123,12 +123,11 @@ namespace SEO.UserControls
             }
             try
             {
-                // Days come from fDZdhy93Li and depth from Pd6dqfiRC8's chosen place (its item texts
+                // Days come from textDays and depth from comboDepth's chosen place (its item texts
                 // are hidden). Days are parsed inside the try, so a non-numeric value throws into the
                 // catch, leaves e.Result null and ends in the data-error message of the completed
                 // handler. An empty localResult is still sent.
-                DataType.Send_Keywords.Get data = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(fDZdhy93Li.EditValue.ToString()), oGsdXa6XcE.Text, Engines().GetSearchEngineName(), Pd6dqfiRC8.SelectedIndex + 1);
-               e.Result = data;
+                e.Result = new Dal.Keywords().AddTaskKeyWord(BaseConfig.UserInfo, localResult, int.Parse(textDays.EditValue.ToString()), labelResultTarget.Text, GetMission().GetSearchEngineName(), comboDepth.SelectedIndex + 1);
             }
             catch (Exception ex)
             {
@@ -137,7 +136,7 @@ namespace SEO.UserControls
                 // completed handler.
                 DevExpress.XtraEditors.XtraMessageBox.Show("与服务器通讯出现错误！");
             }
-            lding.HideLoading(this.ParentForm);
+            loading.HideLoading(this.ParentForm);
         }
 
 
@@ -145,17 +144,17 @@ namespace SEO.UserControls
         /// <summary>
         /// 挖掘单个网址的关键词
         /// </summary>
-        private void cboDOne_Click(object sender, EventArgs e)
+        private void btnIndependentStart_Click(object sender, EventArgs e)
         {
             // Single lookup: validates the keyword and site, applies site checks for the 免费用户
             // level, puts the page into its running state, sets the mission, then queues exactly
             // one keyword/site pair.
-            var keywords = NJGd4iAmVc.Text.Trim();
-            var url = TNpdKcNUft.Text.Trim();
+            var keyword = textIndependentKeyword.Text.Trim();
+            var url = comboIndependentUrl.Text.Trim();
             //判断关键词是否为空
-            if (keywords == "" || url == "")
+            if (keyword == "" || url == "")
             {
-                ShowToolTip(TNpdKcNUft, "请输入关键词或网址", 5000, "工具提示");
+                ShowToolTip(comboIndependentUrl, "请输入关键词或网址", 5000, "工具提示");
                 return;
             }
             //判断输入的网址格式是否正确
@@ -164,8 +163,8 @@ namespace SEO.UserControls
                 // Reached when the site has no dot followed by at least one letter, digit or
                 // hyphen anywhere in it, tested case-insensitively. For example, demo.com passes,
                 // while localhost or demo. fails.
-                ShowToolTip(TNpdKcNUft, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
-                this.a7vda8waoq.Focus();
+                ShowToolTip(comboIndependentUrl, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
+                this.comboIndependentUrl.Focus();
                 return;
             }
             // Only the 免费用户 level gets the phishing and safety checks. Other levels go straight to
@@ -185,55 +184,54 @@ namespace SEO.UserControls
             }
             // These visibility changes and SetDoStarting(false) put the page into its running
             // state. The Stoped handler below is what calls SetDoStarting(true) again.
-            this.nl6d3Vys3F.Visible = true;
-            this.aQPdoHxfVg.Visible = false;
+            this.panelResult.Visible = true;
+            this.panelIndependent.Visible = false;
             SetDoStarting(false);
             //清空所有绑定的数据
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
 
 
             // The mission records the standalone keyword type, the site and whether index 1 of
-            // jDwh4tcPOh was chosen as the mobile option. It is handed to SetMission before any
+            // comboIndependentDevice was chosen as the mobile option. It is handed to SetMission before any
             // query is queued.
             var mission = new Mission();
             mission.SetKeywordType(KeywordType.独立关键词);
             mission.SetMission("独立关键词");
             mission.Url = url;
-            mission.SetMobile(jDwh4tcPOh.SelectedIndex == 1);
+            mission.SetMobile(comboIndependentDevice.SelectedIndex == 1);
             SetMission(mission);
 
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new SingleUrlGridPreparer { owner = this, url = url }.PrepareGrid();
             }));
 
 
             // One pair is queued with concurrency 1, so the Process handler runs once for this
             // lookup.
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
 
-            pp.Enqueue(new KeyValuePair<string, string>(keywords, url));
-            pp.ConcurrencyLevel = 1;
+            processor.Enqueue(new KeyValuePair<string, string>(keyword, url));
+            processor.ConcurrencyLevel = 1;
             // Raised when the processor stops. It re-enables the start controls and sets the
             // engine's mission back to the standalone keyword name.
-            pp.Stoped += (p) =>
+            processor.Stoped += (p) =>
             {
                 this.SetDoStarting(true);
-                Engines().SetMission("独立关键词");
+                GetMission().SetMission("独立关键词");
             };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 // Any failure in the query or in building rows is logged here. That pair then
                 // adds no rows, does not raise the counter and does not call ShowResult.
                 try
                 {
-                    // Chooses mobile or desktop through Engines().IsMobile(). Every result item
+                    // Chooses mobile or desktop through GetMission().IsMobile(). Every result item
                     // becomes an unchecked row appended to the bound list under the searched
                     // keyword, with Url set to the root of the result address and RalateUrl to its
                     // GetDryUrl form.
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
-                    if (Engines().IsMobile())
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
+                    if (GetMission().IsMobile())
                     {
                         // Mobile rows take their address from item.Site and carry IncludeNum 0 and
                         // IsMobile true.
@@ -249,7 +247,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -274,7 +272,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -287,7 +285,7 @@ namespace SEO.UserControls
                     // worker threads. It counts finished queries, not rows.
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     // ShowResult works on controls, so it is marshalled to the UI thread with a
                     // blocking Invoke; the worker waits until the update has run.
@@ -305,8 +303,8 @@ namespace SEO.UserControls
             };
             // All pairs are queued before Start, and SetAllDataEnqueued is called after Start to
             // mark that no more pairs will follow.
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
         }
 
 
@@ -355,63 +353,63 @@ namespace SEO.UserControls
         /// <summary>
         /// 选择文件
         /// </summary>
-        private void buttonEdit1_Click(object sender, EventArgs e)
+        private void btnBatchCacheImportBrowse_Click(object sender, EventArgs e)
         {
-            // Only fills hLWhJZGXer with the chosen path. The file is read later, by
-            // button4_Click.
+            // Only fills textBatchCacheImportPath with the chosen path. The file is read later, by
+            // btnBatchCacheImportStart_Click.
             var fileDialog = new System.Windows.Forms.OpenFileDialog();
             fileDialog.Filter = "文本文件(*.txt)|*.txt";
             fileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             var result = fileDialog.ShowDialog(this);
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                this.hLWhJZGXer.Text = fileDialog.FileName;
+                this.textBatchCacheImportPath.Text = fileDialog.FileName;
             }
         }
 
         /// <summary>
         /// 导入文本
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void btnBatchCacheImportStart_Click(object sender, EventArgs e)
         {
             // File import is refused for the 免费用户 level. Otherwise the chosen file is read in the
             // system default encoding, and its valid lines become keyword/site pairs.
             if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
             {
-                ShowToolTip(this.hLWhJZGXer, "免费版暂不支持文件导入功能，请购买专业版！", 5000, "工具提示");
+                ShowToolTip(this.textBatchCacheImportPath, "免费版暂不支持文件导入功能，请购买专业版！", 5000, "工具提示");
                 return;
             }
-            if (this.hLWhJZGXer.Text.Length < 0)
+            if (this.textBatchCacheImportPath.Text.Length < 0)
             {
                 return;
             }
-            if (!System.IO.File.Exists(this.hLWhJZGXer.Text))
+            if (!System.IO.File.Exists(this.textBatchCacheImportPath.Text))
             {
-                ShowToolTip(this.hLWhJZGXer, "您所选的文件不存在！", 5000, "工具提示");
+                ShowToolTip(this.textBatchCacheImportPath, "您所选的文件不存在！", 5000, "工具提示");
                 return;
             }
             //解析文件..
-            var strs = System.IO.File.ReadAllLines(this.hLWhJZGXer.Text, System.Text.Encoding.Default);
+            var lines = System.IO.File.ReadAllLines(this.textBatchCacheImportPath.Text, System.Text.Encoding.Default);
             //检查文件格式..
             var keys = new List<Model.KeysView>();
             #region 检查格式
-            foreach (var item in strs)
+            foreach (var item in lines)
             {
                 // Each line is split on commas and tabs with empty pieces dropped, and only lines
                 // with exactly two pieces are used. 'shoes,demo.com' and 'shoes,,demo.com' both
                 // give keyword 'shoes' with site 'demo.com', while 'a,b,c' or a line with no
                 // separator is skipped.
-                var result = item.Split(new[] { ',', '	' }, StringSplitOptions.RemoveEmptyEntries);
-                if (result.Length == 2)
+                var parts = item.Split(new[] { ',', '	' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 2)
                 {
                     try
                     {
-                        if (!RequestPlus.IsUrl(result[1]))
+                        if (!RequestPlus.IsUrl(parts[1]))
                             continue;
                         var key = new Model.KeysView
                                       {
-                                          Keyword = result[0],
-                                          Url = result[1].Trim().ToLower().Replace("http://", "")
+                                          Keyword = parts[0],
+                                          Url = parts[1].Trim().ToLower().Replace("http://", "")
                                       };
                         if (!keys.Contains(key))
                             keys.Add(key);
@@ -432,41 +430,40 @@ namespace SEO.UserControls
             mission.SetMission("独立关键词");
             SetMission(mission);
 
-            this.nl6d3Vys3F.Visible = true;
+            this.panelResult.Visible = true;
             //清空所有绑定的数据
-            KYLhhcLx6q.DataSource = null;
+            bindingSourceKeywords.DataSource = null;
             SetDoStarting(false);
 
 
             #region 界面显示
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var viewgrid = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new FailedKeywordsGridPreparer { owner = this, list = keys }.PrepareGrid();
             }));
             #endregion
             #region 多线程查询
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
             foreach (var item in keys)
             {
-                pp.Enqueue(new KeyValuePair<string, string>(item.Keyword, item.Url));
+                processor.Enqueue(new KeyValuePair<string, string>(item.Keyword, item.Url));
             }
             // Set after all pairs are enqueued because it reads QueueCount. More than ten pairs
             // run on three workers, otherwise one: 25 pairs give 3, and exactly 10 give 1.
-            pp.ConcurrencyLevel = pp.QueueCount > 10 ? 3 : 1;
-            pp.Stoped += (p) =>
+            processor.ConcurrencyLevel = processor.QueueCount > 10 ? 3 : 1;
+            processor.Stoped += (p) =>
             {
                 SetDoStarting(true);
-                Engines().SetMission("独立关键词");
+                GetMission().SetMission("独立关键词");
             };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 try
                 {
                     // Same row-building handler as the single lookup, but here it may run on up to
                     // three workers, so each adds its rows to the shared list under its lock.
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
-                    if (Engines().IsMobile())
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
+                    if (GetMission().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                         lock (keywordsData)
@@ -481,7 +478,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -505,7 +502,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -517,7 +514,7 @@ namespace SEO.UserControls
 
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     MethodInvoker mi = delegate
                     {
@@ -532,8 +529,8 @@ namespace SEO.UserControls
 
                 }
             };
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
 
             #endregion
 
@@ -543,41 +540,41 @@ namespace SEO.UserControls
         /// <summary>
         /// 批量挖掘一个网址的关键词
         /// </summary>
-        private void button4_Click_1(object sender, EventArgs e)
+        private void btnBatchCacheStart_Click(object sender, EventArgs e)
         {
             // Batch lookup for one site, refused for the 免費用户 level. Each non-empty line of
-            // Xw9hxhcaQO becomes a query against the same site.
+            // memoBatchCacheKeywords becomes a query against the same site.
             if (BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
             {
-                ShowToolTip(this.TCGhi7lQFf, "免费版暂不支持批量挖掘功能，请购买专业版！", 5000, "工具提示");
+                ShowToolTip(this.comboBatchCacheUrl, "免费版暂不支持批量挖掘功能，请购买专业版！", 5000, "工具提示");
                 return;
             }
-            var keysData = Xw9hxhcaQO.Lines;
-            var url = TCGhi7lQFf.Text.Trim().ToLower().Replace("http://", "");
+            var keysData = memoBatchCacheKeywords.Lines;
+            var url = comboBatchCacheUrl.Text.Trim().ToLower().Replace("http://", "");
             url = RequestPlus.GetRootUrl(url);
             // The emptiness test looks at the whole text. A box holding only line breaks passes
             // here but queues nothing, because its empty lines are skipped below; lines holding
             // only spaces are still queued.
-            if (Xw9hxhcaQO.Text == "" || url == "")
+            if (memoBatchCacheKeywords.Text == "" || url == "")
             {
-                ShowToolTip(this.TCGhi7lQFf, "请输入关键词或网址", 5000, "工具提示");
+                ShowToolTip(this.comboBatchCacheUrl, "请输入关键词或网址", 5000, "工具提示");
                 return;
             }
 
             //判断输入的网址格式是否正确
             if (!StringHelper.IsMatch(url, @"\.[0-9-a-z]{1,}", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
-                ShowToolTip(this.TCGhi7lQFf, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
-                a7vda8waoq.Focus();
+                ShowToolTip(this.comboBatchCacheUrl, "请输入正确格式的网址，例如域名:Demo.Com", 5000, "工具提示");
+                comboIndependentUrl.Focus();
                 return;
             }
 
             // Bound data is cleared before the page enters its running state. The mobile choice
-            // for the mission comes from index 1 of hlGhnuaNrB.
-            KYLhhcLx6q.DataSource = null;
+            // for the mission comes from index 1 of comboBatchCacheDevice.
+            bindingSourceKeywords.DataSource = null;
 
-            this.tWAdL4kMey.Visible = false;
-            this.nl6d3Vys3F.Visible = true;
+            this.panelBatchCache.Visible = false;
+            this.panelResult.Visible = true;
             this.SetDoStarting(false);
 
 
@@ -586,36 +583,35 @@ namespace SEO.UserControls
             mission.SetKeywordType(KeywordType.独立关键词);
             mission.SetMission("独立关键词");
             mission.Url = url;
-            mission.SetMobile(hlGhnuaNrB.SelectedIndex == 1);
+            mission.SetMobile(comboBatchCacheDevice.SelectedIndex == 1);
             SetMission(mission);
 
 
             //界面显示
-            this.gYxd8PZp9B.Invoke((System.Threading.ThreadStart)(delegate
+            this.gridControlKeywords.Invoke((System.Threading.ThreadStart)(delegate
             {
-                var view = this.gYxd8PZp9B.MainView as DevExpress.XtraGrid.Views.Grid.GridView;
                 new UrlKeysGridPreparer { owner = this, keys = keysData, url = url }.PrepareGrid();
             }));
 
             //多线程查询
-            var pp = new ParallelProcessor<KeyValuePair<string, string>>(100);
+            var processor = new ParallelProcessor<KeyValuePair<string, string>>(100);
             foreach (var item in keysData)
             {
                 if (!string.IsNullOrEmpty(item))
                 {
-                    pp.Enqueue(new KeyValuePair<string, string>(item, url));
+                    processor.Enqueue(new KeyValuePair<string, string>(item, url));
                 }
             }
             // Batch queries always run one at a time, however many lines are queued.
-            pp.ConcurrencyLevel = 1;
-            pp.Stoped += (p) => { this.SetDoStarting(true); Engines().SetMission("独立关键词"); };
-            pp.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
+            processor.ConcurrencyLevel = 1;
+            processor.Stoped += (p) => { this.SetDoStarting(true); GetMission().SetMission("独立关键词"); };
+            processor.Process += delegate(ParallelProcessor<KeyValuePair<string, string>> p, KeyValuePair<string, string> data)
             {
                 try
                 {
-                    var keywordsData = KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+                    var keywordsData = bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
 
-                    if (Engines().IsMobile())
+                    if (GetMission().IsMobile())
                     {
                         var mobileResult = new BLL.Mbaidu().GetBaiduModelRank(data.Key, data.Value, "", true, false, 9, BLL.Mbaidu.MbaiduRankType.兼容模式);
                         foreach (var item in mobileResult.ItemList)
@@ -629,7 +625,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Site,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Site),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Site),
@@ -652,7 +648,7 @@ namespace SEO.UserControls
                                 LinkUrl = item.Url,
                                 RalateUrl = RequestPlus.GetDryUrl(item.Url),
                                 Ranking = item.Rank,
-                                SearchEngine = Engines().GetSearchEngineName(),
+                                SearchEngine = GetMission().GetSearchEngineName(),
                                 Title = item.Title,
                                 PageTitle = item.Title,
                                 Url = RequestPlus.GetRootUrl(item.Url),
@@ -663,7 +659,7 @@ namespace SEO.UserControls
 
                     lock (this)
                     {
-                        this.iuZFlwkODR++;
+                        this.stepAmount++;
                     }
                     MethodInvoker mi = delegate
                     {
@@ -678,8 +674,8 @@ namespace SEO.UserControls
 
                 }
             };
-            pp.Start();
-            pp.SetAllDataEnqueued();
+            processor.Start();
+            processor.SetAllDataEnqueued();
         }
 
 
@@ -690,31 +686,31 @@ namespace SEO.UserControls
         /// </summary>
         private void txtDays_Leave()
         {
-            // Recomputes the point cost shown in v3udJE5eHW as ScoreUsedPerDay × checked ranked
+            // Recomputes the point cost shown in labelCost as ScoreUsedPerDay × checked ranked
             // rows × days × depth. Days stays 0 when the box is empty or non-numeric, which makes
             // the cost 0. A number of 0 or less, or of 999 and above, shows a warning and
             // refocuses the box.
             var days = 0;
-            if (this.fDZdhy93Li.Text.Trim() != "")
+            if (this.textDays.Text.Trim() != "")
             {
-                if (PageValidate.IsNumber(this.fDZdhy93Li.Text.Trim()))
+                if (PageValidate.IsNumber(this.textDays.Text.Trim()))
                 {
-                    days = int.Parse(this.fDZdhy93Li.Text);
+                    days = int.Parse(this.textDays.Text);
                     if (days <= 0 || days >= 999)
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("天数由1到999！", "挖词通提示");
-                        this.fDZdhy93Li.SelectAll();
-                        this.fDZdhy93Li.Focus();
+                        this.textDays.SelectAll();
+                        this.textDays.Focus();
                     }
                 }
                 else
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("天数由1到999！", "挖词通提示");
-                    this.fDZdhy93Li.SelectAll();
-                    this.fDZdhy93Li.Focus();
+                    this.textDays.SelectAll();
+                    this.textDays.Focus();
                 }
             }
-            var data = this.KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var data = this.bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             var chkCoun = 0;
             if (data != null)
             {
@@ -730,25 +726,25 @@ namespace SEO.UserControls
                 }
             }
             var spen = BaseConfig.ScoreUsedPerDay;
-            // Depth is Pd6dqfiRC8's chosen place (1 for the first entry; its item texts are hidden),
+            // Depth is comboDepth's chosen place (1 for the first entry; its item texts are hidden),
             // as in the submission.
-            var depth = this.Pd6dqfiRC8.SelectedIndex + 1;
+            var depth = this.comboDepth.SelectedIndex + 1;
             // Example: with ScoreUsedPerDay at 2, three checked ranked rows, 10 days and depth 5,
             // the cost is 2 × 3 × 10 × 5 = 300.
             var count = spen * chkCoun * days * depth;
-            this.v3udJE5eHW.Text = count.ToString();
+            this.labelCost.Text = count.ToString();
         }
 
         /// <summary>
         /// 当文本框失去焦点时计算
         /// </summary>
-        private void cboDigDepths_Leave(object sender, EventArgs e)
+        private void textDays_EditValueChanged(object sender, EventArgs e)
         {
             // An empty days box is reset to 1 before the cost is recomputed. Whitespace-only text
             // is not treated as empty.
-            if (string.IsNullOrEmpty(fDZdhy93Li.Text))
+            if (string.IsNullOrEmpty(textDays.Text))
             {
-                fDZdhy93Li.Text = @"1";
+                textDays.Text = @"1";
             }
             txtDays_Leave();
         }
@@ -756,12 +752,12 @@ namespace SEO.UserControls
         /// <summary>
         /// 当下拉菜单选择改变时,计算
         /// </summary>
-        private void cboDigDepths_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboDepth_EditValueChanged(object sender, EventArgs e)
         {
             // The cost is recomputed first, and then a depth hint is shown on every selection
             // change.
             txtDays_Leave();
-            BaseClientControl.ShowToolTip(Pd6dqfiRC8, "查词深度说明：深度挖掘数越大，获得用词越多", 5000, "工具提示");
+            BaseClientControl.ShowToolTip(comboDepth, "查词深度说明：深度挖掘数越大，获得用词越多", 5000, "工具提示");
 
         }
 
@@ -769,7 +765,7 @@ namespace SEO.UserControls
         /// <summary>
         /// 自动计数
         /// </summary>
-        void gridView1_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
+        void gridView_CustomDrawRowIndicator(object sender, DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventArgs e)
         {
             // Row indicators show 1-based numbers, so handle 0 shows 1. Negative handles are left
             // unchanged.
@@ -783,17 +779,17 @@ namespace SEO.UserControls
         /// <summary>
         /// 全选
         /// </summary>
-        private void chkIsCheckedAll_CheckedChanged(object sender, EventArgs e)
+        private void checkSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            // Applies the state of ODXdcELjpy to every row with a rank above 0; unranked rows keep
+            // Applies the state of checkSelectAll to every row with a rank above 0; unranked rows keep
             // their current check. For the 免费用户 level, rows ranked beyond 50, or whose keyword
             // matches CheckRuleKeyword, are forced unchecked even when selecting all.
-            if (this.KYLhhcLx6q.DataSource == null)
+            if (this.bindingSourceKeywords.DataSource == null)
             {
                 BaseClientControl.ShowToolTip("请开始挖掘后再进行挖词结果选择。", 5000);
                 return;
             }
-            var keywordsData = this.KYLhhcLx6q.DataSource as List<DataType.Send_Keywords.Model>;
+            var keywordsData = this.bindingSourceKeywords.DataSource as List<DataType.Send_Keywords.Model>;
             if (keywordsData == null)
                 return;
             foreach (var item in keywordsData)
@@ -807,21 +803,21 @@ namespace SEO.UserControls
                         if (XmlConfig.Instance().CheckRuleKeyword(item.Keywords) && BaseConfig.UserInfo.UserLevel == UserLevel.免费用户)
                             item.IsChecked = false;
                         else
-                            item.IsChecked = bool.Parse(ODXdcELjpy.EditValue.ToString());
+                            item.IsChecked = bool.Parse(checkSelectAll.EditValue.ToString());
                     }
                 }
             }
             // ResetBindings(false) refreshes the grid from the changed items, and then the cost is
             // recomputed for the new selection.
-            this.KYLhhcLx6q.ResetBindings(false);
+            this.bindingSourceKeywords.ResetBindings(false);
             txtDays_Leave();
         }
 
 
         private void cboDomain_Leave(object sender, EventArgs e)
         {
-            // Shows the domain-format hint on Ifjh9Mg3Op every time this control loses focus.
-            BaseClientControl.ShowToolTip(Ifjh9Mg3Op, "请输入域名: 例如: www.demo.example.", 5000, "工具提示");
+            // Shows the domain-format hint on comboIndependentUrl every time this control loses focus.
+            BaseClientControl.ShowToolTip(comboIndependentUrl, "请输入域名: 例如: www.demo.example.", 5000, "工具提示");
         }
     }
 }
