@@ -266,11 +266,5 @@ namespace BLL
             return parts.Length == 1 ? parts[0]
                 : parts[0] + "[contains(concat(' ',normalize-space(@class),' '),' " + parts[1] + " ')]";
         }
-
-        /// <summary>The Baidu address the regular searches go to.</summary>
-        public static string GetRegularDomainUrl()
-        {
-            return Baidu.GetBaiduUrl(true);
-        }
     }
 }

@@ -32,7 +32,7 @@ namespace BLL.Client
         /// <summary>
         /// The search address of keyword's result page that holds rank (10 results a page). engine
         /// is a search engine's Text or Name in StaticConfig, or a Baidu address such as
-        /// GetRegularDomainUrl gives; "" when neither.
+        /// Baidu.GetBaiduUrl gives; "" when neither.
         /// </summary>
         public static string GetSearchUrlOfMaxRank(string keyword, string engine, int rank)
         {

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
-using BaseConfig = Common.BaseConfig;
 using Common;
 
 namespace SEO.UserControls
@@ -63,7 +62,7 @@ namespace SEO.UserControls
                         var value = data.Keywords;
                         var oldRank = data.Ranking;
                         //点击关键词，查看当时指定排名地区的排名
-                        var searchWordUrl = BLL.Client.UrlHelper.GetSearchUrlOfMaxRank(value, BLL.UrlHelper.GetRegularDomainUrl(), oldRank);
+                        var searchWordUrl = BLL.Client.UrlHelper.GetSearchUrlOfMaxRank(value, BLL.Baidu.GetBaiduUrl(true), oldRank);
                         // An empty result keeps the earlier url, which only matters for the error
                         // report; Init still receives searchWordUrl.
                         if (!string.IsNullOrEmpty(searchWordUrl))
@@ -143,7 +142,7 @@ namespace SEO.UserControls
                 // Thread aborts are still logged but are not sent to the bug report.
                 if (ex.GetType().FullName != "System.Threading.ThreadAbortException")
                 {
-                    BLL.Client.OprBugs.Error("关键词表格_单击事件异常", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[] { data.Keywords, data.Ranking.ToString(), BLL.UrlHelper.GetRegularDomainUrl(), url });
+                    BLL.Client.OprBugs.Error("关键词表格_单击事件异常", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[] { data.Keywords, data.Ranking.ToString(), BLL.Baidu.GetBaiduUrl(true), url });
                 }
             }
         }
