@@ -171,9 +171,4 @@ namespace Common
             return machineCode = Security.Md5(seed).ToUpperInvariant();
         }
     }
-
-    /// <summary>The client configuration's name in Common (its values live in Model.Client.BaseConfigInfo).</summary>
-    public class BaseConfig
-    {
-    }
 }
