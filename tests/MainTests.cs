@@ -78,7 +78,7 @@ namespace Tests
                 Assert.Empty(new SEO.Dal.MessageInfo().GetMessageList(user.Username, user.Password).List);
 
                 // A message stored after login shows when the periodic checks run again (their interval made short here).
-                FieldInfo timer = typeof(BaseClientControl).GetField("aTimersTimer", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo timer = typeof(BaseClientControl).GetField("checkTimer", BindingFlags.NonPublic | BindingFlags.Instance);
                 Assert.True(Ui.Pump(() => (checks = (System.Timers.Timer)timer.GetValue(main.FindControl(typeof(UcIndex), ""))) != null));
                 new SEO.Dal.AgentRecharge().AgentRechargeMethod("agent", user.Username, Common.PayUnitType.积分, 1);
                 checks.Interval = 1000;

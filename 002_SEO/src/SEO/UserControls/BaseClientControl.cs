@@ -22,10 +22,10 @@ namespace SEO.UserControls
 	{
 		private static readonly object removeLock = new object();
 
-		/// <summary>How often the checks of aTimersTimer_Elapsed run again after login.</summary>
+		/// <summary>How often the checks of checkTimer_Elapsed run again after login.</summary>
 		private const double CheckInterval = 180000.0;
 
-		private System.Timers.Timer aTimersTimer;
+		private System.Timers.Timer checkTimer;
 
 		/// <summary>The controller of the last hint ShowToolTip showed, which ShowToolTip(null, null) hides.</summary>
 		private static ToolTipController lastToolTip;
@@ -121,14 +121,14 @@ namespace SEO.UserControls
 					UIPlus.Delay(5000);
 					new System.Threading.Thread(delegate()
 					{
-						this.aTimersTimer_Elapsed(null, null);
+						this.checkTimer_Elapsed(null, null);
 					}).Start();
-					if (this.aTimersTimer == null)
+					if (this.checkTimer == null)
 					{
-						this.aTimersTimer = new System.Timers.Timer(CheckInterval);
-						this.aTimersTimer.Elapsed += this.aTimersTimer_Elapsed;
-						base.Disposed += delegate { this.aTimersTimer.Dispose(); };
-						this.aTimersTimer.Start();
+						this.checkTimer = new System.Timers.Timer(CheckInterval);
+						this.checkTimer.Elapsed += this.checkTimer_Elapsed;
+						base.Disposed += delegate { this.checkTimer.Dispose(); };
+						this.checkTimer.Start();
 					}
 				}
 			}
@@ -144,7 +144,7 @@ namespace SEO.UserControls
 			this.ReLogin(checkall);
 		}
 
-		private void aTimersTimer_Elapsed(object sender, ElapsedEventArgs e)
+		private void checkTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			try
 			{
