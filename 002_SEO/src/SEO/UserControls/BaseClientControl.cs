@@ -56,7 +56,7 @@ namespace SEO.UserControls
 						});
 						if (obj != null)
 						{
-							baseClientControl = (obj as BaseClientControl);
+							baseClientControl = obj as BaseClientControl;
 						}
 					}
 				}
@@ -238,7 +238,7 @@ namespace SEO.UserControls
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = title,
-				ToolTip = ((showToolTip == null) ? "" : showToolTip),
+				ToolTip = showToolTip == null ? "" : showToolTip,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
@@ -291,7 +291,7 @@ namespace SEO.UserControls
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = "<b>提示</b>",
-				ToolTip = ((showToolTip == null) ? "" : showToolTip),
+				ToolTip = showToolTip == null ? "" : showToolTip,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
@@ -342,11 +342,10 @@ namespace SEO.UserControls
 		{
 			try
 			{
-				int autoFormDelay2 = autoFormDelay * 1000;
 				AlertControl alertControl = new AlertControl
 				{
 					AllowHtmlText = true,
-					AutoFormDelay = autoFormDelay2,
+					AutoFormDelay = autoFormDelay * 1000,
 					AutoHeight = true
 				};
 				alertControl.Show(owner, title, content);
@@ -379,7 +378,7 @@ namespace SEO.UserControls
 				{
 					foreach (DataType.Get_Message.Model item in messageList.List)
 					{
-						if (item.Title != null && form.IsHandleCreated && form.IsHandleCreated)
+						if (item.Title != null && form.IsHandleCreated)
 						{
 							form.BeginInvoke(new System.Threading.ThreadStart(delegate
 							{
@@ -572,7 +571,7 @@ namespace SEO.UserControls
 							urlInfo.BaiduRefresh = Properties.Resources.refresh;
 							urlInfo.GoogleRefresh = Properties.Resources.refresh;
 							urlInfo.SogouRefresh = Properties.Resources.refresh;
-							urlInfo.BindImg = ((urlInfo.UrlType == SiteType.独立网站) ? Properties.Resources.star2 : Properties.Resources.star1);
+							urlInfo.BindImg = urlInfo.UrlType == SiteType.独立网站 ? Properties.Resources.star2 : Properties.Resources.star1;
 						}
 					}
 				}
