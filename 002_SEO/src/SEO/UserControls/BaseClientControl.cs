@@ -424,77 +424,64 @@ namespace SEO.UserControls
 				XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/seo/version");
 				if (xmlNodeList != null)
 				{
-					IEnumerator enumerator = xmlNodeList.GetEnumerator();
-					try
+					foreach (XmlNode xmlNode in xmlNodeList)
 					{
-						while (enumerator.MoveNext())
+						if (xmlNode != null)
 						{
-							XmlNode xmlNode = (XmlNode)enumerator.Current;
-							if (xmlNode != null)
+							if (xmlNode.InnerText == ProductType.原创蜘蛛池.ToString())
 							{
-								if (xmlNode.InnerText == ProductType.原创蜘蛛池.ToString())
+								string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+								if (xmlNode.Attributes != null && xmlNode.Attributes["exeVersion"].Value != version)
 								{
-									string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-									if (xmlNode.Attributes != null && xmlNode.Attributes["exeVersion"].Value != version)
+									result = true;
+									if (base.IsHandleCreated)
 									{
-										result = true;
-										if (base.IsHandleCreated)
+										base.BeginInvoke(new System.Threading.ThreadStart(delegate
 										{
-											base.BeginInvoke(new System.Threading.ThreadStart(delegate
-											{
-												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["exeVersion"].Value, xmlNode.Attributes["exeVersion"].Value), 10);
-											}));
-											break;
-										}
+											BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["exeVersion"].Value, xmlNode.Attributes["exeVersion"].Value), 10);
+										}));
 										break;
 									}
-								}
-								else
-								{
-									string path = string.Format("{0}/{1}", Application.StartupPath, xmlNode.InnerText);
-									if (File.Exists(path))
-									{
-										string md5HashFromFile = Security.GetMD5HashFromFile(path);
-										if (!string.IsNullOrEmpty(md5HashFromFile))
-										{
-											if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != md5HashFromFile)
-											{
-												result = true;
-												if (base.IsHandleCreated)
-												{
-													base.BeginInvoke(new System.Threading.ThreadStart(delegate
-													{
-														BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", md5HashFromFile, xmlNode.Attributes["md5"].Value), 10);
-													}));
-													break;
-												}
-												break;
-											}
-										}
-									}
-									else if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != null)
-									{
-										result = true;
-										if (base.IsHandleCreated)
-										{
-											base.BeginInvoke(new System.Threading.ThreadStart(delegate
-											{
-												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{0}\">【安装文件不存在】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["md5"].Value), 10);
-											}));
-											break;
-										}
-										break;
-									}
+									break;
 								}
 							}
-						}
-					}
-					finally
-					{
-						IDisposable disposable = enumerator as IDisposable;
-						if (disposable != null)
-						{
-							disposable.Dispose();
+							else
+							{
+								string path = string.Format("{0}/{1}", Application.StartupPath, xmlNode.InnerText);
+								if (File.Exists(path))
+								{
+									string md5HashFromFile = Security.GetMD5HashFromFile(path);
+									if (!string.IsNullOrEmpty(md5HashFromFile))
+									{
+										if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != md5HashFromFile)
+										{
+											result = true;
+											if (base.IsHandleCreated)
+											{
+												base.BeginInvoke(new System.Threading.ThreadStart(delegate
+												{
+													BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", md5HashFromFile, xmlNode.Attributes["md5"].Value), 10);
+												}));
+												break;
+											}
+											break;
+										}
+									}
+								}
+								else if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != null)
+								{
+									result = true;
+									if (base.IsHandleCreated)
+									{
+										base.BeginInvoke(new System.Threading.ThreadStart(delegate
+										{
+											BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{0}\">【安装文件不存在】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["md5"].Value), 10);
+										}));
+										break;
+									}
+									break;
+								}
+							}
 						}
 					}
 				}
@@ -563,16 +550,12 @@ namespace SEO.UserControls
 				{
 					BaseConfig.UrlList.Clear();
 					BaseConfig.UrlList.AddRange(urlList.List);
-					using (IEnumerator<UrlInfo> enumerator = BaseConfig.UrlList.GetEnumerator())
+					foreach (UrlInfo urlInfo in BaseConfig.UrlList)
 					{
-						while (enumerator.MoveNext())
-						{
-							UrlInfo urlInfo = enumerator.Current;
-							urlInfo.BaiduRefresh = Properties.Resources.refresh;
-							urlInfo.GoogleRefresh = Properties.Resources.refresh;
-							urlInfo.SogouRefresh = Properties.Resources.refresh;
-							urlInfo.BindImg = urlInfo.UrlType == SiteType.独立网站 ? Properties.Resources.star2 : Properties.Resources.star1;
-						}
+						urlInfo.BaiduRefresh = Properties.Resources.refresh;
+						urlInfo.GoogleRefresh = Properties.Resources.refresh;
+						urlInfo.SogouRefresh = Properties.Resources.refresh;
+						urlInfo.BindImg = urlInfo.UrlType == SiteType.独立网站 ? Properties.Resources.star2 : Properties.Resources.star1;
 					}
 				}
 				string alertUserInfo = "";
