@@ -232,13 +232,13 @@ namespace SEO.UserControls
 			loading.HideLoading(base.FindForm());
 		}
 
-		public static void ShowToolTip(Control control, string showToolTip, int autoPopDelay = 5000, string title = "<b>提示</b>")
+		public static void ShowToolTip(Control control, string text, int autoPopDelay = 5000, string title = "<b>提示</b>")
 		{
 			ToolTipControllerShowEventArgs e = new ToolTipControllerShowEventArgs
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = title,
-				ToolTip = showToolTip == null ? "" : showToolTip,
+				ToolTip = text == null ? "" : text,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
@@ -250,7 +250,7 @@ namespace SEO.UserControls
 			{
 				AutoPopDelay = autoPopDelay
 			};
-			if (control == null && showToolTip == null)
+			if (control == null && text == null)
 			{
 				if (lastToolTip != null)
 				{
@@ -280,18 +280,18 @@ namespace SEO.UserControls
 			tool.ShowHint(e, control);
 		}
 
-		public static void ShowToolTip(string showToolTip, int autoPopDelay = 5000)
+		public static void ShowToolTip(string text, int autoPopDelay = 5000)
 		{
-			BaseClientControl.ShowToolTip(showToolTip, Control.MousePosition, autoPopDelay);
+			BaseClientControl.ShowToolTip(text, Control.MousePosition, autoPopDelay);
 		}
 
-		protected static void ShowToolTip(string showToolTip, Point point, int autoPopDelay = 5000)
+		protected static void ShowToolTip(string text, Point point, int autoPopDelay = 5000)
 		{
 			ToolTipControllerShowEventArgs e = new ToolTipControllerShowEventArgs
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = "<b>提示</b>",
-				ToolTip = showToolTip == null ? "" : showToolTip,
+				ToolTip = text == null ? "" : text,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
