@@ -2,13 +2,12 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
 
 namespace SEO.UserControls
 {
     /// <summary>
-    /// The address search bar of the site tools: a caption, a combo of addresses (tbx_url, whose items are
-    /// repositoryItemComboBox1) and a search button; the button raises OnSearch with the address typed or chosen.
+    /// The address search bar of the site tools: a caption, a combo of addresses (tbx_url) and a search button;
+    /// the button raises OnSearch with the address typed or chosen.
     /// </summary>
     public class BaseBarManager : XtraUserControl
     {
@@ -22,13 +21,11 @@ namespace SEO.UserControls
         }
 
         public readonly ComboBoxEdit tbx_url = new ComboBoxEdit { Width = 360 };
-        public readonly RepositoryItemComboBox repositoryItemComboBox1;
         public readonly BarButtonItem btn_Search = new BarButtonItem { Caption = "查询", AutoSize = false, Size = new System.Drawing.Size(60, 23) };
         private readonly ToolStripLabel lblCaption = new ToolStripLabel();
 
         public BaseBarManager()
         {
-            repositoryItemComboBox1 = tbx_url.Properties;
             ToolStrip bar = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
             bar.Items.AddRange(new ToolStripItem[] { lblCaption, new ToolStripControlHost(tbx_url), btn_Search });
             btn_Search.Click += delegate

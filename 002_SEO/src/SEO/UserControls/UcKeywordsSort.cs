@@ -88,7 +88,7 @@ namespace SEO.UserControls
             barManager.btn_Search.Caption ="排查 ";
             foreach (UrlInfo row in BaseConfig.UrlList)
             {
-                barManager.repositoryItemComboBox1.Items.Add(row.Url);
+                barManager.tbx_url.Properties.Items.Add(row.Url);
             }
             layoutItemUrls.HideToCustomization();
         }

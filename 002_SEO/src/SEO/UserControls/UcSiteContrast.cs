@@ -34,7 +34,7 @@ namespace SEO.UserControls
             // BaseConfig.UrlList, so earlier sites can be picked as the main URL.
             foreach (UrlInfo url in BaseConfig.UrlList)
             {
-                this.baseBarManager1.repositoryItemComboBox1.Items.Add(url.Url);
+                this.baseBarManager1.tbx_url.Properties.Items.Add(url.Url);
             }
             // Changes the shared search button's caption, so this control's search reads as a
             // check action.

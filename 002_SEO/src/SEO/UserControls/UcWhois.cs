@@ -35,7 +35,7 @@ namespace SEO.UserControls
             // up twice.
             foreach (UrlInfo info in BaseConfig.UrlList)
             {
-                this.barManager.repositoryItemComboBox1.Items.Add(info.Url);
+                this.barManager.tbx_url.Properties.Items.Add(info.Url);
             }
         }
 
