@@ -43,7 +43,7 @@ namespace Tests
             using (UcAbout about = new UcAbout("2.1"))
             {
                 Ui.Said.Clear();
-                Ui.Click(about, "simpleButton1_Click");
+                Ui.Click(about, "btn_checkUpdate_Click");
                 Assert.Contains("升级程序不存在！", Ui.Said);
             }
         }
@@ -56,12 +56,12 @@ namespace Tests
             using (UcAbout about = new UcAbout("2.1"))
             {
                 Ui.Said.Clear();
-                Ui.Click(about, "simpleButton2_Click");
+                Ui.Click(about, "btn_restore_Click");
                 Assert.False(File.Exists(library));
                 Assert.Contains("恢复成功！", Ui.Said);
 
                 Ui.Said.Clear();
-                Ui.Click(about, "simpleButton2_Click");
+                Ui.Click(about, "btn_restore_Click");
                 Assert.Empty(Ui.Said);
             }
         }

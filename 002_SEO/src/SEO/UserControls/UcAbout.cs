@@ -16,8 +16,8 @@ namespace SEO.UserControls
         private DevExpress.XtraEditors.LabelControl lbl_update;
         private DevExpress.XtraEditors.LabelControl lbl_resname;
         private DevExpress.XtraEditors.LabelControl lbl_Msg;
-        private DevExpress.XtraEditors.SimpleButton simpleButton1;
-        private DevExpress.XtraEditors.SimpleButton simpleButton2;
+        private DevExpress.XtraEditors.SimpleButton btn_checkUpdate;
+        private DevExpress.XtraEditors.SimpleButton btn_restore;
 
         public UcAbout(string version)
         {
@@ -30,7 +30,7 @@ namespace SEO.UserControls
             this.lbl_Msg.Text = "COPYRIGHT© 1995-" + System.DateTime.Now.Year + " TalsaTo Corporation ALL RIGHTS RESERVED.";
         }
 
-        private void simpleButton1_Click(object sender, EventArgs e)
+        private void btn_checkUpdate_Click(object sender, EventArgs e)
         {
             try
             {
@@ -56,7 +56,7 @@ namespace SEO.UserControls
             }
         }
 
-        private void simpleButton2_Click(object sender, EventArgs e)
+        private void btn_restore_Click(object sender, EventArgs e)
         {
             try
             {
@@ -94,8 +94,8 @@ namespace SEO.UserControls
             this.lbl_update = new DevExpress.XtraEditors.LabelControl();
             this.lbl_resname = new DevExpress.XtraEditors.LabelControl();
             this.lbl_Msg = new DevExpress.XtraEditors.LabelControl();
-            this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
-            this.simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
+            this.btn_checkUpdate = new DevExpress.XtraEditors.SimpleButton();
+            this.btn_restore = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
             // 
             // lbl_update
@@ -122,30 +122,30 @@ namespace SEO.UserControls
             this.lbl_Msg.TabIndex = 2;
             this.lbl_Msg.Text = "COPYRIGHT";
             // 
-            // simpleButton1
+            // btn_checkUpdate
             // 
-            this.simpleButton1.Location = new System.Drawing.Point(179, 144);
-            this.simpleButton1.Name = "simpleButton1";
-            this.simpleButton1.Size = new System.Drawing.Size(95, 23);
-            this.simpleButton1.TabIndex = 3;
-            this.simpleButton1.Text = "检查更新";
-            this.simpleButton1.Click += new System.EventHandler(this.simpleButton1_Click);
+            this.btn_checkUpdate.Location = new System.Drawing.Point(179, 144);
+            this.btn_checkUpdate.Name = "simpleButton1";
+            this.btn_checkUpdate.Size = new System.Drawing.Size(95, 23);
+            this.btn_checkUpdate.TabIndex = 3;
+            this.btn_checkUpdate.Text = "检查更新";
+            this.btn_checkUpdate.Click += new System.EventHandler(this.btn_checkUpdate_Click);
             // 
-            // simpleButton2
+            // btn_restore
             // 
-            this.simpleButton2.Location = new System.Drawing.Point(38, 144);
-            this.simpleButton2.Name = "simpleButton2";
-            this.simpleButton2.Size = new System.Drawing.Size(84, 23);
-            this.simpleButton2.TabIndex = 4;
-            this.simpleButton2.Text = "恢复默认";
-            this.simpleButton2.Click += new System.EventHandler(this.simpleButton2_Click);
+            this.btn_restore.Location = new System.Drawing.Point(38, 144);
+            this.btn_restore.Name = "simpleButton2";
+            this.btn_restore.Size = new System.Drawing.Size(84, 23);
+            this.btn_restore.TabIndex = 4;
+            this.btn_restore.Text = "恢复默认";
+            this.btn_restore.Click += new System.EventHandler(this.btn_restore_Click);
             // 
             // UcAbout
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.simpleButton2);
-            this.Controls.Add(this.simpleButton1);
+            this.Controls.Add(this.btn_restore);
+            this.Controls.Add(this.btn_checkUpdate);
             this.Controls.Add(this.lbl_Msg);
             this.Controls.Add(this.lbl_resname);
             this.Controls.Add(this.lbl_update);
