@@ -38,8 +38,7 @@ namespace SEO.UserControls
                 // the program keeps running.
                 if (File.Exists(System.Windows.Forms.Application.StartupPath + @"\UpdateApp.exe"))
                 {
-                    Common.UIPlus UIPlus = new Common.UIPlus();
-                    UIPlus.ProcessApp(@"UpdateApp.exe", 1);
+                    new Common.UIPlus().ProcessApp(@"UpdateApp.exe", 1);
                     // This runs only after the updater has been launched, so the program does not
                     // quit without one.
                     Application.ExitThread();
