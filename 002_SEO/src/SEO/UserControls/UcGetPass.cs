@@ -39,8 +39,8 @@ namespace SEO.UserControls
                 ShowToolTip(phoneEdit, "请填写用户名和手机号！", 5000, "");
                 return;
             }
-            var sn = new { id = phone, token = Security.SnParam(phone) };
-            ResultData<ResultData<string>> result = new HttpApiManager().Request_Get<ResultData<string>>(HttpApiManager.TelSms, sn);
+            var query = new { id = phone, token = Security.SnParam(phone) };
+            ResultData<ResultData<string>> result = new HttpApiManager().Request_Get<ResultData<string>>(HttpApiManager.TelSms, query);
             if (result.Status == 1 && result.Data != null && result.Data.Status == 1)
             {
                 this.verifyCodeButton.Enabled = true;
@@ -56,8 +56,8 @@ namespace SEO.UserControls
         {
             string phone = phoneEdit.Text.Trim();
             string code = codeEdit.Text.Trim();
-            var d = new { id = phone, code = code, token = Security.SnParam(phone + code) };
-            ResultData<ResultData<string>> result = new HttpApiManager().Request_Get<ResultData<string>>(HttpApiManager.TelSms, d);
+            var query = new { id = phone, code = code, token = Security.SnParam(phone + code) };
+            ResultData<ResultData<string>> result = new HttpApiManager().Request_Get<ResultData<string>>(HttpApiManager.TelSms, query);
             if (result.Status == 1 && result.Data != null && result.Data.Status == 1)
             {
                 this.submitButton.Enabled = true;
