@@ -62,7 +62,7 @@ namespace SEO.UserControls
             context.owner = this;
             // Runs on the worker thread, so a slow lookup blocks only that thread and not the
             // panel.
-            context.tmp = Whois.GetWhois(url);
+            context.record = Whois.GetWhois(url);
             // Label text must be set on the thread that owns the control, so Apply is run there
             // and the worker waits for it to finish. A panel closed meanwhile can't run it, and the
             // record is dropped.
@@ -133,7 +133,7 @@ namespace SEO.UserControls
 
         private sealed class ResultContext
         {
-            public string tmp;
+            public string record;
             public UcWhois owner;
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -145,7 +145,7 @@ namespace SEO.UserControls
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void Apply()
             {
-                this.owner.lblResult.Text = this.tmp;
+                this.owner.lblResult.Text = this.record;
             }
         }
     }
