@@ -265,22 +265,22 @@ namespace Tests
         public void ComparesTheSitesRowByRowThenRanksEveryKeywordAndDropsASecondSearch()
         {
             UcSiteContrast panel = Panel.Show(new UcSiteContrast());
-            Ui.Set(panel, "memo_Keyword", "www.hotel-jd.com\r\nwww.nosuch-site.com");
-            Panel.Search(panel, "baseBarManager1", "www.lvyou-bj.com");
+            Ui.Set(panel, "memo_Urls", "www.hotel-jd.com\r\nwww.nosuch-site.com");
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
             object shown = Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource;
-            Ui.Set(panel, "memo_Keyword", "www.jipiao-go.com");
-            Panel.Search(panel, "baseBarManager1", "www.seo-jishu.net");
+            Ui.Set(panel, "memo_Urls", "www.jipiao-go.com");
+            Panel.Search(panel, "barManager", "www.seo-jishu.net");
             Assert.Same(shown, Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource);
             Assert.True(Ui.Pump(() => Ui.Get<bool>(panel, "state"), 120));
 
-            Assert.Equal(new[] { "网址", "www.lvyou-bj.com", "www.hotel-jd.com", "www.nosuch-site.com" }, Ui.Get<GridView>(panel, "gridView1").Columns.Select(c => c.Caption));
+            Assert.Equal(new[] { "网址", "www.lvyou-bj.com", "www.hotel-jd.com", "www.nosuch-site.com" }, Ui.Get<GridView>(panel, "gridView").Columns.Select(c => c.Caption));
             List<object> rows = ((System.Collections.IEnumerable)shown).Cast<object>().ToList();
             Assert.Equal(new[] { "4", "2", "0" }, Row(rows, "百度网址收录数"));
             Assert.Equal(new[] { Days("2009-03-15"), Days("2012-07-02"), "" }, Row(rows, "域名注册天数"));
             Assert.Equal(new[] { "3", "1", "0" }, Row(rows, "站内链接数"));
             Assert.Equal(new[] { "1", "3", "0" }, Row(rows, "北京旅游"));
             Assert.Equal(new[] { "0", "1", "0" }, Row(rows, "酒店预订"));
-            ProgressBar progress = Ui.Get<ProgressBar>(panel, "progressBar1");
+            ProgressBar progress = Ui.Get<ProgressBar>(panel, "progressBar");
             Assert.Equal(rows.Count - 17, progress.Maximum);
             Assert.Equal(progress.Maximum, progress.Value);
             Panel.Close(panel);
@@ -291,21 +291,21 @@ namespace Tests
         {
             UcSiteContrast panel = Panel.Show(new UcSiteContrast());
             Panel.HideHints();
-            Panel.Search(panel, "baseBarManager1", "www.lvyou-bj.com");
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
             Assert.True(Ui.Pump(() => Ui.Hints().Contains("请输入要对比的网站URL！"), 5));
 
-            Ui.Set(panel, "memo_Keyword", "www.a1.com\r\nwww.a2.com\r\nwww.a3.com\r\nwww.a4.com\r\nwww.a5.com");
-            Panel.Search(panel, "baseBarManager1", "www.lvyou-bj.com");
+            Ui.Set(panel, "memo_Urls", "www.a1.com\r\nwww.a2.com\r\nwww.a3.com\r\nwww.a4.com\r\nwww.a5.com");
+            Panel.Search(panel, "barManager", "www.lvyou-bj.com");
             Assert.True(Ui.Pump(() => Ui.Hints().Contains("最多只能对比5个网站，一行一个！"), 5));
 
-            Ui.Set(panel, "memo_Keyword", "www.hotel-jd.com");
+            Ui.Set(panel, "memo_Urls", "www.hotel-jd.com");
             foreach (string bad in new[] { "", "北京旅游" })
             {
-                Panel.Search(panel, "baseBarManager1", bad);
+                Panel.Search(panel, "barManager", bad);
                 Ui.Pump(() => false, 1);
                 Assert.True(Ui.Get<bool>(panel, "state"));
                 Assert.Null(Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource);
-                Assert.Empty(Ui.Get<GridView>(panel, "gridView1").Columns);
+                Assert.Empty(Ui.Get<GridView>(panel, "gridView").Columns);
             }
             Panel.Close(panel);
         }

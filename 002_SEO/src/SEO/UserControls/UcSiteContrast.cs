@@ -34,11 +34,11 @@ namespace SEO.UserControls
             // BaseConfig.UrlList, so earlier sites can be picked as the main URL.
             foreach (UrlInfo url in BaseConfig.UrlList)
             {
-                this.baseBarManager1.tbx_url.Properties.Items.Add(url.Url);
+                this.barManager.tbx_url.Properties.Items.Add(url.Url);
             }
             // Changes the shared search button's caption, so this control's search reads as a
             // check action.
-            baseBarManager1.btn_Search.Caption = "检测";
+            barManager.btn_Search.Caption = "检测";
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace SEO.UserControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        void RightInfoPanel_OnSearch(object sender, BaseBarManager.SearchEventArgs e)
+        void barManager_OnSearch(object sender, BaseBarManager.SearchEventArgs e)
         {
             // A click during a running check is dropped silently, with no message.
             if (!state)
@@ -67,34 +67,34 @@ namespace SEO.UserControls
             }
             // The memo holds the competitors, one per line. The main URL comes from the bar
             // manager's text box.
-            if (memo_Keyword.Lines.Length < 1)
+            if (memo_Urls.Lines.Length < 1)
             {
-                ShowToolTip(memo_Keyword, "请输入要对比的网站URL！", 5000, "友情提示");
+                ShowToolTip(memo_Urls, "请输入要对比的网站URL！", 5000, "友情提示");
                 return;
             }
             // Five or more memo lines are refused. Four competitors plus the main URL gives the
             // limit of five sites named in the tooltip and label.
-            if (memo_Keyword.Lines.Length > 4)
+            if (memo_Urls.Lines.Length > 4)
             {
-                ShowToolTip(memo_Keyword, "最多只能对比5个网站，一行一个！", 5000, "友情提示");
+                ShowToolTip(memo_Urls, "最多只能对比5个网站，一行一个！", 5000, "友情提示");
                 return;
             }
             // The grid is emptied before the main URL is checked, so an invalid main URL leaves an
             // empty grid and returns without a message.
             this.BindingSiteInfo.DataSource = null;
-            if (baseBarManager1.tbx_url.EditValue == null || !RequestPlus.IsUrl(baseBarManager1.tbx_url.EditValue.ToString()))
+            if (barManager.tbx_url.EditValue == null || !RequestPlus.IsUrl(barManager.tbx_url.EditValue.ToString()))
             {
                 return;
             }
             urllist = new List<string>();
-            urllist.Add(baseBarManager1.tbx_url.EditValue.ToString());
+            urllist.Add(barManager.tbx_url.EditValue.ToString());
             // Display list for the columns. It keeps the URLs exactly as typed and removes only
             // exact duplicates. Blank lines and entries that fail IsUrl are skipped.
             List<string> list = new List<string>();
-            list.Add(baseBarManager1.tbx_url.EditValue.ToString());
-            for (int i = 0; i < memo_Keyword.Lines.Length; i++)
+            list.Add(barManager.tbx_url.EditValue.ToString());
+            for (int i = 0; i < memo_Urls.Lines.Length; i++)
             {
-                string item = memo_Keyword.Lines[i];
+                string item = memo_Urls.Lines[i];
                 if (RequestPlus.IsUrl(item))
                 {
                     if (!list.Contains(item))
@@ -117,7 +117,7 @@ namespace SEO.UserControls
             }
             // Fixed metric rows, matched by rowName in the worker's switch. The unnamed entry at
             // index 15 is a blank separator, and the keyword header at index 16 shows "--" in all
-            // five columns. gridView1_RowCellStyle colours these two rows by their position.
+            // five columns. gridView_RowCellStyle colours these two rows by their position.
             List<ColumnData> lists = new List<ColumnData>()
             {
                 new ColumnData(){  rowName ="Alexa排名"},
@@ -345,16 +345,16 @@ namespace SEO.UserControls
                     // The maximum is set to the number of keywords before any value is assigned.
                     // With three keywords the value goes 1, 2, 3 against a maximum of 3. With
                     // none, the maximum is 0 and the loop below does not run.
-                    if (progressBar1.InvokeRequired)
+                    if (progressBar.InvokeRequired)
                     {
-                        progressBar1.Invoke(new ThreadStart(delegate()
+                        progressBar.Invoke(new ThreadStart(delegate()
                         {
-                            progressBar1.Maximum = keylist.Count;
+                            progressBar.Maximum = keylist.Count;
                         }));
                     }
                     else
                     {
-                        progressBar1.Maximum = keylist.Count;
+                        progressBar.Maximum = keylist.Count;
                     }
                     // Sorted with the default comparer, so keyword rows appear in that order
                     // rather than in the order the sources gave them.
@@ -363,18 +363,18 @@ namespace SEO.UserControls
                     {
                         if (keylist[i] != null)
                         {
-                            if (progressBar1.InvokeRequired)
+                            if (progressBar.InvokeRequired)
                             {
-                                progressBar1.Invoke(new ThreadStart(delegate()
+                                progressBar.Invoke(new ThreadStart(delegate()
                                 {
                                     // Invoke is synchronous, so this delegate reads i before the
                                     // loop moves on.
-                                    progressBar1.Value = i + 1;
+                                    progressBar.Value = i + 1;
                                 }));
                             }
                             else
                             {
-                                progressBar1.Value = i + 1;
+                                progressBar.Value = i + 1;
                             }
                             // The variable named url holds the keyword text. It becomes the row
                             // label and the search term.
@@ -442,10 +442,10 @@ namespace SEO.UserControls
         {
             // Replaced on every call, so column keys from an earlier search never carry over.
             list_urlName = new Dictionary<string, string>();
-            this.gridView1.Columns.Clear();
+            this.gridView.Columns.Clear();
             // The first column is always the row label, either the metric name or the keyword,
             // bound to rowName.
-            this.gridView1.Columns.Add(
+            this.gridView.Columns.Add(
                 new GridColumn()
                 {
                     Caption =  "网址"/* 网址*/,
@@ -457,7 +457,7 @@ namespace SEO.UserControls
             // mapped to a.com and column2 to b.com.
             for (int i = 0; i < list.Count; i++)
             {
-                gridView1.Columns.Add(
+                gridView.Columns.Add(
                 new GridColumn()
                 {
                     Caption = list[i],
@@ -471,7 +471,7 @@ namespace SEO.UserControls
             }
             // Runs while the grid's data source is null (cleared by the search handler), so widths
             // fit the captions only.
-            gridView1.BestFitColumns();
+            gridView.BestFitColumns();
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace SEO.UserControls
         /// Draws 1-based row numbers in the indicator column, so row handle 0 shows "1". Negative
         /// handles belong to special rows and keep their default text.
         /// </summary>
-        private void gridView1_RowIndicatorCustomDrawHandle(object sender, RowIndicatorCustomDrawEventArgs e)
+        private void gridView_CustomDrawRowIndicator(object sender, RowIndicatorCustomDrawEventArgs e)
         {
             if (e.Info.IsRowIndicator)
             {
@@ -502,7 +502,7 @@ namespace SEO.UserControls
             }
         }
 
-        private void gridView1_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
+        private void gridView_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
         {
 
             // Handles 15 and 16 are the blank separator and the keyword header in the fixed row
@@ -524,7 +524,7 @@ namespace SEO.UserControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void tbx_url_KeyPress(object sender, KeyPressEventArgs e)
+        private void memo_Urls_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Full-width characters typed into the memo are turned into their half-width forms
             // before the editor inserts them, so URLs are not entered in full-width form.
@@ -535,21 +535,21 @@ namespace SEO.UserControls
         }
 
         private System.ComponentModel.IContainer components = null;
-        private DevExpress.XtraLayout.LayoutControl layoutControl1;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
-        private BaseBarManager baseBarManager1;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
-        private DevExpress.XtraEditors.MemoEdit memo_Keyword;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
-        private DevExpress.XtraEditors.PanelControl panelControl1;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
-        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraLayout.LayoutControl layoutControl;
+        private DevExpress.XtraLayout.LayoutControlGroup layoutRoot;
+        private BaseBarManager barManager;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemBar;
+        private DevExpress.XtraEditors.MemoEdit memo_Urls;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemUrls;
+        private DevExpress.XtraGrid.GridControl gridControl;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemGrid;
+        private DevExpress.XtraEditors.PanelControl panelHint;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemHint;
+        private DevExpress.XtraEditors.LabelControl lblHint;
         private System.Windows.Forms.BindingSource BindingSiteInfo;
-        private System.Windows.Forms.ProgressBar progressBar1;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem5;
+        private System.Windows.Forms.ProgressBar progressBar;
+        private DevExpress.XtraLayout.LayoutControlItem layoutItemProgress;
 
         protected override void Dispose(bool disposing)
         {
@@ -561,227 +561,227 @@ namespace SEO.UserControls
         }
 
         /// <summary>
-        /// Designer layout. It binds gridControl1 to BindingSiteInfo, disables sorting so fixed row
+        /// Designer layout. It binds gridControl to BindingSiteInfo, disables sorting so fixed row
         /// positions hold, and wires the row indicator and cell style handlers, the memo's KeyPress
         /// and the bar manager's OnSearch event.
         /// </summary>
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.layoutControl = new DevExpress.XtraLayout.LayoutControl();
+            this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.panelHint = new DevExpress.XtraEditors.PanelControl();
+            this.lblHint = new DevExpress.XtraEditors.LabelControl();
+            this.gridControl = new DevExpress.XtraGrid.GridControl();
             this.BindingSiteInfo = new System.Windows.Forms.BindingSource(this.components);
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.memo_Keyword = new DevExpress.XtraEditors.MemoEdit();
-            this.baseBarManager1 = new BaseBarManager();
-            this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem4 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem5 = new DevExpress.XtraLayout.LayoutControlItem();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
-            this.layoutControl1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
-            this.panelControl1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
+            this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.memo_Urls = new DevExpress.XtraEditors.MemoEdit();
+            this.barManager = new BaseBarManager();
+            this.layoutRoot = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.layoutItemGrid = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutItemUrls = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutItemBar = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutItemHint = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutItemProgress = new DevExpress.XtraLayout.LayoutControlItem();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
+            this.layoutControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.panelHint)).BeginInit();
+            this.panelHint.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSiteInfo)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.memo_Keyword.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem4)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem5)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memo_Urls.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutRoot)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemUrls)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemBar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemHint)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemProgress)).BeginInit();
             this.SuspendLayout();
             // 
-            // layoutControl1
+            // layoutControl
             // 
-            this.layoutControl1.Controls.Add(this.progressBar1);
-            this.layoutControl1.Controls.Add(this.panelControl1);
-            this.layoutControl1.Controls.Add(this.gridControl1);
-            this.layoutControl1.Controls.Add(this.memo_Keyword);
-            this.layoutControl1.Controls.Add(this.baseBarManager1);
-            this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.layoutControl1.Location = new System.Drawing.Point(0, 0);
-            this.layoutControl1.Name = "layoutControl1";
-            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(546, 247, 250, 350);
-            this.layoutControl1.Root = this.layoutControlGroup1;
-            this.layoutControl1.Size = new System.Drawing.Size(957, 528);
-            this.layoutControl1.TabIndex = 0;
-            this.layoutControl1.Text = "layoutControl1";
+            this.layoutControl.Controls.Add(this.progressBar);
+            this.layoutControl.Controls.Add(this.panelHint);
+            this.layoutControl.Controls.Add(this.gridControl);
+            this.layoutControl.Controls.Add(this.memo_Urls);
+            this.layoutControl.Controls.Add(this.barManager);
+            this.layoutControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutControl.Location = new System.Drawing.Point(0, 0);
+            this.layoutControl.Name = "layoutControl1";
+            this.layoutControl.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(546, 247, 250, 350);
+            this.layoutControl.Root = this.layoutRoot;
+            this.layoutControl.Size = new System.Drawing.Size(957, 528);
+            this.layoutControl.TabIndex = 0;
+            this.layoutControl.Text = "layoutControl1";
             // 
-            // progressBar1
+            // progressBar
             // 
-            this.progressBar1.Location = new System.Drawing.Point(12, 496);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new System.Drawing.Size(933, 20);
-            this.progressBar1.TabIndex = 9;
+            this.progressBar.Location = new System.Drawing.Point(12, 496);
+            this.progressBar.Name = "progressBar1";
+            this.progressBar.Size = new System.Drawing.Size(933, 20);
+            this.progressBar.TabIndex = 9;
             // 
-            // panelControl1
+            // panelHint
             // 
-            this.panelControl1.Controls.Add(this.labelControl1);
-            this.panelControl1.Location = new System.Drawing.Point(555, 42);
-            this.panelControl1.Name = "panelControl1";
-            this.panelControl1.Size = new System.Drawing.Size(390, 88);
-            this.panelControl1.TabIndex = 8;
+            this.panelHint.Controls.Add(this.lblHint);
+            this.panelHint.Location = new System.Drawing.Point(555, 42);
+            this.panelHint.Name = "panelControl1";
+            this.panelHint.Size = new System.Drawing.Size(390, 88);
+            this.panelHint.TabIndex = 8;
             // 
-            // labelControl1
+            // lblHint
             // 
-            this.labelControl1.Location = new System.Drawing.Point(5, 12);
-            this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new System.Drawing.Size(175, 56);
-            this.labelControl1.TabIndex = 0;
-            this.labelControl1.Text = "每行输入一个网址，\r\n最多对比5个网站。";
+            this.lblHint.Location = new System.Drawing.Point(5, 12);
+            this.lblHint.Name = "labelControl1";
+            this.lblHint.Size = new System.Drawing.Size(175, 56);
+            this.lblHint.TabIndex = 0;
+            this.lblHint.Text = "每行输入一个网址，\r\n最多对比5个网站。";
             // 
-            // gridControl1
+            // gridControl
             // 
-            this.gridControl1.DataSource = this.BindingSiteInfo;
-            this.gridControl1.Location = new System.Drawing.Point(12, 134);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(933, 358);
-            this.gridControl1.TabIndex = 6;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView1});
+            this.gridControl.DataSource = this.BindingSiteInfo;
+            this.gridControl.Location = new System.Drawing.Point(12, 134);
+            this.gridControl.MainView = this.gridView;
+            this.gridControl.Name = "gridControl1";
+            this.gridControl.Size = new System.Drawing.Size(933, 358);
+            this.gridControl.TabIndex = 6;
+            this.gridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView});
             // 
-            // gridView1
+            // gridView
             // 
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.IndicatorWidth = 30;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsCustomization.AllowSort = false;
-            this.gridView1.OptionsView.EnableAppearanceEvenRow = true;
-            this.gridView1.OptionsView.EnableAppearanceOddRow = true;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
-            this.gridView1.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView1_RowIndicatorCustomDrawHandle);
-            this.gridView1.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridView1_RowCellStyle);
+            this.gridView.GridControl = this.gridControl;
+            this.gridView.IndicatorWidth = 30;
+            this.gridView.Name = "gridView1";
+            this.gridView.OptionsCustomization.AllowSort = false;
+            this.gridView.OptionsView.EnableAppearanceEvenRow = true;
+            this.gridView.OptionsView.EnableAppearanceOddRow = true;
+            this.gridView.OptionsView.ShowGroupPanel = false;
+            this.gridView.CustomDrawRowIndicator += new DevExpress.XtraGrid.Views.Grid.RowIndicatorCustomDrawEventHandler(this.gridView_CustomDrawRowIndicator);
+            this.gridView.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridView_RowCellStyle);
             // 
-            // memo_Keyword
+            // memo_Urls
             // 
-            this.memo_Keyword.Location = new System.Drawing.Point(191, 42);
-            this.memo_Keyword.Name = "memo_Keyword";
-            this.memo_Keyword.Size = new System.Drawing.Size(360, 88);
-            this.memo_Keyword.StyleController = this.layoutControl1;
-            this.memo_Keyword.TabIndex = 5;
-            this.memo_Keyword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbx_url_KeyPress);
+            this.memo_Urls.Location = new System.Drawing.Point(191, 42);
+            this.memo_Urls.Name = "memo_Keyword";
+            this.memo_Urls.Size = new System.Drawing.Size(360, 88);
+            this.memo_Urls.StyleController = this.layoutControl;
+            this.memo_Urls.TabIndex = 5;
+            this.memo_Urls.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.memo_Urls_KeyPress);
             // 
-            // baseBarManager1
+            // barManager
             // 
-            this.baseBarManager1.Location = new System.Drawing.Point(12, 12);
-            this.baseBarManager1.Name = "baseBarManager1";
-            this.baseBarManager1.Size = new System.Drawing.Size(933, 26);
-            this.baseBarManager1.TabIndex = 4;
-            this.baseBarManager1.OnSearch += new BaseBarManager.Search(this.RightInfoPanel_OnSearch);
+            this.barManager.Location = new System.Drawing.Point(12, 12);
+            this.barManager.Name = "baseBarManager1";
+            this.barManager.Size = new System.Drawing.Size(933, 26);
+            this.barManager.TabIndex = 4;
+            this.barManager.OnSearch += new BaseBarManager.Search(this.barManager_OnSearch);
             // 
-            // layoutControlGroup1
+            // layoutRoot
             // 
-            this.layoutControlGroup1.CustomizationFormText = "layoutControlGroup1";
-            this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
-            this.layoutControlGroup1.GroupBordersVisible = false;
-            this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.layoutControlItem3,
-            this.layoutControlItem2,
-            this.layoutControlItem1,
-            this.layoutControlItem4,
-            this.layoutControlItem5});
-            this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
-            this.layoutControlGroup1.Name = "layoutControlGroup1";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(957, 528);
-            this.layoutControlGroup1.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
-            this.layoutControlGroup1.Text = "layoutControlGroup1";
-            this.layoutControlGroup1.TextVisible = false;
+            this.layoutRoot.CustomizationFormText = "layoutControlGroup1";
+            this.layoutRoot.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+            this.layoutRoot.GroupBordersVisible = false;
+            this.layoutRoot.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.layoutItemGrid,
+            this.layoutItemUrls,
+            this.layoutItemBar,
+            this.layoutItemHint,
+            this.layoutItemProgress});
+            this.layoutRoot.Location = new System.Drawing.Point(0, 0);
+            this.layoutRoot.Name = "layoutControlGroup1";
+            this.layoutRoot.Size = new System.Drawing.Size(957, 528);
+            this.layoutRoot.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
+            this.layoutRoot.Text = "layoutControlGroup1";
+            this.layoutRoot.TextVisible = false;
             // 
-            // layoutControlItem3
+            // layoutItemGrid
             // 
-            this.layoutControlItem3.Control = this.gridControl1;
-            this.layoutControlItem3.CustomizationFormText = "layoutControlItem3";
-            this.layoutControlItem3.Location = new System.Drawing.Point(0, 122);
-            this.layoutControlItem3.Name = "layoutControlItem3";
-            this.layoutControlItem3.Size = new System.Drawing.Size(937, 362);
-            this.layoutControlItem3.Text = "layoutControlItem3";
-            this.layoutControlItem3.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem3.TextToControlDistance = 0;
-            this.layoutControlItem3.TextVisible = false;
+            this.layoutItemGrid.Control = this.gridControl;
+            this.layoutItemGrid.CustomizationFormText = "layoutControlItem3";
+            this.layoutItemGrid.Location = new System.Drawing.Point(0, 122);
+            this.layoutItemGrid.Name = "layoutControlItem3";
+            this.layoutItemGrid.Size = new System.Drawing.Size(937, 362);
+            this.layoutItemGrid.Text = "layoutControlItem3";
+            this.layoutItemGrid.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutItemGrid.TextToControlDistance = 0;
+            this.layoutItemGrid.TextVisible = false;
             // 
-            // layoutControlItem2
+            // layoutItemUrls
             // 
-            this.layoutControlItem2.Control = this.memo_Keyword;
-            this.layoutControlItem2.CustomizationFormText = "对比网站";
-            this.layoutControlItem2.Location = new System.Drawing.Point(0, 30);
-            this.layoutControlItem2.MaxSize = new System.Drawing.Size(0, 92);
-            this.layoutControlItem2.MinSize = new System.Drawing.Size(180, 92);
-            this.layoutControlItem2.Name = "layoutControlItem2";
-            this.layoutControlItem2.Size = new System.Drawing.Size(543, 92);
-            this.layoutControlItem2.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.layoutControlItem2.Text = "对比网站（一行一个）：";
-            this.layoutControlItem2.TextSize = new System.Drawing.Size(176, 14);
+            this.layoutItemUrls.Control = this.memo_Urls;
+            this.layoutItemUrls.CustomizationFormText = "对比网站";
+            this.layoutItemUrls.Location = new System.Drawing.Point(0, 30);
+            this.layoutItemUrls.MaxSize = new System.Drawing.Size(0, 92);
+            this.layoutItemUrls.MinSize = new System.Drawing.Size(180, 92);
+            this.layoutItemUrls.Name = "layoutControlItem2";
+            this.layoutItemUrls.Size = new System.Drawing.Size(543, 92);
+            this.layoutItemUrls.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.layoutItemUrls.Text = "对比网站（一行一个）：";
+            this.layoutItemUrls.TextSize = new System.Drawing.Size(176, 14);
             // 
-            // layoutControlItem1
+            // layoutItemBar
             // 
-            this.layoutControlItem1.Control = this.baseBarManager1;
-            this.layoutControlItem1.CustomizationFormText = "layoutControlItem1";
-            this.layoutControlItem1.Location = new System.Drawing.Point(0, 0);
-            this.layoutControlItem1.MaxSize = new System.Drawing.Size(0, 30);
-            this.layoutControlItem1.MinSize = new System.Drawing.Size(104, 30);
-            this.layoutControlItem1.Name = "layoutControlItem1";
-            this.layoutControlItem1.Size = new System.Drawing.Size(937, 30);
-            this.layoutControlItem1.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.layoutControlItem1.Text = "layoutControlItem1";
-            this.layoutControlItem1.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem1.TextToControlDistance = 0;
-            this.layoutControlItem1.TextVisible = false;
+            this.layoutItemBar.Control = this.barManager;
+            this.layoutItemBar.CustomizationFormText = "layoutControlItem1";
+            this.layoutItemBar.Location = new System.Drawing.Point(0, 0);
+            this.layoutItemBar.MaxSize = new System.Drawing.Size(0, 30);
+            this.layoutItemBar.MinSize = new System.Drawing.Size(104, 30);
+            this.layoutItemBar.Name = "layoutControlItem1";
+            this.layoutItemBar.Size = new System.Drawing.Size(937, 30);
+            this.layoutItemBar.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.layoutItemBar.Text = "layoutControlItem1";
+            this.layoutItemBar.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutItemBar.TextToControlDistance = 0;
+            this.layoutItemBar.TextVisible = false;
             // 
-            // layoutControlItem4
+            // layoutItemHint
             // 
-            this.layoutControlItem4.Control = this.panelControl1;
-            this.layoutControlItem4.CustomizationFormText = "layoutControlItem4";
-            this.layoutControlItem4.Location = new System.Drawing.Point(543, 30);
-            this.layoutControlItem4.Name = "layoutControlItem4";
-            this.layoutControlItem4.Size = new System.Drawing.Size(394, 92);
-            this.layoutControlItem4.Text = "layoutControlItem4";
-            this.layoutControlItem4.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem4.TextToControlDistance = 0;
-            this.layoutControlItem4.TextVisible = false;
+            this.layoutItemHint.Control = this.panelHint;
+            this.layoutItemHint.CustomizationFormText = "layoutControlItem4";
+            this.layoutItemHint.Location = new System.Drawing.Point(543, 30);
+            this.layoutItemHint.Name = "layoutControlItem4";
+            this.layoutItemHint.Size = new System.Drawing.Size(394, 92);
+            this.layoutItemHint.Text = "layoutControlItem4";
+            this.layoutItemHint.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutItemHint.TextToControlDistance = 0;
+            this.layoutItemHint.TextVisible = false;
             // 
-            // layoutControlItem5
+            // layoutItemProgress
             // 
-            this.layoutControlItem5.Control = this.progressBar1;
-            this.layoutControlItem5.CustomizationFormText = "layoutControlItem5";
-            this.layoutControlItem5.Location = new System.Drawing.Point(0, 484);
-            this.layoutControlItem5.Name = "layoutControlItem5";
-            this.layoutControlItem5.Size = new System.Drawing.Size(937, 24);
-            this.layoutControlItem5.Text = "layoutControlItem5";
-            this.layoutControlItem5.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem5.TextToControlDistance = 0;
-            this.layoutControlItem5.TextVisible = false;
+            this.layoutItemProgress.Control = this.progressBar;
+            this.layoutItemProgress.CustomizationFormText = "layoutControlItem5";
+            this.layoutItemProgress.Location = new System.Drawing.Point(0, 484);
+            this.layoutItemProgress.Name = "layoutControlItem5";
+            this.layoutItemProgress.Size = new System.Drawing.Size(937, 24);
+            this.layoutItemProgress.Text = "layoutControlItem5";
+            this.layoutItemProgress.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutItemProgress.TextToControlDistance = 0;
+            this.layoutItemProgress.TextVisible = false;
             // 
             // UcSiteContrast
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.layoutControl1);
+            this.Controls.Add(this.layoutControl);
             this.Name = "UcSiteContrast";
             this.Size = new System.Drawing.Size(957, 528);
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
-            this.layoutControl1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).EndInit();
-            this.panelControl1.ResumeLayout(false);
-            this.panelControl1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
+            this.layoutControl.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.panelHint)).EndInit();
+            this.panelHint.ResumeLayout(false);
+            this.panelHint.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSiteInfo)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.memo_Keyword.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem4)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memo_Urls.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutRoot)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemGrid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemUrls)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemBar)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemHint)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutItemProgress)).EndInit();
             this.ResumeLayout(false);
         }
     }
