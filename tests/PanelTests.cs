@@ -271,7 +271,7 @@ namespace Tests
             Ui.Set(panel, "memo_Urls", "www.jipiao-go.com");
             Panel.Search(panel, "barManager", "www.seo-jishu.net");
             Assert.Same(shown, Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource);
-            Assert.True(Ui.Pump(() => Ui.Get<bool>(panel, "state"), 120));
+            Assert.True(Ui.Pump(() => Ui.Get<bool>(panel, "idle"), 120));
 
             Assert.Equal(new[] { "网址", "www.lvyou-bj.com", "www.hotel-jd.com", "www.nosuch-site.com" }, Ui.Get<GridView>(panel, "gridView").Columns.Select(c => c.Caption));
             List<object> rows = ((System.Collections.IEnumerable)shown).Cast<object>().ToList();
@@ -303,7 +303,7 @@ namespace Tests
             {
                 Panel.Search(panel, "barManager", bad);
                 Ui.Pump(() => false, 1);
-                Assert.True(Ui.Get<bool>(panel, "state"));
+                Assert.True(Ui.Get<bool>(panel, "idle"));
                 Assert.Null(Ui.Get<BindingSource>(panel, "BindingSiteInfo").DataSource);
                 Assert.Empty(Ui.Get<GridView>(panel, "gridView").Columns);
             }

@@ -4,7 +4,7 @@
  * to URL, and a fixed list of metric rows is bound to the grid. A worker thread fills each metric
  * row for every site and refreshes the binding on the UI thread after each row. It then collects
  * the sites' keywords and appends one row per keyword with each site's Baidu rank, advancing the
- * progress bar. The state flag drops new searches while the worker is running.
+ * progress bar. The idle flag drops new searches while the worker is running.
  */
 using System;
 using System.Collections;
@@ -32,9 +32,9 @@ namespace SEO.UserControls
             this.Dock = DockStyle.Fill;
             // Fills the bar manager's combo dropdown with every configured URL from
             // BaseConfig.UrlList, so earlier sites can be picked as the main URL.
-            foreach (UrlInfo url in BaseConfig.UrlList)
+            foreach (UrlInfo info in BaseConfig.UrlList)
             {
-                this.barManager.tbx_url.Properties.Items.Add(url.Url);
+                this.barManager.tbx_url.Properties.Items.Add(info.Url);
             }
             // Changes the shared search button's caption, so this control's search reads as a
             // check action.
@@ -48,11 +48,11 @@ namespace SEO.UserControls
         /// <summary>
         /// 检查对比网站信息
         /// </summary>
-        private Dictionary<string, string> list_urlName;
+        private Dictionary<string, string> columnUrls;
         /// <summary>
         /// 用于控制检测动作
         /// </summary>
-        private bool state = true;
+        private bool idle = true;
         /// <summary>
         /// 检测
         /// </summary>
@@ -61,7 +61,7 @@ namespace SEO.UserControls
         void barManager_OnSearch(object sender, BaseBarManager.SearchEventArgs e)
         {
             // A click during a running check is dropped silently, with no message.
-            if (!state)
+            if (!idle)
             {
                 return;
             }
@@ -107,7 +107,7 @@ namespace SEO.UserControls
                     }
                 }
             }
-            // Must run before the thread starts, because it rebuilds list_urlName, which the
+            // Must run before the thread starts, because it rebuilds columnUrls, which the
             // worker reads. For example, a main URL plus two competitors gives the columns
             // rowName, row1, row2 and row3.
             ShowColumn(list);
@@ -118,7 +118,7 @@ namespace SEO.UserControls
             // Fixed metric rows, matched by rowName in the worker's switch. The unnamed entry at
             // index 15 is a blank separator, and the keyword header at index 16 shows "--" in all
             // five columns. gridView_RowCellStyle colours these two rows by their position.
-            List<ColumnData> lists = new List<ColumnData>()
+            List<ColumnData> metricRows = new List<ColumnData>()
             {
                 new ColumnData(){  rowName ="Alexa排名"},
                 new ColumnData(){  rowName ="Alexa日IP"},
@@ -138,22 +138,22 @@ namespace SEO.UserControls
                 new ColumnData(),
                 new ColumnData(){rowName ="百度关键词指数建议",row1="--",row2="--",row3="--",row4="--",row5="--"},
             };
-            BindingSiteInfo.DataSource = lists;
+            BindingSiteInfo.DataSource = metricRows;
             // The fetching runs off the UI thread because every metric is a separate network
             // lookup per site. All grid and progress bar updates go back through Invoke.
-            state = false;
+            idle = false;
             Thread th = new Thread(delegate()
             {
                 try
                 {
                     // Reads back the same list instance that was just bound, so filling its items
                     // and then calling ResetBindings makes the grid show the new values.
-                    List<ColumnData> list1 = this.BindingSiteInfo.DataSource as List<ColumnData>;
+                    List<ColumnData> rows = this.BindingSiteInfo.DataSource as List<ColumnData>;
                     BLL.Baidu baidu = new BLL.Baidu();
                     BLL.Google google = new BLL.Google();
                     BLL.Soso soso = new BLL.Soso();
                     SiteHelper helper = new SiteHelper();
-                    if (list1 == null)
+                    if (rows == null)
                     {
                         return;
                     }
@@ -161,33 +161,33 @@ namespace SEO.UserControls
                     // Because ShowColumn adds the keys in order, Count > k implies key
                     // "column(k+1)" is present.
                     string urlname0 = "", urlname1 = "", urlname2 = "", urlname3 = "", urlname4 = "";
-                    if (list_urlName.Count > 0)
+                    if (columnUrls.Count > 0)
                     {
-                        urlname0 = list_urlName.ContainsKey("column1") ? list_urlName["column1"] : "";
+                        urlname0 = columnUrls.ContainsKey("column1") ? columnUrls["column1"] : "";
                     }
-                    if (list_urlName.Count > 1)
+                    if (columnUrls.Count > 1)
                     {
-                        urlname1 = list_urlName.ContainsKey("column2") ? list_urlName["column2"] : "";
+                        urlname1 = columnUrls.ContainsKey("column2") ? columnUrls["column2"] : "";
                     }
-                    if (list_urlName.Count > 2)
+                    if (columnUrls.Count > 2)
                     {
-                        urlname2 = list_urlName.ContainsKey("column3") ? list_urlName["column3"] : "";
+                        urlname2 = columnUrls.ContainsKey("column3") ? columnUrls["column3"] : "";
                     }
-                    if (list_urlName.Count > 3)
+                    if (columnUrls.Count > 3)
                     {
-                        urlname3 = list_urlName.ContainsKey("column4") ? list_urlName["column4"] : "";
+                        urlname3 = columnUrls.ContainsKey("column4") ? columnUrls["column4"] : "";
                     }
-                    if (list_urlName.Count > 4)
+                    if (columnUrls.Count > 4)
                     {
-                        urlname4 = list_urlName.ContainsKey("column5") ? list_urlName["column5"] : "";
+                        urlname4 = columnUrls.ContainsKey("column5") ? columnUrls["column5"] : "";
                     }
                     // Walks the metric rows in order and fills all five site cells of one row
                     // before refreshing. Values therefore appear on screen row by row. Rows not
                     // named in the switch, such as the separator and keyword header, fall through
                     // to default unchanged.
-                    for (int i = 0; i < list1.Count; i++)
+                    for (int i = 0; i < rows.Count; i++)
                     {
-                        ColumnData rowdata = list1[i];
+                        ColumnData rowdata = rows[i];
                         if (rowdata != null)
                         {
                             switch (rowdata.rowName)
@@ -324,7 +324,7 @@ namespace SEO.UserControls
                     }
                     // Second phase. Keywords from all sources are merged into one list without
                     // duplicates, so a keyword shared by several sites yields only one rank row.
-                    ArrayList keylist = new ArrayList();
+                    ArrayList keywords = new ArrayList();
                     URLKeywords urlKeywords = new URLKeywords();
                     for (int i = 0; i < urllist.Count; i++)
                     {
@@ -335,9 +335,9 @@ namespace SEO.UserControls
                         {
                             for (int j = 0; j < urlInfo.Keywords.Count; j++)
                             {
-                                if (!keylist.Contains(urlInfo.Keywords[j]))
+                                if (!keywords.Contains(urlInfo.Keywords[j]))
                                 {
-                                    keylist.Add(urlInfo.Keywords[j]);
+                                    keywords.Add(urlInfo.Keywords[j]);
                                 }
                             }
                         }
@@ -349,19 +349,19 @@ namespace SEO.UserControls
                     {
                         progressBar.Invoke(new ThreadStart(delegate()
                         {
-                            progressBar.Maximum = keylist.Count;
+                            progressBar.Maximum = keywords.Count;
                         }));
                     }
                     else
                     {
-                        progressBar.Maximum = keylist.Count;
+                        progressBar.Maximum = keywords.Count;
                     }
                     // Sorted with the default comparer, so keyword rows appear in that order
                     // rather than in the order the sources gave them.
-                    keylist.Sort();
-                    for (int i = 0; i < keylist.Count; i++)
+                    keywords.Sort();
+                    for (int i = 0; i < keywords.Count; i++)
                     {
-                        if (keylist[i] != null)
+                        if (keywords[i] != null)
                         {
                             if (progressBar.InvokeRequired)
                             {
@@ -376,33 +376,32 @@ namespace SEO.UserControls
                             {
                                 progressBar.Value = i + 1;
                             }
-                            // The variable named url holds the keyword text. It becomes the row
-                            // label and the search term.
-                            string url = keylist[i].ToString();
+                            // The keyword text becomes the row label and the search term.
+                            string keyword = keywords[i].ToString();
                             try
                             {
                                 // One result page is fetched per keyword and reused to find every
                                 // site's rank, so each keyword costs a single request.
-                                string html = baidu.GetBaiduHtmlSource(url, 0);
+                                string html = baidu.GetBaiduHtmlSource(keyword, 0);
                                 ColumnData rowdata = new ColumnData();
-                                rowdata.rowName = url;
+                                rowdata.rowName = keyword;
                                 // Uses the indexer directly. The Count test alone guarantees the
                                 // key, since ShowColumn adds "column1" upward without gaps.
-                                rowdata.row1 = list_urlName.Count > 0 ? baidu.GetRankByHtml(html, list_urlName["column1"]).ToString() : null;
-                                rowdata.row2 = list_urlName.Count > 1 ? baidu.GetRankByHtml(html, list_urlName["column2"]).ToString() : null;
-                                rowdata.row3 = list_urlName.Count > 2 ? baidu.GetRankByHtml(html, list_urlName["column3"]).ToString() : null;
-                                rowdata.row4 = list_urlName.Count > 3 ? baidu.GetRankByHtml(html, list_urlName["column4"]).ToString() : null;
-                                rowdata.row5 = list_urlName.Count > 4 ? baidu.GetRankByHtml(html, list_urlName["column5"]).ToString() : null;
+                                rowdata.row1 = columnUrls.Count > 0 ? baidu.GetRankByHtml(html, columnUrls["column1"]).ToString() : null;
+                                rowdata.row2 = columnUrls.Count > 1 ? baidu.GetRankByHtml(html, columnUrls["column2"]).ToString() : null;
+                                rowdata.row3 = columnUrls.Count > 2 ? baidu.GetRankByHtml(html, columnUrls["column3"]).ToString() : null;
+                                rowdata.row4 = columnUrls.Count > 3 ? baidu.GetRankByHtml(html, columnUrls["column4"]).ToString() : null;
+                                rowdata.row5 = columnUrls.Count > 4 ? baidu.GetRankByHtml(html, columnUrls["column5"]).ToString() : null;
                                 // Keyword rows are appended after the fixed rows, so the first one
                                 // has row handle 17 in the grid. The grid reads the list on the UI
                                 // thread, so the row is added there.
                                 if (this.InvokeRequired)
                                 {
-                                    this.Invoke(new ThreadStart(delegate { list1.Add(rowdata); }));
+                                    this.Invoke(new ThreadStart(delegate { rows.Add(rowdata); }));
                                 }
                                 else
                                 {
-                                    list1.Add(rowdata);
+                                    rows.Add(rowdata);
                                 }
                             }
                             catch (Exception ex)
@@ -429,7 +428,7 @@ namespace SEO.UserControls
                 }
                 // Re-enables searching after the worker finishes normally or after the outer
                 // catch.
-                state = true;
+                idle = true;
             });
             th.Start();
         }
@@ -441,7 +440,7 @@ namespace SEO.UserControls
         private void ShowColumn(List<string> list)
         {
             // Replaced on every call, so column keys from an earlier search never carry over.
-            list_urlName = new Dictionary<string, string>();
+            columnUrls = new Dictionary<string, string>();
             this.gridView.Columns.Clear();
             // The first column is always the row label, either the metric name or the keyword,
             // bound to rowName.
@@ -464,9 +463,9 @@ namespace SEO.UserControls
                     VisibleIndex = i + 1,
                     FieldName = "row" + (i + 1)
                 });
-                if (!list_urlName.ContainsKey("column" + (i + 1)))
+                if (!columnUrls.ContainsKey("column" + (i + 1)))
                 {
-                    list_urlName.Add("column" + (i + 1), list[i]);
+                    columnUrls.Add("column" + (i + 1), list[i]);
                 }
             }
             // Runs while the grid's data source is null (cleared by the search handler), so widths
