@@ -447,7 +447,7 @@ namespace SEO.UserControls
             this.gridView.Columns.Add(
                 new GridColumn()
                 {
-                    Caption =  "网址"/* 网址*/,
+                    Caption = "网址",
                     VisibleIndex = 0,
                     FieldName = "rowName"
                 });
