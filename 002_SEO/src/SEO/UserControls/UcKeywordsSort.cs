@@ -95,11 +95,11 @@ namespace SEO.UserControls
 
         /// <summary>
         /// An empty URL returns without any message. Otherwise this needs at least one keyword
-        /// line, then starts a run against b.Url.
+        /// line, then starts a run against e.Url.
         /// </summary>
-        private void BarManager_OnSearch(object a, BaseBarManager.SearchEventArgs b)
+        private void BarManager_OnSearch(object sender, BaseBarManager.SearchEventArgs e)
         {
-            if (string.IsNullOrEmpty(b.Url))
+            if (string.IsNullOrEmpty(e.Url))
             {
                 return;
             }
@@ -108,7 +108,7 @@ namespace SEO.UserControls
                 ShowToolTip(txtKeywords, "请输入排查关键词", 5000, "提示");
                 return;
             }
-            Url = b.Url;
+            Url = e.Url;
             // Binds a new empty list before starting. Processor_Process adds this run's rows to
             // it.
             bindingSource.DataSource = new List<ShotInfo>();
@@ -120,9 +120,9 @@ namespace SEO.UserControls
             {
                 Processor_Started(parallelProcessor);
             };
-            parallelProcessor.Process += delegate(ParallelProcessor<KeywordTask> sender, KeywordTask a1)
+            parallelProcessor.Process += delegate(ParallelProcessor<KeywordTask> queue, KeywordTask task)
             {
-                Processor_Process(sender, a1);
+                Processor_Process(queue, task);
             };
             parallelProcessor.Stoped += delegate
             {
@@ -140,7 +140,7 @@ namespace SEO.UserControls
         /// same number of lines, and at least one. For example, 3 keywords and 2 URLs shows the
         /// count tooltip and returns.
         /// </summary>
-        private void BtnBatchSearch_Click(object a, EventArgs b)
+        private void BtnBatchSearch_Click(object sender, EventArgs e)
         {
             if (txtKeywords.Lines.Length != txtUrls.Lines.Length || txtKeywords.Lines.Length == 0)
             {
@@ -154,9 +154,9 @@ namespace SEO.UserControls
             {
                 Processor_Started(parallelProcessor);
             };
-            parallelProcessor.Process += delegate(ParallelProcessor<KeywordTask> sender, KeywordTask a1)
+            parallelProcessor.Process += delegate(ParallelProcessor<KeywordTask> queue, KeywordTask task)
             {
-                Processor_Process(sender, a1);
+                Processor_Process(queue, task);
             };
             parallelProcessor.Stoped += delegate
             {
@@ -193,7 +193,7 @@ namespace SEO.UserControls
         /// for that keyword. The rows are collected here and added to the bound list on the UI
         /// thread, which reads it.
         /// </summary>
-        private void Processor_Process(ParallelProcessor<KeywordTask> sender, KeywordTask a)
+        private void Processor_Process(ParallelProcessor<KeywordTask> sender, KeywordTask task)
         {
             MethodInvoker methodInvoker = null;
             try
@@ -208,59 +208,59 @@ namespace SEO.UserControls
                 {
                     // Search mode index 0 passes true. Page size index 0 asks for 10 results per
                     // page, any other index asks for 50.
-                    BaiduResult rank = new NewBaidu().GetRank(a.Key, a.Url, "", cmbSearchMode.SelectedIndex == 0, (cmbPageSize.SelectedIndex == 0) ? 10 : 50, chkShowAll.Checked, chkBatchUrl.Checked);
-                    if (chkShowAll.Checked && rank.ItemList != null)
+                    BaiduResult result = new NewBaidu().GetRank(task.Key, task.Url, "", cmbSearchMode.SelectedIndex == 0, (cmbPageSize.SelectedIndex == 0) ? 10 : 50, chkShowAll.Checked, chkBatchUrl.Checked);
+                    if (chkShowAll.Checked && result.ItemList != null)
                     {
-                        foreach (BaiduNode item in rank.ItemList)
+                        foreach (BaiduNode item in result.ItemList)
                         {
                             ShotInfo shotInfo = new ShotInfo();
-                            shotInfo.Keyword = a.Key;
+                            shotInfo.Keyword = task.Key;
                             shotInfo.Title = item.Title;
                             shotInfo.Rank = item.Rank;
                             shotInfo.Url = item.Url;
                             list.Add(shotInfo);
                         }
                     }
-                    else if (rank.Current != null)
+                    else if (result.Current != null)
                     {
-                        ShotInfo shotInfo2 = new ShotInfo();
-                        shotInfo2.Keyword = a.Key;
-                        shotInfo2.Title = rank.Current.Title;
-                        shotInfo2.Rank = rank.Current.Rank;
-                        shotInfo2.Url = rank.Current.Url;
-                        list.Add(shotInfo2);
+                        ShotInfo shotInfo = new ShotInfo();
+                        shotInfo.Keyword = task.Key;
+                        shotInfo.Title = result.Current.Title;
+                        shotInfo.Rank = result.Current.Rank;
+                        shotInfo.Url = result.Current.Url;
+                        list.Add(shotInfo);
                     }
                 }
                 else
                 {
                     // The mobile rank type index is mapped straight to Mbaidu.MbaiduRankType. The
                     // page argument is the zero-based combo index.
-                    MbaiduResult baiduModelRank = new Mbaidu().GetBaiduModelRank(a.Key, a.Url, "", chkShowAll.Checked, chkOnlyUrl.Checked, cmbMobilePage.SelectedIndex, EnumPlus.ToEnum<Mbaidu.MbaiduRankType>(cmbMobileRankType.SelectedIndex));
-                    if (chkShowAll.Checked && baiduModelRank.ItemList != null)
+                    MbaiduResult mobileResult = new Mbaidu().GetBaiduModelRank(task.Key, task.Url, "", chkShowAll.Checked, chkOnlyUrl.Checked, cmbMobilePage.SelectedIndex, EnumPlus.ToEnum<Mbaidu.MbaiduRankType>(cmbMobileRankType.SelectedIndex));
+                    if (chkShowAll.Checked && mobileResult.ItemList != null)
                     {
-                        foreach (MbaiduNode item2 in baiduModelRank.ItemList)
+                        foreach (MbaiduNode item in mobileResult.ItemList)
                         {
                             // Keeps the item when "only URL" is off, or when its LinkUrl equals
                             // the task's URL exactly.
-                            if (!chkOnlyUrl.Checked || !(item2.LinkUrl != a.Url))
+                            if (!chkOnlyUrl.Checked || !(item.LinkUrl != task.Url))
                             {
-                                ShotInfo shotInfo3 = new ShotInfo();
-                                shotInfo3.Keyword = a.Key;
-                                shotInfo3.Title = item2.Title;
-                                shotInfo3.Rank = item2.Rank;
-                                shotInfo3.Url = item2.LinkUrl;
-                                list.Add(shotInfo3);
+                                ShotInfo shotInfo = new ShotInfo();
+                                shotInfo.Keyword = task.Key;
+                                shotInfo.Title = item.Title;
+                                shotInfo.Rank = item.Rank;
+                                shotInfo.Url = item.LinkUrl;
+                                list.Add(shotInfo);
                             }
                         }
                     }
-                    else if (baiduModelRank.Current != null)
+                    else if (mobileResult.Current != null)
                     {
-                        ShotInfo shotInfo4 = new ShotInfo();
-                        shotInfo4.Keyword = a.Key;
-                        shotInfo4.Title = baiduModelRank.Current.Title;
-                        shotInfo4.Rank = baiduModelRank.Current.Rank;
-                        shotInfo4.Url = baiduModelRank.Current.LinkUrl;
-                        list.Add(shotInfo4);
+                        ShotInfo shotInfo = new ShotInfo();
+                        shotInfo.Keyword = task.Key;
+                        shotInfo.Title = mobileResult.Current.Title;
+                        shotInfo.Rank = mobileResult.Current.Rank;
+                        shotInfo.Url = mobileResult.Current.LinkUrl;
+                        list.Add(shotInfo);
                     }
                 }
                 // The progress step sits inside the try after the lookup. A task that throws logs
@@ -334,22 +334,22 @@ namespace SEO.UserControls
         /// Colors cells in the "搜索结果" field green when the value is "第一页" and red otherwise. Any
         /// null cell, or any cell showing "排查中", is also painted red, whatever its column.
         /// </summary>
-        private void GridView_RowCellStyle(object a, RowCellStyleEventArgs b)
+        private void GridView_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
-            if (b.RowHandle >= 0 && b.CellValue != null && b.Column.FieldName == "搜索结果")
+            if (e.RowHandle >= 0 && e.CellValue != null && e.Column.FieldName == "搜索结果")
             {
-                if (b.CellValue.ToString() == "第一页")
+                if (e.CellValue.ToString() == "第一页")
                 {
-                    b.Appearance.ForeColor = Color.Green;
+                    e.Appearance.ForeColor = Color.Green;
                 }
                 else
                 {
-                    b.Appearance.ForeColor = Color.Red;
+                    e.Appearance.ForeColor = Color.Red;
                 }
             }
-            if (b.CellValue == null || b.CellValue.ToString() == "排查中")
+            if (e.CellValue == null || e.CellValue.ToString() == "排查中")
             {
-                b.Appearance.ForeColor = Color.Red;
+                e.Appearance.ForeColor = Color.Red;
             }
         }
 
@@ -357,17 +357,17 @@ namespace SEO.UserControls
         /// Turns each typed character into its half-width form before passing the event on. Pasted
         /// text is only converted when a run starts.
         /// </summary>
-        private void TxtKeywords_KeyPress(object a, KeyPressEventArgs b)
+        private void TxtKeywords_KeyPress(object sender, KeyPressEventArgs e)
         {
-            b.KeyChar = StringPlus.FullCodeToHalfCode(b.KeyChar);
-            base.OnKeyPress(b);
+            e.KeyChar = StringPlus.FullCodeToHalfCode(e.KeyChar);
+            base.OnKeyPress(e);
         }
 
         /// <summary>
         /// In mobile mode the desktop search-mode and page-size combos are disabled and reset to
         /// index 0. The mobile page and rank-type combos are enabled only in mobile mode.
         /// </summary>
-        private void ChkMobile_CheckedChanged(object a, EventArgs b)
+        private void ChkMobile_CheckedChanged(object sender, EventArgs e)
         {
             cmbSearchMode.Enabled = (cmbPageSize.Enabled = !chkMobile.Checked);
             if (chkMobile.Checked)
@@ -381,7 +381,7 @@ namespace SEO.UserControls
         /// Swaps the toolbar for the batch URL panel, or back. The keywords, progress and grid
         /// items are hidden before the swap and restored after it, then BestFit resizes the layout.
         /// </summary>
-        private void ChkBatchUrl_CheckedChanged(object a, EventArgs b)
+        private void ChkBatchUrl_CheckedChanged(object sender, EventArgs e)
         {
             layoutItemKeywords.HideToCustomization();
             layoutItemProgress.HideToCustomization();
@@ -406,7 +406,7 @@ namespace SEO.UserControls
         /// "Only URL" and "show all" turn each other off when checked, so at most one of them is
         /// on.
         /// </summary>
-        private void ChkOnlyUrl_CheckedChanged(object a, EventArgs b)
+        private void ChkOnlyUrl_CheckedChanged(object sender, EventArgs e)
         {
             if (chkOnlyUrl.Checked)
             {
@@ -415,7 +415,7 @@ namespace SEO.UserControls
             }
         }
 
-        private void ChkShowAll_CheckedChanged(object a, EventArgs b)
+        private void ChkShowAll_CheckedChanged(object sender, EventArgs e)
         {
             if (chkShowAll.Checked)
             {
@@ -433,7 +433,7 @@ namespace SEO.UserControls
         /// show a tooltip when the grid is empty. The file name defaults to "word" plus
         /// StringHelper.TimeStamp.
         /// </summary>
-        private void BtnExport_Click(object a, EventArgs b)
+        private void BtnExport_Click(object sender, EventArgs e)
         {
             if (gridView.RowCount < 1)
             {
