@@ -130,7 +130,7 @@ namespace SEO.UserControls
             };
             // More than 10 lines gives 3 concurrent lookups, otherwise 1. For example, 11 lines
             // gives 3 and 10 lines gives 1.
-            parallelProcessor.ConcurrencyLevel = ((txtKeywords.Lines.Length > 10) ? 3 : 1);
+            parallelProcessor.ConcurrencyLevel = txtKeywords.Lines.Length > 10 ? 3 : 1;
             processor = parallelProcessor;
             parallelProcessor.Start();
         }
@@ -195,7 +195,6 @@ namespace SEO.UserControls
         /// </summary>
         private void Processor_Process(ParallelProcessor<KeywordTask> sender, KeywordTask task)
         {
-            MethodInvoker methodInvoker = null;
             try
             {
                 List<ShotInfo> shown = bindingSource.DataSource as List<ShotInfo>;
@@ -208,7 +207,7 @@ namespace SEO.UserControls
                 {
                     // Search mode index 0 passes true. Page size index 0 asks for 10 results per
                     // page, any other index asks for 50.
-                    BaiduResult result = new NewBaidu().GetRank(task.Key, task.Url, "", cmbSearchMode.SelectedIndex == 0, (cmbPageSize.SelectedIndex == 0) ? 10 : 50, chkShowAll.Checked, chkBatchUrl.Checked);
+                    BaiduResult result = new NewBaidu().GetRank(task.Key, task.Url, "", cmbSearchMode.SelectedIndex == 0, cmbPageSize.SelectedIndex == 0 ? 10 : 50, chkShowAll.Checked, chkBatchUrl.Checked);
                     if (chkShowAll.Checked && result.ItemList != null)
                     {
                         foreach (BaiduNode item in result.ItemList)
@@ -242,7 +241,7 @@ namespace SEO.UserControls
                         {
                             // Keeps the item when "only URL" is off, or when its LinkUrl equals
                             // the task's URL exactly.
-                            if (!chkOnlyUrl.Checked || !(item.LinkUrl != task.Url))
+                            if (!chkOnlyUrl.Checked || item.LinkUrl == task.Url)
                             {
                                 ShotInfo shotInfo = new ShotInfo();
                                 shotInfo.Keyword = task.Key;
@@ -267,20 +266,16 @@ namespace SEO.UserControls
                 // the error and never steps the bar.
                 if (IsHandleCreated)
                 {
-                    if (methodInvoker == null)
+                    BeginInvoke((MethodInvoker)delegate
                     {
-                        methodInvoker = delegate
+                        if (sender != processor)
                         {
-                            if (sender != processor)
-                            {
-                                return;
-                            }
-                            shown.AddRange(list);
-                            progressBar.PerformStep();
-                            bindingSource.ResetBindings(false);
-                        };
-                    }
-                    BeginInvoke(methodInvoker, new object[0]);
+                            return;
+                        }
+                        shown.AddRange(list);
+                        progressBar.PerformStep();
+                        bindingSource.ResetBindings(false);
+                    });
                 }
             }
             catch (Exception ex)
@@ -320,7 +315,7 @@ namespace SEO.UserControls
                         KeywordTask item = new KeywordTask
                         {
                             Key = key,
-                            Url = (chkBatchUrl.Checked ? txtUrls.Lines[i] : Url)
+                            Url = chkBatchUrl.Checked ? txtUrls.Lines[i] : Url
                         };
                         sender.Enqueue(item);
                     }
@@ -369,12 +364,12 @@ namespace SEO.UserControls
         /// </summary>
         private void ChkMobile_CheckedChanged(object sender, EventArgs e)
         {
-            cmbSearchMode.Enabled = (cmbPageSize.Enabled = !chkMobile.Checked);
+            cmbSearchMode.Enabled = cmbPageSize.Enabled = !chkMobile.Checked;
             if (chkMobile.Checked)
             {
-                cmbPageSize.SelectedIndex = (cmbSearchMode.SelectedIndex = 0);
+                cmbPageSize.SelectedIndex = cmbSearchMode.SelectedIndex = 0;
             }
-            cmbMobileRankType.Enabled = (cmbMobilePage.Enabled = chkMobile.Checked);
+            cmbMobileRankType.Enabled = cmbMobilePage.Enabled = chkMobile.Checked;
         }
 
         /// <summary>
@@ -444,16 +439,13 @@ namespace SEO.UserControls
             saveFileDialog.Title = "请选择导出文件路径";
             saveFileDialog.Filter = "Excel文件(Xls)|*.xls";
             saveFileDialog.FileName = "word" + StringHelper.TimeStamp;
-            SaveFileDialog saveFileDialog2 = saveFileDialog;
-            if (saveFileDialog2.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                GridView exportView = gridView;
-                string fileName = saveFileDialog2.FileName;
-                XlsExportOptions val = new XlsExportOptions();
-                val.ShowGridLines = true;
-                val.TextExportMode = TextExportMode.Text;
-                val.ExportHyperlinks = false;
-                exportView.ExportToXls(fileName, val);
+                XlsExportOptions options = new XlsExportOptions();
+                options.ShowGridLines = true;
+                options.TextExportMode = TextExportMode.Text;
+                options.ExportHyperlinks = false;
+                gridView.ExportToXls(saveFileDialog.FileName, options);
                 XtraMessageBox.Show("导出成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
