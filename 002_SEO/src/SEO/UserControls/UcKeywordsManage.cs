@@ -47,7 +47,7 @@ namespace SEO.UserControls {
         /// filtered view also live on the items in this list.
         /// </summary>
         List<KeywordModel> _keywords = new List<KeywordModel>();
-        string _engineer;
+        string _engine;
         /// <summary>
         /// Status filter sent with every load. It is also the mode switch: in the case-query value,
         /// all order and restore handlers return at once.
@@ -73,7 +73,7 @@ namespace SEO.UserControls {
         /// False while a ranking refresh queue runs. SearchKeyword and the refresh button refuse
         /// new work until RefreshQueue_Stoped sets it back to true.
         /// </summary>
-        bool refreshKeywordRanking = true;
+        bool refreshIdle = true;
 
         /// <summary>
         /// 关键词管理
@@ -110,21 +110,21 @@ namespace SEO.UserControls {
         /// <summary>
         /// 查找关键词
         /// </summary>
-        /// <param name="searchEngineer">搜索引擎</param>
-        private void SearchKeyword(string url, string searchEngineer) {
+        /// <param name="searchEngine">搜索引擎</param>
+        private void SearchKeyword(string url, string searchEngine) {
             // Both a URL and an engine are required; empty values, as during construction or
             // before any site is chosen, start nothing.
-            if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(searchEngineer)) return;
+            if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(searchEngine)) return;
             // A running ranking refresh blocks reloads, because a reload would clear the list that
             // the refresh workers are still updating.
-            if (!refreshKeywordRanking) {
+            if (!refreshIdle) {
                 ShowToolTip("有任务正在查询中……请稍后再次查找", 5000);
                 return;
             }
             // The server call runs on its own thread so the UI stays responsive; LoadKeywords
             // marshals the grid refresh back itself. Loads take turns on the shared list, so two
             // that overlap do not clear and fill it at once.
-            Thread thSearch = new Thread(() => { lock (_keywords) LoadKeywords(url, searchEngineer); });
+            Thread thSearch = new Thread(() => { lock (_keywords) LoadKeywords(url, searchEngine); });
             thSearch.Start();
         }
         #endregion
@@ -134,8 +134,8 @@ namespace SEO.UserControls {
         /// 查询关键词
         /// </summary>
         /// <param name="url">网址</param>
-        /// <param name="searchEngineer">搜索引擎</param>
-        private void LoadKeywords(string url, string searchEngineer) {
+        /// <param name="searchEngine">搜索引擎</param>
+        private void LoadKeywords(string url, string searchEngine) {
             // Runs on a worker thread. It fetches the keywords for one URL and engine, refills the
             // shared list and the URL list, then rebuilds the grid and the filter combos on the UI
             // thread.
@@ -144,7 +144,7 @@ namespace SEO.UserControls {
                 // Remembers the pair before the call, so later reloads reuse it even when this
                 // request fails.
                 _url = url;
-                _engineer = searchEngineer;
+                _engine = searchEngine;
                 // A new Keywords object is created for each load, so no request state carries over
                 // between loads.
                 Keywords keywords = new Keywords();
@@ -152,8 +152,8 @@ namespace SEO.UserControls {
                 // Only case-query mode sends the trimmed search text as an extra filter; it is
                 // read here on the worker thread.
                 if (KeywordsType == KeywordsType.案例查询)
-                    getKeywords = keywords.GetKeywords(url, searchEngineer, BaseConfig.UserInfo, Common.GetKeywordsType.GetKeywords, KeywordsType, txtSearch.Text.Trim());
-                else getKeywords = keywords.GetKeywords(url, searchEngineer, BaseConfig.UserInfo, Common.GetKeywordsType.GetKeywords, KeywordsType);
+                    getKeywords = keywords.GetKeywords(url, searchEngine, BaseConfig.UserInfo, Common.GetKeywordsType.GetKeywords, KeywordsType, txtSearch.Text.Trim());
+                else getKeywords = keywords.GetKeywords(url, searchEngine, BaseConfig.UserInfo, Common.GetKeywordsType.GetKeywords, KeywordsType);
                 // Clears the shared list in place rather than replacing it, so every holder of
                 // this reference sees the new content.
                 _keywords.Clear();
@@ -196,7 +196,7 @@ namespace SEO.UserControls {
                 if (NetWorkErrorMessage("查询关键词报错", ex)) return;
                 Logs.Error("查询关键词报错", ex);
                 DevExpress.XtraEditors.XtraMessageBox.Show("查询关键词时发生未知错误，请向软件开发人员反应。");
-                BLL.Client.OprBugs.Error("查询关键词时发生未知错误", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, url, searchEngineer);
+                BLL.Client.OprBugs.Error("查询关键词时发生未知错误", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, url, searchEngine);
             }
             // The refresh touches controls, so from the worker thread it runs through Invoke,
             // which waits for the UI thread to finish it.
@@ -240,7 +240,7 @@ namespace SEO.UserControls {
                         // The ranking combo is rebuilt from scratch, so ranges left over from a
                         // previous site disappear.
                         cmbRanking.Properties.Items.Clear();
-                        List<string> ls = new List<string>();
+                        List<string> ranges = new List<string>();
                         // Range entries are built only when more than one row is loaded. With a
                         // single row the combo holds only the all-rankings entry.
                         if (bindingSource.Count > 1) {
@@ -255,16 +255,16 @@ namespace SEO.UserControls {
                                         int start = i * 10 + 1;
                                         int end = i * 10 + 10;
                                         string value = string.Format("{0}-{1}", start, end);
-                                        if (item.CurrentRanking >= start && item.CurrentRanking <= end && !ls.Contains(value)) {
-                                            ls.Add(value);
+                                        if (item.CurrentRanking >= start && item.CurrentRanking <= end && !ranges.Contains(value)) {
+                                            ranges.Add(value);
                                         }
                                     }
                                 }
                         }
                         // The entries are sorted as strings, not by their numbers.
-                        ls.Sort();
+                        ranges.Sort();
                         cmbRanking.Properties.Items.Add("全部排名");
-                        cmbRanking.Properties.Items.AddRange(ls);
+                        cmbRanking.Properties.Items.AddRange(ranges);
                         cmbRanking.Text = "全部排名";
                         break;
                     case RefreshType.IsSearchKeyword:
@@ -301,8 +301,8 @@ namespace SEO.UserControls {
                 // The count is taken after filtering, so the tooltip reports the rows the user can
                 // see.
                 string msg = string.Format("【{0}】共有 {1} 个记录", _url, bindingSource.Count);
-                string tt = string.Format("搜索条件：{0} {1}", cmbSearchEngine.Text, cmbStatus.EditValue);
-                ShowToolTip(cmbStatus, msg, 5000, tt);
+                string title = string.Format("搜索条件：{0} {1}", cmbSearchEngine.Text, cmbStatus.EditValue);
+                ShowToolTip(cmbStatus, msg, 5000, title);
                 // The cost depends on the selected rows in the current source, so it is recomputed
                 // after every rebind.
                 GridColumnSummaryChanged();
@@ -328,8 +328,8 @@ namespace SEO.UserControls {
         /// <summary>
         /// 导出Excel
         /// </summary>
-        /// <param name="dataGridview1">DataGridView名</param>
-        public static void ExportDataGridViewToExcel(DevExpress.XtraGrid.Views.Grid.GridView dataGridview1) {
+        /// <param name="view">DataGridView名</param>
+        public static void ExportDataGridViewToExcel(DevExpress.XtraGrid.Views.Grid.GridView view) {
             // Exports the grid view, not the list, so the current filter, sort order and visible
             // columns decide what the file holds.
             SaveFileDialog file = new SaveFileDialog();
@@ -343,7 +343,7 @@ namespace SEO.UserControls {
             if (objSave.ShowDialog() == DialogResult.OK) {
                 // Cells are written as text and hyperlinks are left out, so the link-styled
                 // columns export as plain values.
-                dataGridview1.ExportToXls(objSave.FileName, new DevExpress.XtraPrinting.XlsExportOptions() {
+                view.ExportToXls(objSave.FileName, new DevExpress.XtraPrinting.XlsExportOptions() {
                     ShowGridLines = true,
                     TextExportMode = DevExpress.XtraPrinting.TextExportMode.Text,
                     ExportHyperlinks = false,
@@ -643,7 +643,7 @@ namespace SEO.UserControls {
             // reload, while the rows sent are still selected in the source.
             BaseConfig.UserInfo.Score = (BaseConfig.UserInfo.Score - GridColumnSummaryChanged());
             // Reloads with the remembered URL and engine, then calls ReLogin(false).
-            SearchKeyword(_url, _engineer);
+            SearchKeyword(_url, _engine);
             ReLogin(false);
         }
 
@@ -652,26 +652,26 @@ namespace SEO.UserControls {
         /// rankings in one request; optimize and renew go through a parallel queue that looks up
         /// fresh rankings first and sends them when the queue stops.
         /// </summary>
-        void UpdateKeywords(KeywordsTask a) {
+        void UpdateKeywords(KeywordsTask task) {
             // The loading form is attached to the control's parent form and captioned with the
             // action.
             Loading loading = new Loading();
-            loading.SetText("正在" + a.Action);
+            loading.SetText("正在" + task.Action);
             loading.ShowLoading(this.FindForm());
-            if (a.Action == UpdateKeywordsAction.停止 || a.Action == UpdateKeywordsAction.删除) {
+            if (task.Action == UpdateKeywordsAction.停止 || task.Action == UpdateKeywordsAction.删除) {
                 Keywords keywords = new Keywords();
                 List<UpdateKeywordModel> list = new List<UpdateKeywordModel>();
-                if (a.Keywords != null)
-                    foreach (KeywordModel item in a.Keywords) {
-                        UpdateKeywordModel dataModle = new UpdateKeywordModel();
+                if (task.Keywords != null)
+                    foreach (KeywordModel item in task.Keywords) {
+                        UpdateKeywordModel model = new UpdateKeywordModel();
                         // KeyRank is the ranking from the last load; no new lookup is made for
                         // stop or delete.
-                        dataModle.KeyRank = item.CurrentRanking;
-                        dataModle.KeywordID = item.KeywordID;
-                        list.Add(dataModle);
+                        model.KeyRank = item.CurrentRanking;
+                        model.KeywordID = item.KeywordID;
+                        list.Add(model);
                     }
                 try {
-                    DataType.Send_UpdateKeywords.Get getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, a.Action, a.AddDays, a.Days);
+                    DataType.Send_UpdateKeywords.Get getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, task.Action, task.AddDays, task.Days);
                     loading.HideLoading(this.FindForm());
                     // A null reply shows a failure message and skips the point deduction and the
                     // reload.
@@ -692,11 +692,11 @@ namespace SEO.UserControls {
                     DevExpress.XtraEditors.XtraMessageBox.Show("很抱歉，出现了未知错误，请重试操作．．．", "提示", MessageBoxButtons.OK);
                 }
             } else {
-                loading.SetText(string.Format("正在{0}关键词，请稍后...", a.Action));
+                loading.SetText(string.Format("正在{0}关键词，请稍后...", task.Action));
                 // More than five keywords run three lookups at once, otherwise two: 6 rows give 3,
                 // 5 rows give 2.
                 ParallelProcessor<KeywordModel> queue = new ParallelProcessor<KeywordModel>(100);
-                queue.ConcurrencyLevel = a.Keywords.Count > 5 ? 3 : 2;
+                queue.ConcurrencyLevel = task.Keywords.Count > 5 ? 3 : 2;
                 // Started fills the queue, Process looks up each row, and Stoped sends the
                 // results; all three read _task.
                 queue.Started += new ParallelProcessor<KeywordModel>.StartedEventHandler(UpdateQueue_Started);
@@ -910,14 +910,14 @@ namespace SEO.UserControls {
         /// loading form and reloads; no points are deducted. A failed request hides the loading
         /// form and shows its message, as the stop order does.
         /// </summary>
-        void DeleteKeywords(List<UpdateKeywordModel> list, UpdateKeywordsAction a) {
+        void DeleteKeywords(List<UpdateKeywordModel> list, UpdateKeywordsAction action) {
             Loading loading = new Loading();
-            loading.SetText("正在" + a);
+            loading.SetText("正在" + action);
             loading.ShowLoading(this.FindForm());
             Keywords keywords = new Keywords();
             DataType.Send_UpdateKeywords.Get getModel;
             try {
-                getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, a, 0, 0);
+                getModel = keywords.UpdateKeywordsStatus(BaseConfig.UserInfo, list, action, 0, 0);
             } catch (Exception ex) {
                 loading.HideLoading(this.FindForm());
                 if (NetWorkErrorMessage("操作报错", ex)) return;
@@ -929,7 +929,7 @@ namespace SEO.UserControls {
                 DevExpress.XtraEditors.XtraMessageBox.Show(getModel.Error);
             }
             loading.HideLoading(this.FindForm());
-            SearchKeyword(_url, _engineer);
+            SearchKeyword(_url, _engine);
         }
         #endregion
 
@@ -962,10 +962,10 @@ namespace SEO.UserControls {
         /// <summary>
         /// (外部调用)根据参数加载关键词
         /// </summary>
-        public void SelectedLoadingKeywords(string searchEngeer, string url) {
+        public void SelectedLoadingKeywords(string searchEngine, string url) {
             // Falls back to Baidu when no engine is given, as when the status changes before any
             // load.
-            if (string.IsNullOrEmpty(searchEngeer)) searchEngeer = "百度";
+            if (string.IsNullOrEmpty(searchEngine)) searchEngine = "百度";
             _url = url;
             // Button states follow the status filter: renew and stop need optimizing rows,
             // optimize works on stopped or deleted rows, and delete works only on stopped rows or
@@ -999,9 +999,9 @@ namespace SEO.UserControls {
             // Sorting the site list is posted to the UI thread, and only once the handle exists.
             if (base.IsHandleCreated)
                 base.BeginInvoke(new MethodInvoker(SortSites));
-            cmbSearchEngine.SelectedItem = searchEngeer;
+            cmbSearchEngine.SelectedItem = searchEngine;
             // Loads with the URL and engine just set; a running ranking refresh blocks the load.
-            SearchKeyword(_url, searchEngeer);
+            SearchKeyword(_url, searchEngine);
         }
 
         void cmbSearchEngine_SelectedIndexChanged(object sender, EventArgs e) {
@@ -1036,7 +1036,7 @@ namespace SEO.UserControls {
         /// </summary>
         void btnRestore_Click(object sender, EventArgs e) {
             if (KeywordsType == KeywordsType.案例查询) return;
-            SearchKeyword(_url, _engineer);
+            SearchKeyword(_url, _engine);
         }
         /// <summary>
         /// Clears the placeholder text first. In case-query mode it acts as the search button: it
@@ -1162,7 +1162,7 @@ namespace SEO.UserControls {
             }
             // Reloads with the remembered engine; if none is set yet, SelectedLoadingKeywords uses
             // Baidu.
-            SelectedLoadingKeywords(_engineer, _url);
+            SelectedLoadingKeywords(_engine, _url);
             GridColumnSummaryChanged();
             gridKeywords.Focus();
         }
@@ -1218,17 +1218,17 @@ namespace SEO.UserControls {
         /// with the row's target URL, and hides it over any other column.
         /// </summary>
         void gridView_MouseMove(object sender, MouseEventArgs e) {
-            GridHitInfo gHi = gridView.CalcHitInfo(e.X, e.Y);
+            GridHitInfo hit = gridView.CalcHitInfo(e.X, e.Y);
             if (gridView.RowCount < 0) return;
-            if (gHi.Column == colOptimization ||
-                gHi.Column == colTerminal ||
-                gHi.Column == colUpdateStatus ||
-                gHi.Column == colCurrentRanking
+            if (hit.Column == colOptimization ||
+                hit.Column == colTerminal ||
+                hit.Column == colUpdateStatus ||
+                hit.Column == colCurrentRanking
                 ) {
                 // A position with no data row ends the method without changing the hint.
-                KeywordModel item = gridView.GetRow(gHi.RowHandle) as KeywordModel;
+                KeywordModel item = gridView.GetRow(hit.RowHandle) as KeywordModel;
                 if (item == null) return;
-                ToolTipControllerShowEventArgs e1 = new ToolTipControllerShowEventArgs() {
+                ToolTipControllerShowEventArgs hint = new ToolTipControllerShowEventArgs() {
                     AllowHtmlText = DevExpress.Utils.DefaultBoolean.True,
                     Title = item.FullUrl,
                     ToolTip = "",
@@ -1239,14 +1239,14 @@ namespace SEO.UserControls {
                     IconType = ToolTipIconType.Information,
                     IconSize = ToolTipIconSize.Small
                 };
-                if (gHi.Column == colTerminal) {
+                if (hit.Column == colTerminal) {
                     // Rows missing either score date are shown as unpaid; otherwise the tooltip
                     // lists class, keyword, first and current rank, both dates, title and device.
                     if (item.ScoreEndTime == null || item.ScoreStartTime == null)
-                        e1.ToolTip = string.Format("未付款作业 ， 关键词：{0} ， 关键词标题：{1}", item.Keyword, item.PageTitle);
+                        hint.ToolTip = string.Format("未付款作业 ， 关键词：{0} ， 关键词标题：{1}", item.Keyword, item.PageTitle);
 
                     else
-                        e1.ToolTip = string.Format("等级：{0}，关键词：{1}，首排名：{2}，当前排名：{3}，开始时间：{4}，  结束时间：{5}，  关键词标题：{6}，搜索引擎：{7}",
+                        hint.ToolTip = string.Format("等级：{0}，关键词：{1}，首排名：{2}，当前排名：{3}，开始时间：{4}，  结束时间：{5}，  关键词标题：{6}，搜索引擎：{7}",
                             item.KeywordClass,
                             item.Keyword,
                             item.StartRanking,
@@ -1256,37 +1256,37 @@ namespace SEO.UserControls {
                             item.PageTitle,
                             item.IsMobile ? "移动端" : "PC端"
                             );
-                } else if (gHi.Column == colCurrentRanking && item.CurrentRanking == -1) {
+                } else if (hit.Column == colCurrentRanking && item.CurrentRanking == -1) {
                     // A ranking of -1 gets the failed-lookup hint and 0 the not-on-the-first-page
                     // hint; other rankings get no text.
-                    e1.ToolTip = "查询失败：请点击【百度国际】下的关键词位置可以重新查询";
-                } else if (gHi.Column == colCurrentRanking && item.CurrentRanking == 0) {
-                    e1.ToolTip = "该关键词未进入首页";
-                } else if (gHi.Column == colUpdateStatus) {
+                    hint.ToolTip = "查询失败：请点击【百度国际】下的关键词位置可以重新查询";
+                } else if (hit.Column == colCurrentRanking && item.CurrentRanking == 0) {
+                    hint.ToolTip = "该关键词未进入首页";
+                } else if (hit.Column == colUpdateStatus) {
                     // The update-column hint depends on the row's update status text; any other
                     // status leaves it empty.
                     if (item.UpdateKeyStatue == "等待刷新") {
-                        e1.ToolTip = string.Format("正在查找 <{0}> 的排名，请稍后．．．{1}", item.Keyword, (item.IsMobile ? "移动端" : "PC端"));
+                        hint.ToolTip = string.Format("正在查找 <{0}> 的排名，请稍后．．．{1}", item.Keyword, (item.IsMobile ? "移动端" : "PC端"));
                     } else if (item.UpdateKeyStatue == "刷新完成") {
-                        e1.ToolTip = "请稍后，查询进行中...";
+                        hint.ToolTip = "请稍后，查询进行中...";
                     } else if (item.UpdateKeyStatue == "查询失败") {
-                        e1.ToolTip = "请切换其他搜索引擎查询";
+                        hint.ToolTip = "请切换其他搜索引擎查询";
                         if (item.KeywordClass == KeywordType.独立关键词) {
-                            e1.ToolTip += ",该选项需要网页标题，请通过【批量修改关键词】修改此条数据再试！";
+                            hint.ToolTip += ",该选项需要网页标题，请通过【批量修改关键词】修改此条数据再试！";
                         }
                     } else if (item.UpdateKeyStatue == "刷新失败") {
-                        e1.ToolTip = "点击可以重新查询．．．";
+                        hint.ToolTip = "点击可以重新查询．．．";
                     }
-                } else if (gHi.Column == colOptimization) {
+                } else if (hit.Column == colOptimization) {
                     switch (item.KeywordType) {
                         case KeywordsType.正在优化:
-                            e1.ToolTip = string.Format("此关键词正在优化：{0}", item.Keyword);
+                            hint.ToolTip = string.Format("此关键词正在优化：{0}", item.Keyword);
                             break;
                         case KeywordsType.停止优化:
-                            e1.ToolTip = string.Format("此关键词已停止优化：{0}", item.Keyword);
+                            hint.ToolTip = string.Format("此关键词已停止优化：{0}", item.Keyword);
                             break;
                         case KeywordsType.已经删除:
-                            e1.ToolTip = string.Format("此关键词已经删除（可以修改状态为正在优化）：{0}", item.Keyword);
+                            hint.ToolTip = string.Format("此关键词已经删除（可以修改状态为正在优化）：{0}", item.Keyword);
                             break;
                         // Other statuses hide the hint, and the empty text then skips ShowHint
                         // below.
@@ -1298,7 +1298,7 @@ namespace SEO.UserControls {
                 }
                 // An empty text, as for a ranking above zero, shows nothing and leaves any earlier
                 // hint in place.
-                if (e1.ToolTip != "") toolTipController.ShowHint(e1);
+                if (hint.ToolTip != "") toolTipController.ShowHint(hint);
                 return;
             }
             toolTipController.HideHint();
@@ -1336,7 +1336,7 @@ namespace SEO.UserControls {
         /// <summary>
         /// 默认查询选项查询方法
         /// </summary>
-        void QueryKeywordRanking(KeywordModel data, string searchEngeText) {
+        void QueryKeywordRanking(KeywordModel data, string searchEngineText) {
             // Queries one keyword's ranking, stores the status and ranking on the item, rebinds
             // the grid on the UI thread and reports a changed ranking to the server. Called from a
             // per-row thread or from the refresh queue workers.
@@ -1388,7 +1388,7 @@ namespace SEO.UserControls {
                 }
                 #endregion
 
-                switch (EnumPlus.ToEnum<EngineName>(searchEngeText)) {
+                switch (EnumPlus.ToEnum<EngineName>(searchEngineText)) {
                     case EngineName.百度:
                         if (!data.IsMobile) {
                             // PC Baidu lookups send the region flag, and 10 when the ten-pages box
@@ -1455,7 +1455,7 @@ namespace SEO.UserControls {
                         Ranking = result.Rank,
                         IncludeNum = result.IncludeNum,
                         PageTitle = result.KeywordTitle,
-                        SearchEngine = searchEngeText,
+                        SearchEngine = searchEngineText,
                         Url = RequestPlus.GetRootUrl(data.FullUrl),
                         Title = data.PageTitle,
                         UrlPrefix = RequestPlus.GetUrlPrefix(data.FullUrl),
@@ -1508,7 +1508,7 @@ namespace SEO.UserControls {
             }
 
             // Only one refresh may run at a time.
-            if (!refreshKeywordRanking) {
+            if (!refreshIdle) {
                 ShowToolTip(btnRefreshRanking, "有任务正在查询中……请稍后再次查找", 5000, "温馨提示");
                 return;
             }
@@ -1521,7 +1521,7 @@ namespace SEO.UserControls {
             queue.ConcurrencyLevel = BaseConfig.UserInfo.UserLevel == UserLevel.企业用户 ? 3 : 1;
             queue.Start();
             // The flag also blocks keyword reloads until RefreshQueue_Stoped restores it.
-            refreshKeywordRanking = false;
+            refreshIdle = false;
             btnRefreshRanking.Text = "处理中…";
             btnRefreshRanking.Enabled = false;
         }
@@ -1558,7 +1558,7 @@ namespace SEO.UserControls {
         /// and shows a completion tooltip.
         /// </summary>
         void RefreshQueue_Stoped(ParallelProcessor<KeywordModel> sender) {
-            refreshKeywordRanking = true;
+            refreshIdle = true;
             if (base.IsHandleCreated)
                 base.BeginInvoke(new MethodInvoker(RestoreRefreshButton));
             ShowToolTip(btnRefreshRanking, "操作成功,关键词需要点击详细重新查询才能看新排名.", 5000, "温馨提示");
