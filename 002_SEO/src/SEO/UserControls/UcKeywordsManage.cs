@@ -338,12 +338,11 @@ namespace SEO.UserControls {
             // The default file name is a fixed prefix followed by StringHelper.TimeStamp.
             file.FileName = "关键词" + StringHelper.TimeStamp;
 
-            SaveFileDialog objSave = file;
             // Cancelling the dialog exports nothing and shows nothing.
-            if (objSave.ShowDialog() == DialogResult.OK) {
+            if (file.ShowDialog() == DialogResult.OK) {
                 // Cells are written as text and hyperlinks are left out, so the link-styled
                 // columns export as plain values.
-                view.ExportToXls(objSave.FileName, new DevExpress.XtraPrinting.XlsExportOptions() {
+                view.ExportToXls(file.FileName, new DevExpress.XtraPrinting.XlsExportOptions() {
                     ShowGridLines = true,
                     TextExportMode = DevExpress.XtraPrinting.TextExportMode.Text,
                     ExportHyperlinks = false,
@@ -442,7 +441,7 @@ namespace SEO.UserControls {
         /// rows are visited, so the deselections below apply to every failing row, not just the
         /// first one.
         /// </summary>
-        bool CheckSelectedKeywords(UpdateKeywordsAction a) {
+        bool CheckSelectedKeywords(UpdateKeywordsAction action) {
             bool isValid = true;
             List<KeywordModel> keywords = new List<KeywordModel>();
             // Only the current, possibly filtered, source is checked; rows hidden by a filter play
@@ -451,7 +450,6 @@ namespace SEO.UserControls {
             if (keywordsNoFind != null)
                 keywords.AddRange(keywordsNoFind.FindAll(b => b.IsSelected));
             foreach (var item in keywords) {
-                UpdateKeywordsAction action = a;
                 switch (action) {
                     // Renew needs every selected row to be in optimization.
                     case UpdateKeywordsAction.续期:
@@ -1193,7 +1191,7 @@ namespace SEO.UserControls {
             if (e.Column == this.colTerminal) {
                 // The device column reads the mobile flag: phone for mobile keywords, computer
                 // otherwise.
-                e.Value = (item.IsMobile ? "手机" : "电脑");
+                e.Value = item.IsMobile ? "手机" : "电脑";
             }
         }
 
@@ -1266,7 +1264,7 @@ namespace SEO.UserControls {
                     // The update-column hint depends on the row's update status text; any other
                     // status leaves it empty.
                     if (item.UpdateKeyStatue == "等待刷新") {
-                        hint.ToolTip = string.Format("正在查找 <{0}> 的排名，请稍后．．．{1}", item.Keyword, (item.IsMobile ? "移动端" : "PC端"));
+                        hint.ToolTip = string.Format("正在查找 <{0}> 的排名，请稍后．．．{1}", item.Keyword, item.IsMobile ? "移动端" : "PC端");
                     } else if (item.UpdateKeyStatue == "刷新完成") {
                         hint.ToolTip = "请稍后，查询进行中...";
                     } else if (item.UpdateKeyStatue == "查询失败") {
@@ -1381,8 +1379,7 @@ namespace SEO.UserControls {
                     // Only a successful, changed ranking is sent: 12 becoming 8 sends 8, while 12
                     // staying 12 sends nothing.
                     if (data.CurrentRanking >= 0 && data.CurrentRanking != lastRanking) {
-                        Keywords keyModel = new Keywords();
-                        keyModel.KeyWord_Rank_Update(BaseConfig.UserInfo, new DataType.Send_KeywordUpdateRank.Model() { KeyId = data.KeywordID, Rank = rank });
+                        new Keywords().KeyWord_Rank_Update(BaseConfig.UserInfo, new DataType.Send_KeywordUpdateRank.Model() { KeyId = data.KeywordID, Rank = rank });
                     }
                     return;
                 }
@@ -1463,10 +1460,9 @@ namespace SEO.UserControls {
                         KeywordID = data.KeywordID.ToString()
                     });
 
-                    Keywords keyModel = new Keywords();
                     // Reported under the remembered site URL and the engine currently selected in
                     // the combo.
-                    keyModel.UpdateKeywordsRank(BaseConfig.UserInfo, kws, _url, cmbSearchEngine.SelectedItem.ToString());
+                    new Keywords().UpdateKeywordsRank(BaseConfig.UserInfo, kws, _url, cmbSearchEngine.SelectedItem.ToString());
                 }
 
             } catch (Exception ex) {
