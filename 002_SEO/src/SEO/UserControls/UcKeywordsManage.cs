@@ -1343,7 +1343,7 @@ namespace SEO.UserControls {
                 // ignored until this query ends.
                 data.UpdateKeyStatue = "查询中";
                 if (gridKeywords.IsHandleCreated)
-                    gridKeywords.BeginInvoke(new MethodInvoker(ResetBindingsOnStart));
+                    gridKeywords.BeginInvoke(new MethodInvoker(ResetGridBindings));
 
                 KeywordRankInfo result = null;
                 // The previous ranking, kept so that an update is sent only when the ranking
@@ -1375,7 +1375,7 @@ namespace SEO.UserControls {
                         data.UpdateKeyStatue = "刷新完成";
                         data.CurrentRanking = rank;
                     }
-                    gridKeywords.BeginInvoke(new MethodInvoker(ResetBindingsOnAutoUpdate));
+                    gridKeywords.BeginInvoke(new MethodInvoker(ResetGridBindings));
                     // Only a successful, changed ranking is sent: 12 becoming 8 sends 8, while 12
                     // staying 12 sends nothing.
                     if (data.CurrentRanking >= 0 && data.CurrentRanking != lastRanking) {
@@ -1441,7 +1441,7 @@ namespace SEO.UserControls {
                 }
 
                 if (gridKeywords.IsHandleCreated)
-                    gridKeywords.BeginInvoke(new MethodInvoker(ResetBindingsOnComplete));
+                    gridKeywords.BeginInvoke(new MethodInvoker(ResetGridBindings));
                 // The report is sent whenever the result's rank differs from the previous ranking
                 // and is not -1.
                 if (result != null && lastRanking != result.Rank && result.Rank > -1) {
@@ -1469,7 +1469,7 @@ namespace SEO.UserControls {
                 // Any exception marks the row with the exception status and rebinds the grid; it
                 // is logged but not reported.
                 data.UpdateKeyStatue = "查询异常";
-                gridKeywords.BeginInvoke(new MethodInvoker(ResetBindingsOnError));
+                gridKeywords.BeginInvoke(new MethodInvoker(ResetGridBindings));
                 Common.Logs.Error("处理关键词排名显示抛异常", ex);
             }
         }
@@ -1584,19 +1584,10 @@ namespace SEO.UserControls {
             progressBar.PerformStep();
         }
         /// <summary>
-        /// These four helpers each make the grid read item values that worker threads changed; they
-        /// are posted through BeginInvoke.
+        /// Makes the grid read item values that worker threads changed; it is posted through
+        /// BeginInvoke.
         /// </summary>
-        void ResetBindingsOnComplete() {
-            bindingSource.ResetBindings(false);
-        }
-        void ResetBindingsOnError() {
-            bindingSource.ResetBindings(false);
-        }
-        void ResetBindingsOnAutoUpdate() {
-            bindingSource.ResetBindings(false);
-        }
-        void ResetBindingsOnStart() {
+        void ResetGridBindings() {
             bindingSource.ResetBindings(false);
         }
         /// <summary>
