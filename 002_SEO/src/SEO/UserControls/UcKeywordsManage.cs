@@ -446,9 +446,9 @@ namespace SEO.UserControls {
             List<KeywordModel> keywords = new List<KeywordModel>();
             // Only the current, possibly filtered, source is checked; rows hidden by a filter play
             // no part.
-            List<KeywordModel> keywordsNoFind = bindingSource.DataSource as List<KeywordModel>;
-            if (keywordsNoFind != null)
-                keywords.AddRange(keywordsNoFind.FindAll(b => b.IsSelected));
+            List<KeywordModel> shown = bindingSource.DataSource as List<KeywordModel>;
+            if (shown != null)
+                keywords.AddRange(shown.FindAll(b => b.IsSelected));
             foreach (var item in keywords) {
                 switch (action) {
                     // Renew needs every selected row to be in optimization.
@@ -1493,12 +1493,12 @@ namespace SEO.UserControls {
             }
 
             // A source that is not a keyword list, or an empty one, ends the click with a tooltip.
-            List<KeywordModel> keywordsNoFind = bindingSource.DataSource as List<KeywordModel>;
-            if (keywordsNoFind == null) {
+            List<KeywordModel> shown = bindingSource.DataSource as List<KeywordModel>;
+            if (shown == null) {
                 ShowToolTip(btnRefreshRanking, "查询关键词时错误：未获取到【引擎与查询条件】对应的关键词", 5000, "温馨提示");
                 return;
             }
-            if (keywordsNoFind.Count == 0) {
+            if (shown.Count == 0) {
                 ShowToolTip(btnRefreshRanking, "查询关键词时错误：未获取到【引擎与查询条件】对应的关键词", 5000, "温馨提示");
                 return;
             }
@@ -1524,9 +1524,9 @@ namespace SEO.UserControls {
 
         void RefreshQueue_Started(ParallelProcessor<KeywordModel> sender) {
             // Enqueues every row of the current, possibly filtered, source.
-            List<KeywordModel> keywordsNoFind = bindingSource.DataSource as List<KeywordModel>;
-            if (keywordsNoFind != null)
-                foreach (KeywordModel item in keywordsNoFind) {
+            List<KeywordModel> shown = bindingSource.DataSource as List<KeywordModel>;
+            if (shown != null)
+                foreach (KeywordModel item in shown) {
                     sender.Enqueue(item);
                 }
             sender.SetAllDataEnqueued();
