@@ -22,10 +22,10 @@ namespace SEO.UserControls
 	{
 		private static readonly object removeLock = new object();
 
-		/// <summary>How often the checks of aTimersTimer_Elapsed run again after login.</summary>
+		/// <summary>How often the checks of checkTimer_Elapsed run again after login.</summary>
 		private const double CheckInterval = 180000.0;
 
-		private System.Timers.Timer aTimersTimer;
+		private System.Timers.Timer checkTimer;
 
 		/// <summary>The controller of the last hint ShowToolTip showed, which ShowToolTip(null, null) hides.</summary>
 		private static ToolTipController lastToolTip;
@@ -56,7 +56,7 @@ namespace SEO.UserControls
 						});
 						if (obj != null)
 						{
-							baseClientControl = (obj as BaseClientControl);
+							baseClientControl = obj as BaseClientControl;
 						}
 					}
 				}
@@ -121,14 +121,14 @@ namespace SEO.UserControls
 					UIPlus.Delay(5000);
 					new System.Threading.Thread(delegate()
 					{
-						this.aTimersTimer_Elapsed(null, null);
+						this.checkTimer_Elapsed(null, null);
 					}).Start();
-					if (this.aTimersTimer == null)
+					if (this.checkTimer == null)
 					{
-						this.aTimersTimer = new System.Timers.Timer(CheckInterval);
-						this.aTimersTimer.Elapsed += this.aTimersTimer_Elapsed;
-						base.Disposed += delegate { this.aTimersTimer.Dispose(); };
-						this.aTimersTimer.Start();
+						this.checkTimer = new System.Timers.Timer(CheckInterval);
+						this.checkTimer.Elapsed += this.checkTimer_Elapsed;
+						base.Disposed += delegate { this.checkTimer.Dispose(); };
+						this.checkTimer.Start();
 					}
 				}
 			}
@@ -144,7 +144,7 @@ namespace SEO.UserControls
 			this.ReLogin(checkall);
 		}
 
-		private void aTimersTimer_Elapsed(object sender, ElapsedEventArgs e)
+		private void checkTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			try
 			{
@@ -232,13 +232,13 @@ namespace SEO.UserControls
 			loading.HideLoading(base.FindForm());
 		}
 
-		public static void ShowToolTip(Control control, string showToolTip, int autoPopDelay = 5000, string title = "<b>提示</b>")
+		public static void ShowToolTip(Control control, string text, int autoPopDelay = 5000, string title = "<b>提示</b>")
 		{
 			ToolTipControllerShowEventArgs e = new ToolTipControllerShowEventArgs
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = title,
-				ToolTip = ((showToolTip == null) ? "" : showToolTip),
+				ToolTip = text == null ? "" : text,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
@@ -250,7 +250,7 @@ namespace SEO.UserControls
 			{
 				AutoPopDelay = autoPopDelay
 			};
-			if (control == null && showToolTip == null)
+			if (control == null && text == null)
 			{
 				if (lastToolTip != null)
 				{
@@ -280,18 +280,18 @@ namespace SEO.UserControls
 			tool.ShowHint(e, control);
 		}
 
-		public static void ShowToolTip(string showToolTip, int autoPopDelay = 5000)
+		public static void ShowToolTip(string text, int autoPopDelay = 5000)
 		{
-			BaseClientControl.ShowToolTip(showToolTip, Control.MousePosition, autoPopDelay);
+			BaseClientControl.ShowToolTip(text, Control.MousePosition, autoPopDelay);
 		}
 
-		protected static void ShowToolTip(string showToolTip, Point point, int autoPopDelay = 5000)
+		protected static void ShowToolTip(string text, Point point, int autoPopDelay = 5000)
 		{
 			ToolTipControllerShowEventArgs e = new ToolTipControllerShowEventArgs
 			{
 				AllowHtmlText = DefaultBoolean.True,
 				Title = "<b>提示</b>",
-				ToolTip = ((showToolTip == null) ? "" : showToolTip),
+				ToolTip = text == null ? "" : text,
 				ShowBeak = true,
 				Rounded = true,
 				RoundRadius = 7,
@@ -342,11 +342,10 @@ namespace SEO.UserControls
 		{
 			try
 			{
-				int autoFormDelay2 = autoFormDelay * 1000;
 				AlertControl alertControl = new AlertControl
 				{
 					AllowHtmlText = true,
-					AutoFormDelay = autoFormDelay2,
+					AutoFormDelay = autoFormDelay * 1000,
 					AutoHeight = true
 				};
 				alertControl.Show(owner, title, content);
@@ -379,7 +378,7 @@ namespace SEO.UserControls
 				{
 					foreach (DataType.Get_Message.Model item in messageList.List)
 					{
-						if (item.Title != null && form.IsHandleCreated && form.IsHandleCreated)
+						if (item.Title != null && form.IsHandleCreated)
 						{
 							form.BeginInvoke(new System.Threading.ThreadStart(delegate
 							{
@@ -425,77 +424,64 @@ namespace SEO.UserControls
 				XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/seo/version");
 				if (xmlNodeList != null)
 				{
-					IEnumerator enumerator = xmlNodeList.GetEnumerator();
-					try
+					foreach (XmlNode xmlNode in xmlNodeList)
 					{
-						while (enumerator.MoveNext())
+						if (xmlNode != null)
 						{
-							XmlNode xmlNode = (XmlNode)enumerator.Current;
-							if (xmlNode != null)
+							if (xmlNode.InnerText == ProductType.原创蜘蛛池.ToString())
 							{
-								if (xmlNode.InnerText == ProductType.原创蜘蛛池.ToString())
+								string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+								if (xmlNode.Attributes != null && xmlNode.Attributes["exeVersion"].Value != version)
 								{
-									string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-									if (xmlNode.Attributes != null && xmlNode.Attributes["exeVersion"].Value != version)
+									result = true;
+									if (base.IsHandleCreated)
 									{
-										result = true;
-										if (base.IsHandleCreated)
+										base.BeginInvoke(new System.Threading.ThreadStart(delegate
 										{
-											base.BeginInvoke(new System.Threading.ThreadStart(delegate
-											{
-												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["exeVersion"].Value, xmlNode.Attributes["exeVersion"].Value), 10);
-											}));
-											break;
-										}
+											BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["exeVersion"].Value, xmlNode.Attributes["exeVersion"].Value), 10);
+										}));
 										break;
 									}
-								}
-								else
-								{
-									string path = string.Format("{0}/{1}", Application.StartupPath, xmlNode.InnerText);
-									if (File.Exists(path))
-									{
-										string md5HashFromFile = Security.GetMD5HashFromFile(path);
-										if (!string.IsNullOrEmpty(md5HashFromFile))
-										{
-											if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != md5HashFromFile)
-											{
-												result = true;
-												if (base.IsHandleCreated)
-												{
-													base.BeginInvoke(new System.Threading.ThreadStart(delegate
-													{
-														BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", md5HashFromFile, xmlNode.Attributes["md5"].Value), 10);
-													}));
-													break;
-												}
-												break;
-											}
-										}
-									}
-									else if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != null)
-									{
-										result = true;
-										if (base.IsHandleCreated)
-										{
-											base.BeginInvoke(new System.Threading.ThreadStart(delegate
-											{
-												BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{0}\">【安装文件不存在】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["md5"].Value), 10);
-											}));
-											break;
-										}
-										break;
-									}
+									break;
 								}
 							}
-						}
-					}
-					finally
-					{
-						IDisposable disposable = enumerator as IDisposable;
-						if (disposable != null)
-						{
-							disposable.Dispose();
+							else
+							{
+								string path = string.Format("{0}/{1}", Application.StartupPath, xmlNode.InnerText);
+								if (File.Exists(path))
+								{
+									string md5HashFromFile = Security.GetMD5HashFromFile(path);
+									if (!string.IsNullOrEmpty(md5HashFromFile))
+									{
+										if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != md5HashFromFile)
+										{
+											result = true;
+											if (base.IsHandleCreated)
+											{
+												base.BeginInvoke(new System.Threading.ThreadStart(delegate
+												{
+													BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{1}\">【{0}】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", md5HashFromFile, xmlNode.Attributes["md5"].Value), 10);
+												}));
+												break;
+											}
+											break;
+										}
+									}
+								}
+								else if (xmlNode.Attributes != null && xmlNode.Attributes["md5"].Value != null)
+								{
+									result = true;
+									if (base.IsHandleCreated)
+									{
+										base.BeginInvoke(new System.Threading.ThreadStart(delegate
+										{
+											BaseClientControl.AlertMessage(base.FindForm(), "版本更新", string.Format("<size=10>检测到新版本 <a href=\"{0}\">【安装文件不存在】</a>，请尽快更新您的版本！<br />更新步骤：关闭本软件 → 关闭本软件所有进程 → 点击更新版本链接 → 安装更新版本 → 重启软件运行。如果没有变化请更多次重启软件！</size>", xmlNode.Attributes["md5"].Value), 10);
+										}));
+										break;
+									}
+									break;
+								}
+							}
 						}
 					}
 				}
@@ -564,16 +550,12 @@ namespace SEO.UserControls
 				{
 					BaseConfig.UrlList.Clear();
 					BaseConfig.UrlList.AddRange(urlList.List);
-					using (IEnumerator<UrlInfo> enumerator = BaseConfig.UrlList.GetEnumerator())
+					foreach (UrlInfo urlInfo in BaseConfig.UrlList)
 					{
-						while (enumerator.MoveNext())
-						{
-							UrlInfo urlInfo = enumerator.Current;
-							urlInfo.BaiduRefresh = Properties.Resources.refresh;
-							urlInfo.GoogleRefresh = Properties.Resources.refresh;
-							urlInfo.SogouRefresh = Properties.Resources.refresh;
-							urlInfo.BindImg = ((urlInfo.UrlType == SiteType.独立网站) ? Properties.Resources.star2 : Properties.Resources.star1);
-						}
+						urlInfo.BaiduRefresh = Properties.Resources.refresh;
+						urlInfo.GoogleRefresh = Properties.Resources.refresh;
+						urlInfo.SogouRefresh = Properties.Resources.refresh;
+						urlInfo.BindImg = urlInfo.UrlType == SiteType.独立网站 ? Properties.Resources.star2 : Properties.Resources.star1;
 					}
 				}
 				string alertUserInfo = "";
