@@ -123,7 +123,7 @@ namespace SEO
             if (firstPanel == null && panel is BaseClientControl)
             {
                 firstPanel = (BaseClientControl)panel;
-                firstPanel.BeginInvoke(new MethodInvoker(delegate { firstPanel.StartReLogin(true); }));
+                firstPanel.BeginInvoke(new MethodInvoker(delegate { firstPanel.ReLogin(true); }));
             }
             return panel;
         }
@@ -201,7 +201,7 @@ namespace SEO
         {
             if (e.Link == "openSite" && firstPanel != null)
             {
-                firstPanel.StartReLogin(false);
+                firstPanel.ReLogin(false);
             }
             else if (!string.IsNullOrEmpty(e.Link))
             {

@@ -106,7 +106,7 @@ namespace SEO.UserControls
 			}
 		}
 
-		protected void ReLogin(bool checkall = true)
+		protected internal void ReLogin(bool checkall = true)
 		{
 			try
 			{
@@ -136,12 +136,6 @@ namespace SEO.UserControls
 			{
 				OprBugs.Error("ReLogin出错", ex, BugProduct.客户端, BaseConfig.UserInfo.Username, new string[0]);
 			}
-		}
-
-		/// <summary>Main's start of ReLogin on the first panel it shows, and on an alert's openSite link.</summary>
-		internal void StartReLogin(bool checkall)
-		{
-			this.ReLogin(checkall);
 		}
 
 		private void checkTimer_Elapsed(object sender, ElapsedEventArgs e)
