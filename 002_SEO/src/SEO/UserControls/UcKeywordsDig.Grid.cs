@@ -245,7 +245,7 @@ namespace SEO.UserControls
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            UcKeywordsManage.ExportDataGridViewToExcel(gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
+            UcKeywordsManage.ExportGridViewToExcel(gridControlKeywords.MainView as DevExpress.XtraGrid.Views.Grid.GridView);
         }
 
         /// <summary>

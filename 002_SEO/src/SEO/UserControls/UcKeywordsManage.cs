@@ -319,7 +319,7 @@ namespace SEO.UserControls {
         /// </summary>
         void btnExport_Click(object sender, EventArgs e) {
             try {
-                ExportDataGridViewToExcel(gridView);
+                ExportGridViewToExcel(gridView);
             } catch (Exception ex) {
                 Logs.Error("导出关键词报错", ex);
                 BLL.Client.OprBugs.Error("导出关键词报错", ex, BugProduct.客户端, BaseConfig.UserInfo.Username);
@@ -329,7 +329,7 @@ namespace SEO.UserControls {
         /// 导出Excel
         /// </summary>
         /// <param name="view">DataGridView名</param>
-        public static void ExportDataGridViewToExcel(DevExpress.XtraGrid.Views.Grid.GridView view) {
+        public static void ExportGridViewToExcel(DevExpress.XtraGrid.Views.Grid.GridView view) {
             // Exports the grid view, not the list, so the current filter, sort order and visible
             // columns decide what the file holds.
             SaveFileDialog file = new SaveFileDialog();
