@@ -24,7 +24,6 @@ namespace SEO.UserControls
         /// </summary>
         private LabelControl lblResult;
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UcWhois()
         {
             RgUbUfZRtPV6xdh1ZZ.pMtQOQMHmJbTUIQuXh.fyEJO9mzkeWbb();
@@ -39,7 +38,6 @@ namespace SEO.UserControls
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnBarSearch(object sender, BaseBarManager.SearchEventArgs e)
         {
             SearchContext context = new SearchContext();
@@ -55,7 +53,6 @@ namespace SEO.UserControls
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void QueryWhois(string url)
         {
             ResultContext context = new ResultContext();
@@ -75,7 +72,6 @@ namespace SEO.UserControls
             }
         }
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -85,7 +81,6 @@ namespace SEO.UserControls
             base.Dispose(disposing);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
         {
             this.barManager = new BaseBarManager();
@@ -118,13 +113,11 @@ namespace SEO.UserControls
             public UcWhois owner;
             public BaseBarManager.SearchEventArgs e;
 
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public SearchContext()
             {
                 RgUbUfZRtPV6xdh1ZZ.pMtQOQMHmJbTUIQuXh.fyEJO9mzkeWbb();
             }
 
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void Run()
             {
                 this.owner.QueryWhois(this.e.Url);
@@ -136,13 +129,11 @@ namespace SEO.UserControls
             public string record;
             public UcWhois owner;
 
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ResultContext()
             {
                 RgUbUfZRtPV6xdh1ZZ.pMtQOQMHmJbTUIQuXh.fyEJO9mzkeWbb();
             }
 
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void Apply()
             {
                 this.owner.lblResult.Text = this.record;
